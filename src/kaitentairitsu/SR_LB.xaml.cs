@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace renbevia
+{
+    public partial class SR_LB : Window
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace renbevia
+{
+    internal class Class1
+    {
+    }
+}
