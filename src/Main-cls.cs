@@ -19,8 +19,6 @@ using System.Collections.ObjectModel;
 
 using Microsoft.Win32.SafeHandles;
 using NPOI.SS.UserModel;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Security.Cryptography.Xml;
 using Microsoft.Win32;
 using System.Windows.Input;

@@ -1,5 +1,4 @@
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
-using NPOI.HSSF.UserModel;
+﻿using NPOI.HSSF.UserModel;
 using NPOI.POIFS.NIO;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
@@ -12,7 +11,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
-using GrapeCity.ActiveReports.Document;
 using static renbevia.MainWindow;
 
 namespace renbevia
@@ -20,11 +18,6 @@ namespace renbevia
     public partial class Main_cls : System.Windows.Window
     {
         public static System.Windows.Window prt_active;
-        public static TabItem lastSelectedItem;
-        public static Dictionary<string, Grid> Grd_list { get; set; }
-
-        public static Dictionary<string, string> Wk_btn { get; set; }
-
         public static bool IsNew { get; set; }
 
         public static bool IsKari { get; set; }

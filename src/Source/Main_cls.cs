@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Documents;
 using System.Diagnostics.Eventing.Reader;
 using Drawing = System.Drawing;

@@ -1,4 +1,3 @@
-using jp.callavo_ri.co.renbevia.common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using renbevia.sr;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,169 +16,169 @@ namespace renbevia
                 switch (MainWindow.Input_type)
                 {
                     case "SR-LE":
-                        Grd_list = renbevia.sr.SR_LE.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_LE.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_LE.Wk_btn;
+                        Grd_list = SR_LE.Grd_list;
+                        lastSelectedItem = SR_LE.lastSelectedItem;
+                        Wk_btn = SR_LE.Wk_btn;
                         break;
                     case "SR-GR":
-                        Grd_list = renbevia.sr.SR_GR.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_GR.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_GR.Wk_btn;
+                        Grd_list = SR_GR.Grd_list;
+                        lastSelectedItem = SR_GR.lastSelectedItem;
+                        Wk_btn = SR_GR.Wk_btn;
                         break;
                     case "SR-GB":
-                        Grd_list = renbevia.sr.SR_GB.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_GB.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_GB.Wk_btn;
+                        Grd_list = SR_GB.Grd_list;
+                        lastSelectedItem = SR_GB.lastSelectedItem;
+                        Wk_btn = SR_GB.Wk_btn;
                         break;
                     case "SR-GL":
-                        Grd_list = renbevia.sr.SR_GL.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_GL.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_GL.Wk_btn;
+                        Grd_list = SR_GL.Grd_list;
+                        lastSelectedItem = SR_GL.lastSelectedItem;
+                        Wk_btn = SR_GL.Wk_btn;
                         break;
                     case "SR-LB":
-                        Grd_list = renbevia.sr.SR_LB.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_LB.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_LB.Wk_btn;
+                        Grd_list = SR_LB.Grd_list;
+                        lastSelectedItem = SR_LB.lastSelectedItem;
+                        Wk_btn = SR_LB.Wk_btn;
                         break;
                     case "SR-LR":
-                        Grd_list = renbevia.sr.SR_LR.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_LR.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_LR.Wk_btn;
+                        Grd_list = SR_LR.Grd_list;
+                        lastSelectedItem = SR_LR.lastSelectedItem;
+                        Wk_btn = SR_LR.Wk_btn;
                         break;
                     case "SR-HT":
-                        Grd_list = renbevia.sr.SR_HT.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_HT.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_HT.Wk_btn;
+                        Grd_list = SR_HT.Grd_list;
+                        lastSelectedItem = SR_HT.lastSelectedItem;
+                        Wk_btn = SR_HT.Wk_btn;
                         break;
                     case "SR-HL":
-                        Grd_list = renbevia.sr.SR_HL.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_HL.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_HL.Wk_btn;
+                        Grd_list = SR_HL.Grd_list;
+                        lastSelectedItem = SR_HL.lastSelectedItem;
+                        Wk_btn = SR_HL.Wk_btn;
                         break;
                     case "SR-EB":
-                        Grd_list = renbevia.sr.SR_EB.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_EB.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_EB.Wk_btn;
+                        Grd_list = SR_EB.Grd_list;
+                        lastSelectedItem = SR_EB.lastSelectedItem;
+                        Wk_btn = SR_EB.Wk_btn;
                         break;
                     case "SR-RR":
-                        Grd_list = renbevia.sr.SR_RR.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_RR.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_RR.Wk_btn;
+                        Grd_list = SR_RR.Grd_list;
+                        lastSelectedItem = SR_RR.lastSelectedItem;
+                        Wk_btn = SR_RR.Wk_btn;
                         break;
                     case "SR-RV":
-                        Grd_list = renbevia.sr.SR_RV.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_RV.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_RV.Wk_btn;
+                        Grd_list = SR_RV.Grd_list;
+                        lastSelectedItem = SR_RV.lastSelectedItem;
+                        Wk_btn = SR_RV.Wk_btn;
                         break;
                     case "SR-KL":
-                        Grd_list = renbevia.sr.SR_KL.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_KL.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_KL.Wk_btn;
+                        Grd_list = SR_KL.Grd_list;
+                        lastSelectedItem = SR_KL.lastSelectedItem;
+                        Wk_btn = SR_KL.Wk_btn;
                         break;
                     case "SR-KJ":
-                        Grd_list = renbevia.sr.SR_KJ.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_KJ.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_KJ.Wk_btn;
+                        Grd_list = SR_KJ.Grd_list;
+                        lastSelectedItem = SR_KJ.lastSelectedItem;
+                        Wk_btn = SR_KJ.Wk_btn;
                         break;
                     case "SR-GG":
-                        Grd_list = renbevia.sr.SR_GG.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_GG.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_GG.Wk_btn;
+                        Grd_list = SR_GG.Grd_list;
+                        lastSelectedItem = SR_GG.lastSelectedItem;
+                        Wk_btn = SR_GG.Wk_btn;
                         break;
                     case "SR-CP":
-                        Grd_list = renbevia.sr.SR_CP.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_CP.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_CP.Wk_btn;
+                        Grd_list = SR_CP.Grd_list;
+                        lastSelectedItem = SR_CP.lastSelectedItem;
+                        Wk_btn = SR_CP.Wk_btn;
                         break;
                     case "SR-FA":
-                        Grd_list = renbevia.sr.SR_FA.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FA.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FA.Wk_btn;
+                        Grd_list = SR_FA.Grd_list;
+                        lastSelectedItem = SR_FA.lastSelectedItem;
+                        Wk_btn = SR_FA.Wk_btn;
                         break;
                     case "SR-FP":
-                        Grd_list = renbevia.sr.SR_FP.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FP.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FP.Wk_btn;
+                        Grd_list = SR_FP.Grd_list;
+                        lastSelectedItem = SR_FP.lastSelectedItem;
+                        Wk_btn = SR_FP.Wk_btn;
                         break;
                     case "SR-EL":
-                        Grd_list = renbevia.sr.SR_EL.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_EL.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_EL.Wk_btn;
+                        Grd_list = SR_EL.Grd_list;
+                        lastSelectedItem = SR_EL.lastSelectedItem;
+                        Wk_btn = SR_EL.Wk_btn;
                         break;
                     case "SR-FV":
-                        Grd_list = renbevia.sr.SR_FV.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FV.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FV.Wk_btn;
+                        Grd_list = SR_FV.Grd_list;
+                        lastSelectedItem = SR_FV.lastSelectedItem;
+                        Wk_btn = SR_FV.Wk_btn;
                         break;
                     case "SR-ES":
-                        Grd_list = renbevia.sr.SR_ES.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_ES.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_ES.Wk_btn;
+                        Grd_list = SR_ES.Grd_list;
+                        lastSelectedItem = SR_ES.lastSelectedItem;
+                        Wk_btn = SR_ES.Wk_btn;
                         break;
                     case "SR-FB":
-                        Grd_list = renbevia.sr.SR_FB.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FB.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FB.Wk_btn;
+                        Grd_list = SR_FB.Grd_list;
+                        lastSelectedItem = SR_FB.lastSelectedItem;
+                        Wk_btn = SR_FB.Wk_btn;
                         break;
                     case "SR-FD":
-                        Grd_list = renbevia.sr.SR_FD.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FD.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FD.Wk_btn;
+                        Grd_list = SR_FD.Grd_list;
+                        lastSelectedItem = SR_FD.lastSelectedItem;
+                        Wk_btn = SR_FD.Wk_btn;
                         break;
                     case "SR-FHD":
-                        Grd_list = renbevia.sr.SR_FHD.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FHD.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FHD.Wk_btn;
+                        Grd_list = SR_FHD.Grd_list;
+                        lastSelectedItem = SR_FHD.lastSelectedItem;
+                        Wk_btn = SR_FHD.Wk_btn;
                         break;
                     case "SR-ECC":
-                        Grd_list = renbevia.sr.SR_ECC.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_ECC.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_ECC.Wk_btn;
+                        Grd_list = SR_ECC.Grd_list;
+                        lastSelectedItem = SR_ECC.lastSelectedItem;
+                        Wk_btn = SR_ECC.Wk_btn;
                         break;
                     case "SR-EHC":
-                        Grd_list = renbevia.sr.SR_EHC.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_EHC.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_EHC.Wk_btn;
+                        Grd_list = SR_EHC.Grd_list;
+                        lastSelectedItem = SR_EHC.lastSelectedItem;
+                        Wk_btn = SR_EHC.Wk_btn;
                         break;
                     case "SR-ETC":
-                        Grd_list = renbevia.sr.SR_ETC.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_ETC.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_ETC.Wk_btn;
+                        Grd_list = SR_ETC.Grd_list;
+                        lastSelectedItem = SR_ETC.lastSelectedItem;
+                        Wk_btn = SR_ETC.Wk_btn;
                         break;
                     case "SR-ENG":
-                        Grd_list = renbevia.sr.SR_ENG.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_ENG.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_ENG.Wk_btn;
+                        Grd_list = SR_ENG.Grd_list;
+                        lastSelectedItem = SR_ENG.lastSelectedItem;
+                        Wk_btn = SR_ENG.Wk_btn;
                         break;
                     case "SR-KB1":
-                        Grd_list = renbevia.sr.SR_KB1.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_KB1.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_KB1.Wk_btn;
+                        Grd_list = SR_KB1.Grd_list;
+                        lastSelectedItem = SR_KB1.lastSelectedItem;
+                        Wk_btn = SR_KB1.Wk_btn;
                         break;
                     case "SR-OB1":
-                        Grd_list = renbevia.sr.SR_OB1.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_OB1.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_OB1.Wk_btn;
+                        Grd_list = SR_OB1.Grd_list;
+                        lastSelectedItem = SR_OB1.lastSelectedItem;
+                        Wk_btn = SR_OB1.Wk_btn;
                         break;
                     case "SR-EHW":
-                        Grd_list = renbevia.sr.SR_EHW.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_EHW.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_EHW.Wk_btn;
+                        Grd_list = SR_EHW.Grd_list;
+                        lastSelectedItem = SR_EHW.lastSelectedItem;
+                        Wk_btn = SR_EHW.Wk_btn;
                         break;
                     case "SR-OB3":
-                        Grd_list = renbevia.sr.SR_OB3.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_OB3.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_OB3.Wk_btn;
+                        Grd_list = SR_OB3.Grd_list;
+                        lastSelectedItem = SR_OB3.lastSelectedItem;
+                        Wk_btn = SR_OB3.Wk_btn;
                         break;
                     case "SR-KB3":
-                        Grd_list = renbevia.sr.SR_KB3.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_KB3.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_KB3.Wk_btn;
+                        Grd_list = SR_KB3.Grd_list;
+                        lastSelectedItem = SR_KB3.lastSelectedItem;
+                        Wk_btn = SR_KB3.Wk_btn;
                         break;
                     case "SR-FHH":
-                        Grd_list = renbevia.sr.SR_FHH.Grd_list;
-                        lastSelectedItem = renbevia.sr.SR_FHH.lastSelectedItem;
-                        Wk_btn = renbevia.sr.SR_FHH.Wk_btn;
+                        Grd_list = SR_FHH.Grd_list;
+                        lastSelectedItem = SR_FHH.lastSelectedItem;
+                        Wk_btn = SR_FHH.Wk_btn;
                         break;
                     default:
                         break;

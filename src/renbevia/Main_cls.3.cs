@@ -9,13 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
-using Hyojun;
-using NetLine;
-using GrapeCity;
 using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Export;
-using GrapeCity.ActiveReports.Export.Pdf;
-using GrapeCity.ActiveReports.Export.Pdf.Page;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
 using GrapeCity.ActiveReports.Document;
 

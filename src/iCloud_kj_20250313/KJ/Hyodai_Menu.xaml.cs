@@ -9,8 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Interop;
-using static KJ.Main;
-using GrapeCity.ActiveReports.Document.Section;
 
 namespace renbevia
 {

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using ActiveReportsLib;
 using System.Globalization;
 
 namespace renbevia

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
-using ActiveReportsLib;
 
 namespace renbevia
 {

@@ -8,11 +8,9 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Media;
 using Microsoft.Win32;
-using GrapeCity.ActiveReports.Export.Pdf.Page;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace renbevia
 {

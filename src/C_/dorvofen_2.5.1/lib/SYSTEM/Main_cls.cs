@@ -7,10 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using NPOI.OpenXmlFormats.Dml;
-using GrapeCity.ActiveReports.Export.Pdf.Page;
 using renbevia;
-using extentions;
-using renbevia.DESIGN.SCREEN;
 using static renbevia.MainWindow;
 
 namespace renbevia
