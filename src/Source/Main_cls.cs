@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
@@ -214,6 +214,35 @@ namespace renbevia
             //テキストボックスの値をディクショナリに保存する
             AddValueToDic("txt_jgy_01_02", txtWk.Text);
             AddValueToDic("txt_jgy_01_03", txtWk2.Text);
+        }
+
+        /// <summary>
+        /// エラーメッセージ表示（true：入力エラーあり、false：エラーなし）
+        /// </summary>
+        public static void ShowErrMsg(bool err, Window cls)
+        {
+            Label lbl_errmessage = (Label)cls.FindName("lbl_errmessage");
+            lbl_errmessage.Content = err ? "未入力・未チェックの項目があります。赤色の項目を確認してください。" : "";
+            lbl_errmessage.Style = cls.FindResource(err ? "ErrMsg" : "NmlMsg") as Style;
+        }
+
+        /// <summary>
+        /// エンジン種別（stp_elecControl のラジオボタン）の選択を検査項目に反映
+        /// </summary>
+        public static void Check_EngType(Window cls)
+        {
+            StackPanel stp = (StackPanel)cls.FindName("stp_elecControl");
+            if (stp == null)
+            {
+                return;
+            }
+
+            string engType = "";
+            foreach (RadioButton rdo in stp.Children.OfType<RadioButton>())
+            {
+                engType = rdo.IsChecked.GetValueOrDefault() ? rdo.Content.ToString() : engType;
+            }
+            AddValueToDic(stp.Name, engType);
         }
 
         /// <summary>

@@ -283,7 +283,7 @@ namespace renbevia
                             {
                                 AddValueToDic(cmb.Name + "_txt", cmb.Text);
                             }
-                            if (cmb.Name == "cmb_hyo_01_21")
+                            else if (cmb.Name == "cmb_hyo_01_21")
                             {
                                 AddValueToDic(cmb.Name + "_txt", cmb.Text);
                             }

@@ -55,7 +55,7 @@ namespace renbevia
                                         var childrenTextForButton = childrenPage1TextForButton.Concat(childrenPage2TextForButton);
                                         foreach (Button tbtn in childrenTextForButton)     // ボタンは初期化
                                         {
-                                            BindBtnContent(tbtn, Wk_btn.ContainsKey("btn.Name") ? Int32.Parse(Wk_btn[tbtn.Name]) : 0, cls);
+                                            BindBtnContent(tbtn, Wk_btn.ContainsKey(tbtn.Name) ? Int32.Parse(Wk_btn[tbtn.Name]) : 0, cls);
                                         }
                                     }
                                 }
@@ -124,7 +124,7 @@ namespace renbevia
                                         var childrenTextForButton = childrenPage1TextForButton.Concat(childrenPage2TextForButton);
                                         foreach (Button tbtn in childrenTextForButton)     // ボタンは初期化
                                         {
-                                            BindBtnContent(tbtn, Wk_btn.ContainsKey("btn.Name")? Int32.Parse(Wk_btn[tbtn.Name]) : 0, cls);
+                                            BindBtnContent(tbtn, Wk_btn.ContainsKey(tbtn.Name)? Int32.Parse(Wk_btn[tbtn.Name]) : 0, cls);
                                             tbtn.IsEnabled = true;
                                         }
                                         var childrenPage1RadioButton = grd1.Children.OfType<ComboBox>();

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -197,6 +197,7 @@ namespace renbevia
                 var Excel = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\検査記録表データ\\検査台帳";
                 var Setting = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\検査記録表データ\\環境設定";
                 var Wk = new string[] { Hyodai, PDF_sei, PDF_fuku, PDF_kari, Save, Excel, Setting, "西暦", "1", "1", "", "", "1", "", "0", "True", "True", "True", "True", "True", "True", "", "", "", "2", "True" };
+                Directory.CreateDirectory(Path.GetDirectoryName(wk_Pass));
                 if (!File.Exists(wk_Pass))
                 {
                     wk = Wk;

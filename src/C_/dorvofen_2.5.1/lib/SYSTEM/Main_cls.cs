@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -119,6 +119,9 @@ namespace renbevia
                         MainWindow.AutoSave,
                         MainWindow.AutoSaveTime,
                         MainWindow.Psw,
+                        MainWindow.Psw_um,
+                        MainWindow.Kain_No,
+                        MainWindow.Selected_Shibu,
                         //↓確認画面で選択した事業所情報
                         MainWindow.kishu_01,
                         MainWindow.kishu_02,
@@ -291,7 +294,7 @@ namespace renbevia
                     File.Create(file_path);
                 }
 
-                pswd = "<ENCRYPTION_KEY>";
+                pswd = "YOUR_32_CHARACTER_ENCRYPTION_KEY";
                 pdf_name = MainWindow.File_date + MainWindow.Input_type + "_" + ((btn_name == "btn_print03") ? "Hyodai_" : "") + MainWindow.Pdf_name + "_" + MainWindow.Seizo_no;
 
                 sb.AppendLine(EncryptString(pswd, "filename") + "###->###" + EncryptString(pswd, pdf_name));
