@@ -109,7 +109,7 @@ namespace renbevia
         {
             DataGrid dt_grd = Put(wnd, parent, "dt_grd", new DataGrid { AutoGenerateColumns = false, ItemsSource = source });
 
-            Style style = new Style(typeof(TextBox));
+            Style style = new Style(typeof(TextBox), (Style)wnd.TryFindResource(typeof(TextBox)));
             style.Setters.Add(new EventSetter(UIElement.KeyUpEvent, keyUp));
             style.Setters.Add(new EventSetter(UIElement.LostFocusEvent, lostFocus));
             dt_grd.Columns.Add(new DataGridTextColumn { Header = "照合No.", Binding = new Binding("Jgy_01"), EditingElementStyle = style });
