@@ -9,11 +9,6 @@ namespace renbevia
     /// </summary>
     public partial class SR_FP : Window
     {
-        public SR_FP()
-        {
-            InitializeComponent();
-            ConnectEvents();
-        }
 
         /// <summary>
         /// 画面上のコントロールにイベントを割り当てる

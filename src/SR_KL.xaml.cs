@@ -10,11 +10,6 @@ namespace renbevia
     /// </summary>
     public partial class SR_KL : Window
     {
-        public SR_KL()
-        {
-            InitializeComponent();
-            AttachEventHandlers();
-        }
 
         private void AttachEventHandlers()
         {

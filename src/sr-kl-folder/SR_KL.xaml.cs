@@ -17,6 +17,25 @@ namespace renbevia
     /// </summary>
     public partial class SR_KL : Window
     {
+        public bool SkipConfirmation = false;
+        public static TabItem lastSelectedItem = null;
+        public static DispatcherTimer timer;
+        /// <summary>
+        /// 表示コレクション
+        /// </summary>
+        public static ObservableCollection<SimpleClass> _simpleCollection;
+
+        // フォームのスタイルを取得する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        // フォームのスタイルを設定する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
+        // スタイルを追加する値
+        const int GWL_STYLE = -16;                //hWndのスタイルを変更する
+
         /*** 事業者 ***/
         // 製造番号
         public static string Seizo_no
@@ -128,6 +147,7 @@ namespace renbevia
             { "－", "－：該当" + Environment.NewLine + "　　なし"},
             };
             InitializeComponent();
+            AttachEventHandlers();
 
             SetScrollHeight(this);
 

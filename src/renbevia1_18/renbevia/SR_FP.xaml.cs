@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using GrapeCity.ActiveReports;
-using static Main_cls;
+using static renbevia.Main_cls;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using System.Security.Policy;
@@ -20,6 +20,25 @@ namespace renbevia
 
     public partial class SR_FP : Window
     {
+        public bool SkipConfirmation = false;
+        public static TabItem lastSelectedItem = null;
+        public static DispatcherTimer timer;
+        /// <summary>
+        /// 表示コレクション
+        /// </summary>
+        public static ObservableCollection<SimpleClass> _simpleCollection;
+
+        // フォームのスタイルを取得する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        // フォームのスタイルを設定する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
+        // スタイルを追加する値
+        const int GWL_STYLE = -16;                //hWndのスタイルを変更する
+
         public static string Seizo_no { get; set; }
 
         public static string Gyosha_No { get; set; }
@@ -107,6 +126,7 @@ namespace renbevia
                 {"Ａ","Ａ：調整" }, {"Ｔ","Ｔ：締付" }, {"Ｃ","Ｃ：清掃" }, {"Ｌ","Ｌ：給油"+Environment.NewLine+"　　水" },{"－","－：該当"+Environment.NewLine+"　　なし" },
             };
             InitializeComponent();
+            ConnectEvents();
             Main_cls.SetScrollHeight(this);
             timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMinutes(Convert.ToDouble(MainWindow.AutoSaveTime));
@@ -555,11 +575,6 @@ namespace renbevia
         {
             //行ヘッダを氏名三列目と項目へ
             Main_cls.RowHeaderSett(dt_grd);
-        }
-
-        private void btn_aug_08_50_Click(object sender, RoutedEventArgs e)
-        {
-
         }
     }
 
