@@ -37,6 +37,19 @@ namespace renbevia
         public static Dictionary<string, Grid> Grd_list { get; set; }
         public static Dictionary<string, int> Cont { get; set; }
         public bool IsFirstGridRowLoad = true;
+        public bool SkipConfirmation = false;
+        private const int GWL_STYLE = -16;
+
+        public static TabItem lastSelectedItem = null;
+
+        public static DispatcherTimer timer;
+
+        public static ObservableCollection<Main_cls.SimpleClass> _SimpleCollection = null;
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
         public static ObservableCollection<Main_cls.SimpleClass> SimpleCollection
         {
             get

@@ -12,8 +12,6 @@ using static renbevia.Main_cls;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.Win32;
 using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Document.Section;
-using GrapeCity.ActiveReports.Export.Pdf.Page;
 
 namespace renbevia
 {
@@ -34,6 +32,20 @@ namespace renbevia
         public static Dictionary<string, int> Cont { get; set; }
         public Dictionary<int, string> Cont_rev { get; set; }
         public Dictionary<string, string> Kaishu { get; set; }
+
+        public bool SkipConfirmation = false;
+        private const int GWL_STYLE = -16;
+
+        public static TabItem lastSelectedItem = null;
+
+        public static DispatcherTimer timer;
+
+        public static ObservableCollection<SimpleClass> _simpleCollection = null;
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
 
         public static ObservableCollection<SimpleClass> SimpleCollection
         {

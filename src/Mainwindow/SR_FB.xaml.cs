@@ -33,6 +33,20 @@ namespace renbevia
         public Dictionary<int, string> Cont_rev { get; set; }
         public Dictionary<string, string> Kaishu { get; set; }
 
+        public bool SkipConfirmation = false;
+        private const int GWL_STYLE = -16;
+
+        public static TabItem lastSelectedItem = null;
+
+        public static DispatcherTimer timer;
+
+        public static ObservableCollection<Main_cls.SimpleClass> _simpleCollection = null;
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
         public static ObservableCollection<Main_cls.SimpleClass> SimpleCollection
         {
             get => _simpleCollection ?? (_simpleCollection = new ObservableCollection<Main_cls.SimpleClass>());
@@ -859,8 +873,5 @@ namespace renbevia
         #endregion
 
 
-        private void Cmb_SelectionChanged(object sender, SelectionChangedEventArgs e)
-        {
-        }
     }
 }

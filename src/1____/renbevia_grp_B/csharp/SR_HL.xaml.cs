@@ -35,6 +35,20 @@ namespace renbevia
 
         public Dictionary<string, string> Kaishu { get; set; }
 
+        public bool SkipConfirmation = false;
+        private const int GWL_STYLE = -16;
+
+        public static TabItem lastSelectedItem = null;
+
+        public static DispatcherTimer timer;
+
+        public static ObservableCollection<Main_cls.SimpleClass> _simpleCollection = null;
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
         public static ObservableCollection<Main_cls.SimpleClass> SimpleCollection
         {
             get
