@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Windows.Media;
 using System.Windows.Interop;
 using System.Collections.ObjectModel;
@@ -16,6 +15,25 @@ namespace renbevia
     public partial class SR_EHW : Window
 
     {
+        public bool SkipConfirmation = false;
+        public static TabItem lastSelectedItem = null;
+        public static DispatcherTimer timer;
+        /// <summary>
+        /// 表示コレクション
+        /// </summary>
+        public static System.Collections.ObjectModel.ObservableCollection<Main_cls.SimpleClass> _simpleCollection;
+
+        // フォームのスタイルを取得する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        // フォームのスタイルを設定する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
+        // スタイルを追加する値
+        const int GWL_STYLE = -16;                //hWndのスタイルを変更する
+
 
 
 

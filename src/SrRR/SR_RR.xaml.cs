@@ -16,6 +16,25 @@ namespace renbevia
     /// </summary>
     public partial class SR_RR : Window
     {
+        public bool SkipConfirmation = false;
+        public static TabItem lastSelectedItem = null;
+        public static DispatcherTimer timer;
+        /// <summary>
+        /// 表示コレクション
+        /// </summary>
+        public static System.Collections.ObjectModel.ObservableCollection<Main_cls.SimpleClass> _simpleCollection;
+
+        // フォームのスタイルを取得する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        // フォームのスタイルを設定する
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
+        // スタイルを追加する値
+        const int GWL_STYLE = -16;                //hWndのスタイルを変更する
+
         public static string Seizo_no { get; set; }
         public static string Gyosha_No { get; set; }
         public static string Gyosha_Address { get; set; }

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Collections.ObjectModel;
 using renbevia;
 using System.Windows.Input;
@@ -596,10 +595,6 @@ namespace renbevia
         private void DataGrid_LoadingRow(object sender, DataGridRowEventArgs e)
         {
             Main_cls.RowHeaderSett(dt_grd);
-        }
-
-        private void Cmb_SelectionChanged(object sender, SelectionChangedEventArgs e)
-        {
         }
     }
 }
