@@ -8,10 +8,7 @@ using System.Runtime.InteropServices;
 using NPOI;
 using NPOI.SS.Util;
 using System.CodeDom;
-using ucClass;
-using Main_cls;
 using GrapeCity.ActiveReports;
-using Cls_Sql;
 using System.Data.Common;
 
 namespace renbevia
@@ -33,7 +30,7 @@ namespace renbevia
         public static System.Windows.Threading.DispatcherTimer timer;
 
         //コレクション
-        public static ObservableCollection<SimpleClass> _simpleCollection;
+        public static ObservableCollection<Main_cls.SimpleClass> _simpleCollection;
         #endregion
 
         #region コントロール
@@ -1496,6 +1493,1499 @@ namespace renbevia
         internal Label lbl_errmessage;
         internal Button btn_print02;
         internal Button btn_print04;
+        #endregion
+
+        #region【　画面部品の作成　】
+
+        /// <summary>
+        /// 画面部品の作成
+        /// </summary>
+        public void InitializeComponent()
+        {
+            NameScope.SetNameScope(this, new NameScope());
+            this.Closing += Window_Closing;
+            this.SizeChanged += Window_SizeChanged;
+
+            RootGrid = Sheet_View.Named(this, "RootGrid", new Grid());
+            Touchable(RootGrid);
+            this.Content = RootGrid;
+
+            tbc_0001 = Sheet_View.Put(this, RootGrid, "tbc_0001", new TabControl());
+            tbc_0001.SelectionChanged += tbc_0001_SelectionChanged_1;
+
+            Init_Hyo();
+            Init_Eng();
+            Init_Drk();
+            Init_Win();
+            Init_Wss();
+            Init_Bom();
+            Init_Tub();
+            Init_Snk();
+            Init_Mov();
+            Init_Wir();
+            Init_Yua();
+            Init_Ssa();
+            Init_Anz();
+            Init_Sgo();
+            Init_Gas();
+            Init_Jgy();
+            Init_Khn();
+
+            btn_back = Sheet_View.Btn(this, RootGrid, "btn_back", "タイトルに戻る", Button2_Click);
+            lbl_errmessage = Sheet_View.Put(this, RootGrid, "lbl_errmessage", new Label());
+            btn_print02 = Sheet_View.Btn(this, RootGrid, "btn_print02", "検査記録表（仮）", Button_Err_Click);
+            btn_print04 = Sheet_View.Btn(this, RootGrid, "btn_print04", "一時保存", Button4_Click);
+        }
+
+        private void Init_Hyo()
+        {
+            grd_hyo = Tab("tbi_0000", "scroll_0000", "grd_hyo", "表題部", out tbi_0000, out scroll_0000);
+            btn_print03 = Sheet_View.Btn(this, grd_hyo, "btn_print03", "表題部出力", Button4_Click);
+            btn_inpurt01 = Sheet_View.Btn(this, grd_hyo, "btn_inpurt01", "表題部取込", Button5_Click);
+            txt_hyo_01_01 = Txt(grd_hyo, "txt_hyo_01_01", 30);
+            chk_hyo_01_02 = Chk(grd_hyo, "chk_hyo_01_02", chk_gainai_click);
+            txt_hyo_01_02 = Txt(grd_hyo, "txt_hyo_01_02", 10);
+            txt_hyo_01_03 = Txt(grd_hyo, "txt_hyo_01_03", 20);
+            txt_hyo_01_15 = Txt(grd_hyo, "txt_hyo_01_15", 20);
+            chk_hyo_01_16 = Chk(grd_hyo, "chk_hyo_01_16", chk_gainai_click);
+            txt_hyo_01_16 = Txt(grd_hyo, "txt_hyo_01_16", 5);
+            txt_hyo_01_17 = Txt(grd_hyo, "txt_hyo_01_17", 10);
+            lbl_hyo_01_14 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_14", new Label { Content = "機械管理者選任日（和暦）" });
+            txt_hyo_01_14 = Txt(grd_hyo, "txt_hyo_01_14", 50);
+            txt_hyo_01_06 = Txt(grd_hyo, "txt_hyo_01_06", 50);
+            chk_hyo_01_07 = Chk(grd_hyo, "chk_hyo_01_07", chk_gainai_click);
+            txt_hyo_01_07 = Txt(grd_hyo, "txt_hyo_01_07", 20);
+            txt_hyo_01_08 = Txt(grd_hyo, "txt_hyo_01_08", 50);
+            dtp_hyo_01_01 = Dtp(grd_hyo, "dtp_hyo_01_01");
+            txt_hyo_01_01_dtp = Txt_dtp(grd_hyo, "txt_hyo_01_01_dtp");
+            txt_hyo_01_09 = Txt(grd_hyo, "txt_hyo_01_09");
+            txt_hyo_01_11 = Txt(grd_hyo, "txt_hyo_01_11");
+            txt_hyo_01_12 = Txt(grd_hyo, "txt_hyo_01_12");
+            txt_hyo_01_22 = Txt(grd_hyo, "txt_hyo_01_22");
+            txt_hyo_01_13 = Txt(grd_hyo, "txt_hyo_01_13");
+            lbl_hyo_01_20 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_20", new Label());
+            txt_hyo_01_20 = Txt(grd_hyo, "txt_hyo_01_20");
+            lbl_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_21", new Label());
+            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox());
+        }
+
+        private void Init_Eng()
+        {
+            grd_eng = Tab("tbi_0001", "scroll_0001", "grd_eng", "エンジン", out tbi_0001, out scroll_0001);
+            chk_eng_01_11 = Chk(grd_eng, "chk_eng_01_11", Chk_Checked3);
+            chk_eng_01_00 = Chk(grd_eng, "chk_eng_01_00", Chk_Checked3);
+            grd_eng_01_01 = Box(grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
+            btn_eng_01_01 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_01", "01_01", Button_Click);
+            btn_eng_01_02 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_02", "01_02", Button_Click);
+            btn_eng_01_03 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_03", "01_03", Button_Click);
+            btn_eng_01_04 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_04", "01_04", Button_Click);
+            grd_eng_01_02 = Box(grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
+            btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "01_05", Button_Click);
+            btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "01_06", Button_Click);
+            btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "01_07", Button_Click);
+            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "OK", btn_50_51_Click);
+            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "NG", btn_50_51_Click);
+            cmb_eng_01_52 = Cmb52(grd_eng, "cmb_eng_01_52", 101, out cmb_eng_01_52_border);
+            chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", Chk_Checked3);
+            chk_eng_02_00 = Chk(grd_eng, "chk_eng_02_00", Chk_Checked3);
+            grd_eng_02_01 = Box(grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
+            btn_eng_02_01 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_01", "02_01", Button_Click);
+            btn_eng_02_02 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_02", "02_02", Button_Click);
+            grd_eng_02_02 = Box(grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
+            btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "02_03", Button_Click);
+            btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "02_04", Button_Click);
+            btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "02_05", Button_Click);
+            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "OK", btn_50_51_Click);
+            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "NG", btn_50_51_Click);
+            cmb_eng_02_52 = Cmb52(grd_eng, "cmb_eng_02_52", 102, out cmb_eng_02_52_border);
+            chk_eng_18_11 = Chk(grd_eng, "chk_eng_18_11", Chk_Checked3);
+            chk_eng_18_00 = Chk(grd_eng, "chk_eng_18_00", Chk_Checked3);
+            grd_eng_18_01 = Box(grd_eng, "grd_eng_18_01", out grd_eng_18_01_border);
+            btn_eng_18_01 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_01", "18_01", Button_Click);
+            txt_eng_18_01 = Txt(grd_eng_18_01, "txt_eng_18_01");
+            btn_eng_18_02 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_02", "18_02", Button_Click);
+            txt_eng_18_02 = Txt(grd_eng_18_01, "txt_eng_18_02");
+            grd_eng_18_02 = Box(grd_eng, "grd_eng_18_02", out grd_eng_18_02_border);
+            btn_eng_18_03 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_03", "18_03", Button_Click);
+            btn_eng_18_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_50", "OK", btn_50_51_Click);
+            btn_eng_18_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_51", "NG", btn_50_51_Click);
+            cmb_eng_18_52 = Cmb52(grd_eng, "cmb_eng_18_52", 118, out cmb_eng_18_52_border);
+            chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", Chk_Checked3);
+            chk_eng_03_00 = Chk(grd_eng, "chk_eng_03_00", Chk_Checked3);
+            grd_eng_03_01 = Box(grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
+            btn_eng_03_01 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_01", "03_01", Button_Click);
+            btn_eng_03_02 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_02", "03_02", Button_Click);
+            btn_eng_03_03 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_03", "03_03", Button_Click);
+            btn_eng_03_04 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_04", "03_04", Button_Click);
+            grd_eng_03_02 = Box(grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
+            btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "03_05", Button_Click);
+            btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "03_06", Button_Click);
+            btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "03_07", Button_Click);
+            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "OK", btn_50_51_Click);
+            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "NG", btn_50_51_Click);
+            cmb_eng_03_52 = Cmb52(grd_eng, "cmb_eng_03_52", 103, out cmb_eng_03_52_border);
+            chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", Chk_Checked3);
+            chk_eng_04_00 = Chk(grd_eng, "chk_eng_04_00", Chk_Checked3);
+            grd_eng_04_01 = Box(grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
+            btn_eng_04_01 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_01", "04_01", Button_Click);
+            btn_eng_04_02 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_02", "04_02", Button_Click);
+            btn_eng_04_03 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_03", "04_03", Button_Click);
+            btn_eng_04_04 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_04", "04_04", Button_Click);
+            btn_eng_04_05 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_05", "04_05", Button_Click);
+            btn_eng_04_06 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_06", "04_06", Button_Click);
+            grd_eng_04_02 = Box(grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
+            btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "04_07", Button_Click);
+            btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "04_08", Button_Click);
+            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "OK", btn_50_51_Click);
+            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "NG", btn_50_51_Click);
+            cmb_eng_04_52 = Cmb52(grd_eng, "cmb_eng_04_52", 104, out cmb_eng_04_52_border);
+            chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", Chk_Checked3);
+            chk_eng_05_00 = Chk(grd_eng, "chk_eng_05_00", Chk_Checked3);
+            grd_eng_05_01 = Box(grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
+            img_eng_0003 = Img(grd_eng_05_01, "img_eng_0003");
+            chk_eng_0003 = Chk(grd_eng_05_01, "chk_eng_0003", Chk_Checked);
+            btn_eng_05_01 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_01", "05_01", Button_Click);
+            btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "05_02", Button_Click);
+            grd_eng_05_02 = Box(grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
+            btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "05_03", Button_Click);
+            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "OK", btn_50_51_Click);
+            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "NG", btn_50_51_Click);
+            cmb_eng_05_52 = Cmb52(grd_eng, "cmb_eng_05_52", 105, out cmb_eng_05_52_border);
+            chk_0004 = Chk(grd_eng, "chk_0004", Check_EngType);
+            img_eng_0002 = Img(grd_eng, "img_eng_0002");
+            chk_eng_06_11 = Chk(grd_eng, "chk_eng_06_11", Chk_Checked3);
+            chk_eng_06_00 = Chk(grd_eng, "chk_eng_06_00", Chk_Checked3);
+            stp_selective = Stp(grd_eng, "stp_selective", out stp_selective_border);
+            stp_elecControl = Stp(grd_eng, "stp_elecControl", out stp_elecControl_border);
+            btn_eng_19_01 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_01", "19_01", null);
+            grd_eng_06_01 = Box(grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
+            txt_eng_06_01 = Txt(grd_eng_06_01, "txt_eng_06_01");
+            txt_eng_06_02 = Txt(grd_eng_06_01, "txt_eng_06_02");
+            txt_eng_06_03 = Txt(grd_eng_06_01, "txt_eng_06_03");
+            txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
+            grd_eng_06_02 = Box(grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
+            btn_eng_06_02 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_02", "06_02", Button_Click);
+            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "OK", btn_50_51_Click);
+            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "NG", btn_50_51_Click);
+            cmb_eng_06_52 = Cmb52(grd_eng, "cmb_eng_06_52", 106, out cmb_eng_06_52_border);
+            chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", Chk_Checked3);
+            chk_eng_07_00 = Chk(grd_eng, "chk_eng_07_00", Chk_Checked3);
+            grd_eng_07_01 = Box(grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
+            btn_eng_07_01 = Sheet_View.Btn(this, grd_eng_07_01, "btn_eng_07_01", "07_01", Button_Click);
+            txt_eng_07_01 = Txt(grd_eng_07_01, "txt_eng_07_01");
+            txt_eng_07_02 = Txt(grd_eng_07_01, "txt_eng_07_02");
+            txt_eng_07_03 = Txt(grd_eng_07_01, "txt_eng_07_03");
+            txt_eng_07_04 = Txt(grd_eng_07_01, "txt_eng_07_04");
+            txt_eng_07_05 = Txt(grd_eng_07_01, "txt_eng_07_05");
+            txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
+            grd_eng_07_02 = Box(grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
+            btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "07_02", Button_Click);
+            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "OK", btn_50_51_Click);
+            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "NG", btn_50_51_Click);
+            cmb_eng_07_52 = Cmb52(grd_eng, "cmb_eng_07_52", 107, out cmb_eng_07_52_border);
+            chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", Chk_Checked3);
+            chk_eng_08_00 = Chk(grd_eng, "chk_eng_08_00", Chk_Checked3);
+            grd_eng_08_01 = Box(grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
+            btn_eng_08_01 = Sheet_View.Btn(this, grd_eng_08_01, "btn_eng_08_01", "08_01", Button_Click);
+            txt_eng_08_01 = Txt(grd_eng_08_01, "txt_eng_08_01");
+            txt_eng_08_02 = Txt(grd_eng_08_01, "txt_eng_08_02");
+            txt_eng_08_03 = Txt(grd_eng_08_01, "txt_eng_08_03");
+            txt_eng_08_04 = Txt(grd_eng_08_01, "txt_eng_08_04");
+            txt_eng_08_05 = Txt(grd_eng_08_01, "txt_eng_08_05");
+            txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
+            grd_eng_08_02 = Box(grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
+            btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "08_02", Button_Click);
+            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "OK", btn_50_51_Click);
+            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "NG", btn_50_51_Click);
+            cmb_eng_08_52 = Cmb52(grd_eng, "cmb_eng_08_52", 108, out cmb_eng_08_52_border);
+            chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", Chk_Checked3);
+            chk_eng_09_00 = Chk(grd_eng, "chk_eng_09_00", Chk_Checked3);
+            grd_eng_09_01 = Box(grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
+            btn_eng_09_01 = Sheet_View.Btn(this, grd_eng_09_01, "btn_eng_09_01", "09_01", Button_Click);
+            cmb_eng_09_01 = Cmb(grd_eng_09_01, "cmb_eng_09_01");
+            cmb_eng_09_02 = Cmb(grd_eng_09_01, "cmb_eng_09_02");
+            cmb_eng_09_03 = Cmb(grd_eng_09_01, "cmb_eng_09_03");
+            cmb_eng_09_04 = Cmb(grd_eng_09_01, "cmb_eng_09_04");
+            cmb_eng_09_05 = Cmb(grd_eng_09_01, "cmb_eng_09_05");
+            cmb_eng_09_06 = Cmb(grd_eng_09_01, "cmb_eng_09_06");
+            grd_eng_09_02 = Box(grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
+            btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "09_03", Button_Click);
+            btn_eng_09_04 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_04", "09_04", Button_Click);
+            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "OK", btn_50_51_Click);
+            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "NG", btn_50_51_Click);
+            cmb_eng_09_52 = Cmb52(grd_eng, "cmb_eng_09_52", 109, out cmb_eng_09_52_border);
+            chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", Chk_Checked3);
+            chk_eng_10_00 = Chk(grd_eng, "chk_eng_10_00", Chk_Checked3);
+            grd_eng_10_01 = Box(grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
+            btn_eng_10_01 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_01", "10_01", Button_Click);
+            btn_eng_10_02 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_02", "10_02", Button_Click);
+            btn_eng_10_03 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_03", "10_03", Button_Click);
+            btn_eng_10_04 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_04", "10_04", Button_Click);
+            grd_eng_10_02 = Box(grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
+            btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "10_05", Button_Click);
+            btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "10_06", Button_Click);
+            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "OK", btn_50_51_Click);
+            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "NG", btn_50_51_Click);
+            cmb_eng_10_52 = Cmb52(grd_eng, "cmb_eng_10_52", 110, out cmb_eng_10_52_border);
+            chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", Chk_Checked3);
+            chk_eng_11_00 = Chk(grd_eng, "chk_eng_11_00", Chk_Checked3);
+            grd_eng_11_01 = Box(grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
+            btn_eng_11_01 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_01", "11_01", Button_Click);
+            btn_eng_11_02 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_02", "11_02", Button_Click);
+            btn_eng_11_03 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_03", "11_03", Button_Click);
+            btn_eng_11_04 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_04", "11_04", Button_Click);
+            btn_eng_11_05 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_05", "11_05", Button_Click);
+            btn_eng_11_06 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_06", "11_06", Button_Click);
+            grd_eng_11_02 = Box(grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
+            btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "11_07", Button_Click);
+            btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "11_08", Button_Click);
+            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "OK", btn_50_51_Click);
+            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "NG", btn_50_51_Click);
+            cmb_eng_11_52 = Cmb52(grd_eng, "cmb_eng_11_52", 111, out cmb_eng_11_52_border);
+            chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", Chk_Checked3);
+            chk_eng_12_00 = Chk(grd_eng, "chk_eng_12_00", Chk_Checked3);
+            grd_eng_12_01 = Box(grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
+            btn_eng_12_01 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_01", "12_01", Button_Click);
+            btn_eng_12_02 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_02", "12_02", Button_Click);
+            btn_eng_12_03 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_03", "12_03", Button_Click);
+            btn_eng_12_04 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_04", "12_04", Button_Click);
+            chk_eng_12_01 = Chk(grd_eng_12_01, "chk_eng_12_01", grp_checked);
+            chk_eng_12_01.Tag = "btn_eng_12_05,btn_eng_12_06";
+            img_eng_12_01 = Img(grd_eng_12_01, "img_eng_12_01");
+            btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "12_05", Button_Click);
+            btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_06", "12_06", Button_Click);
+            grd_eng_12_02 = Box(grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
+            btn_eng_12_07 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_07", "12_07", Button_Click);
+            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "OK", btn_50_51_Click);
+            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "NG", btn_50_51_Click);
+            cmb_eng_12_52 = Cmb52(grd_eng, "cmb_eng_12_52", 112, out cmb_eng_12_52_border);
+            chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", Chk_Checked3);
+            chk_eng_13_00 = Chk(grd_eng, "chk_eng_13_00", Chk_Checked3);
+            grd_eng_13_01 = Box(grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
+            btn_eng_13_01 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_01", "13_01", Button_Click);
+            btn_eng_13_02 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_02", "13_02", Button_Click);
+            btn_eng_13_03 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_03", "13_03", Button_Click);
+            chk_eng_13_01 = Chk(grd_eng_13_01, "chk_eng_13_01", grp_checked);
+            chk_eng_13_01.Tag = "btn_eng_13_04,btn_eng_13_05";
+            img_eng_13_01 = Img(grd_eng_13_01, "img_eng_13_01");
+            btn_eng_13_04 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_04", "13_04", Button_Click);
+            btn_eng_13_05 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_05", "13_05", Button_Click);
+            grd_eng_13_02 = Box(grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
+            btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "13_06", Button_Click);
+            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "OK", btn_50_51_Click);
+            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "NG", btn_50_51_Click);
+            cmb_eng_13_52 = Cmb52(grd_eng, "cmb_eng_13_52", 113, out cmb_eng_13_52_border);
+            chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", Chk_Checked3);
+            chk_eng_14_00 = Chk(grd_eng, "chk_eng_14_00", Chk_Checked3);
+            grd_eng_14_01 = Box(grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
+            btn_eng_14_01 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_01", "14_01", Button_Click);
+            btn_eng_14_02 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_02", "14_02", Button_Click);
+            btn_eng_14_03 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_03", "14_03", Button_Click);
+            btn_eng_14_04 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_04", "14_04", Button_Click);
+            btn_eng_14_05 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_05", "14_05", Button_Click);
+            btn_eng_14_06 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_06", "14_06", Button_Click);
+            btn_eng_14_07 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_07", "14_07", Button_Click);
+            btn_eng_14_08 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_08", "14_08", Button_Click);
+            btn_eng_14_09 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_09", "14_09", Button_Click);
+            btn_eng_14_10 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_10", "14_10", Button_Click);
+            btn_eng_14_11 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_11", "14_11", Button_Click);
+            btn_eng_14_12 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_12", "14_12", Button_Click);
+            btn_eng_14_13 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_13", "14_13", Button_Click);
+            btn_eng_14_14 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_14", "14_14", Button_Click);
+            btn_eng_14_15 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_15", "14_15", Button_Click);
+            btn_eng_14_16 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_16", "14_16", Button_Click);
+            btn_eng_14_17 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_17", "14_17", Button_Click);
+            btn_eng_14_18 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_18", "14_18", Button_Click);
+            btn_eng_14_19 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_19", "14_19", Button_Click);
+            btn_eng_14_20 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_20", "14_20", Button_Click);
+            grd_eng_14_02 = Box(grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
+            btn_eng_14_21 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_21", "14_21", Button_Click);
+            btn_eng_14_22 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_22", "14_22", Button_Click);
+            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "OK", btn_50_51_Click);
+            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "NG", btn_50_51_Click);
+            cmb_eng_14_52 = Cmb52(grd_eng, "cmb_eng_14_52", 114, out cmb_eng_14_52_border);
+            chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", Chk_Checked3);
+            chk_eng_15_00 = Chk(grd_eng, "chk_eng_15_00", Chk_Checked3);
+            grd_eng_15_01 = Box(grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
+            btn_eng_15_01 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_01", "15_01", Button_Click);
+            btn_eng_15_02 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_02", "15_02", Button_Click);
+            btn_eng_15_03 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_03", "15_03", Button_Click);
+            btn_eng_15_04 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_04", "15_04", Button_Click);
+            btn_eng_15_05 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_05", "15_05", Button_Click);
+            btn_eng_15_06 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_06", "15_06", Button_Click);
+            grd_eng_15_02 = Box(grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
+            btn_eng_15_07 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_07", "15_07", Button_Click);
+            btn_eng_15_08 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_08", "15_08", Button_Click);
+            btn_eng_15_09 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_09", "15_09", Button_Click);
+            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "OK", btn_50_51_Click);
+            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "NG", btn_50_51_Click);
+            cmb_eng_15_52 = Cmb52(grd_eng, "cmb_eng_15_52", 115, out cmb_eng_15_52_border);
+            chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", Chk_Checked3);
+            chk_eng_16_00 = Chk(grd_eng, "chk_eng_16_00", Chk_Checked3);
+            grd_eng_16_01 = Box(grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
+            btn_eng_16_01 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_01", "16_01", Button_Click);
+            btn_eng_16_02 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_02", "16_02", Button_Click);
+            btn_eng_16_03 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_03", "16_03", Button_Click);
+            btn_eng_16_04 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_04", "16_04", Button_Click);
+            btn_eng_16_05 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_05", "16_05", Button_Click);
+            btn_eng_16_06 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_06", "16_06", Button_Click);
+            grd_eng_16_02 = Box(grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
+            btn_eng_16_07 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_07", "16_07", Button_Click);
+            btn_eng_16_08 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_08", "16_08", Button_Click);
+            btn_eng_16_09 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_09", "16_09", Button_Click);
+            btn_eng_16_10 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_10", "16_10", Button_Click);
+            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "OK", btn_50_51_Click);
+            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "NG", btn_50_51_Click);
+            cmb_eng_16_52 = Cmb52(grd_eng, "cmb_eng_16_52", 116, out cmb_eng_16_52_border);
+        }
+
+        private void Init_Drk()
+        {
+            grd_drk = Tab("tbi_0002", "scroll_0002", "grd_drk", "動力伝達\n装置", out tbi_0002, out scroll_0002);
+            chk_drk_01_11 = Chk(grd_drk, "chk_drk_01_11", Chk_Checked3);
+            chk_drk_01_00 = Chk(grd_drk, "chk_drk_01_00", Chk_Checked3);
+            grd_drk_01_01 = Box(grd_drk, "grd_drk_01_01", out grd_drk_01_01_border);
+            btn_drk_01_01 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_01", "01_01", Button_Click);
+            btn_drk_01_02 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_02", "01_02", Button_Click);
+            btn_drk_01_03 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_03", "01_03", Button_Click);
+            btn_drk_01_04 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_04", "01_04", Button_Click);
+            grd_drk_01_02 = Box(grd_drk, "grd_drk_01_02", out grd_drk_01_02_border);
+            btn_drk_01_15 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_15", "01_15", Button_Click);
+            btn_drk_01_16 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_16", "01_16", Button_Click);
+            btn_drk_01_17 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_17", "01_17", Button_Click);
+            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "OK", btn_50_51_Click);
+            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "NG", btn_50_51_Click);
+            cmb_drk_01_52 = Cmb52(grd_drk, "cmb_drk_01_52", 201, out _);
+            chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", Chk_Checked3);
+            chk_drk_02_00 = Chk(grd_drk, "chk_drk_02_00", Chk_Checked3);
+            grd_drk_02_01 = Box(grd_drk, "grd_drk_02_01", out grd_drk_02_01_border);
+            btn_drk_02_01 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_01", "02_01", Button_Click);
+            btn_drk_02_02 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_02", "02_02", Button_Click);
+            btn_drk_02_03 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_03", "02_03", Button_Click);
+            btn_drk_02_04 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_04", "02_04", Button_Click);
+            btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_05", "02_05", Button_Click);
+            grd_drk_02_02 = Box(grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
+            btn_drk_02_06 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_06", "02_06", Button_Click);
+            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "OK", btn_50_51_Click);
+            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "NG", btn_50_51_Click);
+            cmb_drk_02_52 = Cmb52(grd_drk, "cmb_drk_02_52", 202, out _);
+            chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", Chk_Checked3);
+            chk_drk_03_00 = Chk(grd_drk, "chk_drk_03_00", Chk_Checked3);
+            grd_drk_03_01 = Box(grd_drk, "grd_drk_03_01", out grd_drk_03_01_border);
+            btn_drk_03_01 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_01", "03_01", Button_Click);
+            btn_drk_03_02 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_02", "03_02", Button_Click);
+            btn_drk_03_03 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_03", "03_03", Button_Click);
+            grd_drk_03_02 = Box(grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
+            btn_drk_03_04 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_04", "03_04", Button_Click);
+            btn_drk_03_05 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_05", "03_05", Button_Click);
+            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "OK", btn_50_51_Click);
+            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "NG", btn_50_51_Click);
+            cmb_drk_03_52 = Cmb52(grd_drk, "cmb_drk_03_52", 203, out _);
+        }
+
+        private void Init_Win()
+        {
+            grd_win = Tab("tbi_0003", "scroll_0003", "grd_win", "ウインチ", out tbi_0003, out scroll_0003);
+            chk_win_01_11 = Chk(grd_win, "chk_win_01_11", Chk_Checked3);
+            chk_win_01_00 = Chk(grd_win, "chk_win_01_00", Chk_Checked3);
+            grd_win_01_01 = Box(grd_win, "grd_win_01_01", out grd_win_01_01_border);
+            btn_win_01_01 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_01", "01_01", Button_Click);
+            btn_win_01_02 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_02", "01_02", Button_Click);
+            btn_win_01_03 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_03", "01_03", Button_Click);
+            btn_win_01_04 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_04", "01_04", Button_Click);
+            btn_win_01_05 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_05", "01_05", Button_Click);
+            btn_win_01_06 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_06", "01_06", Button_Click);
+            btn_win_01_07 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_07", "01_07", Button_Click);
+            btn_win_01_08 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_08", "01_08", Button_Click);
+            btn_win_01_09 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_09", "01_09", Button_Click);
+            btn_win_01_10 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_10", "01_10", Button_Click);
+            btn_win_01_11 = Sheet_View.Btn(this, grd_win_01_01, "btn_win_01_11", "01_11", Button_Click);
+            grd_win_01_02 = Box(grd_win, "grd_win_01_02", out grd_win_01_02_border);
+            btn_win_01_12 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_12", "01_12", Button_Click);
+            btn_win_01_13 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_13", "01_13", Button_Click);
+            btn_win_01_14 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_14", "01_14", Button_Click);
+            btn_win_01_15 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_15", "01_15", Button_Click);
+            btn_win_01_50 = Sheet_View.Btn(this, grd_win, "btn_win_01_50", "OK", btn_50_51_Click);
+            btn_win_01_51 = Sheet_View.Btn(this, grd_win, "btn_win_01_51", "NG", btn_50_51_Click);
+            cmb_win_01_52 = Cmb52(grd_win, "cmb_win_01_52", 301, out _);
+            chk_win_02_11 = Chk(grd_win, "chk_win_02_11", Chk_Checked3);
+            chk_win_02_00 = Chk(grd_win, "chk_win_02_00", Chk_Checked3);
+            grd_win_02_01 = Box(grd_win, "grd_win_02_01", out grd_win_02_01_border);
+            btn_win_02_01 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_01", "02_01", Button_Click);
+            btn_win_02_02 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_02", "02_02", Button_Click);
+            btn_win_02_03 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_03", "02_03", Button_Click);
+            btn_win_02_04 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_04", "02_04", Button_Click);
+            btn_win_02_05 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_05", "02_05", Button_Click);
+            btn_win_02_06 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_06", "02_06", Button_Click);
+            btn_win_02_07 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_07", "02_07", Button_Click);
+            btn_win_02_08 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_08", "02_08", Button_Click);
+            btn_win_02_09 = Sheet_View.Btn(this, grd_win_02_01, "btn_win_02_09", "02_09", Button_Click);
+            grd_win_02_02 = Box(grd_win, "grd_win_02_02", out grd_win_02_02_border);
+            btn_win_02_10 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_10", "02_10", Button_Click);
+            btn_win_02_11 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_11", "02_11", Button_Click);
+            btn_win_02_12 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_12", "02_12", Button_Click);
+            btn_win_02_13 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_13", "02_13", Button_Click);
+            btn_win_02_50 = Sheet_View.Btn(this, grd_win, "btn_win_02_50", "OK", btn_50_51_Click);
+            btn_win_02_51 = Sheet_View.Btn(this, grd_win, "btn_win_02_51", "NG", btn_50_51_Click);
+            cmb_win_02_52 = Cmb52(grd_win, "cmb_win_02_52", 302, out _);
+        }
+
+        private void Init_Wss()
+        {
+            grd_wss = Tab("tbi_0004", "scroll_0004", "grd_wss", "ウインチ\n操作装置", out tbi_0004, out scroll_0004);
+            chk_wss_01_11 = Chk(grd_wss, "chk_wss_01_11", Chk_Checked3);
+            chk_wss_01_00 = Chk(grd_wss, "chk_wss_01_00", Chk_Checked3);
+            grd_wss_01_01 = Box(grd_wss, "grd_wss_01_01", out grd_wss_01_01_border);
+            btn_wss_01_01 = Sheet_View.Btn(this, grd_wss_01_01, "btn_wss_01_01", "01_01", Button_Click);
+            btn_wss_01_02 = Sheet_View.Btn(this, grd_wss_01_01, "btn_wss_01_02", "01_02", Button_Click);
+            btn_wss_01_03 = Sheet_View.Btn(this, grd_wss_01_01, "btn_wss_01_03", "01_03", Button_Click);
+            grd_wss_01_02 = Box(grd_wss, "grd_wss_01_02", out grd_wss_01_02_border);
+            btn_wss_01_04 = Sheet_View.Btn(this, grd_wss_01_02, "btn_wss_01_04", "01_04", Button_Click);
+            btn_wss_01_05 = Sheet_View.Btn(this, grd_wss_01_02, "btn_wss_01_05", "01_05", Button_Click);
+            btn_wss_01_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_01_50", "OK", btn_50_51_Click);
+            btn_wss_01_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_01_51", "NG", btn_50_51_Click);
+            cmb_wss_01_52 = Cmb52(grd_wss, "cmb_wss_01_52", 401, out _);
+            chk_wss_02_11 = Chk(grd_wss, "chk_wss_02_11", Chk_Checked3);
+            chk_wss_02_00 = Chk(grd_wss, "chk_wss_02_00", Chk_Checked3);
+            grd_wss_02_01 = Box(grd_wss, "grd_wss_02_01", out grd_wss_02_01_border);
+            btn_wss_02_01 = Sheet_View.Btn(this, grd_wss_02_01, "btn_wss_02_01", "02_01", Button_Click);
+            grd_wss_02_02 = Box(grd_wss, "grd_wss_02_02", out grd_wss_02_02_border);
+            btn_wss_02_02 = Sheet_View.Btn(this, grd_wss_02_02, "btn_wss_02_02", "02_02", Button_Click);
+            btn_wss_02_03 = Sheet_View.Btn(this, grd_wss_02_02, "btn_wss_02_03", "02_03", Button_Click);
+            btn_wss_02_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_02_50", "OK", btn_50_51_Click);
+            btn_wss_02_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_02_51", "NG", btn_50_51_Click);
+            cmb_wss_02_52 = Cmb52(grd_wss, "cmb_wss_02_52", 402, out _);
+            chk_wss_03_11 = Chk(grd_wss, "chk_wss_03_11", Chk_Checked3);
+            chk_wss_03_00 = Chk(grd_wss, "chk_wss_03_00", Chk_Checked3);
+            grd_wss_03_01 = Box(grd_wss, "grd_wss_03_01", out grd_wss_03_01_border);
+            btn_wss_03_01_ksh = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_01_ksh", "03_01_ksh", Button_Click);
+            btn_wss_03_02_ksh = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_02_ksh", "03_02_ksh", Button_Click);
+            btn_wss_03_01 = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_01", "03_01", Button_Click);
+            btn_wss_03_02 = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_02", "03_02", Button_Click);
+            btn_wss_03_03 = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_03", "03_03", Button_Click);
+            btn_wss_03_04 = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_04", "03_04", Button_Click);
+            btn_wss_03_05 = Sheet_View.Btn(this, grd_wss_03_01, "btn_wss_03_05", "03_05", Button_Click);
+            grd_wss_03_02 = Box(grd_wss, "grd_wss_03_02", out grd_wss_03_02_border);
+            btn_wss_03_06 = Sheet_View.Btn(this, grd_wss_03_02, "btn_wss_03_06", "03_06", Button_Click);
+            btn_wss_03_07 = Sheet_View.Btn(this, grd_wss_03_02, "btn_wss_03_07", "03_07", Button_Click);
+            btn_wss_03_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_03_50", "OK", btn_50_51_Click);
+            btn_wss_03_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_03_51", "NG", btn_50_51_Click);
+            cmb_wss_03_52 = Cmb52(grd_wss, "cmb_wss_03_52", 403, out _);
+            chk_wss_04_11 = Chk(grd_wss, "chk_wss_04_11", Chk_Checked3);
+            chk_wss_04_00 = Chk(grd_wss, "chk_wss_04_00", Chk_Checked3);
+            grd_wss_04_01 = Box(grd_wss, "grd_wss_04_01", out grd_wss_04_01_border);
+            btn_wss_04_01 = Sheet_View.Btn(this, grd_wss_04_01, "btn_wss_04_01", "04_01", Button_Click);
+            btn_wss_04_02 = Sheet_View.Btn(this, grd_wss_04_01, "btn_wss_04_02", "04_02", Button_Click);
+            btn_wss_04_03 = Sheet_View.Btn(this, grd_wss_04_01, "btn_wss_04_03", "04_03", Button_Click);
+            btn_wss_04_04 = Sheet_View.Btn(this, grd_wss_04_01, "btn_wss_04_04", "04_04", Button_Click);
+            btn_wss_04_05 = Sheet_View.Btn(this, grd_wss_04_01, "btn_wss_04_05", "04_05", Button_Click);
+            btn_wss_04_06 = Sheet_View.Btn(this, grd_wss_04_01, "btn_wss_04_06", "04_06", Button_Click);
+            grd_wss_04_02 = Box(grd_wss, "grd_wss_04_02", out grd_wss_04_02_border);
+            btn_wss_04_07 = Sheet_View.Btn(this, grd_wss_04_02, "btn_wss_04_07", "04_07", Button_Click);
+            btn_wss_04_08 = Sheet_View.Btn(this, grd_wss_04_02, "btn_wss_04_08", "04_08", Button_Click);
+            btn_wss_04_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_04_50", "OK", btn_50_51_Click);
+            btn_wss_04_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_04_51", "NG", btn_50_51_Click);
+            cmb_wss_04_52 = Cmb52(grd_wss, "cmb_wss_04_52", 404, out _);
+        }
+
+        private void Init_Bom()
+        {
+            grd_bom = Tab("tbi_0005", "scroll_0005", "grd_bom", "ブーム", out tbi_0005, out scroll_0005);
+            chk_bom_01_11 = Chk(grd_bom, "chk_bom_01_11", Chk_Checked3);
+            chk_bom_01_00 = Chk(grd_bom, "chk_bom_01_00", Chk_Checked3);
+            grd_bom_01_01 = Box(grd_bom, "grd_bom_01_01", out grd_bom_01_01_border);
+            btn_bom_01_01 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_01", "01_01", Button_Click);
+            btn_bom_01_02 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_02", "01_02", Button_Click);
+            btn_bom_01_03 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_03", "01_03", Button_Click);
+            btn_bom_01_04 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_04", "01_04", Button_Click);
+            btn_bom_01_05 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_05", "01_05", Button_Click);
+            btn_bom_01_06 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_06", "01_06", Button_Click);
+            btn_bom_01_07 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_07", "01_07", Button_Click);
+            btn_bom_01_08 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_08", "01_08", Button_Click);
+            btn_bom_01_09 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_09", "01_09", Button_Click);
+            btn_bom_01_10 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_10", "01_10", Button_Click);
+            btn_bom_01_11 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_11", "01_11", Button_Click);
+            btn_bom_01_12 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_12", "01_12", Button_Click);
+            btn_bom_01_13 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_13", "01_13", Button_Click);
+            btn_bom_01_14 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_14", "01_14", Button_Click);
+            btn_bom_01_15 = Sheet_View.Btn(this, grd_bom_01_01, "btn_bom_01_15", "01_15", Button_Click);
+            grd_bom_01_02 = Box(grd_bom, "grd_bom_01_02", out grd_bom_01_02_border);
+            btn_bom_01_16 = Sheet_View.Btn(this, grd_bom_01_02, "btn_bom_01_16", "01_16", Button_Click);
+            btn_bom_01_17 = Sheet_View.Btn(this, grd_bom_01_02, "btn_bom_01_17", "01_17", Button_Click);
+            btn_bom_01_18 = Sheet_View.Btn(this, grd_bom_01_02, "btn_bom_01_18", "01_18", Button_Click);
+            btn_bom_01_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_01_50", "OK", btn_50_51_Click);
+            btn_bom_01_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_01_51", "NG", btn_50_51_Click);
+            cmb_bom_01_52 = Cmb52(grd_bom, "cmb_bom_01_52", 501, out _);
+            chk_bom_02_11 = Chk(grd_bom, "chk_bom_02_11", Chk_Checked3);
+            chk_bom_02_00 = Chk(grd_bom, "chk_bom_02_00", Chk_Checked3);
+            grd_bom_02_01 = Box(grd_bom, "grd_bom_02_01", out grd_bom_02_01_border);
+            btn_bom_02_01 = Sheet_View.Btn(this, grd_bom_02_01, "btn_bom_02_01", "02_01", Button_Click);
+            btn_bom_02_02 = Sheet_View.Btn(this, grd_bom_02_01, "btn_bom_02_02", "02_02", Button_Click);
+            btn_bom_02_03 = Sheet_View.Btn(this, grd_bom_02_01, "btn_bom_02_03", "02_03", Button_Click);
+            btn_bom_02_04 = Sheet_View.Btn(this, grd_bom_02_01, "btn_bom_02_04", "02_04", Button_Click);
+            grd_bom_02_02 = Box(grd_bom, "grd_bom_02_02", out grd_bom_02_02_border);
+            btn_bom_02_05 = Sheet_View.Btn(this, grd_bom_02_02, "btn_bom_02_05", "02_05", Button_Click);
+            btn_bom_02_06 = Sheet_View.Btn(this, grd_bom_02_02, "btn_bom_02_06", "02_06", Button_Click);
+            btn_bom_02_07 = Sheet_View.Btn(this, grd_bom_02_02, "btn_bom_02_07", "02_07", Button_Click);
+            btn_bom_02_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_02_50", "OK", btn_50_51_Click);
+            btn_bom_02_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_02_51", "NG", btn_50_51_Click);
+            cmb_bom_02_52 = Cmb52(grd_bom, "cmb_bom_02_52", 502, out _);
+            chk_bom_03_11 = Chk(grd_bom, "chk_bom_03_11", Chk_Checked3);
+            chk_bom_03_00 = Chk(grd_bom, "chk_bom_03_00", Chk_Checked3);
+            grd_bom_03_01 = Box(grd_bom, "grd_bom_03_01", out grd_bom_03_01_border);
+            btn_bom_03_01 = Sheet_View.Btn(this, grd_bom_03_01, "btn_bom_03_01", "03_01", Button_Click);
+            btn_bom_03_02 = Sheet_View.Btn(this, grd_bom_03_01, "btn_bom_03_02", "03_02", Button_Click);
+            btn_bom_03_03 = Sheet_View.Btn(this, grd_bom_03_01, "btn_bom_03_03", "03_03", Button_Click);
+            grd_bom_03_02 = Box(grd_bom, "grd_bom_03_02", out grd_bom_03_02_border);
+            btn_bom_03_04 = Sheet_View.Btn(this, grd_bom_03_02, "btn_bom_03_04", "03_04", Button_Click);
+            btn_bom_03_05 = Sheet_View.Btn(this, grd_bom_03_02, "btn_bom_03_05", "03_05", Button_Click);
+            btn_bom_03_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_03_50", "OK", btn_50_51_Click);
+            btn_bom_03_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_03_51", "NG", btn_50_51_Click);
+            cmb_bom_03_52 = Cmb52(grd_bom, "cmb_bom_03_52", 503, out _);
+            chk_bom_04_11 = Chk(grd_bom, "chk_bom_04_11", Chk_Checked3);
+            chk_bom_04_00 = Chk(grd_bom, "chk_bom_04_00", Chk_Checked3);
+            grd_bom_04_01 = Box(grd_bom, "grd_bom_04_01", out grd_bom_04_01_border);
+            btn_bom_04_01 = Sheet_View.Btn(this, grd_bom_04_01, "btn_bom_04_01", "04_01", Button_Click);
+            btn_bom_04_02 = Sheet_View.Btn(this, grd_bom_04_01, "btn_bom_04_02", "04_02", Button_Click);
+            btn_bom_04_03 = Sheet_View.Btn(this, grd_bom_04_01, "btn_bom_04_03", "04_03", Button_Click);
+            btn_bom_04_04 = Sheet_View.Btn(this, grd_bom_04_01, "btn_bom_04_04", "04_04", Button_Click);
+            grd_bom_04_02 = Box(grd_bom, "grd_bom_04_02", out grd_bom_04_02_border);
+            btn_bom_04_05 = Sheet_View.Btn(this, grd_bom_04_02, "btn_bom_04_05", "04_05", Button_Click);
+            btn_bom_04_06 = Sheet_View.Btn(this, grd_bom_04_02, "btn_bom_04_06", "04_06", Button_Click);
+            btn_bom_04_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_04_50", "OK", btn_50_51_Click);
+            btn_bom_04_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_04_51", "NG", btn_50_51_Click);
+            cmb_bom_04_52 = Cmb52(grd_bom, "cmb_bom_04_52", 504, out _);
+            chk_bom_05_11 = Chk(grd_bom, "chk_bom_05_11", Chk_Checked3);
+            chk_bom_05_00 = Chk(grd_bom, "chk_bom_05_00", Chk_Checked3);
+            grd_bom_05_01 = Box(grd_bom, "grd_bom_05_01", out grd_bom_05_01_border);
+            btn_bom_05_01 = Sheet_View.Btn(this, grd_bom_05_01, "btn_bom_05_01", "05_01", Button_Click);
+            btn_bom_05_02 = Sheet_View.Btn(this, grd_bom_05_01, "btn_bom_05_02", "05_02", Button_Click);
+            btn_bom_05_03 = Sheet_View.Btn(this, grd_bom_05_01, "btn_bom_05_03", "05_03", Button_Click);
+            grd_bom_05_02 = Box(grd_bom, "grd_bom_05_02", out grd_bom_05_02_border);
+            btn_bom_05_04 = Sheet_View.Btn(this, grd_bom_05_02, "btn_bom_05_04", "05_04", Button_Click);
+            btn_bom_05_05 = Sheet_View.Btn(this, grd_bom_05_02, "btn_bom_05_05", "05_05", Button_Click);
+            btn_bom_05_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_05_50", "OK", btn_50_51_Click);
+            btn_bom_05_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_05_51", "NG", btn_50_51_Click);
+            cmb_bom_05_52 = Cmb52(grd_bom, "cmb_bom_05_52", 505, out _);
+        }
+
+        private void Init_Tub()
+        {
+            grd_tub = Tab("tbi_0006", "scroll_0006", "grd_tub", "チュービング\n装置", out tbi_0006, out scroll_0006);
+            chk_tub_01_11 = Chk(grd_tub, "chk_tub_01_11", Chk_Checked3);
+            chk_tub_01_00 = Chk(grd_tub, "chk_tub_01_00", Chk_Checked3);
+            grd_tub_01_01 = Box(grd_tub, "grd_tub_01_01", out grd_tub_01_01_border);
+            btn_tub_01_01 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_01", "01_01", Button_Click);
+            btn_tub_01_02 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_02", "01_02", Button_Click);
+            btn_tub_01_03 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_03", "01_03", Button_Click);
+            btn_tub_01_04 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_04", "01_04", Button_Click);
+            btn_tub_01_05 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_05", "01_05", Button_Click);
+            btn_tub_01_06 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_06", "01_06", Button_Click);
+            btn_tub_01_07 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_07", "01_07", Button_Click);
+            btn_tub_01_08 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_08", "01_08", Button_Click);
+            btn_tub_01_09 = Sheet_View.Btn(this, grd_tub_01_01, "btn_tub_01_09", "01_09", Button_Click);
+            grd_tub_01_02 = Box(grd_tub, "grd_tub_01_02", out grd_tub_01_02_border);
+            btn_tub_01_10 = Sheet_View.Btn(this, grd_tub_01_02, "btn_tub_01_10", "01_10", Button_Click);
+            btn_tub_01_11 = Sheet_View.Btn(this, grd_tub_01_02, "btn_tub_01_11", "01_11", Button_Click);
+            btn_tub_01_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_01_50", "OK", btn_50_51_Click);
+            btn_tub_01_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_01_51", "NG", btn_50_51_Click);
+            cmb_tub_01_52 = Cmb52(grd_tub, "cmb_tub_01_52", 601, out _);
+            chk_tub_02_11 = Chk(grd_tub, "chk_tub_02_11", Chk_Checked3);
+            chk_tub_02_00 = Chk(grd_tub, "chk_tub_02_00", Chk_Checked3);
+            grd_tub_02_01 = Box(grd_tub, "grd_tub_02_01", out grd_tub_02_01_border);
+            btn_tub_02_01 = Sheet_View.Btn(this, grd_tub_02_01, "btn_tub_02_01", "02_01", Button_Click);
+            btn_tub_02_02 = Sheet_View.Btn(this, grd_tub_02_01, "btn_tub_02_02", "02_02", Button_Click);
+            btn_tub_02_03 = Sheet_View.Btn(this, grd_tub_02_01, "btn_tub_02_03", "02_03", Button_Click);
+            grd_tub_02_02 = Box(grd_tub, "grd_tub_02_02", out grd_tub_02_02_border);
+            btn_tub_02_04 = Sheet_View.Btn(this, grd_tub_02_02, "btn_tub_02_04", "02_04", Button_Click);
+            btn_tub_02_05 = Sheet_View.Btn(this, grd_tub_02_02, "btn_tub_02_05", "02_05", Button_Click);
+            btn_tub_02_06 = Sheet_View.Btn(this, grd_tub_02_02, "btn_tub_02_06", "02_06", Button_Click);
+            btn_tub_02_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_02_50", "OK", btn_50_51_Click);
+            btn_tub_02_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_02_51", "NG", btn_50_51_Click);
+            cmb_tub_02_52 = Cmb52(grd_tub, "cmb_tub_02_52", 602, out _);
+            chk_tub_03_11 = Chk(grd_tub, "chk_tub_03_11", Chk_Checked3);
+            chk_tub_03_00 = Chk(grd_tub, "chk_tub_03_00", Chk_Checked3);
+            grd_tub_03_01 = Box(grd_tub, "grd_tub_03_01", out grd_tub_03_01_border);
+            btn_tub_03_01 = Sheet_View.Btn(this, grd_tub_03_01, "btn_tub_03_01", "03_01", Button_Click);
+            btn_tub_03_02 = Sheet_View.Btn(this, grd_tub_03_01, "btn_tub_03_02", "03_02", Button_Click);
+            btn_tub_03_03 = Sheet_View.Btn(this, grd_tub_03_01, "btn_tub_03_03", "03_03", Button_Click);
+            btn_tub_03_04 = Sheet_View.Btn(this, grd_tub_03_01, "btn_tub_03_04", "03_04", Button_Click);
+            grd_tub_03_02 = Box(grd_tub, "grd_tub_03_02", out grd_tub_03_02_border);
+            btn_tub_03_05 = Sheet_View.Btn(this, grd_tub_03_02, "btn_tub_03_05", "03_05", Button_Click);
+            btn_tub_03_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_03_50", "OK", btn_50_51_Click);
+            btn_tub_03_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_03_51", "NG", btn_50_51_Click);
+            cmb_tub_03_52 = Cmb52(grd_tub, "cmb_tub_03_52", 603, out _);
+        }
+
+        private void Init_Snk()
+        {
+            grd_snk = Tab("tbi_0007", "scroll_0007", "grd_snk", "旋回装置", out tbi_0007, out scroll_0007);
+            chk_snk_01_11 = Chk(grd_snk, "chk_snk_01_11", Chk_Checked3);
+            chk_snk_01_00 = Chk(grd_snk, "chk_snk_01_00", Chk_Checked3);
+            grd_snk_01_01 = Box(grd_snk, "grd_snk_01_01", out grd_snk_01_01_border);
+            btn_snk_01_01 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_01", "01_01", Button_Click);
+            btn_snk_01_02 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_02", "01_02", Button_Click);
+            btn_snk_01_03 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_03", "01_03", Button_Click);
+            btn_snk_01_04 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_04", "01_04", Button_Click);
+            btn_snk_01_05 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_05", "01_05", Button_Click);
+            btn_snk_01_06 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_06", "01_06", Button_Click);
+            btn_snk_01_07 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_07", "01_07", Button_Click);
+            btn_snk_01_08 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_08", "01_08", Button_Click);
+            btn_snk_01_09 = Sheet_View.Btn(this, grd_snk_01_01, "btn_snk_01_09", "01_09", Button_Click);
+            grd_snk_01_02 = Box(grd_snk, "grd_snk_01_02", out grd_snk_01_02_border);
+            btn_snk_01_10 = Sheet_View.Btn(this, grd_snk_01_02, "btn_snk_01_10", "01_10", Button_Click);
+            btn_snk_01_11 = Sheet_View.Btn(this, grd_snk_01_02, "btn_snk_01_11", "01_11", Button_Click);
+            btn_snk_01_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_01_50", "OK", btn_50_51_Click);
+            btn_snk_01_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_01_51", "NG", btn_50_51_Click);
+            cmb_snk_01_52 = Cmb52(grd_snk, "cmb_snk_01_52", 701, out _);
+            chk_snk_02_11 = Chk(grd_snk, "chk_snk_02_11", Chk_Checked3);
+            chk_snk_02_00 = Chk(grd_snk, "chk_snk_02_00", Chk_Checked3);
+            grd_snk_02_01 = Box(grd_snk, "grd_snk_02_01", out grd_snk_02_01_border);
+            btn_snk_02_01 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_01", "02_01", Button_Click);
+            btn_snk_02_02 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_02", "02_02", Button_Click);
+            btn_snk_02_03 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_03", "02_03", Button_Click);
+            btn_snk_02_04 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_04", "02_04", Button_Click);
+            btn_snk_02_05 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_05", "02_05", Button_Click);
+            btn_snk_02_06 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_06", "02_06", Button_Click);
+            btn_snk_02_07 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_07", "02_07", Button_Click);
+            btn_snk_02_08 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_08", "02_08", Button_Click);
+            btn_snk_02_09 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_09", "02_09", Button_Click);
+            btn_snk_02_10 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_10", "02_10", Button_Click);
+            btn_snk_02_11 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_11", "02_11", Button_Click);
+            btn_snk_02_12 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_12", "02_12", Button_Click);
+            btn_snk_02_13 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_13", "02_13", Button_Click);
+            btn_snk_02_14 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_14", "02_14", Button_Click);
+            btn_snk_02_15 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_15", "02_15", Button_Click);
+            btn_snk_02_16 = Sheet_View.Btn(this, grd_snk_02_01, "btn_snk_02_16", "02_16", Button_Click);
+            grd_snk_02_02 = Box(grd_snk, "grd_snk_02_02", out grd_snk_02_02_border);
+            btn_snk_02_17 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_17", "02_17", Button_Click);
+            btn_snk_02_18 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_18", "02_18", Button_Click);
+            btn_snk_02_19 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_19", "02_19", Button_Click);
+            btn_snk_02_20 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_20", "02_20", Button_Click);
+            btn_snk_02_21 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_21", "02_21", Button_Click);
+            btn_snk_02_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_02_50", "OK", btn_50_51_Click);
+            btn_snk_02_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_02_51", "NG", btn_50_51_Click);
+            cmb_snk_02_52 = Cmb52(grd_snk, "cmb_snk_02_52", 702, out _);
+            chk_snk_03_11 = Chk(grd_snk, "chk_snk_03_11", Chk_Checked3);
+            chk_snk_03_00 = Chk(grd_snk, "chk_snk_03_00", Chk_Checked3);
+            grd_snk_03_01 = Box(grd_snk, "grd_snk_03_01", out grd_snk_03_01_border);
+            btn_snk_03_01 = Sheet_View.Btn(this, grd_snk_03_01, "btn_snk_03_01", "03_01", Button_Click);
+            btn_snk_03_02 = Sheet_View.Btn(this, grd_snk_03_01, "btn_snk_03_02", "03_02", Button_Click);
+            btn_snk_03_03 = Sheet_View.Btn(this, grd_snk_03_01, "btn_snk_03_03", "03_03", Button_Click);
+            btn_snk_03_04 = Sheet_View.Btn(this, grd_snk_03_01, "btn_snk_03_04", "03_04", Button_Click);
+            btn_snk_03_05 = Sheet_View.Btn(this, grd_snk_03_01, "btn_snk_03_05", "03_05", Button_Click);
+            btn_snk_03_06 = Sheet_View.Btn(this, grd_snk_03_01, "btn_snk_03_06", "03_06", Button_Click);
+            grd_snk_03_02 = Box(grd_snk, "grd_snk_03_02", out grd_snk_03_02_border);
+            btn_snk_03_07 = Sheet_View.Btn(this, grd_snk_03_02, "btn_snk_03_07", "03_07", Button_Click);
+            btn_snk_03_08 = Sheet_View.Btn(this, grd_snk_03_02, "btn_snk_03_08", "03_08", Button_Click);
+            btn_snk_03_09 = Sheet_View.Btn(this, grd_snk_03_02, "btn_snk_03_09", "03_09", Button_Click);
+            btn_snk_03_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_03_50", "OK", btn_50_51_Click);
+            btn_snk_03_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_03_51", "NG", btn_50_51_Click);
+            cmb_snk_03_52 = Cmb52(grd_snk, "cmb_snk_03_52", 703, out _);
+        }
+
+        private void Init_Mov()
+        {
+            grd_mov = Tab("tbi_0008", "scroll_0008", "grd_mov", "作業装置", out tbi_0008, out scroll_0008);
+            chk_mov_01_11 = Chk(grd_mov, "chk_mov_01_11", Chk_Checked3);
+            chk_mov_01_00 = Chk(grd_mov, "chk_mov_01_00", Chk_Checked3);
+            grd_mov_01_01 = Box(grd_mov, "grd_mov_01_01", out grd_mov_01_01_border);
+            btn_mov_01_01 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_01", "01_01", Button_Click);
+            btn_mov_01_02 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_02", "01_02", Button_Click);
+            btn_mov_01_03 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_03", "01_03", Button_Click);
+            btn_mov_01_04 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_04", "01_04", Button_Click);
+            btn_mov_01_05 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_05", "01_05", Button_Click);
+            btn_mov_01_06 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_06", "01_06", Button_Click);
+            btn_mov_01_07 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_07", "01_07", Button_Click);
+            btn_mov_01_08 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_08", "01_08", Button_Click);
+            grd_mov_01_02 = Box(grd_mov, "grd_mov_01_02", out grd_mov_01_02_border);
+            btn_mov_01_09 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_09", "01_09", Button_Click);
+            btn_mov_01_10 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_10", "01_10", Button_Click);
+            btn_mov_01_11 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_11", "01_11", Button_Click);
+            btn_mov_01_12 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_12", "01_12", Button_Click);
+            btn_mov_01_13 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_13", "01_13", Button_Click);
+            btn_mov_01_14 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_14", "01_14", Button_Click);
+            btn_mov_01_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_50", "OK", btn_50_51_Click);
+            btn_mov_01_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_51", "NG", btn_50_51_Click);
+            cmb_mov_01_52 = Cmb52(grd_mov, "cmb_mov_01_52", 801, out _);
+        }
+
+        private void Init_Wir()
+        {
+            grd_wir = Tab("tbi_0009", "scroll_0009", "grd_wir", "ワイヤ\nロープ", out tbi_0009, out scroll_0009);
+            chk_wir_01_11 = Chk(grd_wir, "chk_wir_01_11", Chk_Checked3);
+            chk_wir_01_00 = Chk(grd_wir, "chk_wir_01_00", Chk_Checked3);
+            grd_wir_01_01 = Box(grd_wir, "grd_wir_01_01", out grd_wir_01_01_border);
+            btn_wir_01_01_ksh = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_01_ksh", "01_01_ksh", Button_Click);
+            btn_wir_01_02_ksh = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_02_ksh", "01_02_ksh", Button_Click);
+            btn_wir_01_03_ksh = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_03_ksh", "01_03_ksh", Button_Click);
+            btn_wir_01_04_ksh = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_04_ksh", "01_04_ksh", Button_Click);
+            btn_wir_01_05_ksh = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_05_ksh", "01_05_ksh", Button_Click);
+            btn_wir_01_01 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_01", "01_01", Button_Click);
+            btn_wir_01_02 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_02", "01_02", Button_Click);
+            btn_wir_01_03 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_03", "01_03", Button_Click);
+            btn_wir_01_04 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_04", "01_04", Button_Click);
+            btn_wir_01_05 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_05", "01_05", Button_Click);
+            btn_wir_01_06 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_06", "01_06", Button_Click);
+            btn_wir_01_07 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_07", "01_07", Button_Click);
+            btn_wir_01_08 = Sheet_View.Btn(this, grd_wir_01_01, "btn_wir_01_08", "01_08", Button_Click);
+            grd_wir_01_02 = Box(grd_wir, "grd_wir_01_02", out grd_wir_01_02_border);
+            btn_wir_01_09 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_09", "01_09", Button_Click);
+            btn_wir_01_10 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_10", "01_10", Button_Click);
+            btn_wir_01_11 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_11", "01_11", Button_Click);
+            btn_wir_01_12 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_12", "01_12", Button_Click);
+            btn_wir_01_13 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_13", "01_13", Button_Click);
+            btn_wir_01_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_01_50", "OK", btn_50_51_Click);
+            btn_wir_01_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_01_51", "NG", btn_50_51_Click);
+            cmb_wir_01_52 = Cmb52(grd_wir, "cmb_wir_01_52", 901, out _);
+            chk_wir_02_11 = Chk(grd_wir, "chk_wir_02_11", Chk_Checked3);
+            chk_wir_02_00 = Chk(grd_wir, "chk_wir_02_00", Chk_Checked3);
+            grd_wir_02_01 = Box(grd_wir, "grd_wir_02_01", out grd_wir_02_01_border);
+            btn_wir_02_01 = Sheet_View.Btn(this, grd_wir_02_01, "btn_wir_02_01", "02_01", Button_Click);
+            btn_wir_02_02 = Sheet_View.Btn(this, grd_wir_02_01, "btn_wir_02_02", "02_02", Button_Click);
+            btn_wir_02_03 = Sheet_View.Btn(this, grd_wir_02_01, "btn_wir_02_03", "02_03", Button_Click);
+            btn_wir_02_04 = Sheet_View.Btn(this, grd_wir_02_01, "btn_wir_02_04", "02_04", Button_Click);
+            btn_wir_02_05 = Sheet_View.Btn(this, grd_wir_02_01, "btn_wir_02_05", "02_05", Button_Click);
+            grd_wir_02_02 = Box(grd_wir, "grd_wir_02_02", out grd_wir_02_02_border);
+            btn_wir_02_06 = Sheet_View.Btn(this, grd_wir_02_02, "btn_wir_02_06", "02_06", Button_Click);
+            btn_wir_02_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_02_50", "OK", btn_50_51_Click);
+            btn_wir_02_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_02_51", "NG", btn_50_51_Click);
+            cmb_wir_02_52 = Cmb52(grd_wir, "cmb_wir_02_52", 902, out _);
+            chk_wir_03_11 = Chk(grd_wir, "chk_wir_03_11", Chk_Checked3);
+            chk_wir_03_00 = Chk(grd_wir, "chk_wir_03_00", Chk_Checked3);
+            grd_wir_03_01 = Box(grd_wir, "grd_wir_03_01", out grd_wir_03_01_border);
+            btn_wir_03_01 = Sheet_View.Btn(this, grd_wir_03_01, "btn_wir_03_01", "03_01", Button_Click);
+            btn_wir_03_02 = Sheet_View.Btn(this, grd_wir_03_01, "btn_wir_03_02", "03_02", Button_Click);
+            grd_wir_03_02 = Box(grd_wir, "grd_wir_03_02", out grd_wir_03_02_border);
+            btn_wir_03_03 = Sheet_View.Btn(this, grd_wir_03_02, "btn_wir_03_03", "03_03", Button_Click);
+            btn_wir_03_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_03_50", "OK", btn_50_51_Click);
+            btn_wir_03_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_03_51", "NG", btn_50_51_Click);
+            cmb_wir_03_52 = Cmb52(grd_wir, "cmb_wir_03_52", 903, out _);
+        }
+
+        private void Init_Yua()
+        {
+            grd_yua = Tab("tbi_0010", "scroll_0010", "grd_yua", "油圧装置", out tbi_0010, out scroll_0010);
+            chk_yua_01_11 = Chk(grd_yua, "chk_yua_01_11", Chk_Checked3);
+            chk_yua_01_00 = Chk(grd_yua, "chk_yua_01_00", Chk_Checked3);
+            grd_yua_01_01 = Box(grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
+            chk_yua_01_01 = Chk(grd_yua_01_01, "chk_yua_01_01", grp_checked);
+            chk_yua_01_01.Tag = "btn_yua_01_01,btn_yua_01_02,btn_yua_01_03,btn_yua_01_04,btn_yua_01_05,btn_yua_01_06";
+            img_yua_01_01 = Img(grd_yua_01_01, "img_yua_01_01");
+            btn_yua_01_01 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_01", "01_01", Button_Click);
+            btn_yua_01_02 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_02", "01_02", Button_Click);
+            btn_yua_01_03 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_03", "01_03", Button_Click);
+            btn_yua_01_04 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_04", "01_04", Button_Click);
+            btn_yua_01_05 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_05", "01_05", Button_Click);
+            btn_yua_01_06 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_06", "01_06", Button_Click);
+            grd_yua_01_02 = Box(grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
+            btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "01_07", Button_Click);
+            btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "01_08", Button_Click);
+            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "OK", btn_50_51_Click);
+            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "NG", btn_50_51_Click);
+            cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 1001, out _);
+            chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", Chk_Checked3);
+            chk_yua_02_00 = Chk(grd_yua, "chk_yua_02_00", Chk_Checked3);
+            grd_yua_02_01 = Box(grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
+            chk_yua_02_01 = Chk(grd_yua_02_01, "chk_yua_02_01", grp_checked);
+            chk_yua_02_01.Tag = "btn_yua_02_01,btn_yua_02_02,btn_yua_02_03";
+            img_yua_02_01 = Img(grd_yua_02_01, "img_yua_02_01");
+            btn_yua_02_01 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_01", "02_01", Button_Click);
+            btn_yua_02_02 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_02", "02_02", Button_Click);
+            btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "02_03", Button_Click);
+            grd_yua_02_02 = Box(grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
+            btn_yua_02_11 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_11", "02_11", Button_Click);
+            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "OK", btn_50_51_Click);
+            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "NG", btn_50_51_Click);
+            cmb_yua_02_52 = Cmb52(grd_yua, "cmb_yua_02_52", 1002, out _);
+            chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", Chk_Checked3);
+            chk_yua_03_00 = Chk(grd_yua, "chk_yua_03_00", Chk_Checked3);
+            grd_yua_03_01 = Box(grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
+            btn_yua_03_01_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_01_ksh", "03_01_ksh", Button_Click);
+            btn_yua_03_02_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_02_ksh", "03_02_ksh", Button_Click);
+            btn_yua_03_03_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_03_ksh", "03_03_ksh", Button_Click);
+            btn_yua_03_04 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_04", "03_04", Button_Click);
+            btn_yua_03_05 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_05", "03_05", Button_Click);
+            btn_yua_03_06 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_06", "03_06", Button_Click);
+            btn_yua_03_07 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_07", "03_07", Button_Click);
+            btn_yua_03_08 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_08", "03_08", Button_Click);
+            btn_yua_03_09 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_09", "03_09", Button_Click);
+            btn_yua_03_10 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_10", "03_10", Button_Click);
+            grd_yua_03_02 = Box(grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
+            btn_yua_03_11 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_11", "03_11", Button_Click);
+            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "OK", btn_50_51_Click);
+            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "NG", btn_50_51_Click);
+            cmb_yua_03_52 = Cmb52(grd_yua, "cmb_yua_03_52", 1003, out _);
+            chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", Chk_Checked3);
+            chk_yua_04_00 = Chk(grd_yua, "chk_yua_04_00", Chk_Checked3);
+            grd_yua_04_01 = Box(grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
+            btn_yua_04_01 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_01", "04_01", Button_Click);
+            btn_yua_04_02 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_02", "04_02", Button_Click);
+            btn_yua_04_03 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_03", "04_03", Button_Click);
+            btn_yua_04_04 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_04", "04_04", Button_Click);
+            chk_yua_04_01 = Chk(grd_yua_04_01, "chk_yua_04_01", grp_checked);
+            chk_yua_04_01.Tag = "btn_yua_04_05,btn_yua_04_06";
+            img_yua_04_01 = Img(grd_yua_04_01, "img_yua_04_01");
+            btn_yua_04_05 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_05", "04_05", Button_Click);
+            btn_yua_04_06 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_06", "04_06", Button_Click);
+            grd_yua_04_02 = Box(grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
+            btn_yua_04_07 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_07", "04_07", Button_Click);
+            btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "04_08", Button_Click);
+            btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "04_09", Button_Click);
+            btn_yua_04_10 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_10", "04_10", Button_Click);
+            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "OK", btn_50_51_Click);
+            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "NG", btn_50_51_Click);
+            cmb_yua_04_52 = Cmb52(grd_yua, "cmb_yua_04_52", 1004, out _);
+            chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", Chk_Checked3);
+            chk_yua_05_00 = Chk(grd_yua, "chk_yua_05_00", Chk_Checked3);
+            grd_yua_05_01 = Box(grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
+            btn_yua_05_01 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_01", "05_01", Button_Click);
+            btn_yua_05_02 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_02", "05_02", Button_Click);
+            btn_yua_05_03 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_03", "05_03", Button_Click);
+            btn_yua_05_04 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_04", "05_04", Button_Click);
+            btn_yua_05_05 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_05", "05_05", Button_Click);
+            btn_yua_05_06 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_06", "05_06", Button_Click);
+            grd_yua_05_02 = Box(grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
+            btn_yua_05_07 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_07", "05_07", Button_Click);
+            btn_yua_05_08 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_08", "05_08", Button_Click);
+            btn_yua_05_09 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_09", "05_09", Button_Click);
+            btn_yua_05_10 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_10", "05_10", Button_Click);
+            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "OK", btn_50_51_Click);
+            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "NG", btn_50_51_Click);
+            cmb_yua_05_52 = Cmb52(grd_yua, "cmb_yua_05_52", 1005, out _);
+            chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", Chk_Checked3);
+            chk_yua_06_00 = Chk(grd_yua, "chk_yua_06_00", Chk_Checked3);
+            grd_yua_06_01 = Box(grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
+            btn_yua_06_01 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_01", "06_01", Button_Click);
+            btn_yua_06_02 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_02", "06_02", Button_Click);
+            btn_yua_06_03 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_03", "06_03", Button_Click);
+            btn_yua_06_04 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_04", "06_04", Button_Click);
+            btn_yua_06_05 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_05", "06_05", Button_Click);
+            btn_yua_06_06 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_06", "06_06", Button_Click);
+            grd_yua_06_02 = Box(grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
+            btn_yua_06_07 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_07", "06_07", Button_Click);
+            btn_yua_06_08 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_08", "06_08", Button_Click);
+            btn_yua_06_09 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_09", "06_09", Button_Click);
+            btn_yua_06_10 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_10", "06_10", Button_Click);
+            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "OK", btn_50_51_Click);
+            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "NG", btn_50_51_Click);
+            cmb_yua_06_52 = Cmb52(grd_yua, "cmb_yua_06_52", 1006, out _);
+            chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", Chk_Checked3);
+            chk_yua_07_00 = Chk(grd_yua, "chk_yua_07_00", Chk_Checked3);
+            grd_yua_07_01 = Box(grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
+            btn_yua_07_01 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_01", "07_01", Button_Click);
+            btn_yua_07_02 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_02", "07_02", Button_Click);
+            btn_yua_07_03 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_03", "07_03", Button_Click);
+            btn_yua_07_04 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_04", "07_04", Button_Click);
+            btn_yua_07_05 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_05", "07_05", Button_Click);
+            btn_yua_07_06 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_06", "07_06", Button_Click);
+            btn_yua_07_07 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_07", "07_07", Button_Click);
+            grd_yua_07_02 = Box(grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
+            btn_yua_07_08 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_08", "07_08", Button_Click);
+            btn_yua_07_09 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_09", "07_09", Button_Click);
+            btn_yua_07_10 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_10", "07_10", Button_Click);
+            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "OK", btn_50_51_Click);
+            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "NG", btn_50_51_Click);
+            cmb_yua_07_52 = Cmb52(grd_yua, "cmb_yua_07_52", 1007, out _);
+            chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", Chk_Checked3);
+            chk_yua_08_00 = Chk(grd_yua, "chk_yua_08_00", Chk_Checked3);
+            grd_yua_08_01 = Box(grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
+            btn_yua_08_01 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_01", "08_01", Button_Click);
+            btn_yua_08_02 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_02", "08_02", Button_Click);
+            btn_yua_08_03 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_03", "08_03", Button_Click);
+            grd_yua_08_02 = Box(grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
+            btn_yua_08_04 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_04", "08_04", Button_Click);
+            btn_yua_08_05 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_05", "08_05", Button_Click);
+            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "OK", btn_50_51_Click);
+            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "NG", btn_50_51_Click);
+            cmb_yua_08_52 = Cmb52(grd_yua, "cmb_yua_08_52", 1008, out _);
+            chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", Chk_Checked3);
+            chk_yua_09_00 = Chk(grd_yua, "chk_yua_09_00", Chk_Checked3);
+            grd_yua_09_01 = Box(grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
+            btn_yua_09_01 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_01", "09_01", Button_Click);
+            btn_yua_09_02 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_02", "09_02", Button_Click);
+            btn_yua_09_03 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_03", "09_03", Button_Click);
+            btn_yua_09_04 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_04", "09_04", Button_Click);
+            grd_yua_09_02 = Box(grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
+            btn_yua_09_05 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_05", "09_05", Button_Click);
+            btn_yua_09_06 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_06", "09_06", Button_Click);
+            btn_yua_09_07 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_07", "09_07", Button_Click);
+            btn_yua_09_08 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_08", "09_08", Button_Click);
+            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "OK", btn_50_51_Click);
+            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "NG", btn_50_51_Click);
+            cmb_yua_09_52 = Cmb52(grd_yua, "cmb_yua_09_52", 1009, out _);
+            chk_yua_10_11 = Chk(grd_yua, "chk_yua_10_11", Chk_Checked3);
+            chk_yua_10_00 = Chk(grd_yua, "chk_yua_10_00", Chk_Checked3);
+            grd_yua_10_01 = Box(grd_yua, "grd_yua_10_01", out grd_yua_10_01_border);
+            btn_yua_10_01 = Sheet_View.Btn(this, grd_yua_10_01, "btn_yua_10_01", "10_01", Button_Click);
+            btn_yua_10_02 = Sheet_View.Btn(this, grd_yua_10_01, "btn_yua_10_02", "10_02", Button_Click);
+            txt_yua_10_01 = Txt(grd_yua_10_01, "txt_yua_10_01");
+            grd_yua_10_02 = Box(grd_yua, "grd_yua_10_02", out grd_yua_10_02_border);
+            btn_yua_10_03 = Sheet_View.Btn(this, grd_yua_10_02, "btn_yua_10_03", "10_03", Button_Click);
+            btn_yua_10_04 = Sheet_View.Btn(this, grd_yua_10_02, "btn_yua_10_04", "10_04", Button_Click);
+            btn_yua_10_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_50", "OK", btn_50_51_Click);
+            btn_yua_10_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_51", "NG", btn_50_51_Click);
+            cmb_yua_10_52 = Cmb52(grd_yua, "cmb_yua_10_52", 1010, out _);
+            chk_yua_11_11 = Chk(grd_yua, "chk_yua_11_11", Chk_Checked3);
+            chk_yua_11_00 = Chk(grd_yua, "chk_yua_11_00", Chk_Checked3);
+            grd_yua_11_01 = Box(grd_yua, "grd_yua_11_01", out grd_yua_11_01_border);
+            btn_yua_11_01 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_01", "11_01", Button_Click);
+            btn_yua_11_02 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_02", "11_02", Button_Click);
+            btn_yua_11_03 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_03", "11_03", Button_Click);
+            btn_yua_11_04 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_04", "11_04", Button_Click);
+            btn_yua_11_05 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_05", "11_05", Button_Click);
+            btn_yua_11_06 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_06", "11_06", Button_Click);
+            btn_yua_11_07 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_07", "11_07", Button_Click);
+            btn_yua_11_08 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_08", "11_08", Button_Click);
+            grd_yua_11_02 = Box(grd_yua, "grd_yua_11_02", out grd_yua_11_02_border);
+            btn_yua_11_09 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_09", "11_09", Button_Click);
+            btn_yua_11_10 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_10", "11_10", Button_Click);
+            btn_yua_11_11 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_11", "11_11", Button_Click);
+            btn_yua_11_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_50", "OK", btn_50_51_Click);
+            btn_yua_11_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_51", "NG", btn_50_51_Click);
+            cmb_yua_11_52 = Cmb52(grd_yua, "cmb_yua_11_52", 1011, out _);
+            chk_yua_12_11 = Chk(grd_yua, "chk_yua_12_11", Chk_Checked3);
+            chk_yua_12_00 = Chk(grd_yua, "chk_yua_12_00", Chk_Checked3);
+            grd_yua_12_01 = Box(grd_yua, "grd_yua_12_01", out grd_yua_12_01_border);
+            btn_yua_12_01 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_01", "12_01", Button_Click);
+            btn_yua_12_02 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_02", "12_02", Button_Click);
+            btn_yua_12_03 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_03", "12_03", Button_Click);
+            chk_yua_12_01 = Chk(grd_yua_12_01, "chk_yua_12_01", grp_checked);
+            chk_yua_12_01.Tag = "btn_yua_12_04";
+            img_yua_12_01 = Img(grd_yua_12_01, "img_yua_12_01");
+            btn_yua_12_04 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_04", "12_04", Button_Click);
+            grd_yua_12_02 = Box(grd_yua, "grd_yua_12_02", out grd_yua_12_02_border);
+            btn_yua_12_05 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_05", "12_05", Button_Click);
+            btn_yua_12_06 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_06", "12_06", Button_Click);
+            btn_yua_12_07 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_07", "12_07", Button_Click);
+            btn_yua_12_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_50", "OK", btn_50_51_Click);
+            btn_yua_12_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_51", "NG", btn_50_51_Click);
+            cmb_yua_12_52 = Cmb52(grd_yua, "cmb_yua_12_52", 1012, out _);
+            chk_yua_13_11 = Chk(grd_yua, "chk_yua_13_11", Chk_Checked3);
+            chk_yua_13_00 = Chk(grd_yua, "chk_yua_13_00", Chk_Checked3);
+            grd_yua_13_01 = Box(grd_yua, "grd_yua_13_01", out grd_yua_13_01_border);
+            btn_yua_13_01 = Sheet_View.Btn(this, grd_yua_13_01, "btn_yua_13_01", "13_01", Button_Click);
+            btn_yua_13_02 = Sheet_View.Btn(this, grd_yua_13_01, "btn_yua_13_02", "13_02", Button_Click);
+            grd_yua_13_02 = Box(grd_yua, "grd_yua_13_02", out grd_yua_13_02_border);
+            btn_yua_13_03 = Sheet_View.Btn(this, grd_yua_13_02, "btn_yua_13_03", "13_03", Button_Click);
+            btn_yua_13_04 = Sheet_View.Btn(this, grd_yua_13_02, "btn_yua_13_04", "13_04", Button_Click);
+            btn_yua_13_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_13_50", "OK", btn_50_51_Click);
+            btn_yua_13_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_13_51", "NG", btn_50_51_Click);
+            cmb_yua_13_52 = Cmb52(grd_yua, "cmb_yua_13_52", 1013, out _);
+        }
+
+        private void Init_Ssa()
+        {
+            grd_ssa = Tab("tbi_0011", "scroll_0011", "grd_ssa", "操作", out tbi_0011, out scroll_0011);
+            chk_ssa_01_11 = Chk(grd_ssa, "chk_ssa_01_11", Chk_Checked3);
+            chk_ssa_01_00 = Chk(grd_ssa, "chk_ssa_01_00", Chk_Checked3);
+            grd_ssa_01_01 = Box(grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
+            btn_ssa_01_01_ksh = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_01_ksh", "01_01_ksh", Button_Click);
+            btn_ssa_01_02_ksh = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_02_ksh", "01_02_ksh", Button_Click);
+            btn_ssa_01_03_ksh = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_03_ksh", "01_03_ksh", Button_Click);
+            btn_ssa_01_01 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_01", "01_01", Button_Click);
+            btn_ssa_01_02 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_02", "01_02", Button_Click);
+            grd_ssa_01_02 = Box(grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
+            btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "01_03", Button_Click);
+            btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "01_04", Button_Click);
+            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "OK", btn_50_51_Click);
+            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "NG", btn_50_51_Click);
+            cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 1101, out _);
+        }
+
+        private void Init_Anz()
+        {
+            grd_anz = Tab("tbi_0012", "scroll_0012", "grd_anz", "安全装置・\n車体関係等", out tbi_0012, out scroll_0012);
+            chk_anz_01_11 = Chk(grd_anz, "chk_anz_01_11", Chk_Checked3);
+            chk_anz_01_00 = Chk(grd_anz, "chk_anz_01_00", Chk_Checked3);
+            grd_anz_01_01 = Box(grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
+            btn_anz_01_01_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_01_ksh", "01_01_ksh", Button_Click);
+            btn_anz_01_02_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_02_ksh", "01_02_ksh", Button_Click);
+            btn_anz_01_01 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_01", "01_01", Button_Click);
+            btn_anz_01_02 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_02", "01_02", Button_Click);
+            btn_anz_01_03 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_03", "01_03", Button_Click);
+            btn_anz_01_04 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_04", "01_04", Button_Click);
+            btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "01_05", Button_Click);
+            grd_anz_01_02 = Box(grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
+            btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_06", "01_06", Button_Click);
+            btn_anz_01_07 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_07", "01_07", Button_Click);
+            btn_anz_01_08 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_08", "01_08", Button_Click);
+            btn_anz_01_09 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_09", "01_09", Button_Click);
+            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "OK", btn_50_51_Click);
+            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "NG", btn_50_51_Click);
+            cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 1201, out _);
+            chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", Chk_Checked3);
+            chk_anz_02_00 = Chk(grd_anz, "chk_anz_02_00", Chk_Checked3);
+            grd_anz_02_01 = Box(grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
+            btn_anz_02_01 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_01", "02_01", Button_Click);
+            btn_anz_02_02 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_02", "02_02", Button_Click);
+            btn_anz_02_03 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_03", "02_03", Button_Click);
+            btn_anz_02_04 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_04", "02_04", Button_Click);
+            btn_anz_02_05 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_05", "02_05", Button_Click);
+            btn_anz_02_06 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_06", "02_06", Button_Click);
+            btn_anz_02_07 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_07", "02_07", Button_Click);
+            grd_anz_02_02 = Box(grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
+            btn_anz_02_08 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_08", "02_08", Button_Click);
+            btn_anz_02_09 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_09", "02_09", Button_Click);
+            btn_anz_02_10 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_10", "02_10", Button_Click);
+            btn_anz_02_11 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_11", "02_11", Button_Click);
+            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "OK", btn_50_51_Click);
+            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "NG", btn_50_51_Click);
+            cmb_anz_02_52 = Cmb52(grd_anz, "cmb_anz_02_52", 1202, out _);
+            chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", Chk_Checked3);
+            chk_anz_03_00 = Chk(grd_anz, "chk_anz_03_00", Chk_Checked3);
+            grd_anz_03_01 = Box(grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
+            btn_anz_03_01 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_01", "03_01", Button_Click);
+            btn_anz_03_02 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_02", "03_02", Button_Click);
+            grd_anz_03_02 = Box(grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
+            btn_anz_03_03 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_03", "03_03", Button_Click);
+            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "OK", btn_50_51_Click);
+            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "NG", btn_50_51_Click);
+            cmb_anz_03_52 = Cmb52(grd_anz, "cmb_anz_03_52", 1203, out _);
+            chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", Chk_Checked3);
+            chk_anz_04_00 = Chk(grd_anz, "chk_anz_04_00", Chk_Checked3);
+            grd_anz_04_01 = Box(grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
+            btn_anz_04_01 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_01", "04_01", Button_Click);
+            btn_anz_04_02 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_02", "04_02", Button_Click);
+            grd_anz_04_02 = Box(grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
+            btn_anz_04_03 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_03", "04_03", Button_Click);
+            btn_anz_04_04 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_04", "04_04", Button_Click);
+            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "OK", btn_50_51_Click);
+            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "NG", btn_50_51_Click);
+            cmb_anz_04_52 = Cmb52(grd_anz, "cmb_anz_04_52", 1204, out _);
+            chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", Chk_Checked3);
+            chk_anz_05_00 = Chk(grd_anz, "chk_anz_05_00", Chk_Checked3);
+            grd_anz_05_01 = Box(grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
+            btn_anz_05_01 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_01", "05_01", Button_Click);
+            btn_anz_05_02 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_02", "05_02", Button_Click);
+            btn_anz_05_03 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_03", "05_03", Button_Click);
+            grd_anz_05_02 = Box(grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
+            btn_anz_05_04 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_04", "05_04", Button_Click);
+            btn_anz_05_05 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_05", "05_05", Button_Click);
+            btn_anz_05_06 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_06", "05_06", Button_Click);
+            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "OK", btn_50_51_Click);
+            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "NG", btn_50_51_Click);
+            cmb_anz_05_52 = Cmb52(grd_anz, "cmb_anz_05_52", 1205, out _);
+            chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", Chk_Checked3);
+            chk_anz_06_00 = Chk(grd_anz, "chk_anz_06_00", Chk_Checked3);
+            grd_anz_06_01 = Box(grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
+            btn_anz_06_01_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_01_ksh", "06_01_ksh", Button_Click);
+            btn_anz_06_02_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_02_ksh", "06_02_ksh", Button_Click);
+            btn_anz_06_03 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_03", "06_03", Button_Click);
+            btn_anz_06_04 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_04", "06_04", Button_Click);
+            btn_anz_06_05 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_05", "06_05", Button_Click);
+            btn_anz_06_06 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_06", "06_06", Button_Click);
+            btn_anz_06_07 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_07", "06_07", Button_Click);
+            btn_anz_06_08 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_08", "06_08", Button_Click);
+            btn_anz_06_09 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_09", "06_09", Button_Click);
+            grd_anz_06_02 = Box(grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
+            btn_anz_06_10 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_10", "06_10", Button_Click);
+            btn_anz_06_11 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_11", "06_11", Button_Click);
+            btn_anz_06_12 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_12", "06_12", Button_Click);
+            btn_anz_06_13 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_13", "06_13", Button_Click);
+            btn_anz_06_14 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_14", "06_14", Button_Click);
+            btn_anz_06_15 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_15", "06_15", Button_Click);
+            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "OK", btn_50_51_Click);
+            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "NG", btn_50_51_Click);
+            cmb_anz_06_52 = Cmb52(grd_anz, "cmb_anz_06_52", 1206, out _);
+            chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", Chk_Checked3);
+            chk_anz_07_00 = Chk(grd_anz, "chk_anz_07_00", Chk_Checked3);
+            grd_anz_07_01 = Box(grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
+            btn_anz_07_01_ksh = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_01_ksh", "07_01_ksh", Button_Click);
+            btn_anz_07_02_ksh = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_02_ksh", "07_02_ksh", Button_Click);
+            btn_anz_07_03 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_03", "07_03", Button_Click);
+            btn_anz_07_04 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_04", "07_04", Button_Click);
+            btn_anz_07_05 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_05", "07_05", Button_Click);
+            btn_anz_07_06 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_06", "07_06", Button_Click);
+            btn_anz_07_07 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_07", "07_07", Button_Click);
+            btn_anz_07_08 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_08", "07_08", Button_Click);
+            btn_anz_07_09 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_09", "07_09", Button_Click);
+            grd_anz_07_02 = Box(grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
+            btn_anz_07_10 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_10", "07_10", Button_Click);
+            btn_anz_07_11 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_11", "07_11", Button_Click);
+            btn_anz_07_12 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_12", "07_12", Button_Click);
+            btn_anz_07_13 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_13", "07_13", Button_Click);
+            btn_anz_07_14 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_14", "07_14", Button_Click);
+            btn_anz_07_15 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_15", "07_15", Button_Click);
+            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "OK", btn_50_51_Click);
+            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "NG", btn_50_51_Click);
+            cmb_anz_07_52 = Cmb52(grd_anz, "cmb_anz_07_52", 1207, out _);
+            chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", Chk_Checked3);
+            chk_anz_08_00 = Chk(grd_anz, "chk_anz_08_00", Chk_Checked3);
+            grd_anz_08_01 = Box(grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
+            btn_anz_08_01 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_01", "08_01", Button_Click);
+            btn_anz_08_02 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_02", "08_02", Button_Click);
+            btn_anz_08_03 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_03", "08_03", Button_Click);
+            btn_anz_08_04 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_04", "08_04", Button_Click);
+            btn_anz_08_05 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_05", "08_05", Button_Click);
+            btn_anz_08_06 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_06", "08_06", Button_Click);
+            btn_anz_08_07 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_07", "08_07", Button_Click);
+            btn_anz_08_08 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_08", "08_08", Button_Click);
+            btn_anz_08_09 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_09", "08_09", Button_Click);
+            btn_anz_08_10 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_10", "08_10", Button_Click);
+            btn_anz_08_11 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_11", "08_11", Button_Click);
+            grd_anz_08_02 = Box(grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
+            btn_anz_08_12 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_12", "08_12", Button_Click);
+            btn_anz_08_13 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_13", "08_13", Button_Click);
+            btn_anz_08_14 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_14", "08_14", Button_Click);
+            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "OK", btn_50_51_Click);
+            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "NG", btn_50_51_Click);
+            cmb_anz_08_52 = Cmb52(grd_anz, "cmb_anz_08_52", 1208, out _);
+            chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", Chk_Checked3);
+            chk_anz_09_00 = Chk(grd_anz, "chk_anz_09_00", Chk_Checked3);
+            grd_anz_09_01 = Box(grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
+            btn_anz_09_01 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_01", "09_01", Button_Click);
+            btn_anz_09_02 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_02", "09_02", Button_Click);
+            btn_anz_09_03 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_03", "09_03", Button_Click);
+            btn_anz_09_04 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_04", "09_04", Button_Click);
+            btn_anz_09_05 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_05", "09_05", Button_Click);
+            btn_anz_09_06 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_06", "09_06", Button_Click);
+            grd_anz_09_02 = Box(grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
+            btn_anz_09_07 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_07", "09_07", Button_Click);
+            btn_anz_09_08 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_08", "09_08", Button_Click);
+            btn_anz_09_09 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_09", "09_09", Button_Click);
+            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "OK", btn_50_51_Click);
+            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "NG", btn_50_51_Click);
+            cmb_anz_09_52 = Cmb52(grd_anz, "cmb_anz_09_52", 1209, out _);
+            chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", Chk_Checked3);
+            chk_anz_10_00 = Chk(grd_anz, "chk_anz_10_00", Chk_Checked3);
+            grd_anz_10_01 = Box(grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
+            btn_anz_10_01 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_01", "10_01", Button_Click);
+            btn_anz_10_02 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_02", "10_02", Button_Click);
+            btn_anz_10_03 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_03", "10_03", Button_Click);
+            btn_anz_10_04 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_04", "10_04", Button_Click);
+            btn_anz_10_05 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_05", "10_05", Button_Click);
+            btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_06", "10_06", Button_Click);
+            btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_07", "10_07", Button_Click);
+            btn_anz_10_08 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_08", "10_08", Button_Click);
+            grd_anz_10_02 = Box(grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
+            btn_anz_10_09 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_09", "10_09", Button_Click);
+            btn_anz_10_10 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_10", "10_10", Button_Click);
+            btn_anz_10_11 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_11", "10_11", Button_Click);
+            btn_anz_10_12 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_12", "10_12", Button_Click);
+            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "OK", btn_50_51_Click);
+            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "NG", btn_50_51_Click);
+            cmb_anz_10_52 = Cmb52(grd_anz, "cmb_anz_10_52", 1210, out _);
+            chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", Chk_Checked3);
+            chk_anz_11_00 = Chk(grd_anz, "chk_anz_11_00", Chk_Checked3);
+            grd_anz_11_01 = Box(grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
+            btn_anz_11_01 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_01", "11_01", Button_Click);
+            grd_anz_11_02 = Box(grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
+            btn_anz_11_02 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_02", "11_02", Button_Click);
+            btn_anz_11_03 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_03", "11_03", Button_Click);
+            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "OK", btn_50_51_Click);
+            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "NG", btn_50_51_Click);
+            cmb_anz_11_52 = Cmb52(grd_anz, "cmb_anz_11_52", 1211, out _);
+            chk_anz_12_11 = Chk(grd_anz, "chk_anz_12_11", Chk_Checked3);
+            chk_anz_12_00 = Chk(grd_anz, "chk_anz_12_00", Chk_Checked3);
+            grd_anz_12_01 = Box(grd_anz, "grd_anz_12_01", out grd_anz_12_01_border);
+            btn_anz_12_01 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_01", "12_01", Button_Click);
+            grd_anz_12_02 = Box(grd_anz, "grd_anz_12_02", out grd_anz_12_02_border);
+            btn_anz_12_02 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_02", "12_02", Button_Click);
+            btn_anz_12_03 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_03", "12_03", Button_Click);
+            btn_anz_12_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_50", "OK", btn_50_51_Click);
+            btn_anz_12_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_51", "NG", btn_50_51_Click);
+            cmb_anz_12_52 = Cmb52(grd_anz, "cmb_anz_12_52", 1212, out _);
+            chk_anz_13_11 = Chk(grd_anz, "chk_anz_13_11", Chk_Checked3);
+            chk_anz_13_00 = Chk(grd_anz, "chk_anz_13_00", Chk_Checked3);
+            grd_anz_13_01 = Box(grd_anz, "grd_anz_13_01", out grd_anz_13_01_border);
+            btn_anz_13_01 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_01", "13_01", Button_Click);
+            btn_anz_13_02 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_02", "13_02", Button_Click);
+            btn_anz_13_03 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_03", "13_03", Button_Click);
+            btn_anz_13_04 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_04", "13_04", Button_Click);
+            grd_anz_13_02 = Box(grd_anz, "grd_anz_13_02", out grd_anz_13_02_border);
+            btn_anz_13_05 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_05", "13_05", Button_Click);
+            btn_anz_13_06 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_06", "13_06", Button_Click);
+            btn_anz_13_07 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_07", "13_07", Button_Click);
+            btn_anz_13_08 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_08", "13_08", Button_Click);
+            btn_anz_13_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_50", "OK", btn_50_51_Click);
+            btn_anz_13_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_51", "NG", btn_50_51_Click);
+            cmb_anz_13_52 = Cmb52(grd_anz, "cmb_anz_13_52", 1213, out _);
+            chk_anz_14_11 = Chk(grd_anz, "chk_anz_14_11", Chk_Checked3);
+            chk_anz_14_00 = Chk(grd_anz, "chk_anz_14_00", Chk_Checked3);
+            grd_anz_14_01 = Box(grd_anz, "grd_anz_14_01", out grd_anz_14_01_border);
+            btn_anz_14_01_ksh = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_01_ksh", "14_01_ksh", Button_Click);
+            btn_anz_14_02_ksh = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_02_ksh", "14_02_ksh", Button_Click);
+            btn_anz_14_03_ksh = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_03_ksh", "14_03_ksh", Button_Click);
+            btn_anz_14_01 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_01", "14_01", Button_Click);
+            btn_anz_14_02 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_02", "14_02", Button_Click);
+            btn_anz_14_03 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_03", "14_03", Button_Click);
+            btn_anz_14_04 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_04", "14_04", Button_Click);
+            btn_anz_14_05 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_05", "14_05", Button_Click);
+            btn_anz_14_06 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_06", "14_06", Button_Click);
+            grd_anz_14_02 = Box(grd_anz, "grd_anz_14_02", out grd_anz_14_02_border);
+            btn_anz_14_07 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_07", "14_07", Button_Click);
+            btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "OK", btn_50_51_Click);
+            btn_anz_14_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_51", "NG", btn_50_51_Click);
+            cmb_anz_14_52 = Cmb52(grd_anz, "cmb_anz_14_52", 1214, out _);
+            chk_anz_15_11 = Chk(grd_anz, "chk_anz_15_11", Chk_Checked3);
+            chk_anz_15_00 = Chk(grd_anz, "chk_anz_15_00", Chk_Checked3);
+            grd_anz_15_01 = Box(grd_anz, "grd_anz_15_01", out grd_anz_15_01_border);
+            btn_anz_15_01 = Sheet_View.Btn(this, grd_anz_15_01, "btn_anz_15_01", "15_01", Button_Click);
+            btn_anz_15_02 = Sheet_View.Btn(this, grd_anz_15_01, "btn_anz_15_02", "15_02", Button_Click);
+            txt_anz_15_01 = Txt(grd_anz_15_01, "txt_anz_15_01");
+            grd_anz_15_02 = Box(grd_anz, "grd_anz_15_02", out grd_anz_15_02_border);
+            btn_anz_15_03 = Sheet_View.Btn(this, grd_anz_15_02, "btn_anz_15_03", "15_03", Button_Click);
+            btn_anz_15_04 = Sheet_View.Btn(this, grd_anz_15_02, "btn_anz_15_04", "15_04", Button_Click);
+            btn_anz_15_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_50", "OK", btn_50_51_Click);
+            btn_anz_15_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_51", "NG", btn_50_51_Click);
+            cmb_anz_15_52 = Cmb52(grd_anz, "cmb_anz_15_52", 1215, out _);
+            chk_anz_16_11 = Chk(grd_anz, "chk_anz_16_11", Chk_Checked3);
+            chk_anz_16_00 = Chk(grd_anz, "chk_anz_16_00", Chk_Checked3);
+            grd_anz_16_01 = Box(grd_anz, "grd_anz_16_01", out grd_anz_16_01_border);
+            btn_anz_16_01 = Sheet_View.Btn(this, grd_anz_16_01, "btn_anz_16_01", "16_01", Button_Click);
+            btn_anz_16_02 = Sheet_View.Btn(this, grd_anz_16_01, "btn_anz_16_02", "16_02", Button_Click);
+            grd_anz_16_02 = Box(grd_anz, "grd_anz_16_02", out grd_anz_16_02_border);
+            btn_anz_16_03 = Sheet_View.Btn(this, grd_anz_16_02, "btn_anz_16_03", "16_03", Button_Click);
+            btn_anz_16_04 = Sheet_View.Btn(this, grd_anz_16_02, "btn_anz_16_04", "16_04", Button_Click);
+            btn_anz_16_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_16_50", "OK", btn_50_51_Click);
+            btn_anz_16_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_16_51", "NG", btn_50_51_Click);
+            cmb_anz_16_52 = Cmb52(grd_anz, "cmb_anz_16_52", 1216, out _);
+            chk_anz_17_11 = Chk(grd_anz, "chk_anz_17_11", Chk_Checked3);
+            chk_anz_17_00 = Chk(grd_anz, "chk_anz_17_00", Chk_Checked3);
+            grd_anz_17_01 = Box(grd_anz, "grd_anz_17_01", out grd_anz_17_01_border);
+            btn_anz_17_01 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_01", "17_01", Button_Click);
+            btn_anz_17_02 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_02", "17_02", Button_Click);
+            btn_anz_17_03 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_03", "17_03", Button_Click);
+            btn_anz_17_04 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_04", "17_04", Button_Click);
+            btn_anz_17_05 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_05", "17_05", Button_Click);
+            btn_anz_17_06 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_06", "17_06", Button_Click);
+            btn_anz_17_07 = Sheet_View.Btn(this, grd_anz_17_01, "btn_anz_17_07", "17_07", Button_Click);
+            grd_anz_17_02 = Box(grd_anz, "grd_anz_17_02", out grd_anz_17_02_border);
+            btn_anz_17_08 = Sheet_View.Btn(this, grd_anz_17_02, "btn_anz_17_08", "17_08", Button_Click);
+            btn_anz_17_09 = Sheet_View.Btn(this, grd_anz_17_02, "btn_anz_17_09", "17_09", Button_Click);
+            btn_anz_17_10 = Sheet_View.Btn(this, grd_anz_17_02, "btn_anz_17_10", "17_10", Button_Click);
+            btn_anz_17_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_17_50", "OK", btn_50_51_Click);
+            btn_anz_17_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_17_51", "NG", btn_50_51_Click);
+            cmb_anz_17_52 = Cmb52(grd_anz, "cmb_anz_17_52", 1217, out _);
+            chk_anz_18_11 = Chk(grd_anz, "chk_anz_18_11", Chk_Checked3);
+            chk_anz_18_00 = Chk(grd_anz, "chk_anz_18_00", Chk_Checked3);
+            grd_anz_18_01 = Box(grd_anz, "grd_anz_18_01", out grd_anz_18_01_border);
+            btn_anz_18_01 = Sheet_View.Btn(this, grd_anz_18_01, "btn_anz_18_01", "18_01", Button_Click);
+            btn_anz_18_02 = Sheet_View.Btn(this, grd_anz_18_01, "btn_anz_18_02", "18_02", Button_Click);
+            btn_anz_18_03 = Sheet_View.Btn(this, grd_anz_18_01, "btn_anz_18_03", "18_03", Button_Click);
+            btn_anz_18_04 = Sheet_View.Btn(this, grd_anz_18_01, "btn_anz_18_04", "18_04", Button_Click);
+            grd_anz_18_02 = Box(grd_anz, "grd_anz_18_02", out grd_anz_18_02_border);
+            btn_anz_18_05 = Sheet_View.Btn(this, grd_anz_18_02, "btn_anz_18_05", "18_05", Button_Click);
+            btn_anz_18_06 = Sheet_View.Btn(this, grd_anz_18_02, "btn_anz_18_06", "18_06", Button_Click);
+            btn_anz_18_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_18_50", "OK", btn_50_51_Click);
+            btn_anz_18_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_18_51", "NG", btn_50_51_Click);
+            cmb_anz_18_52 = Cmb52(grd_anz, "cmb_anz_18_52", 1218, out _);
+            chk_anz_19_11 = Chk(grd_anz, "chk_anz_19_11", Chk_Checked3);
+            chk_anz_19_00 = Chk(grd_anz, "chk_anz_19_00", Chk_Checked3);
+            grd_anz_19_01 = Box(grd_anz, "grd_anz_19_01", out grd_anz_19_01_border);
+            btn_anz_19_01 = Sheet_View.Btn(this, grd_anz_19_01, "btn_anz_19_01", "19_01", Button_Click);
+            btn_anz_19_02 = Sheet_View.Btn(this, grd_anz_19_01, "btn_anz_19_02", "19_02", Button_Click);
+            btn_anz_19_03 = Sheet_View.Btn(this, grd_anz_19_01, "btn_anz_19_03", "19_03", Button_Click);
+            btn_anz_19_04 = Sheet_View.Btn(this, grd_anz_19_01, "btn_anz_19_04", "19_04", Button_Click);
+            grd_anz_19_02 = Box(grd_anz, "grd_anz_19_02", out grd_anz_19_02_border);
+            btn_anz_19_05 = Sheet_View.Btn(this, grd_anz_19_02, "btn_anz_19_05", "19_05", Button_Click);
+            btn_anz_19_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_19_50", "OK", btn_50_51_Click);
+            btn_anz_19_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_19_51", "NG", btn_50_51_Click);
+            cmb_anz_19_52 = Cmb52(grd_anz, "cmb_anz_19_52", 1219, out _);
+            chk_anz_20_11 = Chk(grd_anz, "chk_anz_20_11", Chk_Checked3);
+            chk_anz_20_00 = Chk(grd_anz, "chk_anz_20_00", Chk_Checked3);
+            grd_anz_20_01 = Box(grd_anz, "grd_anz_20_01", out grd_anz_20_01_border);
+            btn_anz_20_01 = Sheet_View.Btn(this, grd_anz_20_01, "btn_anz_20_01", "20_01", Button_Click);
+            grd_anz_20_02 = Box(grd_anz, "grd_anz_20_02", out grd_anz_20_02_border);
+            btn_anz_20_02 = Sheet_View.Btn(this, grd_anz_20_02, "btn_anz_20_02", "20_02", Button_Click);
+            btn_anz_20_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_20_50", "OK", btn_50_51_Click);
+            btn_anz_20_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_20_51", "NG", btn_50_51_Click);
+            cmb_anz_20_52 = Cmb52(grd_anz, "cmb_anz_20_52", 1220, out _);
+        }
+
+        private void Init_Sgo()
+        {
+            grd_sgo = Tab("tbi_0013", "scroll_0013", "grd_sgo", "総合", out tbi_0013, out scroll_0013);
+            chk_sgo_01_11 = Chk(grd_sgo, "chk_sgo_01_11", Chk_Checked3);
+            chk_sgo_01_00 = Chk(grd_sgo, "chk_sgo_01_00", Chk_Checked3);
+            grd_sgo_01_01 = Box(grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
+            btn_sgo_01_01 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_01", "01_01", Button_Click);
+            btn_sgo_01_02 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_02", "01_02", Button_Click);
+            grd_sgo_01_02 = Box(grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
+            btn_sgo_01_03 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_03", "01_03", Button_Click);
+            btn_sgo_01_04 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_04", "01_04", Button_Click);
+            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "OK", btn_50_51_Click);
+            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "NG", btn_50_51_Click);
+            cmb_sgo_01_52 = Cmb52(grd_sgo, "cmb_sgo_01_52", 1301, out _);
+        }
+
+        private void Init_Gas()
+        {
+            grd_gas = Tab("tbi_0014", "scroll_0014", "grd_gas", "排ガス装置", out tbi_0014, out scroll_0014);
+            chk_gas_01_11 = Chk(grd_gas, "chk_gas_01_11", Chk_Checked3);
+            chk_gas_01_00 = Chk(grd_gas, "chk_gas_01_00", Chk_Checked3);
+            grd_gas_01_01 = Box(grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
+            btn_gas_01_01 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_01", "01_01", Button_Click);
+            btn_gas_01_02 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_02", "01_02", Button_Click);
+            btn_gas_01_03 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_03", "01_03", Button_Click);
+            btn_gas_01_04 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_04", "01_04", Button_Click);
+            btn_gas_01_05 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_05", "01_05", Button_Click);
+            btn_gas_01_06 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_06", "01_06", Button_Click);
+            btn_gas_01_07 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_07", "01_07", Button_Click);
+            grd_gas_01_02 = Box(grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
+            btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "01_08", Button_Click);
+            btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "01_09", Button_Click);
+            btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "01_10", Button_Click);
+            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "OK", btn_50_51_Click);
+            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "NG", btn_50_51_Click);
+            cmb_gas_01_52 = Cmb52(grd_gas, "cmb_gas_01_52", 1401, out _);
+        }
+
+        private void Init_Jgy()
+        {
+            grd_jgy = Tab("tbi_0015", "scroll_0015", "grd_jgy", "事業者へ\n要請等", out tbi_0015, out scroll_0015);
+            txt_jgy_34_01 = Txt(grd_jgy, "txt_jgy_34_01");
+            txt_jgy_34_02 = Txt(grd_jgy, "txt_jgy_34_02");
+            txt_jgy_01_02 = Txt(grd_jgy, "txt_jgy_01_02");
+            txt_jgy_01_01 = Txt(grd_jgy, "txt_jgy_01_01");
+            txt_jgy_01_03 = Txt(grd_jgy, "txt_jgy_01_03");
+            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
+            dt_grd.LoadingRow += DataGrid_LoadingRow;
+            dt_grd.Loaded += dt_grd_Loaded;
+            btn_upper = Sheet_View.Btn(this, grd_jgy, "btn_upper", "上に行追加", MenuItem_Click);
+            btn_lower = Sheet_View.Btn(this, grd_jgy, "btn_lower", "下に行追加", MenuItem_Click);
+            btn_delete = Sheet_View.Btn(this, grd_jgy, "btn_delete", "行削除", MenuItem_Click);
+        }
+
+        private void Init_Khn()
+        {
+            grd_khn = Tab("tbi_0016", "scroll_0016", "grd_khn", "記録表\n情報", out tbi_0016, out scroll_0016);
+            txt_hyo_02_03 = Txt(grd_khn, "txt_hyo_02_03");
+            txt_hyo_02_04 = Txt(grd_khn, "txt_hyo_02_04");
+            btn_print01 = Sheet_View.Btn(this, grd_khn, "btn_print01", "検査記録表（本）", Button_Err_Click);
+            dtp_hyo_02_01 = Dtp(grd_khn, "dtp_hyo_02_01");
+            txt_hyo_02_01_dtp = Txt_dtp(grd_khn, "txt_hyo_02_01_dtp");
+        }
+
+        #endregion
+
+        #region【　画面部品の作成処理　】
+
+        /// <summary>
+        /// タブ（タブ ＞ スクロール ＞ グリッド）の作成　見出しはGrd_listのキー
+        /// </summary>
+        private Grid Tab(string tabName, string scrollName, string gridName, string header, out TabItem tab, out ScrollViewer scroll)
+        {
+            Grid grd = Sheet_View.Tab(this, tbc_0001, tabName, scrollName, gridName, header);
+            scroll = (ScrollViewer)grd.Parent;
+            tab = (TabItem)scroll.Parent;
+            Touchable(grd);
+            return grd;
+        }
+
+        /// <summary>
+        /// タッチ・マウス操作の設定
+        /// </summary>
+        private void Touchable(Grid grd)
+        {
+            grd.StylusDown += RootGrid_StylusDown;
+            grd.TouchDown += RootGrid_TouchDown;
+            grd.MouseDown += RootGrid_MouseDown;
+        }
+
+        /// <summary>
+        /// 枠付きグリッドの作成
+        /// </summary>
+        private Grid Box(Panel parent, string name, out Border border)
+        {
+            Grid grd = Sheet_View.Box(this, parent, name);
+            border = (Border)grd.Parent;
+            return grd;
+        }
+
+        /// <summary>
+        /// 枠付きスタックパネルの作成（エンジン種別のラジオボタン）
+        /// </summary>
+        private StackPanel Stp(Panel parent, string name, out Border border)
+        {
+            border = Sheet_View.Put(this, parent, name + "_border", new Border());
+            StackPanel stp = Sheet_View.Named(this, name, new StackPanel());
+            foreach (string kind in new[] { "ディーゼル", "ガソリン" })
+            {
+                RadioButton radio = new RadioButton { Content = kind };
+                radio.Click += Check_EngType;
+                stp.Children.Add(radio);
+            }
+            border.Child = stp;
+            return stp;
+        }
+
+        /// <summary>
+        /// チェックボックスの作成
+        /// </summary>
+        private CheckBox Chk(Panel parent, string name, RoutedEventHandler click)
+        {
+            CheckBox chk = Sheet_View.Put(this, parent, name, new CheckBox());
+            chk.Click += click;
+            return chk;
+        }
+
+        /// <summary>
+        /// チェック時に表示する画像の作成
+        /// </summary>
+        private Image Img(Panel parent, string name)
+        {
+            return Sheet_View.Put(this, parent, name, new Image { Visibility = Visibility.Hidden });
+        }
+
+        /// <summary>
+        /// テキストボックスの作成　最大文字数の指定が無い場合は既定のタグ
+        /// </summary>
+        private TextBox Txt(Panel parent, string name, int length = 0)
+        {
+            TextBox txt = length > 0 ? Sheet_View.Txt(this, parent, name, length) : Sheet_View.Put(this, parent, name, new TextBox());
+            txt.KeyUp += Txt_KeyUp;
+            txt.LostFocus += Txt_LostFocus;
+            txt.TextChanged += Txt_TextChanged;
+            return txt;
+        }
+
+        /// <summary>
+        /// 日付のテキストボックスの作成
+        /// </summary>
+        private TextBox Txt_dtp(Panel parent, string name)
+        {
+            TextBox txt = Sheet_View.Put(this, parent, name, new TextBox());
+            txt.KeyUp += txt_dtp_KeyUp;
+            txt.LostFocus += txt_dtp_LostFocus;
+            return txt;
+        }
+
+        /// <summary>
+        /// 日付選択の作成
+        /// </summary>
+        private DatePicker Dtp(Panel parent, string name)
+        {
+            DatePicker dtp = Sheet_View.Put(this, parent, name, new DatePicker());
+            dtp.CalendarClosed += dtp_hyo;
+            dtp.PreviewKeyDown += dtp_PreviewKeyDown;
+            return dtp;
+        }
+
+        /// <summary>
+        /// コンボボックスの作成
+        /// </summary>
+        private ComboBox Cmb(Panel parent, string name)
+        {
+            ComboBox cmb = Sheet_View.Put(this, parent, name, new ComboBox());
+            cmb.SelectionChanged += Cmb_SelectionChanged;
+            cmb.DropDownClosed += cmb_DropDownClosed;
+            return cmb;
+        }
+
+        /// <summary>
+        /// 改修区分の枠付きコンボボックスの作成　項目はKaishu、タグはエラーID（タブの順番×100＋項目の番号）
+        /// </summary>
+        private ComboBox Cmb52(Panel parent, string name, int tag, out Border border)
+        {
+            ComboBox cmb = Sheet_View.CmbBox(this, parent, name, Kaishu, tag);
+            border = (Border)cmb.Parent;
+            cmb.SelectionChanged += Cmb_SelectionChanged;
+            cmb.DropDownClosed += cmb_DropDownClosed;
+            return cmb;
+        }
+
         #endregion
 
         #region DLL

@@ -1,8 +1,6 @@
 using GrapeCity.ActiveReports.Export.Pdf;
 using iTextSharp.text.pdf;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.POIFS.FileSystem;
@@ -16,7 +14,7 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using static Main_cls;
+using static renbevia.Main_cls;
 
 namespace renbevia
 {
@@ -1641,6 +1639,1603 @@ namespace renbevia
         internal Label lbl_errmessage;
         internal Button btn_print02;
         internal Button btn_print04;
+
+        #region【　画面部品の作成　】
+
+        /// <summary>
+        /// 画面部品の作成
+        /// </summary>
+        public void InitializeComponent()
+        {
+            NameScope.SetNameScope(this, new NameScope());
+            this.Closing += Window_Closing;
+            this.SizeChanged += Window_SizeChanged;
+
+            RootGrid = Sheet_View.Named(this, "RootGrid", new Grid());
+            Touchable(RootGrid);
+            this.Content = RootGrid;
+
+            tbc_0001 = Sheet_View.Put(this, RootGrid, "tbc_0001", new TabControl());
+            tbc_0001.SelectionChanged += tbc_0001_SelectionChanged_1;
+
+            Init_Hyo();
+            Init_Eng();
+            Init_Sok();
+            Init_Sei();
+            Init_Sag();
+            Init_Yua();
+            Init_Ssa();
+            Init_Anz();
+            Init_Krn();
+            Init_Sgo();
+            Init_Gas();
+            Init_Jgy();
+            Init_Khn();
+
+            btn_back = Sheet_View.Btn(this, RootGrid, "btn_back", "タイトルに戻る", Button2_Click);
+            lbl_errmessage = Sheet_View.Put(this, RootGrid, "lbl_errmessage", new Label());
+            btn_print02 = Sheet_View.Btn(this, RootGrid, "btn_print02", "検査記録表（仮）", Button_Err_Click);
+            btn_print04 = Sheet_View.Btn(this, RootGrid, "btn_print04", "一時保存", Button4_Click);
+        }
+
+        private void Init_Hyo()
+        {
+            grd_hyo = Tab("tbi_0000", "scroll_0000", "grd_hyo", "表題部", out tbi_0000, out scroll_0000);
+            lbl_hyo_01_01 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_01", new Label { Content = "使用者住所" });
+            txt_hyo_01_01 = Txt(grd_hyo, "txt_hyo_01_01", 30);
+            lbl_hyo_01_16 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_16", new Label { Content = "年式" });
+            chk_hyo_01_16 = Chk(grd_hyo, "chk_hyo_01_16", chk_gainai_click);
+            txt_hyo_01_16 = Txt(grd_hyo, "txt_hyo_01_16", 10);
+            lbl_hyo_01_02 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_02", new Label { Content = "使用者名称" });
+            txt_hyo_01_02 = Txt(grd_hyo, "txt_hyo_01_02", 20);
+            lbl_hyo_01_03 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_03", new Label { Content = "使用者名称（2行目）" });
+            txt_hyo_01_03 = Txt(grd_hyo, "txt_hyo_01_03", 10);
+            lbl_hyo_01_04 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_04", new Label());
+            txt_hyo_01_04 = Txt(grd_hyo, "txt_hyo_01_04");
+            lbl_hyo_01_15 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_15", new Label { Content = "製造番号" });
+            txt_hyo_01_15 = Txt(grd_hyo, "txt_hyo_01_15", 20);
+            lbl_hyo_01_05 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_05", new Label { Content = "職名" });
+            txt_hyo_01_05 = Txt(grd_hyo, "txt_hyo_01_05", 5);
+            lbl_hyo_01_14 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_14", new Label { Content = "機械管理者選任日（和暦）" });
+            txt_hyo_01_14 = Txt(grd_hyo, "txt_hyo_01_14", 50);
+            lbl_hyo_01_06 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_06", new Label { Content = "管理番号" });
+            txt_hyo_01_06 = Txt(grd_hyo, "txt_hyo_01_06", 50);
+            lbl_hyo_01_07 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_07", new Label { Content = "機械管理者名" });
+            chk_hyo_01_07 = Chk(grd_hyo, "chk_hyo_01_07", chk_gainai_click);
+            txt_hyo_01_07 = Txt(grd_hyo, "txt_hyo_01_07", 20);
+            lbl_hyo_01_08 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_08", new Label { Content = "機械管理者選任日" });
+            txt_hyo_01_08 = Txt(grd_hyo, "txt_hyo_01_08", 50);
+            lbl_hyo_01_01_dtp = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_01_dtp", new Label());
+            dtp_hyo_01_01 = Dtp(grd_hyo, "dtp_hyo_01_01");
+            txt_hyo_01_01_dtp = Txt_dtp(grd_hyo, "txt_hyo_01_01_dtp");
+            lbl_hyo_01_13_txt = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_13_txt", new Label { Content = "架装年月" });
+            cmb_hyo_01_13 = Cmb_hyo_01_13(grd_hyo, out cmb_hyo_01_13_border);
+            lbl_hyo_01_09 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_09", new Label());
+            txt_hyo_01_09 = Txt(grd_hyo, "txt_hyo_01_09");
+            lbl_hyo_01_10 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_10", new Label());
+            txt_hyo_01_10 = Txt(grd_hyo, "txt_hyo_01_10");
+            lbl_hyo_01_11 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_11", new Label { Content = "型式認定番号" });
+            chk_hyo_01_11 = Chk(grd_hyo, "chk_hyo_01_11", chk_gainai_click);
+            txt_hyo_01_11 = Txt(grd_hyo, "txt_hyo_01_11");
+            lbl_hyo_01_12 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_12", new Label { Content = "事業場所在地" });
+            txt_hyo_01_12 = Txt(grd_hyo, "txt_hyo_01_12");
+            lbl_hyo_01_12_Copy = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_12_Copy", new Label { Content = "事業場名称" });
+            txt_hyo_01_22 = Txt(grd_hyo, "txt_hyo_01_22");
+            txt_hyo_01_13 = Txt(grd_hyo, "txt_hyo_01_13");
+            lbl_hyo_01_20 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_20", new Label());
+            txt_hyo_01_20 = Txt(grd_hyo, "txt_hyo_01_20");
+            lbl_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_21", new Label());
+            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox());
+            btn_print03 = Sheet_View.Btn(this, grd_hyo, "btn_print03", "表題部出力", Button4_Click);
+            btn_inpurt01 = Sheet_View.Btn(this, grd_hyo, "btn_inpurt01", "表題部取込", Button5_Click);
+        }
+
+        private void Init_Eng()
+        {
+            grd_eng = Tab("tbi_0001", "scroll_0001", "grd_eng", "エンジン", out tbi_0001, out scroll_0001);
+            chk_eng_01_11 = Chk(grd_eng, "chk_eng_01_11", Chk_Checked3);
+            chk_eng_01_00 = Chk(grd_eng, "chk_eng_01_00", Chk_Checked3);
+            grd_eng_01_01 = Box(grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
+            btn_eng_01_01 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_01", "01_01", Button_Click);
+            btn_eng_01_02 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_02", "01_02", Button_Click);
+            btn_eng_01_03 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_03", "01_03", Button_Click);
+            btn_eng_01_04 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_04", "01_04", Button_Click);
+            grd_eng_01_02 = Box(grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
+            btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "01_06", Button_Click);
+            btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "01_07", Button_Click);
+            btn_eng_01_08 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_08", "01_08", Button_Click);
+            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "OK", btn_50_51_Click);
+            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "NG", btn_50_51_Click);
+            cmb_eng_01_52 = Cmb52(grd_eng, "cmb_eng_01_52", 101, out cmb_eng_01_52_border);
+            chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", Chk_Checked3);
+            chk_eng_02_00 = Chk(grd_eng, "chk_eng_02_00", Chk_Checked3);
+            grd_eng_02_01 = Box(grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
+            btn_eng_02_01 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_01", "02_01", Button_Click);
+            btn_eng_02_02 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_02", "02_02", Button_Click);
+            grd_eng_02_02 = Box(grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
+            btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "02_05", Button_Click);
+            btn_eng_02_06 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_06", "02_06", Button_Click);
+            btn_eng_02_07 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_07", "02_07", Button_Click);
+            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "OK", btn_50_51_Click);
+            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "NG", btn_50_51_Click);
+            cmb_eng_02_52 = Cmb52(grd_eng, "cmb_eng_02_52", 102, out cmb_eng_02_52_border);
+            chk_eng_18_11 = Chk(grd_eng, "chk_eng_18_11", Chk_Checked3);
+            chk_eng_18_00 = Chk(grd_eng, "chk_eng_18_00", Chk_Checked3);
+            grd_eng_18_01 = Box(grd_eng, "grd_eng_18_01", out grd_eng_18_01_border);
+            btn_eng_18_01 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_01", "18_01", Button_Click);
+            txt_eng_18_01 = Txt(grd_eng_18_01, "txt_eng_18_01");
+            btn_eng_18_02 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_02", "18_02", Button_Click);
+            txt_eng_18_02 = Txt(grd_eng_18_01, "txt_eng_18_02");
+            grd_eng_18_02 = Box(grd_eng, "grd_eng_18_02", out grd_eng_18_02_border);
+            btn_eng_18_06 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_06", "18_06", Button_Click);
+            btn_eng_18_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_50", "OK", btn_50_51_Click);
+            btn_eng_18_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_51", "NG", btn_50_51_Click);
+            cmb_eng_18_52 = Cmb52(grd_eng, "cmb_eng_18_52", 118, out cmb_eng_18_52_border);
+            chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", Chk_Checked3);
+            chk_eng_03_00 = Chk(grd_eng, "chk_eng_03_00", Chk_Checked3);
+            grd_eng_03_01 = Box(grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
+            btn_eng_03_01 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_01", "03_01", Button_Click);
+            btn_eng_03_02 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_02", "03_02", Button_Click);
+            btn_eng_03_03 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_03", "03_03", Button_Click);
+            btn_eng_03_04 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_04", "03_04", Button_Click);
+            grd_eng_03_02 = Box(grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
+            btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "03_06", Button_Click);
+            btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "03_07", Button_Click);
+            btn_eng_03_08 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_08", "03_08", Button_Click);
+            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "OK", btn_50_51_Click);
+            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "NG", btn_50_51_Click);
+            cmb_eng_03_52 = Cmb52(grd_eng, "cmb_eng_03_52", 103, out cmb_eng_03_52_border);
+            chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", Chk_Checked3);
+            chk_eng_04_00 = Chk(grd_eng, "chk_eng_04_00", Chk_Checked3);
+            grd_eng_04_01 = Box(grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
+            btn_eng_04_01 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_01", "04_01", Button_Click);
+            btn_eng_04_02 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_02", "04_02", Button_Click);
+            btn_eng_04_03 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_03", "04_03", Button_Click);
+            btn_eng_04_04 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_04", "04_04", Button_Click);
+            btn_eng_04_05 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_05", "04_05", Button_Click);
+            btn_eng_04_06 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_06", "04_06", Button_Click);
+            grd_eng_04_02 = Box(grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
+            btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "04_07", Button_Click);
+            btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "04_08", Button_Click);
+            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "OK", btn_50_51_Click);
+            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "NG", btn_50_51_Click);
+            cmb_eng_04_52 = Cmb52(grd_eng, "cmb_eng_04_52", 104, out cmb_eng_04_52_border);
+            chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", Chk_Checked3);
+            chk_eng_05_00 = Chk(grd_eng, "chk_eng_05_00", Chk_Checked3);
+            grd_eng_05_01 = Box(grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
+            img_eng_0003 = Img(grd_eng_05_01, "img_eng_0003");
+            chk_eng_0003 = Chk(grd_eng_05_01, "chk_eng_0003", Chk_Checked);
+            btn_eng_05_01 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_01", "05_01", Button_Click);
+            btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "05_02", Button_Click);
+            grd_eng_05_02 = Box(grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
+            btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "05_03", Button_Click);
+            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "OK", btn_50_51_Click);
+            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "NG", btn_50_51_Click);
+            cmb_eng_05_52 = Cmb52(grd_eng, "cmb_eng_05_52", 105, out cmb_eng_05_52_border);
+            chk_eng_06_11 = Chk(grd_eng, "chk_eng_06_11", Chk_Checked3);
+            chk_eng_06_00 = Chk(grd_eng, "chk_eng_06_00", Chk_Checked3);
+            stp_selective = Stp(grd_eng, "stp_selective", out stp_selective_border);
+            stp_elecControl = Stp(grd_eng, "stp_elecControl", out stp_elecControl_border);
+            btn_eng_19_01 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_01", "19_01", null);
+            grd_eng_06_01 = Box(grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
+            btn_eng_06_01 = Sheet_View.Btn(this, grd_eng_06_01, "btn_eng_06_01", "06_01", Button_Click);
+            txt_eng_06_02 = Txt(grd_eng_06_01, "txt_eng_06_02");
+            txt_eng_06_03 = Txt(grd_eng_06_01, "txt_eng_06_03");
+            txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
+            txt_eng_06_05 = Txt(grd_eng_06_01, "txt_eng_06_05");
+            grd_eng_06_02 = Box(grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
+            btn_eng_06_06 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_06", "06_06", Button_Click);
+            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "OK", btn_50_51_Click);
+            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "NG", btn_50_51_Click);
+            cmb_eng_06_52 = Cmb52(grd_eng, "cmb_eng_06_52", 106, out cmb_eng_06_52_border);
+            chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", Chk_Checked3);
+            chk_eng_07_00 = Chk(grd_eng, "chk_eng_07_00", Chk_Checked3);
+            grd_eng_07_01 = Box(grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
+            btn_eng_07_01 = Sheet_View.Btn(this, grd_eng_07_01, "btn_eng_07_01", "07_01", Button_Click);
+            txt_eng_07_02 = Txt(grd_eng_07_01, "txt_eng_07_02");
+            txt_eng_07_03 = Txt(grd_eng_07_01, "txt_eng_07_03");
+            txt_eng_07_04 = Txt(grd_eng_07_01, "txt_eng_07_04");
+            txt_eng_07_05 = Txt(grd_eng_07_01, "txt_eng_07_05");
+            txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
+            txt_eng_07_07 = Txt(grd_eng_07_01, "txt_eng_07_07");
+            grd_eng_07_02 = Box(grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
+            btn_eng_07_08 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_08", "07_08", Button_Click);
+            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "OK", btn_50_51_Click);
+            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "NG", btn_50_51_Click);
+            cmb_eng_07_52 = Cmb52(grd_eng, "cmb_eng_07_52", 107, out cmb_eng_07_52_border);
+            chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", Chk_Checked3);
+            chk_eng_08_00 = Chk(grd_eng, "chk_eng_08_00", Chk_Checked3);
+            grd_eng_08_01 = Box(grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
+            btn_eng_08_01 = Sheet_View.Btn(this, grd_eng_08_01, "btn_eng_08_01", "08_01", Button_Click);
+            txt_eng_08_02 = Txt(grd_eng_08_01, "txt_eng_08_02");
+            txt_eng_08_03 = Txt(grd_eng_08_01, "txt_eng_08_03");
+            txt_eng_08_04 = Txt(grd_eng_08_01, "txt_eng_08_04");
+            txt_eng_08_05 = Txt(grd_eng_08_01, "txt_eng_08_05");
+            txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
+            txt_eng_08_07 = Txt(grd_eng_08_01, "txt_eng_08_07");
+            grd_eng_08_02 = Box(grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
+            btn_eng_08_08 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_08", "08_08", Button_Click);
+            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "OK", btn_50_51_Click);
+            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "NG", btn_50_51_Click);
+            cmb_eng_08_52 = Cmb52(grd_eng, "cmb_eng_08_52", 108, out cmb_eng_08_52_border);
+            chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", Chk_Checked3);
+            chk_eng_09_00 = Chk(grd_eng, "chk_eng_09_00", Chk_Checked3);
+            grd_eng_09_01 = Box(grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
+            btn_eng_09_01 = Sheet_View.Btn(this, grd_eng_09_01, "btn_eng_09_01", "09_01", Button_Click);
+            cmb_eng_09_02 = Cmb(grd_eng_09_01, "cmb_eng_09_02");
+            cmb_eng_09_03 = Cmb(grd_eng_09_01, "cmb_eng_09_03");
+            cmb_eng_09_04 = Cmb(grd_eng_09_01, "cmb_eng_09_04");
+            cmb_eng_09_05 = Cmb(grd_eng_09_01, "cmb_eng_09_05");
+            cmb_eng_09_06 = Cmb(grd_eng_09_01, "cmb_eng_09_06");
+            cmb_eng_09_07 = Cmb(grd_eng_09_01, "cmb_eng_09_07");
+            grd_eng_09_02 = Box(grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
+            btn_eng_09_08 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_08", "09_08", Button_Click);
+            btn_eng_09_09 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_09", "09_09", Button_Click);
+            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "OK", btn_50_51_Click);
+            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "NG", btn_50_51_Click);
+            cmb_eng_09_52 = Cmb52(grd_eng, "cmb_eng_09_52", 109, out cmb_eng_09_52_border);
+            chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", Chk_Checked3);
+            chk_eng_10_00 = Chk(grd_eng, "chk_eng_10_00", Chk_Checked3);
+            grd_eng_10_01 = Box(grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
+            btn_eng_10_01 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_01", "10_01", Button_Click);
+            btn_eng_10_02 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_02", "10_02", Button_Click);
+            btn_eng_10_03 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_03", "10_03", Button_Click);
+            btn_eng_10_04 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_04", "10_04", Button_Click);
+            grd_eng_10_02 = Box(grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
+            btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "10_05", Button_Click);
+            btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "10_06", Button_Click);
+            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "OK", btn_50_51_Click);
+            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "NG", btn_50_51_Click);
+            cmb_eng_10_52 = Cmb52(grd_eng, "cmb_eng_10_52", 110, out cmb_eng_10_52_border);
+            chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", Chk_Checked3);
+            chk_eng_11_00 = Chk(grd_eng, "chk_eng_11_00", Chk_Checked3);
+            grd_eng_11_01 = Box(grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
+            btn_eng_11_01 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_01", "11_01", Button_Click);
+            btn_eng_11_02 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_02", "11_02", Button_Click);
+            btn_eng_11_03 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_03", "11_03", Button_Click);
+            btn_eng_11_04 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_04", "11_04", Button_Click);
+            btn_eng_11_05 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_05", "11_05", Button_Click);
+            btn_eng_11_06 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_06", "11_06", Button_Click);
+            grd_eng_11_02 = Box(grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
+            btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "11_07", Button_Click);
+            btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "11_08", Button_Click);
+            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "OK", btn_50_51_Click);
+            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "NG", btn_50_51_Click);
+            cmb_eng_11_52 = Cmb52(grd_eng, "cmb_eng_11_52", 111, out cmb_eng_11_52_border);
+            chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", Chk_Checked3);
+            chk_eng_12_00 = Chk(grd_eng, "chk_eng_12_00", Chk_Checked3);
+            grd_eng_12_01 = Box(grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
+            img_eng_12_01 = Img(grd_eng_12_01, "img_eng_12_01");
+            btn_eng_12_01 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_01", "12_01", Button_Click);
+            btn_eng_12_02 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_02", "12_02", Button_Click);
+            btn_eng_12_03 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_03", "12_03", Button_Click);
+            chk_eng_12_01 = Chk(grd_eng_12_01, "chk_eng_12_01", grp_checked);
+            chk_eng_12_01.Tag = "btn_eng_12_04,btn_eng_12_05";
+            btn_eng_12_04 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_04", "12_04", Button_Click);
+            btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "12_05", Button_Click);
+            grd_eng_12_02 = Box(grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
+            btn_eng_12_07 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_07", "12_07", Button_Click);
+            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "OK", btn_50_51_Click);
+            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "NG", btn_50_51_Click);
+            cmb_eng_12_52 = Cmb52(grd_eng, "cmb_eng_12_52", 112, out cmb_eng_12_52_border);
+            chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", Chk_Checked3);
+            chk_eng_13_00 = Chk(grd_eng, "chk_eng_13_00", Chk_Checked3);
+            grd_eng_13_01 = Box(grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
+            btn_eng_13_01 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_01", "13_01", Button_Click);
+            btn_eng_13_02 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_02", "13_02", Button_Click);
+            btn_eng_13_03 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_03", "13_03", Button_Click);
+            chk_eng_13_01 = Chk(grd_eng_13_01, "chk_eng_13_01", grp_checked);
+            chk_eng_13_01.Tag = "btn_eng_13_04,btn_eng_13_05";
+            btn_eng_13_04 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_04", "13_04", Button_Click);
+            btn_eng_13_05 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_05", "13_05", Button_Click);
+            img_eng_13_01 = Img(grd_eng_13_01, "img_eng_13_01");
+            grd_eng_13_02 = Box(grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
+            btn_eng_13_07 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_07", "13_07", Button_Click);
+            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "OK", btn_50_51_Click);
+            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "NG", btn_50_51_Click);
+            cmb_eng_13_52 = Cmb52(grd_eng, "cmb_eng_13_52", 113, out cmb_eng_13_52_border);
+            chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", Chk_Checked3);
+            chk_eng_14_00 = Chk(grd_eng, "chk_eng_14_00", Chk_Checked3);
+            grd_eng_14_01 = Box(grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
+            btn_eng_14_01 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_01", "14_01", Button_Click);
+            btn_eng_14_02 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_02", "14_02", Button_Click);
+            btn_eng_14_03 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_03", "14_03", Button_Click);
+            btn_eng_14_04 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_04", "14_04", Button_Click);
+            btn_eng_14_05 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_05", "14_05", Button_Click);
+            btn_eng_14_06 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_06", "14_06", Button_Click);
+            btn_eng_14_07 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_07", "14_07", Button_Click);
+            btn_eng_14_08 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_08", "14_08", Button_Click);
+            btn_eng_14_09 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_09", "14_09", Button_Click);
+            btn_eng_14_10 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_10", "14_10", Button_Click);
+            btn_eng_14_11 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_11", "14_11", Button_Click);
+            btn_eng_14_12 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_12", "14_12", Button_Click);
+            btn_eng_14_13 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_13", "14_13", Button_Click);
+            btn_eng_14_14 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_14", "14_14", Button_Click);
+            btn_eng_14_15 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_15", "14_15", Button_Click);
+            btn_eng_14_16 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_16", "14_16", Button_Click);
+            btn_eng_14_17 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_17", "14_17", Button_Click);
+            btn_eng_14_18 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_18", "14_18", Button_Click);
+            btn_eng_14_19 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_19", "14_19", Button_Click);
+            grd_eng_14_02 = Box(grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
+            btn_eng_14_20 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_20", "14_20", Button_Click);
+            btn_eng_14_21 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_21", "14_21", Button_Click);
+            btn_eng_14_22 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_22", "14_22", Button_Click);
+            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "OK", btn_50_51_Click);
+            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "NG", btn_50_51_Click);
+            cmb_eng_14_52 = Cmb52(grd_eng, "cmb_eng_14_52", 114, out cmb_eng_14_52_border);
+            chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", Chk_Checked3);
+            chk_eng_15_00 = Chk(grd_eng, "chk_eng_15_00", Chk_Checked3);
+            grd_eng_15_01 = Box(grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
+            btn_eng_15_01 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_01", "15_01", Button_Click);
+            btn_eng_15_02 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_02", "15_02", Button_Click);
+            btn_eng_15_03 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_03", "15_03", Button_Click);
+            btn_eng_15_04 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_04", "15_04", Button_Click);
+            btn_eng_15_05 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_05", "15_05", Button_Click);
+            btn_eng_15_06 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_06", "15_06", Button_Click);
+            grd_eng_15_02 = Box(grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
+            btn_eng_15_07 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_07", "15_07", Button_Click);
+            btn_eng_15_08 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_08", "15_08", Button_Click);
+            btn_eng_15_09 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_09", "15_09", Button_Click);
+            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "OK", btn_50_51_Click);
+            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "NG", btn_50_51_Click);
+            cmb_eng_15_52 = Cmb52(grd_eng, "cmb_eng_15_52", 115, out cmb_eng_15_52_border);
+            chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", Chk_Checked3);
+            chk_eng_16_00 = Chk(grd_eng, "chk_eng_16_00", Chk_Checked3);
+            grd_eng_16_01 = Box(grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
+            btn_eng_16_01 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_01", "16_01", Button_Click);
+            btn_eng_16_02 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_02", "16_02", Button_Click);
+            btn_eng_16_03 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_03", "16_03", Button_Click);
+            btn_eng_16_04 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_04", "16_04", Button_Click);
+            btn_eng_16_05 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_05", "16_05", Button_Click);
+            btn_eng_16_06 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_06", "16_06", Button_Click);
+            grd_eng_16_02 = Box(grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
+            btn_eng_16_07 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_07", "16_07", Button_Click);
+            btn_eng_16_08 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_08", "16_08", Button_Click);
+            btn_eng_16_09 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_09", "16_09", Button_Click);
+            btn_eng_16_10 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_10", "16_10", Button_Click);
+            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "OK", btn_50_51_Click);
+            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "NG", btn_50_51_Click);
+            cmb_eng_16_52 = Cmb52(grd_eng, "cmb_eng_16_52", 116, out cmb_eng_16_52_border);
+            grd_eng_00_01 = Box(grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
+            txt_eng_00_01 = Txt(grd_eng_00_01, "txt_eng_00_01");
+            txt_eng_00_02 = Txt(grd_eng_00_01, "txt_eng_00_02");
+            grd_eng_00_02 = Box(grd_eng, "grd_eng_00_02", out grd_eng_00_02_border);
+            txt_eng_00_03 = Txt(grd_eng_00_02, "txt_eng_00_03");
+            btn_eng_00_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_50", "OK", btn_50_51_Click);
+            btn_eng_00_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_51", "NG", btn_50_51_Click);
+            cmb_eng_00_52 = Cmb52(grd_eng, "cmb_eng_00_52", 100, out cmb_eng_00_52_border);
+            chk_0004 = Chk(grd_eng, "chk_0004", Check_EngType);
+            img_eng_0002 = Img(grd_eng, "img_eng_0002");
+        }
+
+        private void Init_Sok()
+        {
+            grd_sok = Tab("tbi_0002", "scroll_0002", "grd_sok", "走行装置", out tbi_0002, out scroll_0002);
+            chk_sok_01_11 = Chk(grd_sok, "chk_sok_01_11", Chk_Checked3);
+            chk_sok_01_00 = Chk(grd_sok, "chk_sok_01_00", Chk_Checked3);
+            grd_sok_01_01 = Box(grd_sok, "grd_sok_01_01", out grd_sok_01_01_border);
+            btn_sok_01_01_ksh = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_01_ksh", "01_01_ksh", Button_Click);
+            btn_sok_01_02_ksh = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_02_ksh", "01_02_ksh", Button_Click);
+            btn_sok_01_03 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_03", "01_03", Button_Click);
+            btn_sok_01_04 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_04", "01_04", Button_Click);
+            btn_sok_01_05 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_05", "01_05", Button_Click);
+            btn_sok_01_06 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_06", "01_06", Button_Click);
+            btn_sok_01_07 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_07", "01_07", Button_Click);
+            btn_sok_01_08 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_08", "01_08", Button_Click);
+            btn_sok_01_09 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_09", "01_09", Button_Click);
+            grd_sok_01_02 = Box(grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
+            btn_sok_01_13 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_13", "01_13", Button_Click);
+            btn_sok_01_14 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_14", "01_14", Button_Click);
+            btn_sok_01_15 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_15", "01_15", Button_Click);
+            btn_sok_01_16 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_16", "01_16", Button_Click);
+            btn_sok_01_17 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_17", "01_17", Button_Click);
+            btn_sok_01_18 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_18", "01_18", Button_Click);
+            btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "OK", btn_50_51_Click);
+            btn_sok_01_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_51", "NG", btn_50_51_Click);
+            cmb_sok_01_52 = Cmb52(grd_sok, "cmb_sok_01_52", 201, out cmb_sok_01_52_border);
+            chk_sok_02_11 = Chk(grd_sok, "chk_sok_02_11", Chk_Checked3);
+            chk_sok_02_00 = Chk(grd_sok, "chk_sok_02_00", Chk_Checked3);
+            grd_sok_02_01 = Box(grd_sok, "grd_sok_02_01", out grd_sok_02_01_border);
+            btn_sok_02_01_ksh = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_01_ksh", "02_01_ksh", Button_Click);
+            btn_sok_02_02_ksh = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_02_ksh", "02_02_ksh", Button_Click);
+            btn_sok_02_03 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_03", "02_03", Button_Click);
+            btn_sok_02_04 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_04", "02_04", Button_Click);
+            btn_sok_02_05 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_05", "02_05", Button_Click);
+            btn_sok_02_06 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_06", "02_06", Button_Click);
+            btn_sok_02_07 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_07", "02_07", Button_Click);
+            btn_sok_02_08 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_08", "02_08", Button_Click);
+            btn_sok_02_09 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_09", "02_09", Button_Click);
+            grd_sok_02_02 = Box(grd_sok, "grd_sok_02_02", out grd_sok_02_02_border);
+            btn_sok_02_13 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_13", "02_13", Button_Click);
+            btn_sok_02_14 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_14", "02_14", Button_Click);
+            btn_sok_02_15 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_15", "02_15", Button_Click);
+            btn_sok_02_16 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_16", "02_16", Button_Click);
+            btn_sok_02_17 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_17", "02_17", Button_Click);
+            btn_sok_02_18 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_18", "02_18", Button_Click);
+            btn_sok_02_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_50", "OK", btn_50_51_Click);
+            btn_sok_02_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_51", "NG", btn_50_51_Click);
+            cmb_sok_02_52 = Cmb52(grd_sok, "cmb_sok_02_52", 202, out cmb_sok_02_52_border);
+            chk_sok_03_11 = Chk(grd_sok, "chk_sok_03_11", Chk_Checked3);
+            chk_sok_03_00 = Chk(grd_sok, "chk_sok_03_00", Chk_Checked3);
+            grd_sok_03_01 = Box(grd_sok, "grd_sok_03_01", out grd_sok_03_01_border);
+            btn_sok_03_01 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_01", "03_01", Button_Click);
+            btn_sok_03_02 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_02", "03_02", Button_Click);
+            btn_sok_03_03 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_03", "03_03", Button_Click);
+            btn_sok_03_04 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_04", "03_04", Button_Click);
+            btn_sok_03_05 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_05", "03_05", Button_Click);
+            btn_sok_03_06 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_06", "03_06", Button_Click);
+            btn_sok_03_07 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_07", "03_07", Button_Click);
+            btn_sok_03_08 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_08", "03_08", Button_Click);
+            btn_sok_03_09 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_09", "03_09", Button_Click);
+            btn_sok_03_10 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_10", "03_10", Button_Click);
+            btn_sok_03_19 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_19", "03_19", Button_Click);
+            btn_sok_03_11 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_11", "03_11", Button_Click);
+            btn_sok_03_12 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_12", "03_12", Button_Click);
+            btn_sok_03_13 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_13", "03_13", Button_Click);
+            grd_sok_03_02 = Box(grd_sok, "grd_sok_03_02", out grd_sok_03_02_border);
+            btn_sok_03_16 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_16", "03_16", Button_Click);
+            btn_sok_03_17 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_17", "03_17", Button_Click);
+            btn_sok_03_18 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_18", "03_18", Button_Click);
+            btn_sok_03_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_50", "OK", btn_50_51_Click);
+            btn_sok_03_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_51", "NG", btn_50_51_Click);
+            cmb_sok_03_52 = Cmb52(grd_sok, "cmb_sok_03_52", 203, out cmb_sok_03_52_border);
+            chk_sok_04_11 = Chk(grd_sok, "chk_sok_04_11", Chk_Checked3);
+            chk_sok_04_00 = Chk(grd_sok, "chk_sok_04_00", Chk_Checked3);
+            grd_sok_04_01 = Box(grd_sok, "grd_sok_04_01", out grd_sok_04_01_border);
+            btn_sok_04_01 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_01", "04_01", Button_Click);
+            btn_sok_04_02 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_02", "04_02", Button_Click);
+            btn_sok_04_03 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_03", "04_03", Button_Click);
+            btn_sok_04_04 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_04", "04_04", Button_Click);
+            btn_sok_04_05 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_05", "04_05", Button_Click);
+            btn_sok_04_06 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_06", "04_06", Button_Click);
+            btn_sok_04_07 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_07", "04_07", Button_Click);
+            grd_sok_04_02 = Box(grd_sok, "grd_sok_04_02", out grd_sok_04_02_border);
+            btn_sok_04_11 = Sheet_View.Btn(this, grd_sok_04_02, "btn_sok_04_11", "04_11", Button_Click);
+            btn_sok_04_12 = Sheet_View.Btn(this, grd_sok_04_02, "btn_sok_04_12", "04_12", Button_Click);
+            btn_sok_04_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_50", "OK", btn_50_51_Click);
+            btn_sok_04_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_51", "NG", btn_50_51_Click);
+            cmb_sok_04_52 = Cmb52(grd_sok, "cmb_sok_04_52", 204, out cmb_sok_04_52_border);
+            chk_sok_05_11 = Chk(grd_sok, "chk_sok_05_11", Chk_Checked3);
+            chk_sok_05_00 = Chk(grd_sok, "chk_sok_05_00", Chk_Checked3);
+            grd_sok_05_01 = Box(grd_sok, "grd_sok_05_01", out grd_sok_05_01_border);
+            btn_sok_05_01 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_01", "05_01", Button_Click);
+            btn_sok_05_02 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_02", "05_02", Button_Click);
+            btn_sok_05_03 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_03", "05_03", Button_Click);
+            btn_sok_05_04 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_04", "05_04", Button_Click);
+            btn_sok_05_05 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_05", "05_05", Button_Click);
+            btn_sok_05_06 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_06", "05_06", Button_Click);
+            btn_sok_05_07 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_07", "05_07", Button_Click);
+            btn_sok_05_08 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_08", "05_08", Button_Click);
+            btn_sok_05_09 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_09", "05_09", Button_Click);
+            grd_sok_05_02 = Box(grd_sok, "grd_sok_05_02", out grd_sok_05_02_border);
+            btn_sok_05_11 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_11", "05_11", Button_Click);
+            btn_sok_05_12 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_12", "05_12", Button_Click);
+            btn_sok_05_13 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_13", "05_13", Button_Click);
+            btn_sok_05_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_05_50", "OK", btn_50_51_Click);
+            btn_sok_05_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_05_51", "NG", btn_50_51_Click);
+            cmb_sok_05_52 = Cmb52(grd_sok, "cmb_sok_05_52", 205, out cmb_sok_05_52_border);
+            chk_sok_06_11 = Chk(grd_sok, "chk_sok_06_11", Chk_Checked3);
+            chk_sok_06_00 = Chk(grd_sok, "chk_sok_06_00", Chk_Checked3);
+            grd_sok_06_01 = Box(grd_sok, "grd_sok_06_01", out grd_sok_06_01_border);
+            btn_sok_06_01 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_01", "06_01", Button_Click);
+            btn_sok_06_02 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_02", "06_02", Button_Click);
+            btn_sok_06_03 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_03", "06_03", Button_Click);
+            btn_sok_06_04 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_04", "06_04", Button_Click);
+            btn_sok_06_05 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_05", "06_05", Button_Click);
+            btn_sok_06_06 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_06", "06_06", Button_Click);
+            btn_sok_06_07 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_07", "06_07", Button_Click);
+            btn_sok_06_08 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_08", "06_08", Button_Click);
+            grd_sok_06_02 = Box(grd_sok, "grd_sok_06_02", out grd_sok_06_02_border);
+            btn_sok_06_11 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_11", "06_11", Button_Click);
+            btn_sok_06_12 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_12", "06_12", Button_Click);
+            btn_sok_06_13 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_13", "06_13", Button_Click);
+            btn_sok_06_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_50", "OK", btn_50_51_Click);
+            btn_sok_06_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_51", "NG", btn_50_51_Click);
+            cmb_sok_06_52 = Cmb52(grd_sok, "cmb_sok_06_52", 206, out cmb_sok_06_52_border);
+            grd_sok_00_01 = Box(grd_sok, "grd_sok_00_01", out grd_sok_00_01_border);
+            txt_sok_00_01 = Txt(grd_sok_00_01, "txt_sok_00_01");
+            txt_sok_00_02 = Txt(grd_sok_00_01, "txt_sok_00_02");
+            grd_sok_00_02 = Box(grd_sok, "grd_sok_00_02", out grd_sok_00_02_border);
+            txt_sok_00_03 = Txt(grd_sok_00_02, "txt_sok_00_03");
+            btn_sok_00_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_00_50", "OK", btn_50_51_Click);
+            btn_sok_00_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_00_51", "NG", btn_50_51_Click);
+            cmb_sok_00_52 = Cmb52(grd_sok, "cmb_sok_00_52", 200, out cmb_sok_00_52_border);
+        }
+
+        private void Init_Sei()
+        {
+            grd_sei = Tab("tbi_0003", "scroll_0003", "grd_sei", "制動", out tbi_0003, out scroll_0003);
+            chk_sei_01_11 = Chk(grd_sei, "chk_sei_01_11", Chk_Checked3);
+            chk_sei_01_00 = Chk(grd_sei, "chk_sei_01_00", Chk_Checked3);
+            grd_sei_01_01 = Box(grd_sei, "grd_sei_01_01", out grd_sei_01_01_border);
+            btn_sei_01_01 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_01", "01_01", Button_Click);
+            grd_sei_01_02 = Box(grd_sei, "grd_sei_01_02", out grd_sei_01_02_border);
+            btn_sei_01_02 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_02", "01_02", Button_Click);
+            btn_sei_01_03 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_03", "01_03", Button_Click);
+            btn_sei_01_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_50", "OK", btn_50_51_Click);
+            btn_sei_01_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_51", "NG", btn_50_51_Click);
+            cmb_sei_01_52 = Cmb52(grd_sei, "cmb_sei_01_52", 301, out _);
+            grd_sei_00_01 = Box(grd_sei, "grd_sei_00_01", out grd_sei_00_01_border);
+            txt_sei_00_01 = Txt(grd_sei_00_01, "txt_sei_00_01");
+            txt_sei_00_02 = Txt(grd_sei_00_01, "txt_sei_00_02");
+            grd_sei_00_02 = Box(grd_sei, "grd_sei_00_02", out grd_sei_00_02_border);
+            txt_sei_00_03 = Txt(grd_sei_00_02, "txt_sei_00_03");
+            btn_sei_00_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_00_50", "OK", btn_50_51_Click);
+            btn_sei_00_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_00_51", "NG", btn_50_51_Click);
+            cmb_sei_00_52 = Cmb52(grd_sei, "cmb_sei_00_52", 300, out _);
+        }
+
+        private void Init_Sag()
+        {
+            grd_sag = Tab("tbi_0004", "scroll_0004", "grd_sag", "作業装置", out tbi_0004, out scroll_0004);
+            chk_sag_01_11 = Chk(grd_sag, "chk_sag_01_11", Chk_Checked3);
+            chk_sag_01_00 = Chk(grd_sag, "chk_sag_01_00", Chk_Checked3);
+            grd_sag_01_01 = Box(grd_sag, "grd_sag_01_01", out grd_sag_01_01_border);
+            btn_sag_01_01_ksh = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_01_ksh", "01_01_ksh", Button_Click);
+            btn_sag_01_02_ksh = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_02_ksh", "01_02_ksh", Button_Click);
+            btn_sag_01_03_ksh = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_03_ksh", "01_03_ksh", Button_Click);
+            btn_sag_01_04_ksh = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_04_ksh", "01_04_ksh", Button_Click);
+            btn_sag_01_05_ksh = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_05_ksh", "01_05_ksh", Button_Click);
+            btn_sag_01_06 = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_06", "01_06", Button_Click);
+            btn_sag_01_07 = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_07", "01_07", Button_Click);
+            btn_sag_01_08 = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_08", "01_08", Button_Click);
+            btn_sag_01_09 = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_09", "01_09", Button_Click);
+            btn_sag_01_10 = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_10", "01_10", Button_Click);
+            btn_sag_01_11 = Sheet_View.Btn(this, grd_sag_01_01, "btn_sag_01_11", "01_11", Button_Click);
+            grd_sag_01_02 = Box(grd_sag, "grd_sag_01_02", out grd_sag_01_02_border);
+            btn_sag_01_12 = Sheet_View.Btn(this, grd_sag_01_02, "btn_sag_01_12", "01_12", Button_Click);
+            btn_sag_01_13 = Sheet_View.Btn(this, grd_sag_01_02, "btn_sag_01_13", "01_13", Button_Click);
+            btn_sag_01_14 = Sheet_View.Btn(this, grd_sag_01_02, "btn_sag_01_14", "01_14", Button_Click);
+            btn_sag_01_15 = Sheet_View.Btn(this, grd_sag_01_02, "btn_sag_01_15", "01_15", Button_Click);
+            btn_sag_01_50 = Sheet_View.Btn(this, grd_sag, "btn_sag_01_50", "OK", btn_50_51_Click);
+            btn_sag_01_51 = Sheet_View.Btn(this, grd_sag, "btn_sag_01_51", "NG", btn_50_51_Click);
+            cmb_sag_01_52 = Cmb52(grd_sag, "cmb_sag_01_52", 401, out _);
+            chk_sag_02_11 = Chk(grd_sag, "chk_sag_02_11", Chk_Checked3);
+            chk_sag_02_00 = Chk(grd_sag, "chk_sag_02_00", Chk_Checked3);
+            grd_sag_02_01 = Box(grd_sag, "grd_sag_02_01", out grd_sag_02_01_border);
+            btn_sag_02_01 = Sheet_View.Btn(this, grd_sag_02_01, "btn_sag_02_01", "02_01", Button_Click);
+            btn_sag_02_02 = Sheet_View.Btn(this, grd_sag_02_01, "btn_sag_02_02", "02_02", Button_Click);
+            grd_sag_02_02 = Box(grd_sag, "grd_sag_02_02", out grd_sag_02_02_border);
+            btn_sag_02_03 = Sheet_View.Btn(this, grd_sag_02_02, "btn_sag_02_03", "02_03", Button_Click);
+            btn_sag_02_04 = Sheet_View.Btn(this, grd_sag_02_02, "btn_sag_02_04", "02_04", Button_Click);
+            btn_sag_02_05 = Sheet_View.Btn(this, grd_sag_02_02, "btn_sag_02_05", "02_05", Button_Click);
+            btn_sag_02_50 = Sheet_View.Btn(this, grd_sag, "btn_sag_02_50", "OK", btn_50_51_Click);
+            btn_sag_02_51 = Sheet_View.Btn(this, grd_sag, "btn_sag_02_51", "NG", btn_50_51_Click);
+            cmb_sag_02_52 = Cmb52(grd_sag, "cmb_sag_02_52", 402, out _);
+            chk_sag_03_11 = Chk(grd_sag, "chk_sag_03_11", Chk_Checked3);
+            chk_sag_03_00 = Chk(grd_sag, "chk_sag_03_00", Chk_Checked3);
+            grd_sag_03_01 = Box(grd_sag, "grd_sag_03_01", out grd_sag_03_01_border);
+            btn_sag_03_01 = Sheet_View.Btn(this, grd_sag_03_01, "btn_sag_03_01", "03_01", Button_Click);
+            btn_sag_03_02 = Sheet_View.Btn(this, grd_sag_03_01, "btn_sag_03_02", "03_02", Button_Click);
+            btn_sag_03_03 = Sheet_View.Btn(this, grd_sag_03_01, "btn_sag_03_03", "03_03", Button_Click);
+            grd_sag_03_02 = Box(grd_sag, "grd_sag_03_02", out grd_sag_03_02_border);
+            btn_sag_03_04 = Sheet_View.Btn(this, grd_sag_03_02, "btn_sag_03_04", "03_04", Button_Click);
+            btn_sag_03_05 = Sheet_View.Btn(this, grd_sag_03_02, "btn_sag_03_05", "03_05", Button_Click);
+            btn_sag_03_50 = Sheet_View.Btn(this, grd_sag, "btn_sag_03_50", "OK", btn_50_51_Click);
+            btn_sag_03_51 = Sheet_View.Btn(this, grd_sag, "btn_sag_03_51", "NG", btn_50_51_Click);
+            cmb_sag_03_52 = Cmb52(grd_sag, "cmb_sag_03_52", 403, out _);
+            chk_sag_04_11 = Chk(grd_sag, "chk_sag_04_11", Chk_Checked3);
+            chk_sag_04_00 = Chk(grd_sag, "chk_sag_04_00", Chk_Checked3);
+            grd_sag_04_01 = Box(grd_sag, "grd_sag_04_01", out grd_sag_04_01_border);
+            btn_sag_04_01 = Sheet_View.Btn(this, grd_sag_04_01, "btn_sag_04_01", "04_01", Button_Click);
+            btn_sag_04_02 = Sheet_View.Btn(this, grd_sag_04_01, "btn_sag_04_02", "04_02", Button_Click);
+            btn_sag_04_03 = Sheet_View.Btn(this, grd_sag_04_01, "btn_sag_04_03", "04_03", Button_Click);
+            btn_sag_04_04 = Sheet_View.Btn(this, grd_sag_04_01, "btn_sag_04_04", "04_04", Button_Click);
+            btn_sag_04_05 = Sheet_View.Btn(this, grd_sag_04_01, "btn_sag_04_05", "04_05", Button_Click);
+            grd_sag_04_02 = Box(grd_sag, "grd_sag_04_02", out grd_sag_04_02_border);
+            btn_sag_04_06 = Sheet_View.Btn(this, grd_sag_04_02, "btn_sag_04_06", "04_06", Button_Click);
+            btn_sag_04_07 = Sheet_View.Btn(this, grd_sag_04_02, "btn_sag_04_07", "04_07", Button_Click);
+            btn_sag_04_08 = Sheet_View.Btn(this, grd_sag_04_02, "btn_sag_04_08", "04_08", Button_Click);
+            btn_sag_04_50 = Sheet_View.Btn(this, grd_sag, "btn_sag_04_50", "OK", btn_50_51_Click);
+            btn_sag_04_51 = Sheet_View.Btn(this, grd_sag, "btn_sag_04_51", "NG", btn_50_51_Click);
+            cmb_sag_04_52 = Cmb52(grd_sag, "cmb_sag_04_52", 404, out _);
+            grd_sag_00_01 = Box(grd_sag, "grd_sag_00_01", out grd_sag_00_01_border);
+            txt_sag_00_01 = Txt(grd_sag_00_01, "txt_sag_00_01");
+            txt_sag_00_02 = Txt(grd_sag_00_01, "txt_sag_00_02");
+            grd_sag_00_02 = Box(grd_sag, "grd_sag_00_02", out grd_sag_00_02_border);
+            txt_sag_00_03 = Txt(grd_sag_00_02, "txt_sag_00_03");
+            btn_sag_00_50 = Sheet_View.Btn(this, grd_sag, "btn_sag_00_50", "OK", btn_50_51_Click);
+            btn_sag_00_51 = Sheet_View.Btn(this, grd_sag, "btn_sag_00_51", "NG", btn_50_51_Click);
+            cmb_sag_00_52 = Cmb52(grd_sag, "cmb_sag_00_52", 400, out _);
+        }
+
+        private void Init_Yua()
+        {
+            grd_yua = Tab("tbi_0005", "scroll_0005", "grd_yua", "油圧装置", out tbi_0005, out scroll_0005);
+            chk_yua_01_11 = Chk(grd_yua, "chk_yua_01_11", Chk_Checked3);
+            chk_yua_01_00 = Chk(grd_yua, "chk_yua_01_00", Chk_Checked3);
+            grd_yua_01_01 = Box(grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
+            img_yua_01_01 = Img(grd_yua_01_01, "img_yua_01_01");
+            chk_yua_01_01 = Chk(grd_yua_01_01, "chk_yua_01_01", grp_checked);
+            chk_yua_01_01.Tag = "btn_yua_01_01,btn_yua_01_02,btn_yua_01_03,btn_yua_01_04,btn_yua_01_05,btn_yua_01_06";
+            btn_yua_01_01 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_01", "01_01", Button_Click);
+            btn_yua_01_02 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_02", "01_02", Button_Click);
+            btn_yua_01_03 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_03", "01_03", Button_Click);
+            btn_yua_01_04 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_04", "01_04", Button_Click);
+            btn_yua_01_05 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_05", "01_05", Button_Click);
+            btn_yua_01_06 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_06", "01_06", Button_Click);
+            grd_yua_01_02 = Box(grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
+            btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "01_07", Button_Click);
+            btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "01_08", Button_Click);
+            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "OK", btn_50_51_Click);
+            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "NG", btn_50_51_Click);
+            cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 501, out _);
+            chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", Chk_Checked3);
+            chk_yua_02_00 = Chk(grd_yua, "chk_yua_02_00", Chk_Checked3);
+            grd_yua_02_01 = Box(grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
+            chk_yua_02_01 = Chk(grd_yua_02_01, "chk_yua_02_01", grp_checked);
+            chk_yua_02_01.Tag = "btn_yua_02_01,btn_yua_02_02,btn_yua_02_03";
+            img_yua_02_01 = Img(grd_yua_02_01, "img_yua_02_01");
+            btn_yua_02_01 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_01", "02_01", Button_Click);
+            btn_yua_02_02 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_02", "02_02", Button_Click);
+            btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "02_03", Button_Click);
+            grd_yua_02_02 = Box(grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
+            btn_yua_02_04 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_04", "02_04", Button_Click);
+            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "OK", btn_50_51_Click);
+            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "NG", btn_50_51_Click);
+            cmb_yua_02_52 = Cmb52(grd_yua, "cmb_yua_02_52", 502, out _);
+            chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", Chk_Checked3);
+            chk_yua_03_00 = Chk(grd_yua, "chk_yua_03_00", Chk_Checked3);
+            grd_yua_03_01 = Box(grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
+            btn_yua_03_01_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_01_ksh", "03_01_ksh", Button_Click);
+            btn_yua_03_02_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_02_ksh", "03_02_ksh", Button_Click);
+            btn_yua_03_03_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_03_ksh", "03_03_ksh", Button_Click);
+            btn_yua_03_04 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_04", "03_04", Button_Click);
+            btn_yua_03_05 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_05", "03_05", Button_Click);
+            btn_yua_03_06 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_06", "03_06", Button_Click);
+            btn_yua_03_07 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_07", "03_07", Button_Click);
+            btn_yua_03_08 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_08", "03_08", Button_Click);
+            btn_yua_03_09 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_09", "03_09", Button_Click);
+            btn_yua_03_10 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_10", "03_10", Button_Click);
+            grd_yua_03_02 = Box(grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
+            btn_yua_03_11 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_11", "03_11", Button_Click);
+            btn_yua_03_12 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_12", "03_12", Button_Click);
+            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "OK", btn_50_51_Click);
+            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "NG", btn_50_51_Click);
+            cmb_yua_03_52 = Cmb52(grd_yua, "cmb_yua_03_52", 503, out _);
+            chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", Chk_Checked3);
+            chk_yua_04_00 = Chk(grd_yua, "chk_yua_04_00", Chk_Checked3);
+            grd_yua_04_01 = Box(grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
+            btn_yua_04_01 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_01", "04_01", Button_Click);
+            btn_yua_04_02 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_02", "04_02", Button_Click);
+            btn_yua_04_03 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_03", "04_03", Button_Click);
+            btn_yua_04_04 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_04", "04_04", Button_Click);
+            chk_yua_04_01 = Chk(grd_yua_04_01, "chk_yua_04_01", grp_checked);
+            chk_yua_04_01.Tag = "btn_yua_04_05,btn_yua_04_06";
+            img_yua_04_01 = Img(grd_yua_04_01, "img_yua_04_01");
+            btn_yua_04_05 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_05", "04_05", Button_Click);
+            btn_yua_04_06 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_06", "04_06", Button_Click);
+            grd_yua_04_02 = Box(grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
+            btn_yua_04_07 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_07", "04_07", Button_Click);
+            btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "04_08", Button_Click);
+            btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "04_09", Button_Click);
+            btn_yua_04_10 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_10", "04_10", Button_Click);
+            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "OK", btn_50_51_Click);
+            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "NG", btn_50_51_Click);
+            cmb_yua_04_52 = Cmb52(grd_yua, "cmb_yua_04_52", 504, out _);
+            chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", Chk_Checked3);
+            chk_yua_05_00 = Chk(grd_yua, "chk_yua_05_00", Chk_Checked3);
+            grd_yua_05_01 = Box(grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
+            btn_yua_05_01 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_01", "05_01", Button_Click);
+            btn_yua_05_02 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_02", "05_02", Button_Click);
+            btn_yua_05_03 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_03", "05_03", Button_Click);
+            btn_yua_05_04 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_04", "05_04", Button_Click);
+            btn_yua_05_05 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_05", "05_05", Button_Click);
+            btn_yua_05_06 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_06", "05_06", Button_Click);
+            btn_yua_05_07 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_07", "05_07", Button_Click);
+            grd_yua_05_02 = Box(grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
+            btn_yua_05_08 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_08", "05_08", Button_Click);
+            btn_yua_05_09 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_09", "05_09", Button_Click);
+            btn_yua_05_10 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_10", "05_10", Button_Click);
+            btn_yua_05_11 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_11", "05_11", Button_Click);
+            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "OK", btn_50_51_Click);
+            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "NG", btn_50_51_Click);
+            cmb_yua_05_52 = Cmb52(grd_yua, "cmb_yua_05_52", 505, out _);
+            chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", Chk_Checked3);
+            chk_yua_06_00 = Chk(grd_yua, "chk_yua_06_00", Chk_Checked3);
+            grd_yua_06_01 = Box(grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
+            btn_yua_06_01 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_01", "06_01", Button_Click);
+            btn_yua_06_02 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_02", "06_02", Button_Click);
+            btn_yua_06_03 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_03", "06_03", Button_Click);
+            btn_yua_06_04 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_04", "06_04", Button_Click);
+            btn_yua_06_05 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_05", "06_05", Button_Click);
+            btn_yua_06_06 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_06", "06_06", Button_Click);
+            btn_yua_06_07 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_07", "06_07", Button_Click);
+            btn_yua_06_08 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_08", "06_08", Button_Click);
+            btn_yua_06_09 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_09", "06_09", Button_Click);
+            btn_yua_06_10 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_10", "06_10", Button_Click);
+            btn_yua_06_11 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_11", "06_11", Button_Click);
+            btn_yua_06_12 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_12", "06_12", Button_Click);
+            btn_yua_06_13 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_13", "06_13", Button_Click);
+            grd_yua_06_02 = Box(grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
+            btn_yua_06_14 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_14", "06_14", Button_Click);
+            btn_yua_06_15 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_15", "06_15", Button_Click);
+            btn_yua_06_16 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_16", "06_16", Button_Click);
+            btn_yua_06_17 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_17", "06_17", Button_Click);
+            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "OK", btn_50_51_Click);
+            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "NG", btn_50_51_Click);
+            cmb_yua_06_52 = Cmb52(grd_yua, "cmb_yua_06_52", 506, out _);
+            chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", Chk_Checked3);
+            chk_yua_07_00 = Chk(grd_yua, "chk_yua_07_00", Chk_Checked3);
+            grd_yua_07_01 = Box(grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
+            btn_yua_07_01 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_01", "07_01", Button_Click);
+            btn_yua_07_02 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_02", "07_02", Button_Click);
+            btn_yua_07_03 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_03", "07_03", Button_Click);
+            grd_yua_07_02 = Box(grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
+            btn_yua_07_04 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_04", "07_04", Button_Click);
+            btn_yua_07_05 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_05", "07_05", Button_Click);
+            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "OK", btn_50_51_Click);
+            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "NG", btn_50_51_Click);
+            cmb_yua_07_52 = Cmb52(grd_yua, "cmb_yua_07_52", 507, out _);
+            chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", Chk_Checked3);
+            chk_yua_08_00 = Chk(grd_yua, "chk_yua_08_00", Chk_Checked3);
+            grd_yua_08_01 = Box(grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
+            btn_yua_08_01 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_01", "08_01", Button_Click);
+            btn_yua_08_02 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_02", "08_02", Button_Click);
+            grd_yua_08_02 = Box(grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
+            btn_yua_08_03 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_03", "08_03", Button_Click);
+            btn_yua_08_04 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_04", "08_04", Button_Click);
+            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "OK", btn_50_51_Click);
+            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "NG", btn_50_51_Click);
+            cmb_yua_08_52 = Cmb52(grd_yua, "cmb_yua_08_52", 508, out _);
+            chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", Chk_Checked3);
+            chk_yua_09_00 = Chk(grd_yua, "chk_yua_09_00", Chk_Checked3);
+            grd_yua_09_01 = Box(grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
+            btn_yua_09_01 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_01", "09_01", Button_Click);
+            btn_yua_09_02 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_02", "09_02", Button_Click);
+            grd_yua_09_02 = Box(grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
+            btn_yua_09_03 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_03", "09_03", Button_Click);
+            btn_yua_09_04 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_04", "09_04", Button_Click);
+            btn_yua_10_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_50", "OK", btn_50_51_Click);
+            btn_yua_10_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_51", "NG", btn_50_51_Click);
+            cmb_yua_10_52 = Cmb52(grd_yua, "cmb_yua_10_52", 510, out _);
+            chk_yua_10_11 = Chk(grd_yua, "chk_yua_10_11", Chk_Checked3);
+            chk_yua_10_00 = Chk(grd_yua, "chk_yua_10_00", Chk_Checked3);
+            grd_yua_10_01 = Box(grd_yua, "grd_yua_10_01", out grd_yua_10_01_border);
+            btn_yua_10_01 = Sheet_View.Btn(this, grd_yua_10_01, "btn_yua_10_01", "10_01", Button_Click);
+            btn_yua_10_02 = Sheet_View.Btn(this, grd_yua_10_01, "btn_yua_10_02", "10_02", Button_Click);
+            btn_yua_10_03 = Sheet_View.Btn(this, grd_yua_10_01, "btn_yua_10_03", "10_03", Button_Click);
+            grd_yua_10_02 = Box(grd_yua, "grd_yua_10_02", out grd_yua_10_02_border);
+            btn_yua_10_04 = Sheet_View.Btn(this, grd_yua_10_02, "btn_yua_10_04", "10_04", Button_Click);
+            btn_yua_10_05 = Sheet_View.Btn(this, grd_yua_10_02, "btn_yua_10_05", "10_05", Button_Click);
+            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "OK", btn_50_51_Click);
+            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "NG", btn_50_51_Click);
+            cmb_yua_09_52 = Cmb52(grd_yua, "cmb_yua_09_52", 509, out _);
+            chk_yua_11_11 = Chk(grd_yua, "chk_yua_11_11", Chk_Checked3);
+            chk_yua_11_00 = Chk(grd_yua, "chk_yua_11_00", Chk_Checked3);
+            grd_yua_11_01 = Box(grd_yua, "grd_yua_11_01", out grd_yua_11_01_border);
+            btn_yua_11_01 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_01", "11_01", Button_Click);
+            btn_yua_11_02 = Sheet_View.Btn(this, grd_yua_11_01, "btn_yua_11_02", "11_02", Button_Click);
+            grd_yua_11_02 = Box(grd_yua, "grd_yua_11_02", out grd_yua_11_02_border);
+            btn_yua_11_03 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_03", "11_03", Button_Click);
+            btn_yua_11_04 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_04", "11_04", Button_Click);
+            btn_yua_11_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_50", "OK", btn_50_51_Click);
+            btn_yua_11_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_51", "NG", btn_50_51_Click);
+            cmb_yua_11_52 = Cmb52(grd_yua, "cmb_yua_11_52", 511, out _);
+            chk_yua_12_11 = Chk(grd_yua, "chk_yua_12_11", Chk_Checked3);
+            chk_yua_12_00 = Chk(grd_yua, "chk_yua_12_00", Chk_Checked3);
+            grd_yua_12_01 = Box(grd_yua, "grd_yua_12_01", out grd_yua_12_01_border);
+            btn_yua_12_01 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_01", "12_01", Button_Click);
+            btn_yua_12_02 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_02", "12_02", Button_Click);
+            btn_yua_12_03 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_03", "12_03", Button_Click);
+            btn_yua_12_04 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_04", "12_04", Button_Click);
+            btn_yua_12_05 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_05", "12_05", Button_Click);
+            btn_yua_12_06 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_06", "12_06", Button_Click);
+            btn_yua_12_07 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_07", "12_07", Button_Click);
+            btn_yua_12_08 = Sheet_View.Btn(this, grd_yua_12_01, "btn_yua_12_08", "12_08", Button_Click);
+            grd_yua_12_02 = Box(grd_yua, "grd_yua_12_02", out grd_yua_12_02_border);
+            btn_yua_12_09 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_09", "12_09", Button_Click);
+            btn_yua_12_10 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_10", "12_10", Button_Click);
+            btn_yua_12_11 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_11", "12_11", Button_Click);
+            btn_yua_12_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_50", "OK", btn_50_51_Click);
+            btn_yua_12_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_51", "NG", btn_50_51_Click);
+            cmb_yua_12_52 = Cmb52(grd_yua, "cmb_yua_12_52", 512, out _);
+            grd_yua_00_01 = Box(grd_yua, "grd_yua_00_01", out grd_yua_00_01_border);
+            txt_yua_00_01 = Txt(grd_yua_00_01, "txt_yua_00_01");
+            txt_yua_00_02 = Txt(grd_yua_00_01, "txt_yua_00_02");
+            grd_yua_00_02 = Box(grd_yua, "grd_yua_00_02", out grd_yua_00_02_border);
+            txt_yua_00_03 = Txt(grd_yua_00_02, "txt_yua_00_03");
+            btn_yua_00_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_00_50", "OK", btn_50_51_Click);
+            btn_yua_00_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_00_51", "NG", btn_50_51_Click);
+            cmb_yua_00_52 = Cmb52(grd_yua, "cmb_yua_00_52", 500, out _);
+        }
+
+        private void Init_Ssa()
+        {
+            grd_ssa = Tab("tbi_0006", "scroll_0006", "grd_ssa", "操作", out tbi_0006, out scroll_0006);
+            chk_ssa_01_11 = Chk(grd_ssa, "chk_ssa_01_11", Chk_Checked3);
+            chk_ssa_01_00 = Chk(grd_ssa, "chk_ssa_01_00", Chk_Checked3);
+            grd_ssa_01_01 = Box(grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
+            btn_ssa_01_01 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_01", "01_01", Button_Click);
+            btn_ssa_01_02 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_02", "01_02", Button_Click);
+            grd_ssa_01_02 = Box(grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
+            btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "01_03", Button_Click);
+            btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "01_04", Button_Click);
+            btn_ssa_01_05 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_05", "01_05", Button_Click);
+            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "OK", btn_50_51_Click);
+            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "NG", btn_50_51_Click);
+            cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 601, out _);
+            chk_ssa_02_11 = Chk(grd_ssa, "chk_ssa_02_11", Chk_Checked3);
+            chk_ssa_02_00 = Chk(grd_ssa, "chk_ssa_02_00", Chk_Checked3);
+            grd_ssa_02_01 = Box(grd_ssa, "grd_ssa_02_01", out grd_ssa_02_01_border);
+            btn_ssa_02_01 = Sheet_View.Btn(this, grd_ssa_02_01, "btn_ssa_02_01", "02_01", Button_Click);
+            btn_ssa_02_02 = Sheet_View.Btn(this, grd_ssa_02_01, "btn_ssa_02_02", "02_02", Button_Click);
+            grd_ssa_02_02 = Box(grd_ssa, "grd_ssa_02_02", out grd_ssa_02_02_border);
+            btn_ssa_02_03 = Sheet_View.Btn(this, grd_ssa_02_02, "btn_ssa_02_03", "02_03", Button_Click);
+            btn_ssa_02_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_02_50", "OK", btn_50_51_Click);
+            btn_ssa_02_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_02_51", "NG", btn_50_51_Click);
+            cmb_ssa_02_52 = Cmb52(grd_ssa, "cmb_ssa_02_52", 602, out _);
+            grd_ssa_00_01 = Box(grd_ssa, "grd_ssa_00_01", out grd_ssa_00_01_border);
+            txt_ssa_00_01 = Txt(grd_ssa_00_01, "txt_ssa_00_01");
+            txt_ssa_00_02 = Txt(grd_ssa_00_01, "txt_ssa_00_02");
+            grd_ssa_00_02 = Box(grd_ssa, "grd_ssa_00_02", out grd_ssa_00_02_border);
+            txt_ssa_00_03 = Txt(grd_ssa_00_02, "txt_ssa_00_03");
+            btn_ssa_00_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_00_50", "OK", btn_50_51_Click);
+            btn_ssa_00_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_00_51", "NG", btn_50_51_Click);
+            cmb_ssa_00_52 = Cmb52(grd_ssa, "cmb_ssa_00_52", 600, out _);
+        }
+
+        private void Init_Anz()
+        {
+            grd_anz = Tab("tbi_0007", "scroll_0007", "grd_anz", "安全装置車体関係等", out tbi_0007, out scroll_0007);
+            chk_anz_01_11 = Chk(grd_anz, "chk_anz_01_11", Chk_Checked3);
+            chk_anz_01_00 = Chk(grd_anz, "chk_anz_01_00", Chk_Checked3);
+            grd_anz_01_01 = Box(grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
+            btn_anz_01_01_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_01_ksh", "01_01_ksh", Button_Click);
+            btn_anz_01_02_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_02_ksh", "01_02_ksh", Button_Click);
+            btn_anz_01_03 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_03", "01_03", Button_Click);
+            btn_anz_01_04 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_04", "01_04", Button_Click);
+            btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "01_05", Button_Click);
+            btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_06", "01_06", Button_Click);
+            grd_anz_01_02 = Box(grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
+            btn_anz_01_07 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_07", "01_07", Button_Click);
+            btn_anz_01_08 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_08", "01_08", Button_Click);
+            btn_anz_01_09 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_09", "01_09", Button_Click);
+            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "OK", btn_50_51_Click);
+            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "NG", btn_50_51_Click);
+            cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 701, out _);
+            chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", Chk_Checked3);
+            chk_anz_02_00 = Chk(grd_anz, "chk_anz_02_00", Chk_Checked3);
+            grd_anz_02_01 = Box(grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
+            btn_anz_02_01_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_01_ksh", "02_01_ksh", Button_Click);
+            btn_anz_02_02_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_02_ksh", "02_02_ksh", Button_Click);
+            btn_anz_02_03 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_03", "02_03", Button_Click);
+            btn_anz_02_04 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_04", "02_04", Button_Click);
+            btn_anz_02_05 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_05", "02_05", Button_Click);
+            grd_anz_02_02 = Box(grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
+            btn_anz_02_06 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_06", "02_06", Button_Click);
+            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "OK", btn_50_51_Click);
+            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "NG", btn_50_51_Click);
+            cmb_anz_02_52 = Cmb52(grd_anz, "cmb_anz_02_52", 702, out _);
+            chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", Chk_Checked3);
+            chk_anz_03_00 = Chk(grd_anz, "chk_anz_03_00", Chk_Checked3);
+            grd_anz_03_01 = Box(grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
+            btn_anz_03_01_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_01_ksh", "03_01_ksh", Button_Click);
+            btn_anz_03_02_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_02_ksh", "03_02_ksh", Button_Click);
+            btn_anz_03_03 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_03", "03_03", Button_Click);
+            btn_anz_03_04 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_04", "03_04", Button_Click);
+            chk_anz_03_01 = Chk(grd_anz_03_01, "chk_anz_03_01", grp_checked);
+            chk_anz_03_01.Tag = "btn_anz_03_05,btn_anz_03_06,btn_anz_03_07,btn_anz_03_08";
+            img_anz_03_01 = Img(grd_anz_03_01, "img_anz_03_01");
+            btn_anz_03_05 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_05", "03_05", Button_Click);
+            btn_anz_03_06 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_06", "03_06", Button_Click);
+            btn_anz_03_07 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_07", "03_07", Button_Click);
+            btn_anz_03_08 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_08", "03_08", Button_Click);
+            grd_anz_03_02 = Box(grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
+            btn_anz_03_09 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_09", "03_09", Button_Click);
+            btn_anz_03_10 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_10", "03_10", Button_Click);
+            btn_anz_03_11 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_11", "03_11", Button_Click);
+            btn_anz_03_12 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_12", "03_12", Button_Click);
+            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "OK", btn_50_51_Click);
+            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "NG", btn_50_51_Click);
+            cmb_anz_03_52 = Cmb52(grd_anz, "cmb_anz_03_52", 703, out _);
+            chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", Chk_Checked3);
+            chk_anz_04_00 = Chk(grd_anz, "chk_anz_04_00", Chk_Checked3);
+            grd_anz_04_01 = Box(grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
+            btn_anz_04_01 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_01", "04_01", Button_Click);
+            btn_anz_04_02 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_02", "04_02", Button_Click);
+            btn_anz_04_03 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_03", "04_03", Button_Click);
+            btn_anz_04_04 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_04", "04_04", Button_Click);
+            btn_anz_04_05 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_05", "04_05", Button_Click);
+            btn_anz_04_06 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_06", "04_06", Button_Click);
+            grd_anz_04_02 = Box(grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
+            btn_anz_04_07 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_07", "04_07", Button_Click);
+            btn_anz_04_08 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_08", "04_08", Button_Click);
+            btn_anz_04_09 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_09", "04_09", Button_Click);
+            btn_anz_04_10 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_10", "04_10", Button_Click);
+            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "OK", btn_50_51_Click);
+            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "NG", btn_50_51_Click);
+            cmb_anz_04_52 = Cmb52(grd_anz, "cmb_anz_04_52", 704, out _);
+            chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", Chk_Checked3);
+            chk_anz_05_00 = Chk(grd_anz, "chk_anz_05_00", Chk_Checked3);
+            grd_anz_05_01 = Box(grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
+            btn_anz_05_01 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_01", "05_01", Button_Click);
+            btn_anz_05_02 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_02", "05_02", Button_Click);
+            btn_anz_05_03 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_03", "05_03", Button_Click);
+            btn_anz_05_04 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_04", "05_04", Button_Click);
+            btn_anz_05_05 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_05", "05_05", Button_Click);
+            btn_anz_05_06 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_06", "05_06", Button_Click);
+            grd_anz_05_02 = Box(grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
+            btn_anz_05_07 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_07", "05_07", Button_Click);
+            btn_anz_05_08 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_08", "05_08", Button_Click);
+            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "OK", btn_50_51_Click);
+            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "NG", btn_50_51_Click);
+            cmb_anz_05_52 = Cmb52(grd_anz, "cmb_anz_05_52", 705, out _);
+            chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", Chk_Checked3);
+            chk_anz_06_00 = Chk(grd_anz, "chk_anz_06_00", Chk_Checked3);
+            grd_anz_06_01 = Box(grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
+            btn_anz_06_01_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_01_ksh", "06_01_ksh", Button_Click);
+            btn_anz_06_02_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_02_ksh", "06_02_ksh", Button_Click);
+            btn_anz_06_03 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_03", "06_03", Button_Click);
+            btn_anz_06_04 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_04", "06_04", Button_Click);
+            btn_anz_06_05 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_05", "06_05", Button_Click);
+            grd_anz_06_02 = Box(grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
+            btn_anz_06_06 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_06", "06_06", Button_Click);
+            btn_anz_06_07 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_07", "06_07", Button_Click);
+            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "OK", btn_50_51_Click);
+            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "NG", btn_50_51_Click);
+            cmb_anz_06_52 = Cmb52(grd_anz, "cmb_anz_06_52", 706, out _);
+            chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", Chk_Checked3);
+            chk_anz_07_00 = Chk(grd_anz, "chk_anz_07_00", Chk_Checked3);
+            grd_anz_07_01 = Box(grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
+            btn_anz_07_01_ksh = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_01_ksh", "07_01_ksh", Button_Click);
+            btn_anz_07_02_ksh = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_02_ksh", "07_02_ksh", Button_Click);
+            btn_anz_07_03 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_03", "07_03", Button_Click);
+            btn_anz_07_04 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_04", "07_04", Button_Click);
+            btn_anz_07_05 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_05", "07_05", Button_Click);
+            btn_anz_07_06 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_06", "07_06", Button_Click);
+            btn_anz_07_07 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_07", "07_07", Button_Click);
+            btn_anz_07_08 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_08", "07_08", Button_Click);
+            btn_anz_07_09 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_09", "07_09", Button_Click);
+            btn_anz_07_10 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_10", "07_10", Button_Click);
+            btn_anz_07_11 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_11", "07_11", Button_Click);
+            grd_anz_07_02 = Box(grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
+            btn_anz_07_12 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_12", "07_12", Button_Click);
+            btn_anz_07_13 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_13", "07_13", Button_Click);
+            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "OK", btn_50_51_Click);
+            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "NG", btn_50_51_Click);
+            cmb_anz_07_52 = Cmb52(grd_anz, "cmb_anz_07_52", 707, out _);
+            chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", Chk_Checked3);
+            chk_anz_08_00 = Chk(grd_anz, "chk_anz_08_00", Chk_Checked3);
+            grd_anz_08_01 = Box(grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
+            btn_anz_08_01 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_01", "08_01", Button_Click);
+            grd_anz_08_02 = Box(grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
+            btn_anz_08_02 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_02", "08_02", Button_Click);
+            btn_anz_08_03 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_03", "08_03", Button_Click);
+            btn_anz_08_04 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_04", "08_04", Button_Click);
+            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "OK", btn_50_51_Click);
+            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "NG", btn_50_51_Click);
+            cmb_anz_08_52 = Cmb52(grd_anz, "cmb_anz_08_52", 708, out _);
+            chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", Chk_Checked3);
+            chk_anz_09_00 = Chk(grd_anz, "chk_anz_09_00", Chk_Checked3);
+            grd_anz_09_01 = Box(grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
+            btn_anz_09_01_ksh = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_01_ksh", "09_01_ksh", Button_Click);
+            btn_anz_09_02_ksh = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_02_ksh", "09_02_ksh", Button_Click);
+            btn_anz_09_03_ksh = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_03_ksh", "09_03_ksh", Button_Click);
+            btn_anz_09_04 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_04", "09_04", Button_Click);
+            btn_anz_09_05 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_05", "09_05", Button_Click);
+            btn_anz_09_06 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_06", "09_06", Button_Click);
+            grd_anz_09_02 = Box(grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
+            btn_anz_09_07 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_07", "09_07", Button_Click);
+            btn_anz_09_08 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_08", "09_08", Button_Click);
+            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "OK", btn_50_51_Click);
+            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "NG", btn_50_51_Click);
+            cmb_anz_09_52 = Cmb52(grd_anz, "cmb_anz_09_52", 709, out _);
+            chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", Chk_Checked3);
+            chk_anz_10_00 = Chk(grd_anz, "chk_anz_10_00", Chk_Checked3);
+            grd_anz_10_01 = Box(grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
+            btn_anz_10_01_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_01_ksh", "10_01_ksh", Button_Click);
+            btn_anz_10_02_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_02_ksh", "10_02_ksh", Button_Click);
+            btn_anz_10_03 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_03", "10_03", Button_Click);
+            btn_anz_10_04 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_04", "10_04", Button_Click);
+            btn_anz_10_05 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_05", "10_05", Button_Click);
+            btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_06", "10_06", Button_Click);
+            grd_anz_10_02 = Box(grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
+            btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_07", "10_07", Button_Click);
+            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "OK", btn_50_51_Click);
+            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "NG", btn_50_51_Click);
+            cmb_anz_10_52 = Cmb52(grd_anz, "cmb_anz_10_52", 710, out _);
+            chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", Chk_Checked3);
+            chk_anz_11_00 = Chk(grd_anz, "chk_anz_11_00", Chk_Checked3);
+            grd_anz_11_01 = Box(grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
+            btn_anz_11_01_ksh = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_01_ksh", "11_01_ksh", Button_Click);
+            btn_anz_11_02_ksh = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_02_ksh", "11_02_ksh", Button_Click);
+            btn_anz_11_03_ksh = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_03_ksh", "11_03_ksh", Button_Click);
+            btn_anz_11_04 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_04", "11_04", Button_Click);
+            btn_anz_11_05 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_05", "11_05", Button_Click);
+            grd_anz_11_02 = Box(grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
+            btn_anz_11_06 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_06", "11_06", Button_Click);
+            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "OK", btn_50_51_Click);
+            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "NG", btn_50_51_Click);
+            cmb_anz_11_52 = Cmb52(grd_anz, "cmb_anz_11_52", 711, out _);
+            chk_anz_12_11 = Chk(grd_anz, "chk_anz_12_11", Chk_Checked3);
+            chk_anz_12_00 = Chk(grd_anz, "chk_anz_12_00", Chk_Checked3);
+            grd_anz_12_01 = Box(grd_anz, "grd_anz_12_01", out grd_anz_12_01_border);
+            btn_anz_12_01_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_01_ksh", "12_01_ksh", Button_Click);
+            btn_anz_12_02_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_02_ksh", "12_02_ksh", Button_Click);
+            btn_anz_12_03_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_03_ksh", "12_03_ksh", Button_Click);
+            btn_anz_12_04_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_04_ksh", "12_04_ksh", Button_Click);
+            btn_anz_12_05_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_05_ksh", "12_05_ksh", Button_Click);
+            btn_anz_12_06 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_06", "12_06", Button_Click);
+            btn_anz_12_07 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_07", "12_07", Button_Click);
+            btn_anz_12_08 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_08", "12_08", Button_Click);
+            btn_anz_12_09 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_09", "12_09", Button_Click);
+            grd_anz_12_02 = Box(grd_anz, "grd_anz_12_02", out grd_anz_12_02_border);
+            btn_anz_12_10 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_10", "12_10", Button_Click);
+            btn_anz_12_11 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_11", "12_11", Button_Click);
+            btn_anz_12_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_50", "OK", btn_50_51_Click);
+            btn_anz_12_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_51", "NG", btn_50_51_Click);
+            cmb_anz_12_52 = Cmb52(grd_anz, "cmb_anz_12_52", 712, out _);
+            chk_anz_13_11 = Chk(grd_anz, "chk_anz_13_11", Chk_Checked3);
+            chk_anz_13_00 = Chk(grd_anz, "chk_anz_13_00", Chk_Checked3);
+            grd_anz_13_01 = Box(grd_anz, "grd_anz_13_01", out grd_anz_13_01_border);
+            btn_anz_13_01 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_01", "13_01", Button_Click);
+            grd_anz_13_02 = Box(grd_anz, "grd_anz_13_02", out grd_anz_13_02_border);
+            btn_anz_13_02 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_02", "13_02", Button_Click);
+            btn_anz_13_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_50", "OK", btn_50_51_Click);
+            btn_anz_13_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_51", "NG", btn_50_51_Click);
+            cmb_anz_13_52 = Cmb52(grd_anz, "cmb_anz_13_52", 713, out _);
+            chk_anz_14_11 = Chk(grd_anz, "chk_anz_14_11", Chk_Checked3);
+            chk_anz_14_00 = Chk(grd_anz, "chk_anz_14_00", Chk_Checked3);
+            grd_anz_14_01 = Box(grd_anz, "grd_anz_14_01", out grd_anz_14_01_border);
+            btn_anz_14_01_ksh = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_01_ksh", "14_01_ksh", Button_Click);
+            btn_anz_14_02_ksh = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_02_ksh", "14_02_ksh", Button_Click);
+            btn_anz_14_03 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_03", "14_03", Button_Click);
+            btn_anz_14_04 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_04", "14_04", Button_Click);
+            btn_anz_14_05 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_05", "14_05", Button_Click);
+            btn_anz_14_06 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_06", "14_06", Button_Click);
+            grd_anz_14_02 = Box(grd_anz, "grd_anz_14_02", out grd_anz_14_02_border);
+            btn_anz_14_07 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_07", "14_07", Button_Click);
+            btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "OK", btn_50_51_Click);
+            btn_anz_14_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_51", "NG", btn_50_51_Click);
+            cmb_anz_14_52 = Cmb52(grd_anz, "cmb_anz_14_52", 714, out _);
+            chk_anz_15_11 = Chk(grd_anz, "chk_anz_15_11", Chk_Checked3);
+            chk_anz_15_00 = Chk(grd_anz, "chk_anz_15_00", Chk_Checked3);
+            grd_anz_15_01 = Box(grd_anz, "grd_anz_15_01", out grd_anz_15_01_border);
+            btn_anz_15_01 = Sheet_View.Btn(this, grd_anz_15_01, "btn_anz_15_01", "15_01", Button_Click);
+            btn_anz_15_02 = Sheet_View.Btn(this, grd_anz_15_01, "btn_anz_15_02", "15_02", Button_Click);
+            grd_anz_15_02 = Box(grd_anz, "grd_anz_15_02", out grd_anz_15_02_border);
+            btn_anz_15_03 = Sheet_View.Btn(this, grd_anz_15_02, "btn_anz_15_03", "15_03", Button_Click);
+            btn_anz_15_04 = Sheet_View.Btn(this, grd_anz_15_02, "btn_anz_15_04", "15_04", Button_Click);
+            btn_anz_15_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_50", "OK", btn_50_51_Click);
+            btn_anz_15_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_51", "NG", btn_50_51_Click);
+            cmb_anz_15_52 = Cmb52(grd_anz, "cmb_anz_15_52", 715, out _);
+            grd_anz_00_01 = Box(grd_anz, "grd_anz_00_01", out grd_anz_00_01_border);
+            txt_anz_00_01 = Txt(grd_anz_00_01, "txt_anz_00_01");
+            txt_anz_00_02 = Txt(grd_anz_00_01, "txt_anz_00_02");
+            grd_anz_00_02 = Box(grd_anz, "grd_anz_00_02", out grd_anz_00_02_border);
+            txt_anz_00_03 = Txt(grd_anz_00_02, "txt_anz_00_03");
+            btn_anz_00_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_00_50", "OK", btn_50_51_Click);
+            btn_anz_00_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_00_51", "NG", btn_50_51_Click);
+            cmb_anz_00_52 = Cmb52(grd_anz, "cmb_anz_00_52", 700, out _);
+        }
+
+        private void Init_Krn()
+        {
+            grd_krn = Tab("tbi_0008", "scroll_0008", "grd_krn", "クレーン装置", out tbi_0008, out scroll_0008);
+            chk_krn_01_11 = Chk(grd_krn, "chk_krn_01_11", Chk_Checked3);
+            chk_krn_01_00 = Chk(grd_krn, "chk_krn_01_00", Chk_Checked3);
+            grd_krn_01_01 = Box(grd_krn, "grd_krn_01_01", out grd_krn_01_01_border);
+            btn_krn_01_01 = Sheet_View.Btn(this, grd_krn_01_01, "btn_krn_01_01", "01_01", Button_Click);
+            btn_krn_01_02 = Sheet_View.Btn(this, grd_krn_01_01, "btn_krn_01_02", "01_02", Button_Click);
+            txt_krn_01_01 = Txt(grd_krn_01_01, "txt_krn_01_01");
+            grd_krn_01_02 = Box(grd_krn, "grd_krn_01_02", out grd_krn_01_02_border);
+            btn_krn_01_03 = Sheet_View.Btn(this, grd_krn_01_02, "btn_krn_01_03", "01_03", Button_Click);
+            btn_krn_01_04 = Sheet_View.Btn(this, grd_krn_01_02, "btn_krn_01_04", "01_04", Button_Click);
+            btn_krn_01_05 = Sheet_View.Btn(this, grd_krn_01_02, "btn_krn_01_05", "01_05", Button_Click);
+            btn_krn_01_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_01_50", "OK", btn_50_51_Click);
+            btn_krn_01_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_01_51", "NG", btn_50_51_Click);
+            cmb_krn_01_52 = Cmb52(grd_krn, "cmb_krn_01_52", 801, out _);
+            chk_krn_02_11 = Chk(grd_krn, "chk_krn_02_11", Chk_Checked3);
+            chk_krn_02_00 = Chk(grd_krn, "chk_krn_02_00", Chk_Checked3);
+            grd_krn_02_01 = Box(grd_krn, "grd_krn_02_01", out grd_krn_02_01_border);
+            btn_krn_02_01 = Sheet_View.Btn(this, grd_krn_02_01, "btn_krn_02_01", "02_01", Button_Click);
+            txt_krn_02_01 = Txt(grd_krn_02_01, "txt_krn_02_01");
+            txt_krn_02_02 = Txt(grd_krn_02_01, "txt_krn_02_02");
+            grd_krn_02_02 = Box(grd_krn, "grd_krn_02_02", out grd_krn_02_02_border);
+            btn_krn_02_02 = Sheet_View.Btn(this, grd_krn_02_02, "btn_krn_02_02", "02_02", Button_Click);
+            btn_krn_02_03 = Sheet_View.Btn(this, grd_krn_02_02, "btn_krn_02_03", "02_03", Button_Click);
+            btn_krn_02_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_02_50", "OK", btn_50_51_Click);
+            btn_krn_02_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_02_51", "NG", btn_50_51_Click);
+            cmb_krn_02_52 = Cmb52(grd_krn, "cmb_krn_02_52", 802, out _);
+            chk_krn_03_11 = Chk(grd_krn, "chk_krn_03_11", Chk_Checked3);
+            chk_krn_03_00 = Chk(grd_krn, "chk_krn_03_00", Chk_Checked3);
+            grd_krn_03_01 = Box(grd_krn, "grd_krn_03_01", out grd_krn_03_01_border);
+            btn_krn_03_01 = Sheet_View.Btn(this, grd_krn_03_01, "btn_krn_03_01", "03_01", Button_Click);
+            grd_krn_03_02 = Box(grd_krn, "grd_krn_03_02", out grd_krn_03_02_border);
+            btn_krn_03_02 = Sheet_View.Btn(this, grd_krn_03_02, "btn_krn_03_02", "03_02", Button_Click);
+            btn_krn_03_03 = Sheet_View.Btn(this, grd_krn_03_02, "btn_krn_03_03", "03_03", Button_Click);
+            btn_krn_03_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_03_50", "OK", btn_50_51_Click);
+            btn_krn_03_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_03_51", "NG", btn_50_51_Click);
+            cmb_krn_03_52 = Cmb52(grd_krn, "cmb_krn_03_52", 803, out _);
+            chk_krn_04_11 = Chk(grd_krn, "chk_krn_04_11", Chk_Checked3);
+            chk_krn_04_00 = Chk(grd_krn, "chk_krn_04_00", Chk_Checked3);
+            grd_krn_04_01 = Box(grd_krn, "grd_krn_04_01", out grd_krn_04_01_border);
+            btn_krn_04_01 = Sheet_View.Btn(this, grd_krn_04_01, "btn_krn_04_01", "04_01", Button_Click);
+            btn_krn_04_02 = Sheet_View.Btn(this, grd_krn_04_01, "btn_krn_04_02", "04_02", Button_Click);
+            btn_krn_04_03 = Sheet_View.Btn(this, grd_krn_04_01, "btn_krn_04_03", "04_03", Button_Click);
+            grd_krn_04_02 = Box(grd_krn, "grd_krn_04_02", out grd_krn_04_02_border);
+            btn_krn_04_04 = Sheet_View.Btn(this, grd_krn_04_02, "btn_krn_04_04", "04_04", Button_Click);
+            btn_krn_04_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_04_50", "OK", btn_50_51_Click);
+            btn_krn_04_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_04_51", "NG", btn_50_51_Click);
+            cmb_krn_04_52 = Cmb52(grd_krn, "cmb_krn_04_52", 804, out _);
+            chk_krn_05_11 = Chk(grd_krn, "chk_krn_05_11", Chk_Checked3);
+            chk_krn_05_00 = Chk(grd_krn, "chk_krn_05_00", Chk_Checked3);
+            grd_krn_05_01 = Box(grd_krn, "grd_krn_05_01", out grd_krn_05_01_border);
+            btn_krn_05_01_ksh = Sheet_View.Btn(this, grd_krn_05_01, "btn_krn_05_01_ksh", "05_01_ksh", Button_Click);
+            btn_krn_05_02_ksh = Sheet_View.Btn(this, grd_krn_05_01, "btn_krn_05_02_ksh", "05_02_ksh", Button_Click);
+            btn_krn_05_03 = Sheet_View.Btn(this, grd_krn_05_01, "btn_krn_05_03", "05_03", Button_Click);
+            btn_krn_05_04 = Sheet_View.Btn(this, grd_krn_05_01, "btn_krn_05_04", "05_04", Button_Click);
+            btn_krn_05_05 = Sheet_View.Btn(this, grd_krn_05_01, "btn_krn_05_05", "05_05", Button_Click);
+            btn_krn_05_06 = Sheet_View.Btn(this, grd_krn_05_01, "btn_krn_05_06", "05_06", Button_Click);
+            grd_krn_05_02 = Box(grd_krn, "grd_krn_05_02", out grd_krn_05_02_border);
+            btn_krn_05_07 = Sheet_View.Btn(this, grd_krn_05_02, "btn_krn_05_07", "05_07", Button_Click);
+            btn_krn_05_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_05_50", "OK", btn_50_51_Click);
+            btn_krn_05_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_05_51", "NG", btn_50_51_Click);
+            cmb_krn_05_52 = Cmb52(grd_krn, "cmb_krn_05_52", 805, out _);
+            chk_krn_06_11 = Chk(grd_krn, "chk_krn_06_11", Chk_Checked3);
+            chk_krn_06_00 = Chk(grd_krn, "chk_krn_06_00", Chk_Checked3);
+            grd_krn_06_01 = Box(grd_krn, "grd_krn_06_01", out grd_krn_06_01_border);
+            btn_krn_06_01 = Sheet_View.Btn(this, grd_krn_06_01, "btn_krn_06_01", "06_01", Button_Click);
+            btn_krn_06_02 = Sheet_View.Btn(this, grd_krn_06_01, "btn_krn_06_02", "06_02", Button_Click);
+            grd_krn_06_02 = Box(grd_krn, "grd_krn_06_02", out grd_krn_06_02_border);
+            btn_krn_06_03 = Sheet_View.Btn(this, grd_krn_06_02, "btn_krn_06_03", "06_03", Button_Click);
+            btn_krn_06_04 = Sheet_View.Btn(this, grd_krn_06_02, "btn_krn_06_04", "06_04", Button_Click);
+            btn_krn_06_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_06_50", "OK", btn_50_51_Click);
+            btn_krn_06_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_06_51", "NG", btn_50_51_Click);
+            cmb_krn_06_52 = Cmb52(grd_krn, "cmb_krn_06_52", 806, out _);
+            chk_krn_07_11 = Chk(grd_krn, "chk_krn_07_11", Chk_Checked3);
+            chk_krn_07_00 = Chk(grd_krn, "chk_krn_07_00", Chk_Checked3);
+            grd_krn_07_01 = Box(grd_krn, "grd_krn_07_01", out grd_krn_07_01_border);
+            btn_krn_07_01 = Sheet_View.Btn(this, grd_krn_07_01, "btn_krn_07_01", "07_01", Button_Click);
+            btn_krn_07_02 = Sheet_View.Btn(this, grd_krn_07_01, "btn_krn_07_02", "07_02", Button_Click);
+            grd_krn_07_02 = Box(grd_krn, "grd_krn_07_02", out grd_krn_07_02_border);
+            btn_krn_07_03 = Sheet_View.Btn(this, grd_krn_07_02, "btn_krn_07_03", "07_03", Button_Click);
+            btn_krn_07_04 = Sheet_View.Btn(this, grd_krn_07_02, "btn_krn_07_04", "07_04", Button_Click);
+            btn_krn_07_05 = Sheet_View.Btn(this, grd_krn_07_02, "btn_krn_07_05", "07_05", Button_Click);
+            btn_krn_07_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_07_50", "OK", btn_50_51_Click);
+            btn_krn_07_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_07_51", "NG", btn_50_51_Click);
+            cmb_krn_07_52 = Cmb52(grd_krn, "cmb_krn_07_52", 807, out _);
+            chk_krn_08_11 = Chk(grd_krn, "chk_krn_08_11", Chk_Checked3);
+            chk_krn_08_00 = Chk(grd_krn, "chk_krn_08_00", Chk_Checked3);
+            grd_krn_08_01 = Box(grd_krn, "grd_krn_08_01", out grd_krn_08_01_border);
+            btn_krn_08_01 = Sheet_View.Btn(this, grd_krn_08_01, "btn_krn_08_01", "08_01", Button_Click);
+            btn_krn_08_02 = Sheet_View.Btn(this, grd_krn_08_01, "btn_krn_08_02", "08_02", Button_Click);
+            grd_krn_08_02 = Box(grd_krn, "grd_krn_08_02", out grd_krn_08_02_border);
+            btn_krn_08_03 = Sheet_View.Btn(this, grd_krn_08_02, "btn_krn_08_03", "08_03", Button_Click);
+            btn_krn_08_04 = Sheet_View.Btn(this, grd_krn_08_02, "btn_krn_08_04", "08_04", Button_Click);
+            btn_krn_08_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_08_50", "OK", btn_50_51_Click);
+            btn_krn_08_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_08_51", "NG", btn_50_51_Click);
+            cmb_krn_08_52 = Cmb52(grd_krn, "cmb_krn_08_52", 808, out _);
+            chk_krn_09_11 = Chk(grd_krn, "chk_krn_09_11", Chk_Checked3);
+            chk_krn_09_00 = Chk(grd_krn, "chk_krn_09_00", Chk_Checked3);
+            grd_krn_09_01 = Box(grd_krn, "grd_krn_09_01", out grd_krn_09_01_border);
+            btn_krn_09_01 = Sheet_View.Btn(this, grd_krn_09_01, "btn_krn_09_01", "09_01", Button_Click);
+            btn_krn_09_02 = Sheet_View.Btn(this, grd_krn_09_01, "btn_krn_09_02", "09_02", Button_Click);
+            btn_krn_09_03 = Sheet_View.Btn(this, grd_krn_09_01, "btn_krn_09_03", "09_03", Button_Click);
+            btn_krn_09_04 = Sheet_View.Btn(this, grd_krn_09_01, "btn_krn_09_04", "09_04", Button_Click);
+            btn_krn_09_05 = Sheet_View.Btn(this, grd_krn_09_01, "btn_krn_09_05", "09_05", Button_Click);
+            grd_krn_09_02 = Box(grd_krn, "grd_krn_09_02", out grd_krn_09_02_border);
+            btn_krn_09_06 = Sheet_View.Btn(this, grd_krn_09_02, "btn_krn_09_06", "09_06", Button_Click);
+            btn_krn_09_07 = Sheet_View.Btn(this, grd_krn_09_02, "btn_krn_09_07", "09_07", Button_Click);
+            btn_krn_09_08 = Sheet_View.Btn(this, grd_krn_09_02, "btn_krn_09_08", "09_08", Button_Click);
+            btn_krn_09_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_09_50", "OK", btn_50_51_Click);
+            btn_krn_09_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_09_51", "NG", btn_50_51_Click);
+            cmb_krn_09_52 = Cmb52(grd_krn, "cmb_krn_09_52", 809, out _);
+            chk_krn_10_11 = Chk(grd_krn, "chk_krn_10_11", Chk_Checked3);
+            chk_krn_10_00 = Chk(grd_krn, "chk_krn_10_00", Chk_Checked3);
+            grd_krn_10_01 = Box(grd_krn, "grd_krn_10_01", out grd_krn_10_01_border);
+            btn_krn_10_01 = Sheet_View.Btn(this, grd_krn_10_01, "btn_krn_10_01", "10_01", Button_Click);
+            grd_krn_10_02 = Box(grd_krn, "grd_krn_10_02", out grd_krn_10_02_border);
+            btn_krn_10_02 = Sheet_View.Btn(this, grd_krn_10_02, "btn_krn_10_02", "10_02", Button_Click);
+            btn_krn_10_03 = Sheet_View.Btn(this, grd_krn_10_02, "btn_krn_10_03", "10_03", Button_Click);
+            btn_krn_10_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_10_50", "OK", btn_50_51_Click);
+            btn_krn_10_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_10_51", "NG", btn_50_51_Click);
+            cmb_krn_10_52 = Cmb52(grd_krn, "cmb_krn_10_52", 810, out _);
+            chk_krn_11_11 = Chk(grd_krn, "chk_krn_11_11", Chk_Checked3);
+            chk_krn_11_00 = Chk(grd_krn, "chk_krn_11_00", Chk_Checked3);
+            grd_krn_11_01 = Box(grd_krn, "grd_krn_11_01", out grd_krn_11_01_border);
+            btn_krn_11_01 = Sheet_View.Btn(this, grd_krn_11_01, "btn_krn_11_01", "11_01", Button_Click);
+            btn_krn_11_02 = Sheet_View.Btn(this, grd_krn_11_01, "btn_krn_11_02", "11_02", Button_Click);
+            btn_krn_11_03 = Sheet_View.Btn(this, grd_krn_11_01, "btn_krn_11_03", "11_03", Button_Click);
+            btn_krn_11_04 = Sheet_View.Btn(this, grd_krn_11_01, "btn_krn_11_04", "11_04", Button_Click);
+            grd_krn_11_02 = Box(grd_krn, "grd_krn_11_02", out grd_krn_11_02_border);
+            btn_krn_11_05 = Sheet_View.Btn(this, grd_krn_11_02, "btn_krn_11_05", "11_05", Button_Click);
+            btn_krn_11_06 = Sheet_View.Btn(this, grd_krn_11_02, "btn_krn_11_06", "11_06", Button_Click);
+            btn_krn_11_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_11_50", "OK", btn_50_51_Click);
+            btn_krn_11_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_11_51", "NG", btn_50_51_Click);
+            cmb_krn_11_52 = Cmb52(grd_krn, "cmb_krn_11_52", 811, out _);
+            chk_krn_12_11 = Chk(grd_krn, "chk_krn_12_11", Chk_Checked3);
+            chk_krn_12_00 = Chk(grd_krn, "chk_krn_12_00", Chk_Checked3);
+            grd_krn_12_01 = Box(grd_krn, "grd_krn_12_01", out grd_krn_12_01_border);
+            btn_krn_12_01 = Sheet_View.Btn(this, grd_krn_12_01, "btn_krn_12_01", "12_01", Button_Click);
+            grd_krn_12_02 = Box(grd_krn, "grd_krn_12_02", out grd_krn_12_02_border);
+            btn_krn_12_02 = Sheet_View.Btn(this, grd_krn_12_02, "btn_krn_12_02", "12_02", Button_Click);
+            btn_krn_12_03 = Sheet_View.Btn(this, grd_krn_12_02, "btn_krn_12_03", "12_03", Button_Click);
+            btn_krn_12_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_12_50", "OK", btn_50_51_Click);
+            btn_krn_12_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_12_51", "NG", btn_50_51_Click);
+            cmb_krn_12_52 = Cmb52(grd_krn, "cmb_krn_12_52", 812, out _);
+            chk_krn_13_11 = Chk(grd_krn, "chk_krn_13_11", Chk_Checked3);
+            chk_krn_13_00 = Chk(grd_krn, "chk_krn_13_00", Chk_Checked3);
+            grd_krn_13_01 = Box(grd_krn, "grd_krn_13_01", out grd_krn_13_01_border);
+            btn_krn_13_01 = Sheet_View.Btn(this, grd_krn_13_01, "btn_krn_13_01", "13_01", Button_Click);
+            grd_krn_13_02 = Box(grd_krn, "grd_krn_13_02", out grd_krn_13_02_border);
+            btn_krn_13_02 = Sheet_View.Btn(this, grd_krn_13_02, "btn_krn_13_02", "13_02", Button_Click);
+            btn_krn_13_03 = Sheet_View.Btn(this, grd_krn_13_02, "btn_krn_13_03", "13_03", Button_Click);
+            btn_krn_13_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_13_50", "OK", btn_50_51_Click);
+            btn_krn_13_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_13_51", "NG", btn_50_51_Click);
+            cmb_krn_13_52 = Cmb52(grd_krn, "cmb_krn_13_52", 813, out _);
+            chk_krn_14_11 = Chk(grd_krn, "chk_krn_14_11", Chk_Checked3);
+            chk_krn_14_00 = Chk(grd_krn, "chk_krn_14_00", Chk_Checked3);
+            grd_krn_14_01 = Box(grd_krn, "grd_krn_14_01", out grd_krn_14_01_border);
+            btn_krn_14_01_ksh = Sheet_View.Btn(this, grd_krn_14_01, "btn_krn_14_01_ksh", "14_01_ksh", Button_Click);
+            btn_krn_14_02_ksh = Sheet_View.Btn(this, grd_krn_14_01, "btn_krn_14_02_ksh", "14_02_ksh", Button_Click);
+            btn_krn_14_03 = Sheet_View.Btn(this, grd_krn_14_01, "btn_krn_14_03", "14_03", Button_Click);
+            grd_krn_14_02 = Box(grd_krn, "grd_krn_14_02", out grd_krn_14_02_border);
+            btn_krn_14_04 = Sheet_View.Btn(this, grd_krn_14_02, "btn_krn_14_04", "14_04", Button_Click);
+            btn_krn_14_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_14_50", "OK", btn_50_51_Click);
+            btn_krn_14_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_14_51", "NG", btn_50_51_Click);
+            cmb_krn_14_52 = Cmb52(grd_krn, "cmb_krn_14_52", 814, out _);
+            chk_krn_15_11 = Chk(grd_krn, "chk_krn_15_11", Chk_Checked3);
+            chk_krn_15_00 = Chk(grd_krn, "chk_krn_15_00", Chk_Checked3);
+            grd_krn_15_01 = Box(grd_krn, "grd_krn_15_01", out grd_krn_15_01_border);
+            btn_krn_15_01 = Sheet_View.Btn(this, grd_krn_15_01, "btn_krn_15_01", "15_01", Button_Click);
+            btn_krn_15_02 = Sheet_View.Btn(this, grd_krn_15_01, "btn_krn_15_02", "15_02", Button_Click);
+            grd_krn_15_02 = Box(grd_krn, "grd_krn_15_02", out grd_krn_15_02_border);
+            btn_krn_15_03 = Sheet_View.Btn(this, grd_krn_15_02, "btn_krn_15_03", "15_03", Button_Click);
+            btn_krn_15_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_15_50", "OK", btn_50_51_Click);
+            btn_krn_15_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_15_51", "NG", btn_50_51_Click);
+            cmb_krn_15_52 = Cmb52(grd_krn, "cmb_krn_15_52", 815, out _);
+            chk_krn_16_11 = Chk(grd_krn, "chk_krn_16_11", Chk_Checked3);
+            chk_krn_16_00 = Chk(grd_krn, "chk_krn_16_00", Chk_Checked3);
+            grd_krn_16_01 = Box(grd_krn, "grd_krn_16_01", out grd_krn_16_01_border);
+            btn_krn_16_01 = Sheet_View.Btn(this, grd_krn_16_01, "btn_krn_16_01", "16_01", Button_Click);
+            btn_krn_16_02 = Sheet_View.Btn(this, grd_krn_16_01, "btn_krn_16_02", "16_02", Button_Click);
+            btn_krn_16_03 = Sheet_View.Btn(this, grd_krn_16_01, "btn_krn_16_03", "16_03", Button_Click);
+            grd_krn_16_02 = Box(grd_krn, "grd_krn_16_02", out grd_krn_16_02_border);
+            btn_krn_16_04 = Sheet_View.Btn(this, grd_krn_16_02, "btn_krn_16_04", "16_04", Button_Click);
+            btn_krn_16_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_16_50", "OK", btn_50_51_Click);
+            btn_krn_16_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_16_51", "NG", btn_50_51_Click);
+            cmb_krn_16_52 = Cmb52(grd_krn, "cmb_krn_16_52", 816, out _);
+            chk_krn_17_11 = Chk(grd_krn, "chk_krn_17_11", Chk_Checked3);
+            chk_krn_17_00 = Chk(grd_krn, "chk_krn_17_00", Chk_Checked3);
+            grd_krn_17_01 = Box(grd_krn, "grd_krn_17_01", out grd_krn_17_01_border);
+            btn_krn_17_01 = Sheet_View.Btn(this, grd_krn_17_01, "btn_krn_17_01", "17_01", Button_Click);
+            btn_krn_17_02 = Sheet_View.Btn(this, grd_krn_17_01, "btn_krn_17_02", "17_02", Button_Click);
+            grd_krn_17_02 = Box(grd_krn, "grd_krn_17_02", out grd_krn_17_02_border);
+            btn_krn_17_03 = Sheet_View.Btn(this, grd_krn_17_02, "btn_krn_17_03", "17_03", Button_Click);
+            btn_krn_17_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_17_50", "OK", btn_50_51_Click);
+            btn_krn_17_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_17_51", "NG", btn_50_51_Click);
+            cmb_krn_17_52 = Cmb52(grd_krn, "cmb_krn_17_52", 817, out _);
+            chk_krn_18_11 = Chk(grd_krn, "chk_krn_18_11", Chk_Checked3);
+            chk_krn_18_00 = Chk(grd_krn, "chk_krn_18_00", Chk_Checked3);
+            grd_krn_18_01 = Box(grd_krn, "grd_krn_18_01", out grd_krn_18_01_border);
+            btn_krn_18_01 = Sheet_View.Btn(this, grd_krn_18_01, "btn_krn_18_01", "18_01", Button_Click);
+            btn_krn_18_02 = Sheet_View.Btn(this, grd_krn_18_01, "btn_krn_18_02", "18_02", Button_Click);
+            btn_krn_18_03 = Sheet_View.Btn(this, grd_krn_18_01, "btn_krn_18_03", "18_03", Button_Click);
+            grd_krn_18_02 = Box(grd_krn, "grd_krn_18_02", out grd_krn_18_02_border);
+            btn_krn_18_04 = Sheet_View.Btn(this, grd_krn_18_02, "btn_krn_18_04", "18_04", Button_Click);
+            btn_krn_18_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_18_50", "OK", btn_50_51_Click);
+            btn_krn_18_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_18_51", "NG", btn_50_51_Click);
+            cmb_krn_18_52 = Cmb52(grd_krn, "cmb_krn_18_52", 818, out _);
+            chk_krn_19_11 = Chk(grd_krn, "chk_krn_19_11", Chk_Checked3);
+            chk_krn_19_00 = Chk(grd_krn, "chk_krn_19_00", Chk_Checked3);
+            grd_krn_19_01 = Box(grd_krn, "grd_krn_19_01", out grd_krn_19_01_border);
+            btn_krn_19_06_ksh = Sheet_View.Btn(this, grd_krn_19_01, "btn_krn_19_06_ksh", "19_06_ksh", Button_Click);
+            btn_krn_19_07_ksh = Sheet_View.Btn(this, grd_krn_19_01, "btn_krn_19_07_ksh", "19_07_ksh", Button_Click);
+            btn_krn_19_01 = Sheet_View.Btn(this, grd_krn_19_01, "btn_krn_19_01", "19_01", Button_Click);
+            btn_krn_19_02 = Sheet_View.Btn(this, grd_krn_19_01, "btn_krn_19_02", "19_02", Button_Click);
+            btn_krn_19_03 = Sheet_View.Btn(this, grd_krn_19_01, "btn_krn_19_03", "19_03", Button_Click);
+            grd_krn_19_02 = Box(grd_krn, "grd_krn_19_02", out grd_krn_19_02_border);
+            btn_krn_19_04 = Sheet_View.Btn(this, grd_krn_19_02, "btn_krn_19_04", "19_04", Button_Click);
+            btn_krn_19_05 = Sheet_View.Btn(this, grd_krn_19_02, "btn_krn_19_05", "19_05", Button_Click);
+            btn_krn_19_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_19_50", "OK", btn_50_51_Click);
+            btn_krn_19_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_19_51", "NG", btn_50_51_Click);
+            cmb_krn_19_52 = Cmb52(grd_krn, "cmb_krn_19_52", 819, out _);
+            chk_krn_20_11 = Chk(grd_krn, "chk_krn_20_11", Chk_Checked3);
+            chk_krn_20_00 = Chk(grd_krn, "chk_krn_20_00", Chk_Checked3);
+            grd_krn_20_01 = Box(grd_krn, "grd_krn_20_01", out grd_krn_20_01_border);
+            btn_krn_20_01 = Sheet_View.Btn(this, grd_krn_20_01, "btn_krn_20_01", "20_01", Button_Click);
+            btn_krn_20_04 = Sheet_View.Btn(this, grd_krn_20_01, "btn_krn_20_04", "20_04", Button_Click);
+            btn_krn_20_05 = Sheet_View.Btn(this, grd_krn_20_01, "btn_krn_20_05", "20_05", Button_Click);
+            grd_krn_20_02 = Box(grd_krn, "grd_krn_20_02", out grd_krn_20_02_border);
+            btn_krn_20_02 = Sheet_View.Btn(this, grd_krn_20_02, "btn_krn_20_02", "20_02", Button_Click);
+            btn_krn_20_03 = Sheet_View.Btn(this, grd_krn_20_02, "btn_krn_20_03", "20_03", Button_Click);
+            btn_krn_20_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_20_50", "OK", btn_50_51_Click);
+            btn_krn_20_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_20_51", "NG", btn_50_51_Click);
+            cmb_krn_20_52 = Cmb52(grd_krn, "cmb_krn_20_52", 820, out _);
+            chk_krn_21_11 = Chk(grd_krn, "chk_krn_21_11", Chk_Checked3);
+            chk_krn_21_00 = Chk(grd_krn, "chk_krn_21_00", Chk_Checked3);
+            grd_krn_21_01 = Box(grd_krn, "grd_krn_21_01", out grd_krn_21_01_border);
+            btn_krn_21_01 = Sheet_View.Btn(this, grd_krn_21_01, "btn_krn_21_01", "21_01", Button_Click);
+            btn_krn_21_02 = Sheet_View.Btn(this, grd_krn_21_01, "btn_krn_21_02", "21_02", Button_Click);
+            btn_krn_21_03 = Sheet_View.Btn(this, grd_krn_21_01, "btn_krn_21_03", "21_03", Button_Click);
+            grd_krn_21_02 = Box(grd_krn, "grd_krn_21_02", out grd_krn_21_02_border);
+            btn_krn_21_04 = Sheet_View.Btn(this, grd_krn_21_02, "btn_krn_21_04", "21_04", Button_Click);
+            btn_krn_21_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_21_50", "OK", btn_50_51_Click);
+            btn_krn_21_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_21_51", "NG", btn_50_51_Click);
+            cmb_krn_21_52 = Cmb52(grd_krn, "cmb_krn_21_52", 821, out _);
+            chk_krn_22_11 = Chk(grd_krn, "chk_krn_22_11", Chk_Checked3);
+            chk_krn_22_00 = Chk(grd_krn, "chk_krn_22_00", Chk_Checked3);
+            grd_krn_22_01 = Box(grd_krn, "grd_krn_22_01", out grd_krn_22_01_border);
+            btn_krn_22_01 = Sheet_View.Btn(this, grd_krn_22_01, "btn_krn_22_01", "22_01", Button_Click);
+            btn_krn_22_02 = Sheet_View.Btn(this, grd_krn_22_01, "btn_krn_22_02", "22_02", Button_Click);
+            btn_krn_22_03 = Sheet_View.Btn(this, grd_krn_22_01, "btn_krn_22_03", "22_03", Button_Click);
+            grd_krn_22_02 = Box(grd_krn, "grd_krn_22_02", out grd_krn_22_02_border);
+            btn_krn_22_04 = Sheet_View.Btn(this, grd_krn_22_02, "btn_krn_22_04", "22_04", Button_Click);
+            btn_krn_22_05 = Sheet_View.Btn(this, grd_krn_22_02, "btn_krn_22_05", "22_05", Button_Click);
+            btn_krn_22_06 = Sheet_View.Btn(this, grd_krn_22_02, "btn_krn_22_06", "22_06", Button_Click);
+            btn_krn_22_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_22_50", "OK", btn_50_51_Click);
+            btn_krn_22_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_22_51", "NG", btn_50_51_Click);
+            cmb_krn_22_52 = Cmb52(grd_krn, "cmb_krn_22_52", 822, out _);
+            chk_krn_23_11 = Chk(grd_krn, "chk_krn_23_11", Chk_Checked3);
+            chk_krn_23_00 = Chk(grd_krn, "chk_krn_23_00", Chk_Checked3);
+            grd_krn_23_01 = Box(grd_krn, "grd_krn_23_01", out grd_krn_23_01_border);
+            btn_krn_23_01 = Sheet_View.Btn(this, grd_krn_23_01, "btn_krn_23_01", "23_01", Button_Click);
+            btn_krn_23_02 = Sheet_View.Btn(this, grd_krn_23_01, "btn_krn_23_02", "23_02", Button_Click);
+            grd_krn_23_02 = Box(grd_krn, "grd_krn_23_02", out grd_krn_23_02_border);
+            btn_krn_23_03 = Sheet_View.Btn(this, grd_krn_23_02, "btn_krn_23_03", "23_03", Button_Click);
+            btn_krn_23_04 = Sheet_View.Btn(this, grd_krn_23_02, "btn_krn_23_04", "23_04", Button_Click);
+            btn_krn_23_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_23_50", "OK", btn_50_51_Click);
+            btn_krn_23_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_23_51", "NG", btn_50_51_Click);
+            cmb_krn_23_52 = Cmb52(grd_krn, "cmb_krn_23_52", 823, out _);
+            chk_krn_24_11 = Chk(grd_krn, "chk_krn_24_11", Chk_Checked3);
+            chk_krn_24_00 = Chk(grd_krn, "chk_krn_24_00", Chk_Checked3);
+            grd_krn_24_01 = Box(grd_krn, "grd_krn_24_01", out grd_krn_24_01_border);
+            btn_krn_24_01 = Sheet_View.Btn(this, grd_krn_24_01, "btn_krn_24_01", "24_01", Button_Click);
+            btn_krn_24_02 = Sheet_View.Btn(this, grd_krn_24_01, "btn_krn_24_02", "24_02", Button_Click);
+            btn_krn_24_03 = Sheet_View.Btn(this, grd_krn_24_01, "btn_krn_24_03", "24_03", Button_Click);
+            grd_krn_24_02 = Box(grd_krn, "grd_krn_24_02", out grd_krn_24_02_border);
+            btn_krn_24_04 = Sheet_View.Btn(this, grd_krn_24_02, "btn_krn_24_04", "24_04", Button_Click);
+            btn_krn_24_05 = Sheet_View.Btn(this, grd_krn_24_02, "btn_krn_24_05", "24_05", Button_Click);
+            btn_krn_24_06 = Sheet_View.Btn(this, grd_krn_24_02, "btn_krn_24_06", "24_06", Button_Click);
+            btn_krn_24_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_24_50", "OK", btn_50_51_Click);
+            btn_krn_24_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_24_51", "NG", btn_50_51_Click);
+            cmb_krn_24_52 = Cmb52(grd_krn, "cmb_krn_24_52", 824, out _);
+            chk_krn_25_11 = Chk(grd_krn, "chk_krn_25_11", Chk_Checked3);
+            chk_krn_25_00 = Chk(grd_krn, "chk_krn_25_00", Chk_Checked3);
+            grd_krn_25_01 = Box(grd_krn, "grd_krn_25_01", out grd_krn_25_01_border);
+            btn_krn_25_01 = Sheet_View.Btn(this, grd_krn_25_01, "btn_krn_25_01", "25_01", Button_Click);
+            btn_krn_25_02 = Sheet_View.Btn(this, grd_krn_25_01, "btn_krn_25_02", "25_02", Button_Click);
+            btn_krn_25_03 = Sheet_View.Btn(this, grd_krn_25_01, "btn_krn_25_03", "25_03", Button_Click);
+            grd_krn_25_02 = Box(grd_krn, "grd_krn_25_02", out grd_krn_25_02_border);
+            btn_krn_25_04 = Sheet_View.Btn(this, grd_krn_25_02, "btn_krn_25_04", "25_04", Button_Click);
+            btn_krn_25_05 = Sheet_View.Btn(this, grd_krn_25_02, "btn_krn_25_05", "25_05", Button_Click);
+            btn_krn_25_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_25_50", "OK", btn_50_51_Click);
+            btn_krn_25_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_25_51", "NG", btn_50_51_Click);
+            cmb_krn_25_52 = Cmb52(grd_krn, "cmb_krn_25_52", 825, out _);
+            chk_krn_26_11 = Chk(grd_krn, "chk_krn_26_11", Chk_Checked3);
+            chk_krn_26_00 = Chk(grd_krn, "chk_krn_26_00", Chk_Checked3);
+            grd_krn_26_01 = Box(grd_krn, "grd_krn_26_01", out grd_krn_26_01_border);
+            btn_krn_26_01 = Sheet_View.Btn(this, grd_krn_26_01, "btn_krn_26_01", "26_01", Button_Click);
+            btn_krn_26_02 = Sheet_View.Btn(this, grd_krn_26_01, "btn_krn_26_02", "26_02", Button_Click);
+            btn_krn_26_06 = Sheet_View.Btn(this, grd_krn_26_01, "btn_krn_26_06", "26_06", Button_Click);
+            grd_krn_26_02 = Box(grd_krn, "grd_krn_26_02", out grd_krn_26_02_border);
+            btn_krn_26_03 = Sheet_View.Btn(this, grd_krn_26_02, "btn_krn_26_03", "26_03", Button_Click);
+            btn_krn_26_04 = Sheet_View.Btn(this, grd_krn_26_02, "btn_krn_26_04", "26_04", Button_Click);
+            btn_krn_26_05 = Sheet_View.Btn(this, grd_krn_26_02, "btn_krn_26_05", "26_05", Button_Click);
+            btn_krn_26_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_26_50", "OK", btn_50_51_Click);
+            btn_krn_26_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_26_51", "NG", btn_50_51_Click);
+            cmb_krn_26_52 = Cmb52(grd_krn, "cmb_krn_26_52", 826, out _);
+            grd_krn_00_01 = Box(grd_krn, "grd_krn_00_01", out grd_krn_00_01_border);
+            txt_krn_00_01 = Txt(grd_krn_00_01, "txt_krn_00_01");
+            txt_krn_00_02 = Txt(grd_krn_00_01, "txt_krn_00_02");
+            grd_krn_00_02 = Box(grd_krn, "grd_krn_00_02", out grd_krn_00_02_border);
+            txt_krn_00_03 = Txt(grd_krn_00_02, "txt_krn_00_03");
+            btn_krn_00_50 = Sheet_View.Btn(this, grd_krn, "btn_krn_00_50", "OK", btn_50_51_Click);
+            btn_krn_00_51 = Sheet_View.Btn(this, grd_krn, "btn_krn_00_51", "NG", btn_50_51_Click);
+            cmb_krn_00_52 = Cmb52(grd_krn, "cmb_krn_00_52", 800, out _);
+        }
+
+        private void Init_Sgo()
+        {
+            grd_sgo = Tab("tbi_0009", "scroll_0009", "grd_sgo", "総合", out tbi_0009, out scroll_0009);
+            chk_sgo_01_11 = Chk(grd_sgo, "chk_sgo_01_11", Chk_Checked3);
+            chk_sgo_01_00 = Chk(grd_sgo, "chk_sgo_01_00", Chk_Checked3);
+            grd_sgo_01_01 = Box(grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
+            btn_sgo_01_01 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_01", "01_01", Button_Click);
+            btn_sgo_01_02 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_02", "01_02", Button_Click);
+            btn_sgo_01_03 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_03", "01_03", Button_Click);
+            btn_sgo_01_04 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_04", "01_04", Button_Click);
+            grd_sgo_01_02 = Box(grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
+            btn_sgo_01_05 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_05", "01_05", Button_Click);
+            btn_sgo_01_06 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_06", "01_06", Button_Click);
+            btn_sgo_01_07 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_07", "01_07", Button_Click);
+            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "OK", btn_50_51_Click);
+            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "NG", btn_50_51_Click);
+            cmb_sgo_01_52 = Cmb52(grd_sgo, "cmb_sgo_01_52", 901, out _);
+        }
+
+        private void Init_Gas()
+        {
+            grd_gas = Tab("tbi_0010", "scroll_0010", "grd_gas", "排ガス装置", out tbi_0010, out scroll_0010);
+            chk_gas_01_11 = Chk(grd_gas, "chk_gas_01_11", Chk_Checked3);
+            chk_gas_01_00 = Chk(grd_gas, "chk_gas_01_00", Chk_Checked3);
+            grd_gas_01_01 = Box(grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
+            btn_gas_01_01 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_01", "01_01", Button_Click);
+            btn_gas_01_02 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_02", "01_02", Button_Click);
+            btn_gas_01_03 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_03", "01_03", Button_Click);
+            btn_gas_01_04 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_04", "01_04", Button_Click);
+            btn_gas_01_05 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_05", "01_05", Button_Click);
+            btn_gas_01_06 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_06", "01_06", Button_Click);
+            btn_gas_01_07 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_07", "01_07", Button_Click);
+            grd_gas_01_02 = Box(grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
+            btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "01_08", Button_Click);
+            btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "01_09", Button_Click);
+            btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "01_10", Button_Click);
+            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "OK", btn_50_51_Click);
+            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "NG", btn_50_51_Click);
+            cmb_gas_01_52 = Cmb52(grd_gas, "cmb_gas_01_52", 1001, out _);
+        }
+
+        private void Init_Jgy()
+        {
+            grd_jgy = Tab("tbi_0011", "scroll_0011", "grd_jgy", "事業者へ要請等", out tbi_0011, out scroll_0011);
+            txt_jgy_34_01 = Txt(grd_jgy, "txt_jgy_34_01");
+            txt_jgy_34_02 = Txt(grd_jgy, "txt_jgy_34_02");
+            txt_jgy_01_02 = Txt(grd_jgy, "txt_jgy_01_02");
+            txt_jgy_01_01 = Txt(grd_jgy, "txt_jgy_01_01");
+            txt_jgy_01_03 = Txt(grd_jgy, "txt_jgy_01_03");
+            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
+            dt_grd.LoadingRow += DataGrid_LoadingRow;
+            dt_grd.Loaded += dt_grd_Loaded;
+            btn_upper = Sheet_View.Btn(this, grd_jgy, "btn_upper", "上に行追加", MenuItem_Click);
+            btn_lower = Sheet_View.Btn(this, grd_jgy, "btn_lower", "下に行追加", MenuItem_Click);
+            btn_delete = Sheet_View.Btn(this, grd_jgy, "btn_delete", "行削除", MenuItem_Click);
+        }
+
+        private void Init_Khn()
+        {
+            grd_khn = Tab("tbi_0012", "scroll_0012", "grd_khn", "記録表情報", out tbi_0012, out scroll_0012);
+            dtp_hyo_02_01 = Dtp(grd_khn, "dtp_hyo_02_01");
+            txt_hyo_02_01_dtp = Txt_dtp(grd_khn, "txt_hyo_02_01_dtp");
+            txt_hyo_02_02 = Txt(grd_khn, "txt_hyo_02_02");
+            txt_hyo_02_03 = Txt(grd_khn, "txt_hyo_02_03");
+            txt_hyo_02_04 = Txt(grd_khn, "txt_hyo_02_04");
+            btn_print01 = Sheet_View.Btn(this, grd_khn, "btn_print01", "検査記録表（本）", Button_Err_Click);
+        }
+
+        #endregion
+
+        #region【　画面部品の作成処理　】
+
+        /// <summary>
+        /// タブ（タブ ＞ スクロール ＞ グリッド）の作成　見出しはGrd_listのキー
+        /// </summary>
+        private Grid Tab(string tabName, string scrollName, string gridName, string header, out TabItem tab, out ScrollViewer scroll)
+        {
+            Grid grd = Sheet_View.Tab(this, tbc_0001, tabName, scrollName, gridName, header);
+            scroll = (ScrollViewer)grd.Parent;
+            tab = (TabItem)scroll.Parent;
+            Touchable(grd);
+            return grd;
+        }
+
+        /// <summary>
+        /// タッチ・マウス操作の設定
+        /// </summary>
+        private void Touchable(Grid grd)
+        {
+            grd.StylusDown += RootGrid_StylusDown;
+            grd.TouchDown += RootGrid_TouchDown;
+            grd.MouseDown += RootGrid_MouseDown;
+        }
+
+        /// <summary>
+        /// 枠付きグリッドの作成
+        /// </summary>
+        private Grid Box(Panel parent, string name, out Border border)
+        {
+            Grid grd = Sheet_View.Box(this, parent, name);
+            border = (Border)grd.Parent;
+            return grd;
+        }
+
+        /// <summary>
+        /// 枠付きスタックパネルの作成（エンジン種別のラジオボタン）
+        /// </summary>
+        private StackPanel Stp(Panel parent, string name, out Border border)
+        {
+            border = Sheet_View.Put(this, parent, name + "_border", new Border());
+            StackPanel stp = Sheet_View.Named(this, name, new StackPanel());
+            foreach (string kind in new[] { "ディーゼル", "ガソリン" })
+            {
+                RadioButton radio = new RadioButton { Content = kind };
+                radio.Click += Check_EngType;
+                stp.Children.Add(radio);
+            }
+            border.Child = stp;
+            return stp;
+        }
+
+        /// <summary>
+        /// チェックボックスの作成
+        /// </summary>
+        private CheckBox Chk(Panel parent, string name, RoutedEventHandler click)
+        {
+            CheckBox chk = Sheet_View.Put(this, parent, name, new CheckBox());
+            chk.Click += click;
+            return chk;
+        }
+
+        /// <summary>
+        /// チェック時に表示する画像の作成
+        /// </summary>
+        private Image Img(Panel parent, string name)
+        {
+            return Sheet_View.Put(this, parent, name, new Image { Visibility = Visibility.Hidden });
+        }
+
+        /// <summary>
+        /// テキストボックスの作成　最大文字数の指定が無い場合は既定のタグ
+        /// </summary>
+        private TextBox Txt(Panel parent, string name, int length = 0)
+        {
+            TextBox txt = length > 0 ? Sheet_View.Txt(this, parent, name, length) : Sheet_View.Put(this, parent, name, new TextBox());
+            txt.KeyUp += Txt_KeyUp;
+            txt.LostFocus += Txt_LostFocus;
+            txt.TextChanged += Txt_TextChanged;
+            return txt;
+        }
+
+        /// <summary>
+        /// 日付のテキストボックスの作成
+        /// </summary>
+        private TextBox Txt_dtp(Panel parent, string name)
+        {
+            TextBox txt = Sheet_View.Put(this, parent, name, new TextBox());
+            txt.KeyUp += txt_dtp_KeyUp;
+            txt.LostFocus += txt_dtp_LostFocus;
+            return txt;
+        }
+
+        /// <summary>
+        /// 日付選択の作成
+        /// </summary>
+        private DatePicker Dtp(Panel parent, string name)
+        {
+            DatePicker dtp = Sheet_View.Put(this, parent, name, new DatePicker());
+            dtp.CalendarClosed += dtp_hyo;
+            dtp.PreviewKeyDown += dtp_PreviewKeyDown;
+            return dtp;
+        }
+
+        /// <summary>
+        /// コンボボックスの作成
+        /// </summary>
+        private ComboBox Cmb(Panel parent, string name)
+        {
+            ComboBox cmb = Sheet_View.Put(this, parent, name, new ComboBox());
+            cmb.SelectionChanged += Cmb_SelectionChanged;
+            return cmb;
+        }
+
+        /// <summary>
+        /// 改修区分の枠付きコンボボックスの作成　項目はKaishu、タグはエラーID（タブの順番×100＋項目の番号）
+        /// </summary>
+        private ComboBox Cmb52(Panel parent, string name, int tag, out Border border)
+        {
+            ComboBox cmb = Sheet_View.CmbBox(this, parent, name, Kaishu, tag);
+            border = (Border)cmb.Parent;
+            cmb.SelectionChanged += Cmb_SelectionChanged;
+            return cmb;
+        }
+
+        /// <summary>
+        /// 架装年月の枠付きコンボボックス（入力可）の作成
+        /// </summary>
+        private ComboBox Cmb_hyo_01_13(Panel parent, out Border border)
+        {
+            border = Sheet_View.Put(this, parent, "cmb_hyo_01_13_border", new Border());
+            ComboBox cmb = Sheet_View.Named(this, "cmb_hyo_01_13", new ComboBox { IsEditable = true });
+            cmb.SelectionChanged += cmb_hyo_01_13_SelectionChanged;
+            cmb.Loaded += cmb_hyo_01_13_Loaded;
+            cmb.AddHandler(System.Windows.Controls.Primitives.TextBoxBase.TextChangedEvent, new TextChangedEventHandler(cmb_TextChanged));
+            border.Child = cmb;
+            return cmb;
+        }
+
+        #endregion
 
         [DllImport("user32.dll")]
         private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
