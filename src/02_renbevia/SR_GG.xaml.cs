@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Collections.ObjectModel;
-using Main_cls;
+using static renbevia.Main_cls;
 
 namespace renbevia
 {
@@ -65,6 +65,8 @@ namespace renbevia
         internal ComboBox cmb_hyo_01_21;
         internal Button btn_print03;
         internal Button btn_inpurt01;
+        internal CheckBox chk_hyo_03_01;
+        internal CheckBox chk_hyo_03_02;
 
         internal TabItem tbi_0001;
         internal ScrollViewer scroll_0001;
@@ -1543,5 +1545,1633 @@ namespace renbevia
         internal Label lbl_errmessage;
         internal Button btn_print02;
         internal Button btn_print04;
+
+        #region【　画面部品の作成　】
+
+        // 項目8のダミーボタン（btn_eng_19_01）の枠・判定・改修欄（Btn_50_51が名前で参照）
+        internal Grid grd_eng_19_01, grd_eng_19_02;
+        internal Button btn_eng_19_50, btn_eng_19_51;
+        internal ComboBox cmb_eng_19_52;
+
+        /// <summary>
+        /// 画面部品の作成
+        /// </summary>
+        public void InitializeComponent()
+        {
+            NameScope.SetNameScope(this, new NameScope());
+            this.Closing += Window_Closing;
+            this.SizeChanged += Window_SizeChanged;
+
+            RootGrid = Sheet_View.Named(this, "RootGrid", new Grid());
+            RootGrid.StylusDown += RootGrid_StylusDown;
+            RootGrid.TouchDown += RootGrid_TouchDown;
+            RootGrid.MouseDown += RootGrid_MouseDown;
+            this.Content = RootGrid;
+
+            tbc_0001 = Sheet_View.Put(this, RootGrid, "tbc_0001", new TabControl());
+            tbc_0001.SelectionChanged += tbc_0001_SelectionChanged_1;
+
+            Init_Hyo();
+            Init_Eng();
+            Init_Drk();
+            Init_Sok();
+            Init_Soj();
+            Init_Sei();
+            Init_Mov();
+            Init_Yua();
+            Init_Ssa();
+            Init_Anz();
+            Init_Sgo();
+            Init_Gas();
+            Init_Jgy();
+            Init_Khn();
+
+            btn_back = Sheet_View.Btn(this, RootGrid, "btn_back", "タイトルに戻る", Button2_Click);
+            lbl_errmessage = Sheet_View.Put(this, RootGrid, "lbl_errmessage", new Label());
+            btn_print02 = Sheet_View.Btn(this, RootGrid, "btn_print02", "検査記録表（仮）", Button_Err_Click);
+            btn_print04 = Sheet_View.Btn(this, RootGrid, "btn_print04", "一時保存", Button4_Click);
+
+            // 簡易配置
+            Sheet_Layout.Root(RootGrid);
+        }
+
+        private void Init_Hyo()
+        {
+            grd_hyo = Tab("tbi_0000", "scroll_0000", "grd_hyo", "表題部", out tbi_0000, out scroll_0000);
+
+            txt_hyo_01_01 = Txt(grd_hyo, "txt_hyo_01_01", 30);
+            chk_hyo_01_02 = Chk(grd_hyo, "chk_hyo_01_02", null, chk_gainai_click);
+            txt_hyo_01_02 = Txt(grd_hyo, "txt_hyo_01_02", 10);
+            txt_hyo_01_03 = Txt(grd_hyo, "txt_hyo_01_03", 20);
+            chk_hyo_01_04 = Chk(grd_hyo, "chk_hyo_01_04", null, chk_gainai_click);
+            txt_hyo_01_04 = Txt(grd_hyo, "txt_hyo_01_04", 6);
+            txt_hyo_01_15 = Txt(grd_hyo, "txt_hyo_01_15", 20);
+            chk_hyo_01_16 = Chk(grd_hyo, "chk_hyo_01_16", null, chk_gainai_click);
+            txt_hyo_01_16 = Txt(grd_hyo, "txt_hyo_01_16", 5);
+            txt_hyo_01_17 = Txt(grd_hyo, "txt_hyo_01_17", 10);
+            chk_hyo_01_05 = Chk(grd_hyo, "chk_hyo_01_05", null, chk_gainai_click);
+            dtp_hyo_01_05 = Dtp(grd_hyo, "dtp_hyo_01_05");
+            txt_hyo_01_05_dtp = TxtDtp(grd_hyo, "txt_hyo_01_05_dtp");
+            lbl_hyo_01_14 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_14", new Label());
+            txt_hyo_01_14 = Txt(grd_hyo, "txt_hyo_01_14", 50);
+            txt_hyo_01_06 = Txt(grd_hyo, "txt_hyo_01_06", 50);
+            chk_hyo_01_07 = Chk(grd_hyo, "chk_hyo_01_07", null, chk_gainai_click);
+            txt_hyo_01_07 = Txt(grd_hyo, "txt_hyo_01_07", 20);
+            txt_hyo_01_08 = Txt(grd_hyo, "txt_hyo_01_08", 50);
+            dtp_hyo_01_01 = Dtp(grd_hyo, "dtp_hyo_01_01");
+            txt_hyo_01_01_dtp = TxtDtp(grd_hyo, "txt_hyo_01_01_dtp");
+            txt_hyo_01_09 = Txt(grd_hyo, "txt_hyo_01_09");
+            txt_hyo_01_11 = Txt(grd_hyo, "txt_hyo_01_11");
+            txt_hyo_01_12 = Txt(grd_hyo, "txt_hyo_01_12");
+            txt_hyo_01_22 = Txt(grd_hyo, "txt_hyo_01_22");
+            txt_hyo_01_13 = Txt(grd_hyo, "txt_hyo_01_13");
+            lbl_hyo_01_20 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_20", new Label());
+            txt_hyo_01_20 = Txt(grd_hyo, "txt_hyo_01_20");
+            lbl_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_21", new Label());
+            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox { ItemsSource = Shibu, DisplayMemberPath = "Value", SelectedValuePath = "Key" });
+            btn_print03 = Sheet_View.Btn(this, grd_hyo, "btn_print03", "表題部出力", Button4_Click);
+            btn_inpurt01 = Sheet_View.Btn(this, grd_hyo, "btn_inpurt01", "表題部取込", Button5_Click);
+            chk_hyo_03_01 = Chk(grd_hyo, "chk_hyo_03_01", null, Chk_kind_Click);
+            chk_hyo_03_02 = Chk(grd_hyo, "chk_hyo_03_02", null, Chk_kind_Click);
+        }
+
+        private void Init_Eng()
+        {
+            grd_eng = Tab("tbi_0001", "scroll_0001", "grd_eng", "エンジン", out tbi_0001, out scroll_0001);
+
+            chk_eng_0002 = Chk(grd_eng, "chk_eng_0002", null, Chk_Checked3);
+            chk_eng_01_11 = Chk(grd_eng, "chk_eng_01_11", "異常なし", Chk_Checked3);
+            chk_eng_01_00 = Chk(grd_eng, "chk_eng_01_00", "該当なし", Chk_Checked3);
+            grd_eng_01_01 = Box(grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
+            btn_eng_01_01 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_01", "1", Button_Click);
+            btn_eng_01_02 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_02", "2", Button_Click);
+            btn_eng_01_03 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_03", "3", Button_Click);
+            btn_eng_01_04 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_04", "4", Button_Click);
+            grd_eng_01_02 = Box(grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
+            btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "5", Button_Click);
+            btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "6", Button_Click);
+            btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "7", Button_Click);
+            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "良", btn_50_51_Click);
+            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "否", btn_50_51_Click);
+            cmb_eng_01_52 = CmbBox(grd_eng, "cmb_eng_01_52", 1, out cmb_eng_01_52_border);
+
+            chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", "異常なし", Chk_Checked3);
+            chk_eng_02_00 = Chk(grd_eng, "chk_eng_02_00", "該当なし", Chk_Checked3);
+            grd_eng_02_01 = Box(grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
+            btn_eng_02_01 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_01", "1", Button_Click);
+            btn_eng_02_02 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_02", "2", Button_Click);
+            grd_eng_02_02 = Box(grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
+            btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "3", Button_Click);
+            btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "4", Button_Click);
+            btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "5", Button_Click);
+            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "良", btn_50_51_Click);
+            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "否", btn_50_51_Click);
+            cmb_eng_02_52 = CmbBox(grd_eng, "cmb_eng_02_52", 2, out cmb_eng_02_52_border);
+
+            chk_eng_20_11 = Chk(grd_eng, "chk_eng_20_11", "異常なし", Chk_Checked3);
+            chk_eng_20_00 = Chk(grd_eng, "chk_eng_20_00", "該当なし", Chk_Checked3);
+            grd_eng_20_01 = Box(grd_eng, "grd_eng_20_01", out grd_eng_20_01_border);
+            btn_eng_20_01 = Sheet_View.Btn(this, grd_eng_20_01, "btn_eng_20_01", "1", Button_Click);
+            txt_eng_20_01 = Txt(grd_eng_20_01, "txt_eng_20_01");
+            btn_eng_20_02 = Sheet_View.Btn(this, grd_eng_20_01, "btn_eng_20_02", "2", Button_Click);
+            txt_eng_20_02 = Txt(grd_eng_20_01, "txt_eng_20_02");
+            grd_eng_20_02 = Box(grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
+            btn_eng_20_03 = Sheet_View.Btn(this, grd_eng_20_02, "btn_eng_20_03", "3", Button_Click);
+            btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", btn_50_51_Click);
+            btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", btn_50_51_Click);
+            cmb_eng_20_52 = CmbBox(grd_eng, "cmb_eng_20_52", 3, out cmb_eng_20_52_border);
+
+            chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", "異常なし", Chk_Checked3);
+            chk_eng_03_00 = Chk(grd_eng, "chk_eng_03_00", "該当なし", Chk_Checked3);
+            grd_eng_03_01 = Box(grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
+            btn_eng_03_01 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_01", "1", Button_Click);
+            btn_eng_03_02 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_02", "2", Button_Click);
+            btn_eng_03_03 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_03", "3", Button_Click);
+            btn_eng_03_04 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_04", "4", Button_Click);
+            grd_eng_03_02 = Box(grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
+            btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "5", Button_Click);
+            btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "6", Button_Click);
+            btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "7", Button_Click);
+            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "良", btn_50_51_Click);
+            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "否", btn_50_51_Click);
+            cmb_eng_03_52 = CmbBox(grd_eng, "cmb_eng_03_52", 4, out cmb_eng_03_52_border);
+
+            chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", "異常なし", Chk_Checked3);
+            chk_eng_04_00 = Chk(grd_eng, "chk_eng_04_00", "該当なし", Chk_Checked3);
+            grd_eng_04_01 = Box(grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
+            btn_eng_04_01 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_01", "1", Button_Click);
+            btn_eng_04_02 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_02", "2", Button_Click);
+            btn_eng_04_03 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_03", "3", Button_Click);
+            btn_eng_04_04 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_04", "4", Button_Click);
+            btn_eng_04_05 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_05", "5", Button_Click);
+            btn_eng_04_06 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_06", "6", Button_Click);
+            grd_eng_04_02 = Box(grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
+            btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "7", Button_Click);
+            btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "8", Button_Click);
+            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", btn_50_51_Click);
+            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "否", btn_50_51_Click);
+            cmb_eng_04_52 = CmbBox(grd_eng, "cmb_eng_04_52", 5, out cmb_eng_04_52_border);
+
+            chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", "異常なし", Chk_Checked3);
+            chk_eng_05_00 = Chk(grd_eng, "chk_eng_05_00", "該当なし", Chk_Checked3);
+            grd_eng_05_01 = Box(grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
+            img_eng_0003 = Sheet_View.Put(this, grd_eng_05_01, "img_eng_0003", new Image { Visibility = Visibility.Hidden });
+            chk_eng_0003 = Chk(grd_eng_05_01, "chk_eng_0003", null, Chk_Checked);
+            btn_eng_05_01 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_01", "1", Button_Click);
+            btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "2", Button_Click);
+            grd_eng_05_02 = Box(grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
+            btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "3", Button_Click);
+            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", btn_50_51_Click);
+            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", btn_50_51_Click);
+            cmb_eng_05_52 = CmbBox(grd_eng, "cmb_eng_05_52", 6, out cmb_eng_05_52_border);
+
+            stp_selective = Stp(grd_eng, "stp_selective", out stp_selective_border, "ディーゼル", "ガソリン");
+            stp_elecControl = Stp(grd_eng, "stp_elecControl", out stp_elecControl_border, "電子制御式", "機械式");
+            // 項目8のダミーボタン（初期化のみ）：入力チェックの対象外の枠（枠線なし）に置き、判定・改修欄は表示しない
+            grd_eng_19_01 = Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid());
+            btn_eng_19_01 = Sheet_View.Btn(this, grd_eng_19_01, "btn_eng_19_01", "1", null);
+            grd_eng_19_02 = Sheet_View.Put(this, grd_eng, "grd_eng_19_02", new Grid());
+            btn_eng_19_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "良", btn_50_51_Click);
+            btn_eng_19_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "否", btn_50_51_Click);
+            cmb_eng_19_52 = Cmb52(grd_eng, "cmb_eng_19_52", 7);
+            btn_eng_19_50.Visibility = Visibility.Collapsed;
+            btn_eng_19_51.Visibility = Visibility.Collapsed;
+            cmb_eng_19_52.Visibility = Visibility.Collapsed;
+
+            chk_eng_06_11 = Chk(grd_eng, "chk_eng_06_11", "異常なし", Chk_Checked3);
+            chk_eng_06_00 = Chk(grd_eng, "chk_eng_06_00", "該当なし", Chk_Checked3);
+            grd_eng_06_01 = Box(grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
+            txt_eng_06_01 = Txt(grd_eng_06_01, "txt_eng_06_01");
+            txt_eng_06_03 = Txt(grd_eng_06_01, "txt_eng_06_03");
+            txt_eng_06_02 = Txt(grd_eng_06_01, "txt_eng_06_02");
+            txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
+            grd_eng_06_02 = Box(grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
+            btn_eng_06_01 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_01", "1", Button_Click);
+            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", btn_50_51_Click);
+            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", btn_50_51_Click);
+            cmb_eng_06_52 = CmbBox(grd_eng, "cmb_eng_06_52", 8, out cmb_eng_06_52_border);
+
+            chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", "異常なし", Chk_Checked3);
+            chk_eng_07_00 = Chk(grd_eng, "chk_eng_07_00", "該当なし", Chk_Checked3);
+            grd_eng_07_01 = Box(grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
+            btn_eng_07_01 = Sheet_View.Btn(this, grd_eng_07_01, "btn_eng_07_01", "1", Button_Click);
+            txt_eng_07_01 = Txt(grd_eng_07_01, "txt_eng_07_01");
+            txt_eng_07_02 = Txt(grd_eng_07_01, "txt_eng_07_02");
+            txt_eng_07_03 = Txt(grd_eng_07_01, "txt_eng_07_03");
+            txt_eng_07_04 = Txt(grd_eng_07_01, "txt_eng_07_04");
+            txt_eng_07_05 = Txt(grd_eng_07_01, "txt_eng_07_05");
+            txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
+            grd_eng_07_02 = Box(grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
+            btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "2", Button_Click);
+            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", btn_50_51_Click);
+            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", btn_50_51_Click);
+            cmb_eng_07_52 = CmbBox(grd_eng, "cmb_eng_07_52", 9, out cmb_eng_07_52_border);
+
+            chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", "異常なし", Chk_Checked3);
+            chk_eng_08_00 = Chk(grd_eng, "chk_eng_08_00", "該当なし", Chk_Checked3);
+            grd_eng_08_01 = Box(grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
+            btn_eng_08_01 = Sheet_View.Btn(this, grd_eng_08_01, "btn_eng_08_01", "1", Button_Click);
+            txt_eng_08_01 = Txt(grd_eng_08_01, "txt_eng_08_01");
+            txt_eng_08_02 = Txt(grd_eng_08_01, "txt_eng_08_02");
+            txt_eng_08_03 = Txt(grd_eng_08_01, "txt_eng_08_03");
+            txt_eng_08_04 = Txt(grd_eng_08_01, "txt_eng_08_04");
+            txt_eng_08_05 = Txt(grd_eng_08_01, "txt_eng_08_05");
+            txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
+            grd_eng_08_02 = Box(grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
+            btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "2", Button_Click);
+            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", btn_50_51_Click);
+            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", btn_50_51_Click);
+            cmb_eng_08_52 = CmbBox(grd_eng, "cmb_eng_08_52", 10, out cmb_eng_08_52_border);
+
+            chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", "異常なし", Chk_Checked3);
+            chk_eng_09_00 = Chk(grd_eng, "chk_eng_09_00", "該当なし", Chk_Checked3);
+            grd_eng_09_01 = Box(grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
+            btn_eng_09_01 = Sheet_View.Btn(this, grd_eng_09_01, "btn_eng_09_01", "1", Button_Click);
+            cmb_eng_09_01 = Cmb(grd_eng_09_01, "cmb_eng_09_01");
+            cmb_eng_09_02 = Cmb(grd_eng_09_01, "cmb_eng_09_02");
+            cmb_eng_09_03 = Cmb(grd_eng_09_01, "cmb_eng_09_03");
+            cmb_eng_09_04 = Cmb(grd_eng_09_01, "cmb_eng_09_04");
+            cmb_eng_09_05 = Cmb(grd_eng_09_01, "cmb_eng_09_05");
+            cmb_eng_09_06 = Cmb(grd_eng_09_01, "cmb_eng_09_06");
+            grd_eng_09_02 = Box(grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
+            btn_eng_09_02 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_02", "2", Button_Click);
+            btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "3", Button_Click);
+            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", btn_50_51_Click);
+            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "否", btn_50_51_Click);
+            cmb_eng_09_52 = CmbBox(grd_eng, "cmb_eng_09_52", 11, out cmb_eng_09_52_border);
+
+            chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", "異常なし", Chk_Checked3);
+            chk_eng_10_00 = Chk(grd_eng, "chk_eng_10_00", "該当なし", Chk_Checked3);
+            grd_eng_10_01 = Box(grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
+            btn_eng_10_01 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_01", "1", Button_Click);
+            btn_eng_10_02 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_02", "2", Button_Click);
+            btn_eng_10_03 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_03", "3", Button_Click);
+            btn_eng_10_04 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_04", "4", Button_Click);
+            grd_eng_10_02 = Box(grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
+            btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "5", Button_Click);
+            btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "6", Button_Click);
+            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", btn_50_51_Click);
+            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "否", btn_50_51_Click);
+            cmb_eng_10_52 = CmbBox(grd_eng, "cmb_eng_10_52", 12, out cmb_eng_10_52_border);
+
+            chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", "異常なし", Chk_Checked3);
+            chk_eng_11_00 = Chk(grd_eng, "chk_eng_11_00", "該当なし", Chk_Checked3);
+            grd_eng_11_01 = Box(grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
+            btn_eng_11_01 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_01", "1", Button_Click);
+            btn_eng_11_02 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_02", "2", Button_Click);
+            btn_eng_11_03 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_03", "3", Button_Click);
+            btn_eng_11_04 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_04", "4", Button_Click);
+            btn_eng_11_05 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_05", "5", Button_Click);
+            btn_eng_11_06 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_06", "6", Button_Click);
+            grd_eng_11_02 = Box(grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
+            btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "7", Button_Click);
+            btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "8", Button_Click);
+            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", btn_50_51_Click);
+            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "否", btn_50_51_Click);
+            cmb_eng_11_52 = CmbBox(grd_eng, "cmb_eng_11_52", 13, out cmb_eng_11_52_border);
+
+            chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", "異常なし", Chk_Checked3);
+            chk_eng_12_00 = Chk(grd_eng, "chk_eng_12_00", "該当なし", Chk_Checked3);
+            grd_eng_12_01 = Box(grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
+            btn_eng_12_01 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_01", "1", Button_Click);
+            btn_eng_12_02 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_02", "2", Button_Click);
+            btn_eng_12_03 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_03", "3", Button_Click);
+            img_eng_12_01 = Sheet_View.Put(this, grd_eng_12_01, "img_eng_12_01", new Image { Visibility = Visibility.Hidden });
+            chk_eng_12_01 = Chk(grd_eng_12_01, "chk_eng_12_01", null, grp_checked);
+            chk_eng_12_01.Tag = "btn_eng_12_04,btn_eng_12_05";
+            btn_eng_12_04 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_04", "4", Button_Click);
+            btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "5", Button_Click);
+            grd_eng_12_02 = Box(grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
+            btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_06", "6", Button_Click);
+            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", btn_50_51_Click);
+            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", btn_50_51_Click);
+            cmb_eng_12_52 = CmbBox(grd_eng, "cmb_eng_12_52", 14, out cmb_eng_12_52_border);
+
+            chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", "異常なし", Chk_Checked3);
+            chk_eng_13_00 = Chk(grd_eng, "chk_eng_13_00", "該当なし", Chk_Checked3);
+            grd_eng_13_01 = Box(grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
+            btn_eng_13_01 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_01", "1", Button_Click);
+            btn_eng_13_02 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_02", "2", Button_Click);
+            btn_eng_13_03 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_03", "3", Button_Click);
+            img_eng_13_01 = Sheet_View.Put(this, grd_eng_13_01, "img_eng_13_01", new Image { Visibility = Visibility.Hidden });
+            chk_eng_13_01 = Chk(grd_eng_13_01, "chk_eng_13_01", null, grp_checked);
+            chk_eng_13_01.Tag = "btn_eng_13_04,btn_eng_13_05";
+            btn_eng_13_04 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_04", "4", Button_Click);
+            btn_eng_13_05 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_05", "5", Button_Click);
+            grd_eng_13_02 = Box(grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
+            btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "6", Button_Click);
+            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", btn_50_51_Click);
+            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", btn_50_51_Click);
+            cmb_eng_13_52 = CmbBox(grd_eng, "cmb_eng_13_52", 15, out cmb_eng_13_52_border);
+
+            chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", "異常なし", Chk_Checked3);
+            chk_eng_14_00 = Chk(grd_eng, "chk_eng_14_00", "該当なし", Chk_Checked3);
+            grd_eng_14_01 = Box(grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
+            btn_eng_14_01 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_01", "1", Button_Click);
+            btn_eng_14_02 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_02", "2", Button_Click);
+            btn_eng_14_03 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_03", "3", Button_Click);
+            btn_eng_14_04 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_04", "4", Button_Click);
+            btn_eng_14_05 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_05", "5", Button_Click);
+            btn_eng_14_06 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_06", "6", Button_Click);
+            btn_eng_14_07 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_07", "7", Button_Click);
+            btn_eng_14_08 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_08", "8", Button_Click);
+            btn_eng_14_09 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_09", "9", Button_Click);
+            btn_eng_14_10 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_10", "10", Button_Click);
+            btn_eng_14_11 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_11", "11", Button_Click);
+            btn_eng_14_12 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_12", "12", Button_Click);
+            btn_eng_14_13 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_13", "13", Button_Click);
+            btn_eng_14_14 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_14", "14", Button_Click);
+            btn_eng_14_15 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_15", "15", Button_Click);
+            btn_eng_14_16 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_16", "16", Button_Click);
+            btn_eng_14_17 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_17", "17", Button_Click);
+            btn_eng_14_18 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_18", "18", Button_Click);
+            btn_eng_14_19 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_19", "19", Button_Click);
+            grd_eng_14_02 = Box(grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
+            btn_eng_14_20 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_20", "20", Button_Click);
+            btn_eng_14_21 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_21", "21", Button_Click);
+            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", btn_50_51_Click);
+            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "否", btn_50_51_Click);
+            cmb_eng_14_52 = CmbBox(grd_eng, "cmb_eng_14_52", 16, out cmb_eng_14_52_border);
+
+            chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", "異常なし", Chk_Checked3);
+            chk_eng_15_00 = Chk(grd_eng, "chk_eng_15_00", "該当なし", Chk_Checked3);
+            grd_eng_15_01 = Box(grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
+            btn_eng_15_01 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_01", "1", Button_Click);
+            btn_eng_15_02 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_02", "2", Button_Click);
+            btn_eng_15_03 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_03", "3", Button_Click);
+            btn_eng_15_04 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_04", "4", Button_Click);
+            btn_eng_15_05 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_05", "5", Button_Click);
+            btn_eng_15_06 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_06", "6", Button_Click);
+            grd_eng_15_02 = Box(grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
+            btn_eng_15_07 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_07", "7", Button_Click);
+            btn_eng_15_08 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_08", "8", Button_Click);
+            btn_eng_15_09 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_09", "9", Button_Click);
+            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "良", btn_50_51_Click);
+            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "否", btn_50_51_Click);
+            cmb_eng_15_52 = CmbBox(grd_eng, "cmb_eng_15_52", 17, out cmb_eng_15_52_border);
+
+            chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", "異常なし", Chk_Checked3);
+            chk_eng_16_00 = Chk(grd_eng, "chk_eng_16_00", "該当なし", Chk_Checked3);
+            grd_eng_16_01 = Box(grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
+            btn_eng_16_01 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_01", "1", Button_Click);
+            btn_eng_16_02 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_02", "2", Button_Click);
+            btn_eng_16_03 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_03", "3", Button_Click);
+            btn_eng_16_04 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_04", "4", Button_Click);
+            btn_eng_16_05 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_05", "5", Button_Click);
+            btn_eng_16_06 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_06", "6", Button_Click);
+            grd_eng_16_02 = Box(grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
+            btn_eng_16_07 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_07", "7", Button_Click);
+            btn_eng_16_08 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_08", "8", Button_Click);
+            btn_eng_16_09 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_09", "9", Button_Click);
+            btn_eng_16_10 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_10", "10", Button_Click);
+            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "良", btn_50_51_Click);
+            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", btn_50_51_Click);
+            cmb_eng_16_52 = CmbBox(grd_eng, "cmb_eng_16_52", 18, out cmb_eng_16_52_border);
+
+            grd_eng_00_01 = Box(grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
+            txt_eng_00_01 = Txt(grd_eng_00_01, "txt_eng_00_01");
+            txt_eng_00_02 = Txt(grd_eng_00_01, "txt_eng_00_02");
+            grd_eng_00_02 = Box(grd_eng, "grd_eng_00_02", out grd_eng_00_02_border);
+            txt_eng_00_03 = Txt(grd_eng_00_02, "txt_eng_00_03");
+            btn_eng_00_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_50", "良", btn_50_51_Click);
+            btn_eng_00_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_51", "否", btn_50_51_Click);
+            cmb_eng_00_52 = CmbBox(grd_eng, "cmb_eng_00_52", 19, out cmb_eng_00_52_border);
+
+            chk_0004 = Chk(grd_eng, "chk_0004", null, Check_EngType);
+            img_eng_0002 = Sheet_View.Put(this, grd_eng, "img_eng_0002", new Image { Visibility = Visibility.Hidden });
+        }
+
+        private void Init_Drk()
+        {
+            grd_drk = Tab("tbi_0002", "scroll_0002", "grd_drk", "動力伝達装置", out tbi_0002, out scroll_0002);
+
+            chk_drk_0002 = Chk(grd_drk, "chk_drk_0002", null, Chk_Checked3);
+            chk_drk_01_11 = Chk(grd_drk, "chk_drk_01_11", "異常なし", Chk_Checked3);
+            chk_drk_01_00 = Chk(grd_drk, "chk_drk_01_00", "該当なし", Chk_Checked3);
+            grd_drk_01_01 = Box(grd_drk, "grd_drk_01_01", out grd_drk_01_01_border);
+            btn_drk_01_01 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_01", "1", Button_Click);
+            btn_drk_01_02 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_02", "2", Button_Click);
+            btn_drk_01_03 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_03", "3", Button_Click);
+            btn_drk_01_04 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_04", "4", Button_Click);
+            grd_drk_01_02 = Box(grd_drk, "grd_drk_01_02", out grd_drk_01_02_border);
+            btn_drk_01_05 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_05", "5", Button_Click);
+            btn_drk_01_06 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_06", "6", Button_Click);
+            btn_drk_01_07 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_07", "7", Button_Click);
+            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "良", btn_50_51_Click);
+            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "否", btn_50_51_Click);
+            cmb_drk_01_52 = CmbBox(grd_drk, "cmb_drk_01_52", 20, out cmb_drk_01_52_border);
+
+            chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", "異常なし", Chk_Checked3);
+            chk_drk_02_00 = Chk(grd_drk, "chk_drk_02_00", "該当なし", Chk_Checked3);
+            grd_drk_02_01 = Box(grd_drk, "grd_drk_02_01", out grd_drk_02_01_border);
+            btn_drk_02_01 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_01", "1", Button_Click);
+            btn_drk_02_02 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_02", "2", Button_Click);
+            btn_drk_02_03 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_03", "3", Button_Click);
+            grd_drk_02_02 = Box(grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
+            btn_drk_02_04 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_04", "4", Button_Click);
+            btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_05", "5", Button_Click);
+            btn_drk_02_06 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_06", "6", Button_Click);
+            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "良", btn_50_51_Click);
+            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "否", btn_50_51_Click);
+            cmb_drk_02_52 = CmbBox(grd_drk, "cmb_drk_02_52", 21, out cmb_drk_02_52_border);
+
+            chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", "異常なし", Chk_Checked3);
+            chk_drk_03_00 = Chk(grd_drk, "chk_drk_03_00", "該当なし", Chk_Checked3);
+            grd_drk_03_01 = Box(grd_drk, "grd_drk_03_01", out grd_drk_03_01_border);
+            btn_drk_03_01 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_01", "1", Button_Click);
+            btn_drk_03_02 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_02", "2", Button_Click);
+            btn_drk_03_03 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_03", "3", Button_Click);
+            grd_drk_03_02 = Box(grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
+            btn_drk_03_04 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_04", "4", Button_Click);
+            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", btn_50_51_Click);
+            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", btn_50_51_Click);
+            cmb_drk_03_52 = CmbBox(grd_drk, "cmb_drk_03_52", 22, out cmb_drk_03_52_border);
+
+            chk_drk_04_11 = Chk(grd_drk, "chk_drk_04_11", "異常なし", Chk_Checked3);
+            chk_drk_04_00 = Chk(grd_drk, "chk_drk_04_00", "該当なし", Chk_Checked3);
+            grd_drk_04_01 = Box(grd_drk, "grd_drk_04_01", out grd_drk_04_01_border);
+            btn_drk_04_01_ksh = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_01_ksh", "1", Button_Click);
+            btn_drk_04_02_ksh = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_02_ksh", "2", Button_Click);
+            btn_drk_04_03 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_03", "3", Button_Click);
+            btn_drk_04_04 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_04", "4", Button_Click);
+            btn_drk_04_05 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_05", "5", Button_Click);
+            grd_drk_04_02 = Box(grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
+            btn_drk_04_06 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_06", "6", Button_Click);
+            btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", btn_50_51_Click);
+            btn_drk_04_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_51", "否", btn_50_51_Click);
+            cmb_drk_04_52 = CmbBox(grd_drk, "cmb_drk_04_52", 23, out cmb_drk_04_52_border);
+
+            chk_drk_05_11 = Chk(grd_drk, "chk_drk_05_11", "異常なし", Chk_Checked3);
+            chk_drk_05_00 = Chk(grd_drk, "chk_drk_05_00", "該当なし", Chk_Checked3);
+            grd_drk_05_01 = Box(grd_drk, "grd_drk_05_01", out grd_drk_05_01_border);
+            btn_drk_05_01 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_01", "1", Button_Click);
+            btn_drk_05_02 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_02", "2", Button_Click);
+            btn_drk_05_03 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_03", "3", Button_Click);
+            btn_drk_05_04 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_04", "4", Button_Click);
+            btn_drk_05_05 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_05", "5", Button_Click);
+            grd_drk_05_02 = Box(grd_drk, "grd_drk_05_02", out grd_drk_05_02_border);
+            btn_drk_05_06 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_06", "6", Button_Click);
+            btn_drk_05_07 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_07", "7", Button_Click);
+            btn_drk_05_08 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_08", "8", Button_Click);
+            btn_drk_05_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_50", "良", btn_50_51_Click);
+            btn_drk_05_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_51", "否", btn_50_51_Click);
+            cmb_drk_05_52 = CmbBox(grd_drk, "cmb_drk_05_52", 24, out cmb_drk_05_52_border);
+
+            chk_drk_06_11 = Chk(grd_drk, "chk_drk_06_11", "異常なし", Chk_Checked3);
+            chk_drk_06_00 = Chk(grd_drk, "chk_drk_06_00", "該当なし", Chk_Checked3);
+            grd_drk_06_01 = Box(grd_drk, "grd_drk_06_01", out grd_drk_06_01_border);
+            btn_drk_06_01_ksh = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_01_ksh", "1", Button_Click);
+            btn_drk_06_02_ksh = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_02_ksh", "2", Button_Click);
+            btn_drk_06_01 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_01", "1", Button_Click);
+            btn_drk_06_02 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_02", "2", Button_Click);
+            btn_drk_06_03 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_03", "3", Button_Click);
+            btn_drk_06_04 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_04", "4", Button_Click);
+            btn_drk_06_05 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_05", "5", Button_Click);
+            btn_drk_06_06 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_06", "6", Button_Click);
+            btn_drk_06_07 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_07", "7", Button_Click);
+            grd_drk_06_02 = Box(grd_drk, "grd_drk_06_02", out grd_drk_06_02_border);
+            btn_drk_06_08 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_08", "8", Button_Click);
+            btn_drk_06_09 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_09", "9", Button_Click);
+            btn_drk_06_10 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_10", "10", Button_Click);
+            btn_drk_06_11 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_11", "11", Button_Click);
+            btn_drk_06_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_50", "良", btn_50_51_Click);
+            btn_drk_06_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_51", "否", btn_50_51_Click);
+            cmb_drk_06_52 = CmbBox(grd_drk, "cmb_drk_06_52", 25, out cmb_drk_06_52_border);
+
+            chk_drk_07_11 = Chk(grd_drk, "chk_drk_07_11", "異常なし", Chk_Checked3);
+            chk_drk_07_00 = Chk(grd_drk, "chk_drk_07_00", "該当なし", Chk_Checked3);
+            grd_drk_07_01 = Box(grd_drk, "grd_drk_07_01", out grd_drk_07_01_border);
+            btn_drk_07_01 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_01", "1", Button_Click);
+            btn_drk_07_02 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_02", "2", Button_Click);
+            btn_drk_07_03 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_03", "3", Button_Click);
+            btn_drk_07_04 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_04", "4", Button_Click);
+            grd_drk_07_02 = Box(grd_drk, "grd_drk_07_02", out grd_drk_07_02_border);
+            btn_drk_07_05 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_05", "5", Button_Click);
+            btn_drk_07_06 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_06", "6", Button_Click);
+            btn_drk_07_07 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_07", "7", Button_Click);
+            btn_drk_07_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_50", "良", btn_50_51_Click);
+            btn_drk_07_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_51", "否", btn_50_51_Click);
+            cmb_drk_07_52 = CmbBox(grd_drk, "cmb_drk_07_52", 26, out cmb_drk_07_52_border);
+
+            chk_drk_08_11 = Chk(grd_drk, "chk_drk_08_11", "異常なし", Chk_Checked3);
+            chk_drk_08_00 = Chk(grd_drk, "chk_drk_08_00", "該当なし", Chk_Checked3);
+            grd_drk_08_01 = Box(grd_drk, "grd_drk_08_01", out grd_drk_08_01_border);
+            btn_drk_08_01 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_01", "1", Button_Click);
+            btn_drk_08_02 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_02", "2", Button_Click);
+            btn_drk_08_03 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_03", "3", Button_Click);
+            btn_drk_08_04 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_04", "4", Button_Click);
+            grd_drk_08_02 = Box(grd_drk, "grd_drk_08_02", out grd_drk_08_02_border);
+            btn_drk_08_06 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_06", "6", Button_Click);
+            btn_drk_08_07 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_07", "7", Button_Click);
+            btn_drk_08_08 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_08", "8", Button_Click);
+            btn_drk_08_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_50", "良", btn_50_51_Click);
+            btn_drk_08_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_51", "否", btn_50_51_Click);
+            cmb_drk_08_52 = CmbBox(grd_drk, "cmb_drk_08_52", 27, out cmb_drk_08_52_border);
+
+            grd_drk_00_01 = Box(grd_drk, "grd_drk_00_01", out grd_drk_00_01_border);
+            txt_drk_00_01 = Txt(grd_drk_00_01, "txt_drk_00_01");
+            txt_drk_00_02 = Txt(grd_drk_00_01, "txt_drk_00_02");
+            grd_drk_00_02 = Box(grd_drk, "grd_drk_00_02", out grd_drk_00_02_border);
+            txt_drk_00_03 = Txt(grd_drk_00_02, "txt_drk_00_03");
+            btn_drk_00_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_00_50", "良", btn_50_51_Click);
+            btn_drk_00_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_00_51", "否", btn_50_51_Click);
+            cmb_drk_00_52 = Cmb52(grd_drk, "cmb_drk_00_52", 28);
+        }
+
+        private void Init_Sok()
+        {
+            grd_sok = Tab("tbi_0003", "scroll_0003", "grd_sok", "走行装置", out tbi_0003, out scroll_0003);
+
+            chk_sok_0002 = Chk(grd_sok, "chk_sok_0002", null, Chk_Checked3);
+            chk_sok_01_11 = Chk(grd_sok, "chk_sok_01_11", "異常なし", Chk_Checked3);
+            chk_sok_01_00 = Chk(grd_sok, "chk_sok_01_00", "該当なし", Chk_Checked3);
+            grd_sok_01_01 = Box(grd_sok, "grd_sok_01_01", out grd_sok_01_01_border);
+            btn_sok_01_01 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_01", "1", Button_Click);
+            btn_sok_01_02 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_02", "2", Button_Click);
+            btn_sok_01_03 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_03", "3", Button_Click);
+            btn_sok_01_04 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_04", "4", Button_Click);
+            btn_sok_01_05 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_05", "5", Button_Click);
+            btn_sok_01_06 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_06", "6", Button_Click);
+            grd_sok_01_02 = Box(grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
+            btn_sok_01_07 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_07", "7", Button_Click);
+            btn_sok_01_08 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_08", "8", Button_Click);
+            btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "良", btn_50_51_Click);
+            btn_sok_01_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_51", "否", btn_50_51_Click);
+            cmb_sok_01_52 = Cmb52(grd_sok, "cmb_sok_01_52", 29);
+
+            chk_sok_02_11 = Chk(grd_sok, "chk_sok_02_11", "異常なし", Chk_Checked3);
+            chk_sok_02_00 = Chk(grd_sok, "chk_sok_02_00", "該当なし", Chk_Checked3);
+            grd_sok_02_01 = Box(grd_sok, "grd_sok_02_01", out grd_sok_02_01_border);
+            btn_sok_02_01 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_01", "1", Button_Click);
+            btn_sok_02_02 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_02", "2", Button_Click);
+            btn_sok_02_03 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_03", "3", Button_Click);
+            btn_sok_02_04 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_04", "4", Button_Click);
+            btn_sok_02_05 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_05", "5", Button_Click);
+            btn_sok_02_06 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_06", "6", Button_Click);
+            btn_sok_02_07 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_07", "7", Button_Click);
+            btn_sok_02_08 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_08", "8", Button_Click);
+            btn_sok_02_09 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_09", "9", Button_Click);
+            btn_sok_02_10 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_10", "10", Button_Click);
+            btn_sok_02_11 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_11", "11", Button_Click);
+            btn_sok_02_12 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_12", "12", Button_Click);
+            btn_sok_02_13 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_13", "13", Button_Click);
+            grd_sok_02_02 = Box(grd_sok, "grd_sok_02_02", out grd_sok_02_02_border);
+            btn_sok_02_14 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_14", "14", Button_Click);
+            btn_sok_02_15 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_15", "15", Button_Click);
+            btn_sok_02_16 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_16", "16", Button_Click);
+            btn_sok_02_17 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_17", "17", Button_Click);
+            btn_sok_02_18 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_18", "18", Button_Click);
+            btn_sok_02_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_50", "良", btn_50_51_Click);
+            btn_sok_02_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_51", "否", btn_50_51_Click);
+            cmb_sok_02_52 = Cmb52(grd_sok, "cmb_sok_02_52", 30);
+        }
+
+        private void Init_Soj()
+        {
+            grd_soj = Tab("tbi_0004", "scroll_0004", "grd_soj", "操縦装置", out tbi_0004, out scroll_0004);
+
+            chk_soj_0002 = Chk(grd_soj, "chk_soj_0002", null, Chk_Checked3);
+            chk_soj_01_11 = Chk(grd_soj, "chk_soj_01_11", "異常なし", Chk_Checked3);
+            chk_soj_01_00 = Chk(grd_soj, "chk_soj_01_00", "該当なし", Chk_Checked3);
+            grd_soj_01_01 = Box(grd_soj, "grd_soj_01_01", out grd_soj_01_01_border);
+            btn_soj_01_01 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_01", "1", Button_Click);
+            btn_soj_01_02 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_02", "2", Button_Click);
+            btn_soj_01_03 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_03", "3", Button_Click);
+            btn_soj_01_04 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_04", "4", Button_Click);
+            btn_soj_01_05 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_05", "5", Button_Click);
+            grd_soj_01_02 = Box(grd_soj, "grd_soj_01_02", out grd_soj_01_02_border);
+            btn_soj_01_06 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_06", "6", Button_Click);
+            btn_soj_01_07 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_07", "7", Button_Click);
+            btn_soj_01_08 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_08", "8", Button_Click);
+            btn_soj_01_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_01_50", "良", btn_50_51_Click);
+            btn_soj_01_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_01_51", "否", btn_50_51_Click);
+            cmb_soj_01_52 = Cmb52(grd_soj, "cmb_soj_01_52", 31);
+
+            chk_soj_02_11 = Chk(grd_soj, "chk_soj_02_11", "異常なし", Chk_Checked3);
+            chk_soj_02_00 = Chk(grd_soj, "chk_soj_02_00", "該当なし", Chk_Checked3);
+            grd_soj_02_01 = Box(grd_soj, "grd_soj_02_01", out grd_soj_02_01_border);
+            btn_soj_02_01_ksh = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_01_ksh", "1", Button_Click);
+            btn_soj_02_02_ksh = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_02_ksh", "2", Button_Click);
+            btn_soj_02_03 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_03", "3", Button_Click);
+            btn_soj_02_04 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_04", "4", Button_Click);
+            btn_soj_02_05 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_05", "5", Button_Click);
+            btn_soj_02_06 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_06", "6", Button_Click);
+            grd_soj_02_02 = Box(grd_soj, "grd_soj_02_02", out grd_soj_02_02_border);
+            btn_soj_02_07 = Sheet_View.Btn(this, grd_soj_02_02, "btn_soj_02_07", "7", Button_Click);
+            btn_soj_02_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_50", "良", btn_50_51_Click);
+            btn_soj_02_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_51", "否", btn_50_51_Click);
+            cmb_soj_02_52 = Cmb52(grd_soj, "cmb_soj_02_52", 32);
+
+            chk_soj_03_11 = Chk(grd_soj, "chk_soj_03_11", "異常なし", Chk_Checked3);
+            chk_soj_03_00 = Chk(grd_soj, "chk_soj_03_00", "該当なし", Chk_Checked3);
+            grd_soj_03_01 = Box(grd_soj, "grd_soj_03_01", out grd_soj_03_01_border);
+            btn_soj_03_01_ksh = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_01_ksh", "1", Button_Click);
+            btn_soj_03_02_ksh = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_02_ksh", "2", Button_Click);
+            btn_soj_03_03 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_03", "3", Button_Click);
+            btn_soj_03_04 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_04", "4", Button_Click);
+            btn_soj_03_05 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_05", "5", Button_Click);
+            btn_soj_03_06 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_06", "6", Button_Click);
+            btn_soj_03_07 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_07", "7", Button_Click);
+            btn_soj_03_08 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_08", "8", Button_Click);
+            btn_soj_03_09 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_09", "9", Button_Click);
+            btn_soj_03_10 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_10", "10", Button_Click);
+            btn_soj_03_11 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_11", "11", Button_Click);
+            btn_soj_03_12 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_12", "12", Button_Click);
+            grd_soj_03_02 = Box(grd_soj, "grd_soj_03_02", out grd_soj_03_02_border);
+            btn_soj_03_13 = Sheet_View.Btn(this, grd_soj_03_02, "btn_soj_03_13", "13", Button_Click);
+            btn_soj_03_14 = Sheet_View.Btn(this, grd_soj_03_02, "btn_soj_03_14", "14", Button_Click);
+            btn_soj_03_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_50", "良", btn_50_51_Click);
+            btn_soj_03_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_51", "否", btn_50_51_Click);
+            cmb_soj_03_52 = Cmb52(grd_soj, "cmb_soj_03_52", 33);
+
+            chk_soj_04_11 = Chk(grd_soj, "chk_soj_04_11", "異常なし", Chk_Checked3);
+            chk_soj_04_00 = Chk(grd_soj, "chk_soj_04_00", "該当なし", Chk_Checked3);
+            grd_soj_04_01 = Box(grd_soj, "grd_soj_04_01", out grd_soj_04_01_border);
+            btn_soj_04_01 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_01", "1", Button_Click);
+            btn_soj_04_02 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_02", "2", Button_Click);
+            btn_soj_04_03 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_03", "3", Button_Click);
+            grd_soj_04_02 = Box(grd_soj, "grd_soj_04_02", out grd_soj_04_02_border);
+            btn_soj_04_04 = Sheet_View.Btn(this, grd_soj_04_02, "btn_soj_04_04", "4", Button_Click);
+            btn_soj_04_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_50", "良", btn_50_51_Click);
+            btn_soj_04_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_51", "否", btn_50_51_Click);
+            cmb_soj_04_52 = Cmb52(grd_soj, "cmb_soj_04_52", 34);
+
+            chk_soj_05_11 = Chk(grd_soj, "chk_soj_05_11", "異常なし", Chk_Checked3);
+            chk_soj_05_00 = Chk(grd_soj, "chk_soj_05_00", "該当なし", Chk_Checked3);
+            grd_soj_05_01 = Box(grd_soj, "grd_soj_05_01", out grd_soj_05_01_border);
+            btn_soj_05_01 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_01", "1", Button_Click);
+            btn_soj_05_02 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_02", "2", Button_Click);
+            btn_soj_05_03 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_03", "3", Button_Click);
+            grd_soj_05_02 = Box(grd_soj, "grd_soj_05_02", out grd_soj_05_02_border);
+            btn_soj_05_04 = Sheet_View.Btn(this, grd_soj_05_02, "btn_soj_05_04", "4", Button_Click);
+            btn_soj_05_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_50", "良", btn_50_51_Click);
+            btn_soj_05_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_51", "否", btn_50_51_Click);
+            cmb_soj_05_52 = Cmb52(grd_soj, "cmb_soj_05_52", 35);
+
+            chk_soj_06_11 = Chk(grd_soj, "chk_soj_06_11", "異常なし", Chk_Checked3);
+            chk_soj_06_00 = Chk(grd_soj, "chk_soj_06_00", "該当なし", Chk_Checked3);
+            grd_soj_06_01 = Box(grd_soj, "grd_soj_06_01", out grd_soj_06_01_border);
+            btn_soj_06_01 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_01", "1", Button_Click);
+            btn_soj_06_02 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_02", "2", Button_Click);
+            btn_soj_06_03 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_03", "3", Button_Click);
+            btn_soj_06_04 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_04", "4", Button_Click);
+            btn_soj_06_05 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_05", "5", Button_Click);
+            btn_soj_06_06 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_06", "6", Button_Click);
+            btn_soj_06_07 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_07", "7", Button_Click);
+            grd_soj_06_02 = Box(grd_soj, "grd_soj_06_02", out grd_soj_06_02_border);
+            btn_soj_06_08 = Sheet_View.Btn(this, grd_soj_06_02, "btn_soj_06_08", "8", Button_Click);
+            btn_soj_06_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_50", "良", btn_50_51_Click);
+            btn_soj_06_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_51", "否", btn_50_51_Click);
+            cmb_soj_06_52 = Cmb52(grd_soj, "cmb_soj_06_52", 36);
+
+            chk_soj_07_11 = Chk(grd_soj, "chk_soj_07_11", "異常なし", Chk_Checked3);
+            chk_soj_07_00 = Chk(grd_soj, "chk_soj_07_00", "該当なし", Chk_Checked3);
+            grd_soj_07_01 = Box(grd_soj, "grd_soj_07_01", out grd_soj_07_01_border);
+            btn_soj_07_01 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_01", "1", Button_Click);
+            btn_soj_07_02 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_02", "2", Button_Click);
+            btn_soj_07_03 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_03", "3", Button_Click);
+            btn_soj_07_04 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_04", "4", Button_Click);
+            grd_soj_07_02 = Box(grd_soj, "grd_soj_07_02", out grd_soj_07_02_border);
+            btn_soj_07_05 = Sheet_View.Btn(this, grd_soj_07_02, "btn_soj_07_05", "5", Button_Click);
+            btn_soj_07_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_50", "良", btn_50_51_Click);
+            btn_soj_07_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_51", "否", btn_50_51_Click);
+            cmb_soj_07_52 = Cmb52(grd_soj, "cmb_soj_07_52", 37);
+
+            chk_soj_08_11 = Chk(grd_soj, "chk_soj_08_11", "異常なし", Chk_Checked3);
+            chk_soj_08_00 = Chk(grd_soj, "chk_soj_08_00", "該当なし", Chk_Checked3);
+            grd_soj_08_01 = Box(grd_soj, "grd_soj_08_01", out grd_soj_08_01_border);
+            btn_soj_08_01 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_01", "1", Button_Click);
+            btn_soj_08_02 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_02", "2", Button_Click);
+            btn_soj_08_03 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_03", "3", Button_Click);
+            btn_soj_08_04 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_04", "4", Button_Click);
+            btn_soj_08_05 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_05", "5", Button_Click);
+            btn_soj_08_06 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_06", "6", Button_Click);
+            grd_soj_08_02 = Box(grd_soj, "grd_soj_08_02", out grd_soj_08_02_border);
+            btn_soj_08_10 = Sheet_View.Btn(this, grd_soj_08_02, "btn_soj_08_10", "10", Button_Click);
+            btn_soj_08_11 = Sheet_View.Btn(this, grd_soj_08_02, "btn_soj_08_11", "11", Button_Click);
+            btn_soj_08_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_50", "良", btn_50_51_Click);
+            btn_soj_08_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_51", "否", btn_50_51_Click);
+            cmb_soj_08_52 = Cmb52(grd_soj, "cmb_soj_08_52", 38);
+
+            chk_soj_09_11 = Chk(grd_soj, "chk_soj_09_11", "異常なし", Chk_Checked3);
+            chk_soj_09_00 = Chk(grd_soj, "chk_soj_09_00", "該当なし", Chk_Checked3);
+            grd_soj_09_01 = Box(grd_soj, "grd_soj_09_01", out grd_soj_09_01_border);
+            btn_soj_09_01 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_01", "1", Button_Click);
+            btn_soj_09_02 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_02", "2", Button_Click);
+            btn_soj_09_03 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_03", "3", Button_Click);
+            btn_soj_09_04 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_04", "4", Button_Click);
+            btn_soj_09_05 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_05", "5", Button_Click);
+            btn_soj_09_06 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_06", "6", Button_Click);
+            grd_soj_09_02 = Box(grd_soj, "grd_soj_09_02", out grd_soj_09_02_border);
+            btn_soj_09_10 = Sheet_View.Btn(this, grd_soj_09_02, "btn_soj_09_10", "10", Button_Click);
+            btn_soj_09_11 = Sheet_View.Btn(this, grd_soj_09_02, "btn_soj_09_11", "11", Button_Click);
+            btn_soj_09_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_50", "良", btn_50_51_Click);
+            btn_soj_09_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_51", "否", btn_50_51_Click);
+            cmb_soj_09_52 = Cmb52(grd_soj, "cmb_soj_09_52", 39);
+
+            chk_soj_10_11 = Chk(grd_soj, "chk_soj_10_11", "異常なし", Chk_Checked3);
+            chk_soj_10_00 = Chk(grd_soj, "chk_soj_10_00", "該当なし", Chk_Checked3);
+            grd_soj_10_01 = Box(grd_soj, "grd_soj_10_01", out grd_soj_10_01_border);
+            btn_soj_10_01 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_01", "1", Button_Click);
+            btn_soj_10_02 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_02", "2", Button_Click);
+            btn_soj_10_03 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_03", "3", Button_Click);
+            btn_soj_10_04 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_04", "4", Button_Click);
+            btn_soj_10_05 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_05", "5", Button_Click);
+            btn_soj_10_06 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_06", "6", Button_Click);
+            grd_soj_10_02 = Box(grd_soj, "grd_soj_10_02", out grd_soj_10_02_border);
+            btn_soj_10_10 = Sheet_View.Btn(this, grd_soj_10_02, "btn_soj_10_10", "10", Button_Click);
+            btn_soj_10_11 = Sheet_View.Btn(this, grd_soj_10_02, "btn_soj_10_11", "11", Button_Click);
+            btn_soj_10_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_50", "良", btn_50_51_Click);
+            btn_soj_10_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_51", "否", btn_50_51_Click);
+            cmb_soj_10_52 = Cmb52(grd_soj, "cmb_soj_10_52", 40);
+        }
+
+        private void Init_Sei()
+        {
+            grd_sei = Tab("tbi_0005", "scroll_0005", "grd_sei", "制動装置", out tbi_0005, out scroll_0005);
+
+            chk_sei_0002 = Chk(grd_sei, "chk_sei_0002", null, Chk_Checked3);
+            chk_sei_01_11 = Chk(grd_sei, "chk_sei_01_11", "異常なし", Chk_Checked3);
+            chk_sei_01_00 = Chk(grd_sei, "chk_sei_01_00", "該当なし", Chk_Checked3);
+            grd_sei_01_01 = Box(grd_sei, "grd_sei_01_01", out grd_sei_01_01_border);
+            btn_sei_01_01 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_01", "1", Button_Click);
+            btn_sei_01_02 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_02", "2", Button_Click);
+            btn_sei_01_03 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_03", "3", Button_Click);
+            txt_sei_01_01 = Txt(grd_sei_01_01, "txt_sei_01_01");
+            btn_sei_01_04 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_04", "4", Button_Click);
+            grd_sei_01_02 = Box(grd_sei, "grd_sei_01_02", out grd_sei_01_02_border);
+            btn_sei_01_05 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_05", "5", Button_Click);
+            btn_sei_01_06 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_06", "6", Button_Click);
+            btn_sei_01_07 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_07", "7", Button_Click);
+            btn_sei_01_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_50", "良", btn_50_51_Click);
+            btn_sei_01_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_51", "否", btn_50_51_Click);
+            cmb_sei_01_52 = Cmb52(grd_sei, "cmb_sei_01_52", 41);
+
+            chk_sei_02_11 = Chk(grd_sei, "chk_sei_02_11", "異常なし", Chk_Checked3);
+            chk_sei_02_00 = Chk(grd_sei, "chk_sei_02_00", "該当なし", Chk_Checked3);
+            grd_sei_02_01 = Box(grd_sei, "grd_sei_02_01", out grd_sei_02_01_border);
+            btn_sei_02_01 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_01", "1", Button_Click);
+            btn_sei_02_02 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_02", "2", Button_Click);
+            btn_sei_02_03 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_03", "3", Button_Click);
+            btn_sei_02_04 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_04", "4", Button_Click);
+            btn_sei_02_05 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_05", "5", Button_Click);
+            btn_sei_02_06 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_06", "6", Button_Click);
+            grd_sei_02_02 = Box(grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
+            btn_sei_02_07 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_07", "7", Button_Click);
+            btn_sei_02_08 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_08", "8", Button_Click);
+            btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", btn_50_51_Click);
+            btn_sei_02_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_51", "否", btn_50_51_Click);
+            cmb_sei_02_52 = Cmb52(grd_sei, "cmb_sei_02_52", 42);
+
+            chk_sei_03_11 = Chk(grd_sei, "chk_sei_03_11", "異常なし", Chk_Checked3);
+            chk_sei_03_00 = Chk(grd_sei, "chk_sei_03_00", "該当なし", Chk_Checked3);
+            grd_sei_03_01 = Box(grd_sei, "grd_sei_03_01", out grd_sei_03_01_border);
+            btn_sei_03_01_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_01_ksh", "1", Button_Click);
+            btn_sei_03_02_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_02_ksh", "2", Button_Click);
+            btn_sei_03_03_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_03_ksh", "3", Button_Click);
+            btn_sei_03_04 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_04", "4", Button_Click);
+            btn_sei_03_05 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_05", "5", Button_Click);
+            btn_sei_03_06 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_06", "6", Button_Click);
+            btn_sei_03_07 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_07", "7", Button_Click);
+            btn_sei_03_08 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_08", "8", Button_Click);
+            grd_sei_03_02 = Box(grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
+            btn_sei_03_09 = Sheet_View.Btn(this, grd_sei_03_02, "btn_sei_03_09", "9", Button_Click);
+            btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", btn_50_51_Click);
+            btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", btn_50_51_Click);
+            cmb_sei_03_52 = Cmb52(grd_sei, "cmb_sei_03_52", 43);
+
+            chk_sei_04_11 = Chk(grd_sei, "chk_sei_04_11", "異常なし", Chk_Checked3);
+            chk_sei_04_00 = Chk(grd_sei, "chk_sei_04_00", "該当なし", Chk_Checked3);
+            grd_sei_04_01 = Box(grd_sei, "grd_sei_04_01", out grd_sei_04_01_border);
+            btn_sei_04_01_ksh = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_01_ksh", "1", Button_Click);
+            btn_sei_04_02_ksh = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_02_ksh", "2", Button_Click);
+            btn_sei_04_03 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_03", "3", Button_Click);
+            btn_sei_04_04 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_04", "4", Button_Click);
+            btn_sei_04_05 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_05", "5", Button_Click);
+            btn_sei_04_06 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_06", "6", Button_Click);
+            btn_sei_04_07 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_07", "7", Button_Click);
+            btn_sei_04_08 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_08", "8", Button_Click);
+            btn_sei_04_09 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_09", "9", Button_Click);
+            grd_sei_04_02 = Box(grd_sei, "grd_sei_04_02", out grd_sei_04_02_border);
+            btn_sei_04_10 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_10", "10", Button_Click);
+            btn_sei_04_11 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_11", "11", Button_Click);
+            btn_sei_04_12 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_12", "12", Button_Click);
+            btn_sei_04_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_50", "良", btn_50_51_Click);
+            btn_sei_04_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_51", "否", btn_50_51_Click);
+            cmb_sei_04_52 = Cmb52(grd_sei, "cmb_sei_04_52", 44);
+
+            chk_sei_05_11 = Chk(grd_sei, "chk_sei_05_11", "異常なし", Chk_Checked3);
+            chk_sei_05_00 = Chk(grd_sei, "chk_sei_05_00", "該当なし", Chk_Checked3);
+            grd_sei_05_01 = Box(grd_sei, "grd_sei_05_01", out grd_sei_05_01_border);
+            img_sei_05_01 = Sheet_View.Put(this, grd_sei_05_01, "img_sei_05_01", new Image { Visibility = Visibility.Hidden });
+            chk_sei_05_01 = Chk(grd_sei_05_01, "chk_sei_05_01", null, grp_checked);
+            chk_sei_05_01.Tag = "btn_sei_05_01,btn_sei_05_02,btn_sei_05_03,btn_sei_05_04";
+            btn_sei_05_01 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_01", "1", Button_Click);
+            btn_sei_05_02 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_02", "2", Button_Click);
+            btn_sei_05_03 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_03", "3", Button_Click);
+            btn_sei_05_04 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_04", "4", Button_Click);
+            grd_sei_05_02 = Box(grd_sei, "grd_sei_05_02", out grd_sei_05_02_border);
+            btn_sei_05_06 = Sheet_View.Btn(this, grd_sei_05_02, "btn_sei_05_06", "6", Button_Click);
+            btn_sei_05_07 = Sheet_View.Btn(this, grd_sei_05_02, "btn_sei_05_07", "7", Button_Click);
+            btn_sei_05_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_50", "良", btn_50_51_Click);
+            btn_sei_05_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_51", "否", btn_50_51_Click);
+            cmb_sei_05_52 = Cmb52(grd_sei, "cmb_sei_05_52", 45);
+
+            chk_sei_06_11 = Chk(grd_sei, "chk_sei_06_11", "異常なし", Chk_Checked3);
+            chk_sei_06_00 = Chk(grd_sei, "chk_sei_06_00", "該当なし", Chk_Checked3);
+            grd_sei_06_01 = Box(grd_sei, "grd_sei_06_01", out grd_sei_06_01_border);
+            btn_sei_06_01 = Sheet_View.Btn(this, grd_sei_06_01, "btn_sei_06_01", "1", Button_Click);
+            btn_sei_06_02 = Sheet_View.Btn(this, grd_sei_06_01, "btn_sei_06_02", "2", Button_Click);
+            btn_sei_06_03 = Sheet_View.Btn(this, grd_sei_06_01, "btn_sei_06_03", "3", Button_Click);
+            grd_sei_06_02 = Box(grd_sei, "grd_sei_06_02", out grd_sei_06_02_border);
+            btn_sei_06_04 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_04", "4", Button_Click);
+            btn_sei_06_05 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_05", "5", Button_Click);
+            btn_sei_06_06 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_06", "6", Button_Click);
+            btn_sei_06_07 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_07", "7", Button_Click);
+            btn_sei_06_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_06_50", "良", btn_50_51_Click);
+            btn_sei_06_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_06_51", "否", btn_50_51_Click);
+            cmb_sei_06_52 = Cmb52(grd_sei, "cmb_sei_06_52", 46);
+
+            chk_sei_07_11 = Chk(grd_sei, "chk_sei_07_11", "異常なし", Chk_Checked3);
+            chk_sei_07_00 = Chk(grd_sei, "chk_sei_07_00", "該当なし", Chk_Checked3);
+            grd_sei_07_01 = Box(grd_sei, "grd_sei_07_01", out grd_sei_07_01_border);
+            btn_sei_07_01 = Sheet_View.Btn(this, grd_sei_07_01, "btn_sei_07_01", "1", Button_Click);
+            btn_sei_07_02 = Sheet_View.Btn(this, grd_sei_07_01, "btn_sei_07_02", "2", Button_Click);
+            btn_sei_07_03 = Sheet_View.Btn(this, grd_sei_07_01, "btn_sei_07_03", "3", Button_Click);
+            grd_sei_07_02 = Box(grd_sei, "grd_sei_07_02", out grd_sei_07_02_border);
+            btn_sei_07_04 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_04", "4", Button_Click);
+            btn_sei_07_05 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_05", "5", Button_Click);
+            btn_sei_07_06 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_06", "6", Button_Click);
+            btn_sei_07_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_07_50", "良", btn_50_51_Click);
+            btn_sei_07_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_07_51", "否", btn_50_51_Click);
+            cmb_sei_07_52 = Cmb52(grd_sei, "cmb_sei_07_52", 47);
+
+            chk_sei_08_11 = Chk(grd_sei, "chk_sei_08_11", "異常なし", Chk_Checked3);
+            chk_sei_08_00 = Chk(grd_sei, "chk_sei_08_00", "該当なし", Chk_Checked3);
+            grd_sei_08_01 = Box(grd_sei, "grd_sei_08_01", out grd_sei_08_01_border);
+            btn_sei_08_01_ksh = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_01_ksh", "1", Button_Click);
+            btn_sei_08_02_ksh = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_02_ksh", "2", Button_Click);
+            btn_sei_08_03 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_03", "3", Button_Click);
+            img_sei_08_01 = Sheet_View.Put(this, grd_sei_08_01, "img_sei_08_01", new Image { Visibility = Visibility.Hidden });
+            chk_sei_08_01 = Chk(grd_sei_08_01, "chk_sei_08_01", null, grp_checked);
+            chk_sei_08_01.Tag = "btn_sei_08_04,btn_sei_08_05,btn_sei_08_06";
+            btn_sei_08_04 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_04", "4", Button_Click);
+            btn_sei_08_05 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_05", "5", Button_Click);
+            btn_sei_08_06 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_06", "6", Button_Click);
+            img_sei_08_02 = Sheet_View.Put(this, grd_sei_08_01, "img_sei_08_02", new Image { Visibility = Visibility.Hidden });
+            chk_sei_08_02 = Chk(grd_sei_08_01, "chk_sei_08_02", null, grp_checked);
+            chk_sei_08_02.Tag = "btn_sei_08_07,btn_sei_08_08";
+            btn_sei_08_07 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_07", "7", Button_Click);
+            btn_sei_08_08 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_08", "8", Button_Click);
+            img_sei_08_03 = Sheet_View.Put(this, grd_sei_08_01, "img_sei_08_03", new Image { Visibility = Visibility.Hidden });
+            chk_sei_08_03 = Chk(grd_sei_08_01, "chk_sei_08_03", null, grp_checked);
+            chk_sei_08_03.Tag = "btn_sei_08_09,btn_sei_08_10,btn_sei_08_11";
+            btn_sei_08_09 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_09", "9", Button_Click);
+            btn_sei_08_10 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_10", "10", Button_Click);
+            btn_sei_08_11 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_11", "11", Button_Click);
+            grd_sei_08_02 = Box(grd_sei, "grd_sei_08_02", out grd_sei_08_02_border);
+            btn_sei_08_12 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_12", "12", Button_Click);
+            btn_sei_08_13 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_13", "13", Button_Click);
+            btn_sei_08_14 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_14", "14", Button_Click);
+            btn_sei_08_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_08_50", "良", btn_50_51_Click);
+            btn_sei_08_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_08_51", "否", btn_50_51_Click);
+            cmb_sei_08_52 = Cmb52(grd_sei, "cmb_sei_08_52", 48);
+
+            chk_sei_09_11 = Chk(grd_sei, "chk_sei_09_11", "異常なし", Chk_Checked3);
+            chk_sei_09_00 = Chk(grd_sei, "chk_sei_09_00", "該当なし", Chk_Checked3);
+            grd_sei_09_01 = Box(grd_sei, "grd_sei_09_01", out grd_sei_09_01_border);
+            btn_sei_09_01 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_01", "1", Button_Click);
+            btn_sei_09_02 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_02", "2", Button_Click);
+            btn_sei_09_03 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_03", "3", Button_Click);
+            btn_sei_09_04 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_04", "4", Button_Click);
+            grd_sei_09_02 = Box(grd_sei, "grd_sei_09_02", out grd_sei_09_02_border);
+            btn_sei_09_05 = Sheet_View.Btn(this, grd_sei_09_02, "btn_sei_09_05", "5", Button_Click);
+            btn_sei_09_06 = Sheet_View.Btn(this, grd_sei_09_02, "btn_sei_09_06", "6", Button_Click);
+            btn_sei_09_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_50", "良", btn_50_51_Click);
+            btn_sei_09_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_51", "否", btn_50_51_Click);
+            cmb_sei_09_52 = Cmb52(grd_sei, "cmb_sei_09_52", 49);
+
+            chk_sei_10_11 = Chk(grd_sei, "chk_sei_10_11", "異常なし", Chk_Checked3);
+            chk_sei_10_00 = Chk(grd_sei, "chk_sei_10_00", "該当なし", Chk_Checked3);
+            grd_sei_10_01 = Box(grd_sei, "grd_sei_10_01", out grd_sei_10_01_border);
+            btn_sei_10_01_ksh = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_01_ksh", "1", Button_Click);
+            btn_sei_10_02_ksh = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_02_ksh", "2", Button_Click);
+            img_sei_10_01 = Sheet_View.Put(this, grd_sei_10_01, "img_sei_10_01", new Image { Visibility = Visibility.Hidden });
+            chk_sei_10_01 = Chk(grd_sei_10_01, "chk_sei_10_01", null, grp_checked);
+            chk_sei_10_01.Tag = "btn_sei_10_03";
+            btn_sei_10_03 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_03", "3", Button_Click);
+            img_sei_10_02 = Sheet_View.Put(this, grd_sei_10_01, "img_sei_10_02", new Image { Visibility = Visibility.Hidden });
+            chk_sei_10_02 = Chk(grd_sei_10_01, "chk_sei_10_02", null, grp_checked);
+            chk_sei_10_02.Tag = "btn_sei_10_04,btn_sei_10_05,btn_sei_10_06";
+            btn_sei_10_04 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_04", "4", Button_Click);
+            btn_sei_10_05 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_05", "5", Button_Click);
+            btn_sei_10_06 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_06", "6", Button_Click);
+            grd_sei_10_02 = Box(grd_sei, "grd_sei_10_02", out grd_sei_10_02_border);
+            btn_sei_10_07 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_07", "7", Button_Click);
+            btn_sei_10_08 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_08", "8", Button_Click);
+            btn_sei_10_09 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_09", "9", Button_Click);
+            btn_sei_10_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_10_50", "良", btn_50_51_Click);
+            btn_sei_10_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_10_51", "否", btn_50_51_Click);
+            cmb_sei_10_52 = Cmb52(grd_sei, "cmb_sei_10_52", 50);
+
+            chk_sei_11_11 = Chk(grd_sei, "chk_sei_11_11", "異常なし", Chk_Checked3);
+            chk_sei_11_00 = Chk(grd_sei, "chk_sei_11_00", "該当なし", Chk_Checked3);
+            grd_sei_11_01 = Box(grd_sei, "grd_sei_11_01", out grd_sei_11_01_border);
+            btn_sei_11_01_ksh = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_01_ksh", "1", Button_Click);
+            btn_sei_11_02_ksh = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_02_ksh", "2", Button_Click);
+            btn_sei_11_03 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_03", "3", Button_Click);
+            btn_sei_11_04 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_04", "4", Button_Click);
+            img_sei_11_01 = Sheet_View.Put(this, grd_sei_11_01, "img_sei_11_01", new Image { Visibility = Visibility.Hidden });
+            chk_sei_11_01 = Chk(grd_sei_11_01, "chk_sei_11_01", null, grp_checked);
+            chk_sei_11_01.Tag = "btn_sei_11_05,btn_sei_11_06,btn_sei_11_07";
+            btn_sei_11_05 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_05", "5", Button_Click);
+            btn_sei_11_06 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_06", "6", Button_Click);
+            btn_sei_11_07 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_07", "7", Button_Click);
+            img_sei_11_02 = Sheet_View.Put(this, grd_sei_11_01, "img_sei_11_02", new Image { Visibility = Visibility.Hidden });
+            chk_sei_11_02 = Chk(grd_sei_11_01, "chk_sei_11_02", null, grp_checked);
+            chk_sei_11_02.Tag = "btn_sei_11_08,btn_sei_11_09,btn_sei_11_10";
+            btn_sei_11_08 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_08", "8", Button_Click);
+            btn_sei_11_09 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_09", "9", Button_Click);
+            btn_sei_11_10 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_10", "10", Button_Click);
+            grd_sei_11_02 = Box(grd_sei, "grd_sei_11_02", out grd_sei_11_02_border);
+            btn_sei_11_11 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_11", "11", Button_Click);
+            btn_sei_11_12 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_12", "12", Button_Click);
+            btn_sei_11_13 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_13", "13", Button_Click);
+            btn_sei_11_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_11_50", "良", btn_50_51_Click);
+            btn_sei_11_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_11_51", "否", btn_50_51_Click);
+            cmb_sei_11_52 = Cmb52(grd_sei, "cmb_sei_11_52", 51);
+
+            chk_sei_12_11 = Chk(grd_sei, "chk_sei_12_11", "異常なし", Chk_Checked3);
+            chk_sei_12_00 = Chk(grd_sei, "chk_sei_12_00", "該当なし", Chk_Checked3);
+            grd_sei_12_01 = Box(grd_sei, "grd_sei_12_01", out grd_sei_12_01_border);
+            btn_sei_12_01_ksh = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_01_ksh", "1", Button_Click);
+            btn_sei_12_02_ksh = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_02_ksh", "2", Button_Click);
+            btn_sei_12_05 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_05", "5", Button_Click);
+            img_sei_12_01 = Sheet_View.Put(this, grd_sei_12_01, "img_sei_12_01", new Image { Visibility = Visibility.Hidden });
+            chk_sei_12_01 = Chk(grd_sei_12_01, "chk_sei_12_01", null, grp_checked);
+            chk_sei_12_01.Tag = "btn_sei_12_06,btn_sei_12_07,btn_sei_12_08,btn_sei_12_09,btn_sei_12_10,btn_sei_12_11";
+            chk_sei_12_01.Checked += chk_sei_12_01_Checked;
+            btn_sei_12_06 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_06", "6", Button_Click);
+            btn_sei_12_07 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_07", "7", Button_Click);
+            btn_sei_12_08 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_08", "8", Button_Click);
+            btn_sei_12_09 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_09", "9", Button_Click);
+            btn_sei_12_10 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_10", "10", Button_Click);
+            btn_sei_12_11 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_11", "11", Button_Click);
+            grd_sei_12_02 = Box(grd_sei, "grd_sei_12_02", out grd_sei_12_02_border);
+            btn_sei_12_12 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_12", "12", Button_Click);
+            btn_sei_12_13 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_13", "13", Button_Click);
+            btn_sei_12_14 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_14", "14", Button_Click);
+            btn_sei_12_15 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_15", "15", Button_Click);
+            btn_sei_12_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_12_50", "良", btn_50_51_Click);
+            btn_sei_12_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_12_51", "否", btn_50_51_Click);
+            cmb_sei_12_52 = Cmb52(grd_sei, "cmb_sei_12_52", 52);
+
+            chk_sei_13_11 = Chk(grd_sei, "chk_sei_13_11", "異常なし", Chk_Checked3);
+            chk_sei_13_00 = Chk(grd_sei, "chk_sei_13_00", "該当なし", Chk_Checked3);
+            grd_sei_13_01 = Box(grd_sei, "grd_sei_13_01", out grd_sei_13_01_border);
+            btn_sei_13_01_ksh = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_01_ksh", "1", Button_Click);
+            btn_sei_13_02_ksh = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_02_ksh", "2", Button_Click);
+            img_sei_13_01 = Sheet_View.Put(this, grd_sei_13_01, "img_sei_13_01", new Image { Visibility = Visibility.Hidden });
+            chk_sei_13_01 = Chk(grd_sei_13_01, "chk_sei_13_01", null, grp_checked);
+            chk_sei_13_01.Tag = "btn_sei_13_05";
+            btn_sei_13_05 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_05", "5", Button_Click);
+            img_sei_13_02 = Sheet_View.Put(this, grd_sei_13_01, "img_sei_13_02", new Image { Visibility = Visibility.Hidden });
+            chk_sei_13_02 = Chk(grd_sei_13_01, "chk_sei_13_02", null, grp_checked);
+            chk_sei_13_02.Tag = "btn_sei_13_06,btn_sei_13_07,btn_sei_13_08,btn_sei_13_09,btn_sei_13_10";
+            btn_sei_13_06 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_06", "6", Button_Click);
+            btn_sei_13_07 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_07", "7", Button_Click);
+            btn_sei_13_08 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_08", "8", Button_Click);
+            btn_sei_13_09 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_09", "9", Button_Click);
+            btn_sei_13_10 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_10", "10", Button_Click);
+            grd_sei_13_02 = Box(grd_sei, "grd_sei_13_02", out grd_sei_13_02_border);
+            btn_sei_13_11 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_11", "11", Button_Click);
+            btn_sei_13_12 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_12", "12", Button_Click);
+            btn_sei_13_13 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_13", "13", Button_Click);
+            btn_sei_13_14 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_14", "14", Button_Click);
+            btn_sei_13_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_13_50", "良", btn_50_51_Click);
+            btn_sei_13_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_13_51", "否", btn_50_51_Click);
+            cmb_sei_13_52 = Cmb52(grd_sei, "cmb_sei_13_52", 53);
+        }
+
+        private void Init_Mov()
+        {
+            grd_mov = Tab("tbi_0006", "scroll_0006", "grd_mov", "作動装置", out tbi_0006, out scroll_0006);
+
+            chk_mov_01_11 = Chk(grd_mov, "chk_mov_01_11", "異常なし", Chk_Checked3);
+            chk_mov_01_00 = Chk(grd_mov, "chk_mov_01_00", "該当なし", Chk_Checked3);
+            grd_mov_01_01 = Box(grd_mov, "grd_mov_01_01", out grd_mov_01_01_border);
+            btn_mov_01_01 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_01", "1", Button_Click);
+            btn_mov_01_02 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_02", "2", Button_Click);
+            btn_mov_01_03 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_03", "3", Button_Click);
+            btn_mov_01_04 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_04", "4", Button_Click);
+            grd_mov_01_02 = Box(grd_mov, "grd_mov_01_02", out grd_mov_01_02_border);
+            btn_mov_01_05 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_05", "5", Button_Click);
+            btn_mov_01_06 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_06", "6", Button_Click);
+            btn_mov_01_07 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_07", "7", Button_Click);
+            btn_mov_01_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_50", "良", btn_50_51_Click);
+            btn_mov_01_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_51", "否", btn_50_51_Click);
+            cmb_mov_01_52 = Cmb52(grd_mov, "cmb_mov_01_52", 54);
+
+            chk_mov_02_11 = Chk(grd_mov, "chk_mov_02_11", "異常なし", Chk_Checked3);
+            chk_mov_02_00 = Chk(grd_mov, "chk_mov_02_00", "該当なし", Chk_Checked3);
+            grd_mov_02_01 = Box(grd_mov, "grd_mov_02_01", out grd_mov_02_01_border);
+            btn_mov_02_01 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_01", "1", Button_Click);
+            btn_mov_02_02 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_02", "2", Button_Click);
+            btn_mov_02_03 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_03", "3", Button_Click);
+            grd_mov_02_02 = Box(grd_mov, "grd_mov_02_02", out grd_mov_02_02_border);
+            btn_mov_02_06 = Sheet_View.Btn(this, grd_mov_02_02, "btn_mov_02_06", "6", Button_Click);
+            btn_mov_02_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_50", "良", btn_50_51_Click);
+            btn_mov_02_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_51", "否", btn_50_51_Click);
+            cmb_mov_02_52 = Cmb52(grd_mov, "cmb_mov_02_52", 55);
+
+            chk_mov_03_11 = Chk(grd_mov, "chk_mov_03_11", "異常なし", Chk_Checked3);
+            chk_mov_03_00 = Chk(grd_mov, "chk_mov_03_00", "該当なし", Chk_Checked3);
+            grd_mov_03_01 = Box(grd_mov, "grd_mov_03_01", out grd_mov_03_01_border);
+            btn_mov_03_01 = Sheet_View.Btn(this, grd_mov_03_01, "btn_mov_03_01", "1", Button_Click);
+            grd_mov_03_02 = Box(grd_mov, "grd_mov_03_02", out grd_mov_03_02_border);
+            btn_mov_03_06 = Sheet_View.Btn(this, grd_mov_03_02, "btn_mov_03_06", "6", Button_Click);
+            btn_mov_03_07 = Sheet_View.Btn(this, grd_mov_03_02, "btn_mov_03_07", "7", Button_Click);
+            btn_mov_03_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_50", "良", btn_50_51_Click);
+            btn_mov_03_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_51", "否", btn_50_51_Click);
+            cmb_mov_03_52 = Cmb52(grd_mov, "cmb_mov_03_52", 56);
+
+            chk_mov_04_11 = Chk(grd_mov, "chk_mov_04_11", "異常なし", Chk_Checked3);
+            chk_mov_04_00 = Chk(grd_mov, "chk_mov_04_00", "該当なし", Chk_Checked3);
+            grd_mov_04_01 = Box(grd_mov, "grd_mov_04_01", out grd_mov_04_01_border);
+            btn_mov_04_01_ksh = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_01_ksh", "1", Button_Click);
+            btn_mov_04_02_ksh = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_02_ksh", "2", Button_Click);
+            btn_mov_04_03 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_03", "3", Button_Click);
+            btn_mov_04_04 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_04", "4", Button_Click);
+            btn_mov_04_05 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_05", "5", Button_Click);
+            btn_mov_04_06 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_06", "6", Button_Click);
+            btn_mov_04_07 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_07", "7", Button_Click);
+            btn_mov_04_08 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_08", "8", Button_Click);
+            grd_mov_04_02 = Box(grd_mov, "grd_mov_04_02", out grd_mov_04_02_border);
+            btn_mov_04_09 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_09", "9", Button_Click);
+            btn_mov_04_10 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_10", "10", Button_Click);
+            btn_mov_04_11 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_11", "11", Button_Click);
+            btn_mov_04_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_04_50", "良", btn_50_51_Click);
+            btn_mov_04_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_04_51", "否", btn_50_51_Click);
+            cmb_mov_04_52 = Cmb52(grd_mov, "cmb_mov_04_52", 57);
+        }
+
+        private void Init_Yua()
+        {
+            grd_yua = Tab("tbi_0007", "scroll_0007", "grd_yua", "油圧装置", out tbi_0007, out scroll_0007);
+
+            chk_yua_01_11 = Chk(grd_yua, "chk_yua_01_11", "異常なし", Chk_Checked3);
+            chk_yua_01_00 = Chk(grd_yua, "chk_yua_01_00", "該当なし", Chk_Checked3);
+            grd_yua_01_01 = Box(grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
+            img_yua_01_01 = Sheet_View.Put(this, grd_yua_01_01, "img_yua_01_01", new Image { Visibility = Visibility.Hidden });
+            chk_yua_01_01 = Chk(grd_yua_01_01, "chk_yua_01_01", null, grp_checked);
+            chk_yua_01_01.Tag = "btn_yua_01_01,btn_yua_01_02,btn_yua_01_03,btn_yua_01_04,btn_yua_01_05,btn_yua_01_06";
+            btn_yua_01_01 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_01", "1", Button_Click);
+            btn_yua_01_02 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_02", "2", Button_Click);
+            btn_yua_01_03 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_03", "3", Button_Click);
+            btn_yua_01_04 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_04", "4", Button_Click);
+            btn_yua_01_05 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_05", "5", Button_Click);
+            btn_yua_01_06 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_06", "6", Button_Click);
+            grd_yua_01_02 = Box(grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
+            btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "7", Button_Click);
+            btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "8", Button_Click);
+            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", btn_50_51_Click);
+            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "否", btn_50_51_Click);
+            cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 58);
+
+            chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", "異常なし", Chk_Checked3);
+            chk_yua_02_00 = Chk(grd_yua, "chk_yua_02_00", "該当なし", Chk_Checked3);
+            grd_yua_02_01 = Box(grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
+            img_yua_02_01 = Sheet_View.Put(this, grd_yua_02_01, "img_yua_02_01", new Image { Visibility = Visibility.Hidden });
+            chk_yua_02_01 = Chk(grd_yua_02_01, "chk_yua_02_01", null, grp_checked);
+            chk_yua_02_01.Tag = "btn_yua_02_01,btn_yua_02_02,btn_yua_02_03";
+            btn_yua_02_01 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_01", "1", Button_Click);
+            btn_yua_02_02 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_02", "2", Button_Click);
+            btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "3", Button_Click);
+            grd_yua_02_02 = Box(grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
+            btn_yua_02_11 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_11", "11", Button_Click);
+            btn_yua_02_12 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_12", "12", Button_Click);
+            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", btn_50_51_Click);
+            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "否", btn_50_51_Click);
+            cmb_yua_02_52 = Cmb52(grd_yua, "cmb_yua_02_52", 59);
+
+            chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", "異常なし", Chk_Checked3);
+            chk_yua_03_00 = Chk(grd_yua, "chk_yua_03_00", "該当なし", Chk_Checked3);
+            grd_yua_03_01 = Box(grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
+            btn_yua_03_01_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_01_ksh", "1", Button_Click);
+            btn_yua_03_02_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_02_ksh", "2", Button_Click);
+            btn_yua_03_03_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_03_ksh", "3", Button_Click);
+            btn_yua_03_04 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_04", "4", Button_Click);
+            btn_yua_03_05 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_05", "5", Button_Click);
+            btn_yua_03_06 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_06", "6", Button_Click);
+            btn_yua_03_07 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_07", "7", Button_Click);
+            btn_yua_03_08 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_08", "8", Button_Click);
+            btn_yua_03_09 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_09", "9", Button_Click);
+            btn_yua_03_10 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_10", "10", Button_Click);
+            grd_yua_03_02 = Box(grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
+            btn_yua_03_11 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_11", "11", Button_Click);
+            btn_yua_03_12 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_12", "12", Button_Click);
+            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", btn_50_51_Click);
+            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "否", btn_50_51_Click);
+            cmb_yua_03_52 = Cmb52(grd_yua, "cmb_yua_03_52", 60);
+
+            chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", "異常なし", Chk_Checked3);
+            chk_yua_04_00 = Chk(grd_yua, "chk_yua_04_00", "該当なし", Chk_Checked3);
+            grd_yua_04_01 = Box(grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
+            btn_yua_04_01 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_01", "1", Button_Click);
+            btn_yua_04_02 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_02", "2", Button_Click);
+            btn_yua_04_03 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_03", "3", Button_Click);
+            btn_yua_04_04 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_04", "4", Button_Click);
+            img_yua_04_01 = Sheet_View.Put(this, grd_yua_04_01, "img_yua_04_01", new Image { Visibility = Visibility.Hidden });
+            chk_yua_04_01 = Chk(grd_yua_04_01, "chk_yua_04_01", null, grp_checked);
+            chk_yua_04_01.Tag = "btn_yua_04_05,btn_yua_04_06";
+            btn_yua_04_05 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_05", "5", Button_Click);
+            btn_yua_04_06 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_06", "6", Button_Click);
+            grd_yua_04_02 = Box(grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
+            btn_yua_04_07 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_07", "7", Button_Click);
+            btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "8", Button_Click);
+            btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "9", Button_Click);
+            btn_yua_04_10 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_10", "10", Button_Click);
+            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "良", btn_50_51_Click);
+            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "否", btn_50_51_Click);
+            cmb_yua_04_52 = Cmb52(grd_yua, "cmb_yua_04_52", 61);
+
+            chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", "異常なし", Chk_Checked3);
+            chk_yua_05_00 = Chk(grd_yua, "chk_yua_05_00", "該当なし", Chk_Checked3);
+            grd_yua_05_01 = Box(grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
+            btn_yua_05_01 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_01", "1", Button_Click);
+            btn_yua_05_02 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_02", "2", Button_Click);
+            btn_yua_05_03 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_03", "3", Button_Click);
+            btn_yua_05_04 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_04", "4", Button_Click);
+            grd_yua_05_02 = Box(grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
+            btn_yua_05_07 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_07", "7", Button_Click);
+            btn_yua_05_08 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_08", "8", Button_Click);
+            btn_yua_05_09 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_09", "9", Button_Click);
+            btn_yua_05_10 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_10", "10", Button_Click);
+            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "良", btn_50_51_Click);
+            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "否", btn_50_51_Click);
+            cmb_yua_05_52 = Cmb52(grd_yua, "cmb_yua_05_52", 62);
+
+            chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", "異常なし", Chk_Checked3);
+            chk_yua_06_00 = Chk(grd_yua, "chk_yua_06_00", "該当なし", Chk_Checked3);
+            grd_yua_06_01 = Box(grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
+            btn_yua_06_01 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_01", "1", Button_Click);
+            btn_yua_06_02 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_02", "2", Button_Click);
+            btn_yua_06_03 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_03", "3", Button_Click);
+            btn_yua_06_04 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_04", "4", Button_Click);
+            btn_yua_06_05 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_05", "5", Button_Click);
+            btn_yua_06_06 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_06", "6", Button_Click);
+            btn_yua_06_07 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_07", "7", Button_Click);
+            grd_yua_06_02 = Box(grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
+            btn_yua_06_09 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_09", "9", Button_Click);
+            btn_yua_06_10 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_10", "10", Button_Click);
+            btn_yua_06_11 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_11", "11", Button_Click);
+            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "良", btn_50_51_Click);
+            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "否", btn_50_51_Click);
+            cmb_yua_06_52 = Cmb52(grd_yua, "cmb_yua_06_52", 63);
+
+            chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", "異常なし", Chk_Checked3);
+            chk_yua_07_00 = Chk(grd_yua, "chk_yua_07_00", "該当なし", Chk_Checked3);
+            grd_yua_07_01 = Box(grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
+            btn_yua_07_01_ksh = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_01_ksh", "1", Button_Click);
+            btn_yua_07_02_ksh = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_02_ksh", "2", Button_Click);
+            btn_yua_07_03 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_03", "3", Button_Click);
+            btn_yua_07_04 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_04", "4", Button_Click);
+            btn_yua_07_05 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_05", "5", Button_Click);
+            grd_yua_07_02 = Box(grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
+            btn_yua_07_06 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_06", "6", Button_Click);
+            btn_yua_07_07 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_07", "7", Button_Click);
+            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "良", btn_50_51_Click);
+            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "否", btn_50_51_Click);
+            cmb_yua_07_52 = Cmb52(grd_yua, "cmb_yua_07_52", 64);
+
+            chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", "異常なし", Chk_Checked3);
+            chk_yua_08_00 = Chk(grd_yua, "chk_yua_08_00", "該当なし", Chk_Checked3);
+            grd_yua_08_01 = Box(grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
+            btn_yua_08_01_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_01_ksh", "1", Button_Click);
+            btn_yua_08_02_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_02_ksh", "2", Button_Click);
+            btn_yua_08_03_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_03_ksh", "3", Button_Click);
+            btn_yua_08_04_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_04_ksh", "4", Button_Click);
+            btn_yua_08_05_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_05_ksh", "5", Button_Click);
+            btn_yua_08_06 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_06", "6", Button_Click);
+            btn_yua_08_07 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_07", "7", Button_Click);
+            btn_yua_08_08 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_08", "8", Button_Click);
+            btn_yua_08_09 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_09", "9", Button_Click);
+            btn_yua_08_10 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_10", "10", Button_Click);
+            grd_yua_08_02 = Box(grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
+            btn_yua_08_11 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_11", "11", Button_Click);
+            btn_yua_08_12 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_12", "12", Button_Click);
+            btn_yua_08_13 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_13", "13", Button_Click);
+            btn_yua_08_14 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_14", "14", Button_Click);
+            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "良", btn_50_51_Click);
+            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "否", btn_50_51_Click);
+            cmb_yua_08_52 = Cmb52(grd_yua, "cmb_yua_08_52", 65);
+
+            chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", "異常なし", Chk_Checked3);
+            chk_yua_09_00 = Chk(grd_yua, "chk_yua_09_00", "該当なし", Chk_Checked3);
+            grd_yua_09_01 = Box(grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
+            btn_yua_09_01 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_01", "1", Button_Click);
+            btn_yua_09_02 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_02", "2", Button_Click);
+            grd_yua_09_02 = Box(grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
+            btn_yua_09_03 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_03", "3", Button_Click);
+            btn_yua_09_04 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_04", "4", Button_Click);
+            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "良", btn_50_51_Click);
+            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "否", btn_50_51_Click);
+            cmb_yua_09_52 = Cmb52(grd_yua, "cmb_yua_09_52", 66);
+        }
+
+        private void Init_Ssa()
+        {
+            grd_ssa = Tab("tbi_0008", "scroll_0008", "grd_ssa", "操作", out tbi_0008, out scroll_0008);
+
+            chk_ssa_01_11 = Chk(grd_ssa, "chk_ssa_01_11", "異常なし", Chk_Checked3);
+            chk_ssa_01_00 = Chk(grd_ssa, "chk_ssa_01_00", "該当なし", Chk_Checked3);
+            grd_ssa_01_01 = Box(grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
+            btn_ssa_01_01 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_01", "1", Button_Click);
+            btn_ssa_01_02 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_02", "2", Button_Click);
+            img_ssa_01_01 = Sheet_View.Put(this, grd_ssa_01_01, "img_ssa_01_01", new Image { Visibility = Visibility.Hidden });
+            grd_ssa_01_02 = Box(grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
+            btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "3", Button_Click);
+            btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "4", Button_Click);
+            btn_ssa_01_05 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_05", "5", Button_Click);
+            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "良", btn_50_51_Click);
+            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "否", btn_50_51_Click);
+            cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 67);
+
+            grd_ssa_00_01 = Box(grd_ssa, "grd_ssa_00_01", out grd_ssa_00_01_border);
+            txt_ssa_00_01 = Txt(grd_ssa_00_01, "txt_ssa_00_01");
+            txt_ssa_00_02 = Txt(grd_ssa_00_01, "txt_ssa_00_02");
+            grd_ssa_00_02 = Box(grd_ssa, "grd_ssa_00_02", out grd_ssa_00_02_border);
+            txt_ssa_00_03 = Txt(grd_ssa_00_02, "txt_ssa_00_03");
+            btn_ssa_00_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_00_50", "良", btn_50_51_Click);
+            btn_ssa_00_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_00_51", "否", btn_50_51_Click);
+            cmb_ssa_00_52 = Cmb52(grd_ssa, "cmb_ssa_00_52", 68);
+        }
+
+        private void Init_Anz()
+        {
+            grd_anz = Tab("tbi_0009", "scroll_0009", "grd_anz", "安全装置・車体関係等", out tbi_0009, out scroll_0009);
+
+            chk_anz_01_11 = Chk(grd_anz, "chk_anz_01_11", "異常なし", Chk_Checked3);
+            chk_anz_01_00 = Chk(grd_anz, "chk_anz_01_00", "該当なし", Chk_Checked3);
+            grd_anz_01_01 = Box(grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
+            btn_anz_01_01_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_01_ksh", "1", Button_Click);
+            btn_anz_01_02_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_02_ksh", "2", Button_Click);
+            btn_anz_01_03 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_03", "3", Button_Click);
+            btn_anz_01_04 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_04", "4", Button_Click);
+            btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "5", Button_Click);
+            grd_anz_01_02 = Box(grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
+            btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_06", "6", Button_Click);
+            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", btn_50_51_Click);
+            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", btn_50_51_Click);
+            cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 69);
+
+            chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", "異常なし", Chk_Checked3);
+            chk_anz_02_00 = Chk(grd_anz, "chk_anz_02_00", "該当なし", Chk_Checked3);
+            grd_anz_02_01 = Box(grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
+            btn_anz_02_01_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_01_ksh", "1", Button_Click);
+            btn_anz_02_02_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_02_ksh", "2", Button_Click);
+            btn_anz_02_03 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_03", "3", Button_Click);
+            btn_anz_02_04 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_04", "4", Button_Click);
+            btn_anz_02_05 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_05", "5", Button_Click);
+            btn_anz_02_06 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_06", "6", Button_Click);
+            btn_anz_02_07 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_07", "7", Button_Click);
+            btn_anz_02_08 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_08", "8", Button_Click);
+            btn_anz_02_09 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_09", "9", Button_Click);
+            btn_anz_02_10 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_10", "10", Button_Click);
+            btn_anz_02_11 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_11", "11", Button_Click);
+            grd_anz_02_02 = Box(grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
+            btn_anz_02_12 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_12", "12", Button_Click);
+            btn_anz_02_13 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_13", "13", Button_Click);
+            btn_anz_02_14 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_14", "14", Button_Click);
+            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "良", btn_50_51_Click);
+            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "否", btn_50_51_Click);
+            cmb_anz_02_52 = Cmb52(grd_anz, "cmb_anz_02_52", 70);
+
+            chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", "異常なし", Chk_Checked3);
+            chk_anz_03_00 = Chk(grd_anz, "chk_anz_03_00", "該当なし", Chk_Checked3);
+            grd_anz_03_01 = Box(grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
+            btn_anz_03_01_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_01_ksh", "1", Button_Click);
+            btn_anz_03_02_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_02_ksh", "2", Button_Click);
+            btn_anz_03_03_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_03_ksh", "3", Button_Click);
+            btn_anz_03_04 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_04", "4", Button_Click);
+            btn_anz_03_05 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_05", "5", Button_Click);
+            btn_anz_03_06 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_06", "6", Button_Click);
+            grd_anz_03_02 = Box(grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
+            btn_anz_03_07 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_07", "7", Button_Click);
+            btn_anz_03_08 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_08", "8", Button_Click);
+            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", btn_50_51_Click);
+            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "否", btn_50_51_Click);
+            cmb_anz_03_52 = Cmb52(grd_anz, "cmb_anz_03_52", 71);
+
+            chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", "異常なし", Chk_Checked3);
+            chk_anz_04_00 = Chk(grd_anz, "chk_anz_04_00", "該当なし", Chk_Checked3);
+            grd_anz_04_01 = Box(grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
+            btn_anz_04_01 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_01", "1", Button_Click);
+            btn_anz_04_02 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_02", "2", Button_Click);
+            btn_anz_04_03 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_03", "3", Button_Click);
+            btn_anz_04_04 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_04", "4", Button_Click);
+            grd_anz_04_02 = Box(grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
+            btn_anz_04_07 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_07", "7", Button_Click);
+            btn_anz_04_08 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_08", "8", Button_Click);
+            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", btn_50_51_Click);
+            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "否", btn_50_51_Click);
+            cmb_anz_04_52 = Cmb52(grd_anz, "cmb_anz_04_52", 72);
+
+            chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", "異常なし", Chk_Checked3);
+            chk_anz_05_00 = Chk(grd_anz, "chk_anz_05_00", "該当なし", Chk_Checked3);
+            grd_anz_05_01 = Box(grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
+            btn_anz_05_01_ksh = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_01_ksh", "1", Button_Click);
+            btn_anz_05_02_ksh = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_02_ksh", "2", Button_Click);
+            btn_anz_05_03 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_03", "3", Button_Click);
+            btn_anz_05_04 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_04", "4", Button_Click);
+            btn_anz_05_05 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_05", "5", Button_Click);
+            btn_anz_05_06 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_06", "6", Button_Click);
+            grd_anz_05_02 = Box(grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
+            btn_anz_05_07 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_07", "7", Button_Click);
+            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", btn_50_51_Click);
+            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", btn_50_51_Click);
+            cmb_anz_05_52 = Cmb52(grd_anz, "cmb_anz_05_52", 73);
+
+            chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", "異常なし", Chk_Checked3);
+            chk_anz_06_00 = Chk(grd_anz, "chk_anz_06_00", "該当なし", Chk_Checked3);
+            grd_anz_06_01 = Box(grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
+            btn_anz_06_01 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_01", "1", Button_Click);
+            btn_anz_06_02 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_02", "2", Button_Click);
+            btn_anz_06_03 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_03", "3", Button_Click);
+            grd_anz_06_02 = Box(grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
+            btn_anz_06_04 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_04", "4", Button_Click);
+            btn_anz_06_05 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_05", "5", Button_Click);
+            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "良", btn_50_51_Click);
+            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "否", btn_50_51_Click);
+            cmb_anz_06_52 = Cmb52(grd_anz, "cmb_anz_06_52", 74);
+
+            chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", "異常なし", Chk_Checked3);
+            chk_anz_07_00 = Chk(grd_anz, "chk_anz_07_00", "該当なし", Chk_Checked3);
+            grd_anz_07_01 = Box(grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
+            btn_anz_07_01 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_01", "1", Button_Click);
+            btn_anz_07_02 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_02", "2", Button_Click);
+            grd_anz_07_02 = Box(grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
+            btn_anz_07_03 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_03", "3", Button_Click);
+            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", btn_50_51_Click);
+            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", btn_50_51_Click);
+            cmb_anz_07_52 = Cmb52(grd_anz, "cmb_anz_07_52", 75);
+
+            chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", "異常なし", Chk_Checked3);
+            chk_anz_08_00 = Chk(grd_anz, "chk_anz_08_00", "該当なし", Chk_Checked3);
+            grd_anz_08_01 = Box(grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
+            btn_anz_08_01_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_01_ksh", "1", Button_Click);
+            btn_anz_08_02_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_02_ksh", "2", Button_Click);
+            btn_anz_08_03_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_03_ksh", "3", Button_Click);
+            btn_anz_08_04_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_04_ksh", "4", Button_Click);
+            btn_anz_08_05_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_05_ksh", "5", Button_Click);
+            btn_anz_08_06 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_06", "6", Button_Click);
+            btn_anz_08_07 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_07", "7", Button_Click);
+            btn_anz_08_08 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_08", "8", Button_Click);
+            btn_anz_08_09 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_09", "9", Button_Click);
+            grd_anz_08_02 = Box(grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
+            btn_anz_08_10 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_10", "10", Button_Click);
+            btn_anz_08_11 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_11", "11", Button_Click);
+            btn_anz_08_12 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_12", "12", Button_Click);
+            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "良", btn_50_51_Click);
+            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "否", btn_50_51_Click);
+            cmb_anz_08_52 = Cmb52(grd_anz, "cmb_anz_08_52", 76);
+
+            chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", "異常なし", Chk_Checked3);
+            chk_anz_09_00 = Chk(grd_anz, "chk_anz_09_00", "該当なし", Chk_Checked3);
+            grd_anz_09_01 = Box(grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
+            btn_anz_09_01 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_01", "1", Button_Click);
+            grd_anz_09_02 = Box(grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
+            btn_anz_09_07 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_07", "7", Button_Click);
+            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", btn_50_51_Click);
+            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "否", btn_50_51_Click);
+            cmb_anz_09_52 = Cmb52(grd_anz, "cmb_anz_09_52", 77);
+
+            chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", "異常なし", Chk_Checked3);
+            chk_anz_10_00 = Chk(grd_anz, "chk_anz_10_00", "該当なし", Chk_Checked3);
+            grd_anz_10_01 = Box(grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
+            btn_anz_10_01_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_01_ksh", "1", Button_Click);
+            btn_anz_10_02_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_02_ksh", "2", Button_Click);
+            btn_anz_10_03_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_03_ksh", "3", Button_Click);
+            btn_anz_10_04 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_04", "4", Button_Click);
+            btn_anz_10_05 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_05", "5", Button_Click);
+            btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_06", "6", Button_Click);
+            grd_anz_10_02 = Box(grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
+            btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_07", "7", Button_Click);
+            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", btn_50_51_Click);
+            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "否", btn_50_51_Click);
+            cmb_anz_10_52 = Cmb52(grd_anz, "cmb_anz_10_52", 78);
+
+            chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", "異常なし", Chk_Checked3);
+            chk_anz_11_00 = Chk(grd_anz, "chk_anz_11_00", "該当なし", Chk_Checked3);
+            grd_anz_11_01 = Box(grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
+            btn_anz_11_01 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_01", "1", Button_Click);
+            btn_anz_11_02 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_02", "2", Button_Click);
+            grd_anz_11_02 = Box(grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
+            btn_anz_11_03 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_03", "3", Button_Click);
+            btn_anz_11_04 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_04", "4", Button_Click);
+            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", btn_50_51_Click);
+            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "否", btn_50_51_Click);
+            cmb_anz_11_52 = Cmb52(grd_anz, "cmb_anz_11_52", 79);
+        }
+
+        private void Init_Sgo()
+        {
+            grd_sgo = Tab("tbi_0010", "scroll_0010", "grd_sgo", "総合", out tbi_0010, out scroll_0010);
+
+            chk_sgo_01_11 = Chk(grd_sgo, "chk_sgo_01_11", "異常なし", Chk_Checked3);
+            chk_sgo_01_00 = Chk(grd_sgo, "chk_sgo_01_00", "該当なし", Chk_Checked3);
+            grd_sgo_01_01 = Box(grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
+            btn_sgo_01_01 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_01", "1", Button_Click);
+            btn_sgo_01_02 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_02", "2", Button_Click);
+            btn_sgo_01_03 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_03", "3", Button_Click);
+            btn_sgo_01_04 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_04", "4", Button_Click);
+            grd_sgo_01_02 = Box(grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
+            btn_sgo_01_05 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_05", "5", Button_Click);
+            btn_sgo_01_06 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_06", "6", Button_Click);
+            btn_sgo_01_07 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_07", "7", Button_Click);
+            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "良", btn_50_51_Click);
+            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "否", btn_50_51_Click);
+            cmb_sgo_01_52 = Cmb52(grd_sgo, "cmb_sgo_01_52", 80);
+        }
+
+        private void Init_Gas()
+        {
+            grd_gas = Tab("tbi_0011", "scroll_0011", "grd_gas", "排ガス装置", out tbi_0011, out scroll_0011);
+
+            chk_gas_01_11 = Chk(grd_gas, "chk_gas_01_11", "異常なし", Chk_Checked3);
+            chk_gas_01_00 = Chk(grd_gas, "chk_gas_01_00", "該当なし", Chk_Checked3);
+            grd_gas_01_01 = Box(grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
+            btn_gas_01_01 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_01", "1", Button_Click);
+            btn_gas_01_02 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_02", "2", Button_Click);
+            btn_gas_01_03 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_03", "3", Button_Click);
+            btn_gas_01_04 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_04", "4", Button_Click);
+            btn_gas_01_05 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_05", "5", Button_Click);
+            btn_gas_01_06 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_06", "6", Button_Click);
+            btn_gas_01_07 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_07", "7", Button_Click);
+            grd_gas_01_02 = Box(grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
+            btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "8", Button_Click);
+            btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "9", Button_Click);
+            btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "10", Button_Click);
+            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "良", btn_50_51_Click);
+            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "否", btn_50_51_Click);
+            cmb_gas_01_52 = Cmb52(grd_gas, "cmb_gas_01_52", 81);
+        }
+
+        private void Init_Jgy()
+        {
+            grd_jgy = Tab("tbi_0012", "scroll_0012", "grd_jgy", "事業者への要請等", out tbi_0012, out scroll_0012);
+
+            txt_jgy_34_01 = Txt(grd_jgy, "txt_jgy_34_01");
+            txt_jgy_34_02 = Txt(grd_jgy, "txt_jgy_34_02");
+            txt_jgy_01_02 = Sheet_View.Put(this, grd_jgy, "txt_jgy_01_02", new TextBox());
+            txt_jgy_01_01 = Txt(grd_jgy, "txt_jgy_01_01");
+            txt_jgy_01_03 = Sheet_View.Put(this, grd_jgy, "txt_jgy_01_03", new TextBox());
+            // 作業記録の表 "dt_grd"（列・行の追加削除メニューは共通部品で作成）
+            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
+            dt_grd.LoadingRow += DataGrid_LoadingRow;
+            dt_grd.Loaded += dt_grd_Loaded;
+            btn_upper = Sheet_View.Btn(this, grd_jgy, "btn_upper", "上に行追加", MenuItem_Click);
+            btn_lower = Sheet_View.Btn(this, grd_jgy, "btn_lower", "下に行追加", MenuItem_Click);
+            btn_delete = Sheet_View.Btn(this, grd_jgy, "btn_delete", "行削除", MenuItem_Click);
+        }
+
+        private void Init_Khn()
+        {
+            grd_khn = Tab("tbi_0013", "scroll_0013", "grd_khn", "記録表情報", out tbi_0013, out scroll_0013);
+
+            dtp_hyo_02_01 = Dtp(grd_khn, "dtp_hyo_02_01");
+            txt_hyo_02_01_dtp = TxtDtp(grd_khn, "txt_hyo_02_01_dtp");
+            txt_hyo_02_03 = Txt(grd_khn, "txt_hyo_02_03");
+            txt_hyo_02_04 = Txt(grd_khn, "txt_hyo_02_04");
+            btn_print01 = Sheet_View.Btn(this, grd_khn, "btn_print01", "検査記録表（本）", Button_Err_Click);
+        }
+
+        #endregion
+
+        #region【　画面部品の作成処理（共通部品 Sheet_View を使用）　】
+
+        /// <summary>
+        /// タブ（タブ ＞ スクロール ＞ 点検項目グリッド）の作成　見出しはGrd_listのキー
+        /// </summary>
+        private Grid Tab(string tabName, string scrollName, string gridName, string header, out TabItem tab, out ScrollViewer scroll)
+        {
+            Grid grd = Sheet_View.Tab(this, tbc_0001, tabName, scrollName, gridName, header);
+            grd.StylusDown += RootGrid_StylusDown;
+            grd.TouchDown += RootGrid_TouchDown;
+            grd.MouseDown += RootGrid_MouseDown;
+            tab = (TabItem)FindName(tabName);
+            scroll = (ScrollViewer)FindName(scrollName);
+            return grd;
+        }
+
+        /// <summary>
+        /// 枠付きグリッドの作成
+        /// </summary>
+        private Grid Box(Panel parent, string name, out Border border)
+        {
+            Grid grd = Sheet_View.Box(this, parent, name);
+            border = (Border)FindName(name + "_border");
+            return grd;
+        }
+
+        /// <summary>
+        /// 枠付きスタックパネル（エンジン形式のラジオボタン）の作成
+        /// </summary>
+        private StackPanel Stp(Panel parent, string name, out Border border, params string[] items)
+        {
+            border = Sheet_View.Put(this, parent, name + "_border", new Border());
+            StackPanel stp = Sheet_View.Named(this, name, new StackPanel { Orientation = Orientation.Horizontal });
+            foreach (string item in items)
+            {
+                RadioButton rdo = new RadioButton { Content = item };
+                rdo.Click += Check_EngType;
+                stp.Children.Add(rdo);
+            }
+            border.Child = stp;
+            return stp;
+        }
+
+        /// <summary>
+        /// テキストボックスの作成　最大文字数の指定がなければタグは既定のスタイルの値
+        /// </summary>
+        private TextBox Txt(Panel parent, string name, int length = 0)
+        {
+            TextBox txt = length > 0 ? Sheet_View.Txt(this, parent, name, length) : Sheet_View.Put(this, parent, name, new TextBox());
+            txt.KeyUp += Txt_KeyUp;
+            txt.LostFocus += Txt_LostFocus;
+            txt.TextChanged += Txt_TextChanged;
+            return txt;
+        }
+
+        /// <summary>
+        /// 日付テキストボックスの作成
+        /// </summary>
+        private TextBox TxtDtp(Panel parent, string name)
+        {
+            TextBox txt = Sheet_View.Put(this, parent, name, new TextBox());
+            txt.KeyUp += txt_dtp_KeyUp;
+            txt.LostFocus += txt_dtp_LostFocus;
+            return txt;
+        }
+
+        /// <summary>
+        /// 日付ピッカーの作成
+        /// </summary>
+        private DatePicker Dtp(Panel parent, string name)
+        {
+            DatePicker dtp = Sheet_View.Put(this, parent, name, new DatePicker());
+            dtp.CalendarClosed += dtp_hyo;
+            dtp.PreviewKeyDown += dtp_PreviewKeyDown;
+            return dtp;
+        }
+
+        /// <summary>
+        /// チェックボックスの作成
+        /// </summary>
+        private CheckBox Chk(Panel parent, string name, string content, RoutedEventHandler click)
+        {
+            CheckBox chk = Sheet_View.Put(this, parent, name, new CheckBox { Content = content });
+            chk.Click += click;
+            return chk;
+        }
+
+        /// <summary>
+        /// コンボボックスの作成
+        /// </summary>
+        private ComboBox Cmb(Panel parent, string name)
+        {
+            ComboBox cmb = Sheet_View.Put(this, parent, name, new ComboBox());
+            cmb.SelectionChanged += Cmb_SelectionChanged;
+            cmb.DropDownClosed += cmb_DropDownClosed;
+            return cmb;
+        }
+
+        /// <summary>
+        /// 改修欄のコンボボックスの作成（項目は改修区分、タグはエラーID）
+        /// </summary>
+        private ComboBox Cmb52(Panel parent, string name, object tag)
+        {
+            ComboBox cmb = Cmb(parent, name);
+            cmb.ItemsSource = Kaishu;
+            cmb.DisplayMemberPath = "Value";
+            cmb.SelectedValuePath = "Key";
+            cmb.Tag = tag;
+            return cmb;
+        }
+
+        /// <summary>
+        /// 枠付きの改修欄のコンボボックスの作成（項目は改修区分、タグはエラーID）
+        /// </summary>
+        private ComboBox CmbBox(Panel parent, string name, object tag, out Border border)
+        {
+            ComboBox cmb = Sheet_View.CmbBox(this, parent, name, Kaishu, tag);
+            cmb.SelectionChanged += Cmb_SelectionChanged;
+            cmb.DropDownClosed += cmb_DropDownClosed;
+            border = (Border)FindName(name + "_border");
+            return cmb;
+        }
+
+        #endregion
+
     }
 }

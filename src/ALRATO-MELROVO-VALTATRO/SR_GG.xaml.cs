@@ -7,9 +7,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.ComponentModel;
-using GrapeCity.ActiveReports.Export.Pdf.Section;
 using Microsoft.Win32;
 using System.Windows.Interop;
 
