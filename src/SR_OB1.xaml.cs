@@ -2840,7 +2840,7 @@ namespace renbevia
             txt_jgy_01_02 = Txt(grd_jgy, "txt_jgy_01_02");
             txt_jgy_01_01 = Txt(grd_jgy, "txt_jgy_01_01");
             txt_jgy_01_03 = Txt(grd_jgy, "txt_jgy_01_03");
-            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
+            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, "dt_grd", SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
             dt_grd.LoadingRow += DataGrid_LoadingRow;
             dt_grd.Loaded += dt_grd_Loaded;
             btn_upper = Sheet_View.Btn(this, grd_jgy, "btn_upper", "上に行追加", MenuItem_Click);

@@ -104,10 +104,10 @@ namespace renbevia
         /// <summary>
         /// 作業記録の表（照合No.／補修箇所及び不具合状況／実施日／補修実施内容）と行の追加・削除メニュー
         /// </summary>
-        public static DataGrid Dt_grd(Window wnd, Panel parent, IEnumerable source, KeyEventHandler keyUp, RoutedEventHandler lostFocus,
+        public static DataGrid Dt_grd(Window wnd, Panel parent, string name, IEnumerable source, KeyEventHandler keyUp, RoutedEventHandler lostFocus,
             RoutedEventHandler dateChanged, RoutedEventHandler menuClick)
         {
-            DataGrid dt_grd = Put(wnd, parent, "dt_grd", new DataGrid { AutoGenerateColumns = false, ItemsSource = source });
+            DataGrid dt_grd = Put(wnd, parent, name, new DataGrid { AutoGenerateColumns = false, ItemsSource = source });
 
             Style style = new Style(typeof(TextBox), (Style)wnd.TryFindResource(typeof(TextBox)));
             style.Setters.Add(new EventSetter(UIElement.KeyUpEvent, keyUp));

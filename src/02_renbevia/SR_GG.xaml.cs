@@ -3026,8 +3026,7 @@ namespace renbevia
             txt_jgy_01_02 = Sheet_View.Put(this, grd_jgy, "txt_jgy_01_02", new TextBox());
             txt_jgy_01_01 = Txt(grd_jgy, "txt_jgy_01_01");
             txt_jgy_01_03 = Sheet_View.Put(this, grd_jgy, "txt_jgy_01_03", new TextBox());
-            // 作業記録の表 "dt_grd"（列・行の追加削除メニューは共通部品で作成）
-            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
+            dt_grd = Sheet_View.Dt_grd(this, grd_jgy, "dt_grd", SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed, MenuItem_Click);
             dt_grd.LoadingRow += DataGrid_LoadingRow;
             dt_grd.Loaded += dt_grd_Loaded;
             btn_upper = Sheet_View.Btn(this, grd_jgy, "btn_upper", "上に行追加", MenuItem_Click);

@@ -1,4 +1,4 @@
-﻿using NPOI.HSSF.UserModel;
+using NPOI.HSSF.UserModel;
 using NPOI.POIFS.NIO;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
