@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
 using Microsoft.Win32;
 
 namespace renbevia
@@ -340,7 +343,7 @@ namespace renbevia
             dtp_hyo_01_01 = Dtp(grd_hyo, "dtp_hyo_01_01");
             txt_hyo_01_01_dtp = Put(grd_hyo, "txt_hyo_01_01_dtp", new TextBox());
             txt_hyo_01_01_dtp.LostFocus += txt_dtp_LostFocus;
-            txt_hyo_01_01_dtp.KeyDown += txt_dtp_KeyUp;
+            txt_hyo_01_01_dtp.KeyUp += txt_dtp_KeyUp;
             txt_hyo_01_09 = Txt(grd_hyo, "txt_hyo_01_09");
             chk_hyo_01_11 = Chk(grd_hyo, "chk_hyo_01_11", chk_gainai_click);
             txt_hyo_01_11 = Txt(grd_hyo, "txt_hyo_01_11");
@@ -348,6 +351,9 @@ namespace renbevia
             lbl_hyo_01_20 = Put(grd_hyo, "lbl_hyo_01_20", new Label());
             txt_hyo_01_20 = Txt(grd_hyo, "txt_hyo_01_20");
             cmb_hyo_01_21 = Put(grd_hyo, "cmb_hyo_01_21", new ComboBox());
+            cmb_hyo_01_21.ItemsSource = Shibu;
+            cmb_hyo_01_21.DisplayMemberPath = "Value";
+            cmb_hyo_01_21.SelectedValuePath = "Key";
             txt_hyo_01_13 = Txt(grd_hyo, "txt_hyo_01_13");
             txt_hyo_01_22 = Txt(grd_hyo, "txt_hyo_01_22");
         }
@@ -1055,6 +1061,7 @@ namespace renbevia
             btn_yua_01_04 = Btn(grd_yua_01_01, "btn_yua_01_04", Button_Click);
             btn_yua_01_05 = Btn(grd_yua_01_01, "btn_yua_01_05", Button_Click);
             chk_yua_01_01 = Chk(grd_yua_01_01, "chk_yua_01_01", grp_checked);
+            chk_yua_01_01.Tag = "btn_yua_01_06,btn_yua_01_07,btn_yua_01_08";
             img_yua_01_01 = Put(grd_yua_01_01, "img_yua_01_01", new Image());
             btn_yua_01_06 = Btn(grd_yua_01_01, "btn_yua_01_06", Button_Click);
             btn_yua_01_07 = Btn(grd_yua_01_01, "btn_yua_01_07", Button_Click);
@@ -1387,6 +1394,29 @@ namespace renbevia
             }
             dt_grd.ContextMenu = menu;
 
+            // 行の追加・削除メニュー（Main_cls.MenuItem_Click は名前で判定）
+            string[] menu_name = { "upper", "lower", "delete" };
+            string[] menu_text = { "上に行追加", "下に行追加", "行削除" };
+            for (int i = 0; i < 3; i++)
+            {
+                ((MenuItem)menu.Items[i]).Name = menu_name[i];
+                ((MenuItem)menu.Items[i]).Header = menu_text[i];
+            }
+
+            // 列（照合No.／補修箇所及び不具合状況／実施年月日／補修実施内容）
+            dt_grd.AutoGenerateColumns = false;
+            dt_grd.ItemsSource = SimpleCollection;
+            Style style = new Style(typeof(TextBox), (Style)TryFindResource(typeof(TextBox)));   // 最大文字数（Tag）は既定の TextBox スタイル
+            style.Setters.Add(new EventSetter(UIElement.KeyUpEvent, new KeyEventHandler(Txt_KeyUp)));
+            style.Setters.Add(new EventSetter(UIElement.LostFocusEvent, new RoutedEventHandler(Txt_LostFocus)));
+            dt_grd.Columns.Add(new DataGridTextColumn { Header = "照合No.", Binding = new Binding("Jgy_01"), EditingElementStyle = style });
+            dt_grd.Columns.Add(new DataGridTextColumn { Header = "補修箇所及び不具合状況", Binding = new Binding("Jgy_02"), EditingElementStyle = style });
+            FrameworkElementFactory dpick = new FrameworkElementFactory(typeof(DatePicker), "dpick");
+            dpick.SetBinding(DatePicker.TextProperty, new Binding("Jgy_03") { Mode = BindingMode.TwoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            dpick.AddHandler(DatePicker.SelectedDateChangedEvent, new RoutedEventHandler(DatePicker_CalendarClosed));
+            dt_grd.Columns.Add(new DataGridTemplateColumn { Header = "実施年月日", CellTemplate = new DataTemplate { VisualTree = dpick } });
+            dt_grd.Columns.Add(new DataGridTextColumn { Header = "補修実施内容", Binding = new Binding("Jgy_04"), EditingElementStyle = style });
+
             btn_upper = Btn(grd_jgy, "btn_upper", MenuItem_Click);
             btn_lower = Btn(grd_jgy, "btn_lower", MenuItem_Click);
             btn_delete = Btn(grd_jgy, "btn_delete", MenuItem_Click);
@@ -1408,6 +1438,45 @@ namespace renbevia
         #endregion
 
         #region【　画面部品の作成処理　】
+
+        /// <summary>
+        /// 改修コンボボックスのエラーID（作成順の番号）
+        /// </summary>
+        private int cmb_no = 0;
+
+        /// <summary>
+        /// 入力欄の最大文字数（表題部一覧の取込：Main_cls.GetDataByMaxlength、SetHyodaiData）
+        /// </summary>
+        private static readonly Dictionary<string, int> Txt_length = new Dictionary<string, int>()
+        {
+            { "txt_hyo_01_06", 50 },
+            { "txt_hyo_01_01", 30 },
+            { "txt_hyo_01_03", 20 },
+            { "txt_hyo_01_15", 20 },
+            { "txt_hyo_01_02", 10 },
+            { "txt_hyo_01_17", 10 },
+            { "txt_hyo_01_04", 6 },
+            { "txt_hyo_01_16", 5 },
+            { "txt_hyo_01_08", 50 },
+            { "txt_hyo_01_14", 50 },
+            { "txt_hyo_01_07", 20 }
+        };
+
+        /// <summary>
+        /// 点検ボタン以外のボタンの表示
+        /// </summary>
+        private static readonly Dictionary<string, string> Btn_text = new Dictionary<string, string>()
+        {
+            { "btn_print01", "検査記録表（本）" },
+            { "btn_print02", "検査記録表（仮）" },
+            { "btn_print03", "表題部出力" },
+            { "btn_print04", "一時保存" },
+            { "btn_inpurt01", "表題部取込" },
+            { "btn_back", "タイトルに戻る" },
+            { "btn_upper", "上に行追加" },
+            { "btn_lower", "下に行追加" },
+            { "btn_delete", "行削除" }
+        };
 
         /// <summary>
         /// 名前を付けて画面に登録する
@@ -1466,6 +1535,10 @@ namespace renbevia
         private TextBox Txt(Panel parent, string name)
         {
             TextBox txt = Put(parent, name, new TextBox());
+            if (Txt_length.ContainsKey(name))
+            {
+                txt.Tag = Txt_length[name];
+            }
             txt.KeyUp += Txt_KeyUp;
             txt.LostFocus += Txt_LostFocus;
             txt.TextChanged += Txt_TextChanged;
@@ -1475,6 +1548,21 @@ namespace renbevia
         private Button Btn(Panel parent, string name, RoutedEventHandler click)
         {
             Button btn = Put(parent, name, new Button());
+            if (Btn_text.ContainsKey(name))
+            {
+                btn.Content = Btn_text[name];
+            }
+            else
+            {
+                // 点検ボタン：グリッド＞ラベル（項番）
+                Grid grd = new Grid();
+                grd.Children.Add(new Label { Content = name.Substring(11, 2) });
+                btn.Content = grd;
+            }
+            if (click == null && (name.EndsWith("_50") || name.EndsWith("_51")))
+            {
+                click = btn_50_51_Click;
+            }
             if (click != null)
             {
                 btn.Click += click;
@@ -1493,6 +1581,7 @@ namespace renbevia
         {
             ComboBox cmb = Put(parent, name, new ComboBox());
             cmb.SelectionChanged += Cmb_SelectionChanged;
+            Kaishu_Items(cmb);
             return cmb;
         }
 
@@ -1504,8 +1593,21 @@ namespace renbevia
             border = Put(parent, name + "_border", new Border());
             ComboBox cmb = Named(name, new ComboBox());
             cmb.SelectionChanged += Cmb_SelectionChanged;
+            Kaishu_Items(cmb);
             border.Child = cmb;
             return cmb;
+        }
+
+        /// <summary>
+        /// 改修コンボボックスの設定（選択肢はKaishu、タグはエラーID：作成順の番号）
+        /// </summary>
+        private void Kaishu_Items(ComboBox cmb)
+        {
+            cmb.ItemsSource = Kaishu;
+            cmb.DisplayMemberPath = "Value";
+            cmb.SelectedValuePath = "Key";
+            cmb.Tag = ++cmb_no;
+            cmb.DropDownClosed += cmb_DropDownClosed;
         }
 
         private DatePicker Dtp(Panel parent, string name)

@@ -15,6 +15,20 @@ namespace renbevia
 {
     public partial class SR_KB3 : Window
     {
+        public bool SkipConfirmation = false;
+        private const int GWL_STYLE = -16;
+
+        public static TabItem lastSelectedItem = null;
+
+        public static DispatcherTimer timer;
+
+        public static ObservableCollection<Main_cls.SimpleClass> _simpleCollection = null;
+
+        [DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
         protected override void OnSourceInitialized(EventArgs e)
         {
             base.OnSourceInitialized(e);
@@ -167,6 +181,13 @@ namespace renbevia
                 { "事業者へ要請等",grd_jgy},
                 { "記録表情報",grd_khn},
             };
+
+            // タブの見出し（Grd_listのキー、tbi_0000からの順）
+            int tab_no = 0;
+            foreach (string key in Grd_list.Keys)
+            {
+                ((TabItem)tbc_0001.Items[tab_no++]).Header = new Label { Content = key };
+            }
         }
 
         //COM通知「TabControl.SelectionChanged」イベントが発生可能となったとき発生させます。
@@ -774,11 +795,6 @@ namespace renbevia
         private void DataGrid_LoadingRow(object sender, DataGridRowEventArgs e)
         {
             Main_cls.RowHeaderSett(dt_grd);
-        }
-
-        private void Cmb_SelectionChanged(object sender, SelectionChangedEventArgs e)
-        {
-
         }
 
         private void txt_jgy_01_02_TextChanged(object sender, TextChangedEventArgs e)

@@ -165,6 +165,13 @@ namespace renbevia
                 {"事業者へ要請等", grd_jgy},
                 {"記録表情報", grd_khn}
             };
+
+            // タブの見出し（Grd_listのキー、tbi_0000からの順）
+            int tab_no = 0;
+            foreach (string key in Grd_list.Keys)
+            {
+                ((TabItem)tbc_0001.Items[tab_no++]).Header = new Label { Content = key };
+            }
         }
 
         private void tbc_0001_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
