@@ -646,8 +646,12 @@ namespace renbevia
             Put(this, grd_eng, "img_eng_0003", img_eng_0003);
             Put(this, grd_eng, "chk_0004", chk_0004);
             Put(this, grd_eng, "img_eng_0002", img_eng_0002);
-            // 項目8のダミーボタン（イベントなし）
-            PutBtn(grd_eng, nameof(btn_eng_19_01), btn_eng_19_01);
+            // 項目8のダミーボタン（イベントなし）の枠・判定・改修欄（入力チェック対象外のため非表示）
+            PutBtn(Put(this, grd_eng, "grd_eng_19_01", new WC.Grid()), "btn_eng_19_01", btn_eng_19_01);
+            Put(this, grd_eng, "grd_eng_19_02", new WC.Grid());
+            PutBtn(grd_eng, "btn_eng_19_50", new WC.Button { Visibility = Visibility.Collapsed }).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_19_51", new WC.Button { Visibility = Visibility.Collapsed }).Click += btn_50_51_Click;
+            Put(this, grd_eng, "cmb_eng_19_52", new WC.ComboBox { Visibility = Visibility.Collapsed });
             // 06
             Put(this, grd_eng, "chk_eng_06_11", chk_eng_06_11);
             Put(this, grd_eng, "chk_eng_06_00", chk_eng_06_00);

@@ -1657,7 +1657,12 @@ namespace renbevia
             chk_eng_06_00 = Chk(grd_eng, "chk_eng_06_00", Chk_Checked3);
             stp_selective = Stp(grd_eng, "stp_selective", out stp_selective_border);
             stp_elecControl = Stp(grd_eng, "stp_elecControl", out stp_elecControl_border);
-            btn_eng_19_01 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_01", "19_01", null);
+            // 項目8のダミーボタン（btn_eng_19_01）の枠・判定・改修欄（入力チェック対象外のため非表示）
+            btn_eng_19_01 = Sheet_View.Btn(this, Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid()), "btn_eng_19_01", "19_01", null);
+            Sheet_View.Put(this, grd_eng, "grd_eng_19_02", new Grid());
+            Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "OK", btn_50_51_Click).Visibility = Visibility.Collapsed;
+            Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "NG", btn_50_51_Click).Visibility = Visibility.Collapsed;
+            Sheet_View.Put(this, grd_eng, "cmb_eng_19_52", new ComboBox { Visibility = Visibility.Collapsed });
             grd_eng_06_01 = Box(grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
             txt_eng_06_01 = Txt(grd_eng_06_01, "txt_eng_06_01");
             txt_eng_06_02 = Txt(grd_eng_06_01, "txt_eng_06_02");
