@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using Main_cls;
+using static renbevia.Main_cls;
 
 namespace renbevia
 {
@@ -85,7 +85,7 @@ namespace renbevia
         {
             lastSelectedItem = null;
             SimpleCollection = null;
-            Wk_btn = Main_cls.Main_cls.Wk_btn != null ? Main_cls.Main_cls.Wk_btn : new Dictionary<string, string>();
+            Wk_btn = Main_cls.Wk_btn != null ? Main_cls.Wk_btn : new Dictionary<string, string>();
             Gyosha_No = MainWindow.Gyosha_No;
             Gyosha_Address = MainWindow.Gyosha_Address;
             Gyosha_Name = MainWindow.Gyosha_Name;
@@ -98,13 +98,14 @@ namespace renbevia
             Kaishu = new Dictionary<string, string>() { { "", "" }, { "×", "×：交換" }, { "⭙", "⭙：分解" + Environment.NewLine + "　　交換" }, { "△", "△：修理" }, { "Ａ", "Ａ：調整" }, { "Ｔ", "Ｔ：締付" }, { "Ｃ", "Ｃ：清掃" }, { "Ｌ", "Ｌ：給油" + Environment.NewLine + "　　水" }, { "－", "－：該当" + Environment.NewLine + "　　なし" } };
 
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, true, null);
 
-            Main_cls.Main_cls.SetScrollHeight(this);
+            Main_cls.SetScrollHeight(this);
 
             // タイマーを設定
             timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMinutes(Convert.ToDouble(MainWindow.AutoSaveTime));
-            timer.Tick += (sender, e) => Main_cls.Main_cls.Print_CSV("btn_print04", this);
+            timer.Tick += (sender, e) => Main_cls.Print_CSV("btn_print04", this);
             timer.Start();
 
             DataContext = this;
@@ -136,11 +137,11 @@ namespace renbevia
             {
                 if (!(lastSelectedItem is null))
                 {
-                    Main_cls.Main_cls.InputCheck(this, false);
+                    Main_cls.InputCheck(this, false);
                 }
                 else
                 {
-                    Main_cls.Main_cls.BindUploadData(this);
+                    Main_cls.BindUploadData(this);
 
                     txt_hyo_01_11.Text = txt_hyo_01_11.Text == "" ? Gyosha_No : txt_hyo_01_11.Text;
                     txt_hyo_01_12.Text = txt_hyo_01_12.Text == "" ? Gyosha_Address : txt_hyo_01_12.Text;
@@ -152,7 +153,7 @@ namespace renbevia
                 string wk = frm.Content.ToString();
                 if (wk == "事業者へ要請等")
                 {
-                    Main_cls.Main_cls.ShowErrList(this);
+                    Main_cls.ShowErrList(this);
                 }
             }
         }
@@ -177,7 +178,7 @@ namespace renbevia
         private void Txt_TextChanged(Object sender, TextChangedEventArgs e)
         {
             var txt = (TextBox)sender;
-            Main_cls.Main_cls.Textbox_Change(txt);
+            Main_cls.Textbox_Change(txt);
 
 
             TabControl tbc = (TabControl)FindName("tbc_0001");
@@ -191,7 +192,7 @@ namespace renbevia
         private void Cmb_SelectionChanged(Object sender, RoutedEventArgs e)
         {
             var cmb = (ComboBox)sender;
-            Main_cls.Main_cls.Combo_Change(cmb);
+            Main_cls.Combo_Change(cmb);
 
 
             TabControl tbc = (TabControl)FindName("tbc_0001");
@@ -207,10 +208,10 @@ namespace renbevia
             Button btn_51 = (Button)FindName(btn.Name.Substring(0, btn.Name.Length - 2) + "51");
 
             //「該当なし」を選択したとき
-            if (Main_cls.Main_cls.ChkDicVal(btn.Name, "1", true) == true)
+            if (Main_cls.ChkDicVal(btn.Name, "1", true) == true)
             {
-                Main_cls.Main_cls.BindBtnContent(btn_50, 0, this);
-                Main_cls.Main_cls.BindBtnContent(btn_51, 0, this);
+                Main_cls.BindBtnContent(btn_50, 0, this);
+                Main_cls.BindBtnContent(btn_51, 0, this);
 
                 ComboBox cmb_52 = (ComboBox)FindName("cmb_" + btn.Name.Substring(4, btn.Name.Length - 6) + "52");
                 cmb_52.SelectedIndex = 0;
@@ -218,7 +219,7 @@ namespace renbevia
             }
             else
             {
-                Main_cls.Main_cls.Btn_50_51(btn.Name, this);
+                Main_cls.Btn_50_51(btn.Name, this);
             }
             TabControl tbc = (TabControl)FindName("tbc_0001");
             TabItem tbi = tbc.SelectedItem as TabItem;
@@ -237,11 +238,11 @@ namespace renbevia
             string strindex = pname.Substring(8, 2);
             if (chk.IsChecked == true)
             {
-                Main_cls.Main_cls.Chk_Checkbox(chk, this);
+                Main_cls.Chk_Checkbox(chk, this);
             }
             else
             {
-                Main_cls.Main_cls.Unchk_Checkbox(strPName, strindex, this);
+                Main_cls.Unchk_Checkbox(strPName, strindex, this);
             }
 
 
@@ -262,8 +263,8 @@ namespace renbevia
                 var pname = btn.Name;
                 string strPName = pname.Substring(4, 3);
                 string strindex = pname.Substring(8, 2);
-                Main_cls.Main_cls.Unchk_ZentaiChkbox(strPName, this);
-                Main_cls.Main_cls.Btn_Change(btn, this);
+                Main_cls.Unchk_ZentaiChkbox(strPName, this);
+                Main_cls.Btn_Change(btn, this);
 
                 lastSelectedItem.Tag = "Checked";
             }
@@ -276,8 +277,8 @@ namespace renbevia
         private void grp_checked(Object sender, RoutedEventArgs e)
         {
             var chk = (CheckBox)sender;
-            Main_cls.Main_cls.Unchk_ZentaiChkbox(chk.Name.Substring(4, 3), this);
-            Main_cls.Main_cls.Grp_checked(chk.Name, this);
+            Main_cls.Unchk_ZentaiChkbox(chk.Name.Substring(4, 3), this);
+            Main_cls.Grp_checked(chk.Name, this);
 
             TabControl tbc = (TabControl)FindName("tbc_0001");
             TabItem tbi = tbc.SelectedItem as TabItem;
@@ -293,7 +294,7 @@ namespace renbevia
             {
                 if (dtp.SelectedDate.HasValue)
                 {
-                    string strDate = Main_cls.Main_cls.Dtp_Change(dtp.SelectedDate.Value);
+                    string strDate = Main_cls.Dtp_Change(dtp.SelectedDate.Value);
                     var txtName = "txt_" + dtp.Name.Substring(4, 9) + "_dtp";
                     TextBox txt = (TextBox)FindName(txtName);
                     
@@ -312,7 +313,7 @@ namespace renbevia
 
         private void AddValueToDic(string key, string value)
         {
-            Wk_btn = Main_cls.Main_cls.AddValueToDic(key, value);
+            Wk_btn = Main_cls.AddValueToDic(key, value);
         }
 
         private void Button_Err_Click(object sender, RoutedEventArgs e)
@@ -323,13 +324,13 @@ namespace renbevia
 
                 if (btn.Name == "btn_print02")
                 {
-                    Main_cls.Main_cls.Main_Print("検査記録表（仮）", this);
+                    Main_cls.Main_Print("検査記録表（仮）", this);
                 }
                 if (btn.Name == "btn_print01")
                 {
                     SkipConfirmation = true;
 
-                    Main_cls.Main_cls.Main_Print("検査記録表（本）", this);
+                    Main_cls.Main_Print("検査記録表（本）", this);
 
                     SkipConfirmation = false;
                 }
@@ -347,7 +348,7 @@ namespace renbevia
                 return;
             }
             SkipConfirmation = true;
-            Main_cls.Main_cls.CloseForm(this);
+            Main_cls.CloseForm(this);
         }
 
         private void Button4_Click(object sender, RoutedEventArgs e)
@@ -375,7 +376,7 @@ namespace renbevia
                 return;
             }
 
-            if (Main_cls.Main_cls.Print_CSV(btn.Name, this) == false)
+            if (Main_cls.Print_CSV(btn.Name, this) == false)
             {
                 return;
             }
@@ -400,7 +401,7 @@ namespace renbevia
             {
                 return;
             }
-            Main_cls.Main_cls.HyodaiShow(this);
+            Main_cls.HyodaiShow(this);
 
         }
 
@@ -416,14 +417,14 @@ namespace renbevia
         private void txt_dtp_KeyUp(object sender, KeyEventArgs e)
         {
             var txt = (TextBox)(sender);
-            Main_cls.Main_cls.Txt_dtp_KeyUp(txt, this);
+            Main_cls.Txt_dtp_KeyUp(txt, this);
         }
 
 
         private void txt_dtp_LostFocus(object sender, RoutedEventArgs e)
         {
             var txt = (TextBox)(sender);
-            Main_cls.Main_cls.Txt_dtp_LostFocus(txt, this);
+            Main_cls.Txt_dtp_LostFocus(txt, this);
         }
 
 
@@ -443,24 +444,24 @@ namespace renbevia
         private void chk_gainai_click(object sender, RoutedEventArgs e)
         {
             var chk = (CheckBox)sender;
-            Main_cls.Main_cls.Chk_gainai_click(chk, this);
+            Main_cls.Chk_gainai_click(chk, this);
         }
 
         private void Txt_KeyUp(Object sender, KeyEventArgs e)
         {
             var txt = (TextBox)sender;
-            Main_cls.Main_cls.Txt_KeyUp(txt, e.Key);
+            Main_cls.Txt_KeyUp(txt, e.Key);
         }
 
         private void Txt_LostFocus(Object sender, RoutedEventArgs e)
         {
             var txt = (TextBox)sender;
-            Main_cls.Main_cls.Txt_LostFocus(txt);
+            Main_cls.Txt_LostFocus(txt);
         }
 
         private void Window_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            Main_cls.Main_cls.SetScrollHeight(this);
+            Main_cls.SetScrollHeight(this);
         }
 
         private void dt_grd_Loaded(Object sender, RoutedEventArgs e)
@@ -469,7 +470,7 @@ namespace renbevia
             {
                 foreach (int i in Enumerable.Range(0, 5))
                 {
-                    Main_cls.Main_cls.AddToCollection(SimpleCollection, i);
+                    Main_cls.AddToCollection(SimpleCollection, i);
                 }
             }
         }
@@ -484,17 +485,17 @@ namespace renbevia
                 tbi.Tag = "Checked";
             }
 
-            Main_cls.Main_cls.ApplyDateFormat((DatePicker)sender);
+            Main_cls.ApplyDateFormat((DatePicker)sender);
         }
 
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
-            Main_cls.Main_cls.MenuItem_Click(SimpleCollection, dt_grd, sender, e);
+            Main_cls.MenuItem_Click(SimpleCollection, dt_grd, sender, e);
         }
 
         private void DataGrid_LoadingRow(object sender, DataGridRowEventArgs e)
         {
-            Main_cls.Main_cls.RowHeaderSett(dt_grd);
+            Main_cls.RowHeaderSett(dt_grd);
         }
 
         private void Chk_kind_Click(Object sender, RoutedEventArgs e)

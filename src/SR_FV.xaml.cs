@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Resources;
 using System.ComponentModel;
 using System.Windows.Threading;
-using GrapeCity.ActiveReports.Export.Pdf.Section;
 using static renbevia.Main_cls;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
@@ -86,6 +85,7 @@ namespace renbevia
             Cont_rev = new Dictionary<int, string>() { { 0, "hyo" }, { 1, "csn" }, { 2, "den" }, { 3, "kis" }, { 4, "chk" }, { 5, "huz" }, { 6, "sgo" }, { 7, "jgy" }, { 8, "khn" } };
             Kaishu = new Dictionary<string, string>() { { "", "" }, { "×", "×：交換" }, { "⭙", "⭙：分解" + System.Environment.NewLine + "　　交換" }, { "△", "△：修理" }, { "Ａ", "Ａ：調整" }, { "Ｔ", "Ｔ：締付" }, { "Ｃ", "Ｃ：清掃" }, { "Ｌ", "Ｌ：給油" + System.Environment.NewLine + "　　水" }, { "－", "－：該当" + System.Environment.NewLine + "　　なし" } };
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, false, cmb_DropDownClosed);
             Main_cls.SetScrollHeight(this);
 
             timer = new DispatcherTimer();

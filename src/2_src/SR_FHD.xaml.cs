@@ -124,6 +124,7 @@ namespace renbevia
 
 
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, false, cmb_DropDownClosed);
             //高さ調整
             Main_cls.SetScrollHeight(this);
 
@@ -553,9 +554,6 @@ namespace renbevia
         private void DataGrid_LoadingRow(object sender, DataGridRowEventArgs e)
         {
             Main_cls.RowHeaderSett(dt_grd);
-        }
-        private void Cmb_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
-        {
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using CL;
 using System.Windows.Threading;
 using System.Windows.Interop;
 
@@ -163,6 +162,7 @@ namespace renbevia
             };
 
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, false, cmb_DropDownClosed);
 
             Main_cls.SetScrollHeight(this);
 
@@ -200,7 +200,7 @@ namespace renbevia
             {
                 if (lastSelectedItem != null)
                 {
-                    Main_cls.InputCheck(this);
+                    Main_cls.InputCheck(this, false);
                 }
                 else
                 {
@@ -432,7 +432,7 @@ namespace renbevia
             Button btn_50 = (Button)this.FindName(btn_ctrl.Name.Substring(0, btn_ctrl.Name.Length - 2) + "50");
             Button btn_51 = (Button)this.FindName(btn_ctrl.Name.Substring(0, btn_ctrl.Name.Length - 2) + "51");
 
-            if (Main_cls.ChkDicVal(btn_ctrl.Name, "1"))
+            if (Main_cls.ChkDicVal(btn_ctrl.Name, "1", true))
             {
                 Main_cls.BindBtnContent(btn_50, 0, this);
                 Main_cls.BindBtnContent(btn_51, 0, this);

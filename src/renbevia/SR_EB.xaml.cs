@@ -11,7 +11,6 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.XWPF.UserModel;
-using Main_WordCsv_cls;
 
 namespace renbevia
 {
@@ -158,6 +157,7 @@ namespace renbevia
             };
 
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, true, null);
 
             Main_cls.SetScrollHeight(this);
 

@@ -120,6 +120,7 @@ namespace renbevia
             };
 
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, true, null);
 
             Main_cls.SetScrollHeight(this);
 

@@ -155,6 +155,7 @@ namespace renbevia
                 { "－", "－：該当" + System.Environment.NewLine + "　　なし" }
             };
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, false, cmb_DropDownClosed);
 
             //スクロール設定
             Main_cls.SetScrollHeight(this);

@@ -115,6 +115,7 @@ namespace renbevia
                 { "－", "－：該当" + Environment.NewLine + "　　なし" } };
 
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, false, null);
 
 
             // スクロールバーの表示アルゴ設定
