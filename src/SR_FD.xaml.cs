@@ -85,6 +85,7 @@ namespace renbevia
             Cont_rev = new Dictionary<int, string>() { { 0, "hyo" }, { 1, "jgy" }, { 2, "khn" } };
             Kaishu = new Dictionary<string, string>() { { "", "" }, { "×", "×：交換" }, { "⭙", "⭙：分解" + System.Environment.NewLine + "　　交換" }, { "△", "△：修理" }, { "Ａ", "Ａ：調整" }, { "Ｔ", "Ｔ：締付" }, { "Ｃ", "Ｃ：清掃" }, { "Ｌ", "Ｌ：給油" + System.Environment.NewLine + "　　水" }, { "－", "－：該当" + System.Environment.NewLine + "　　なし" } };
             InitializeComponent();
+            Sheet_Xaml.Init(this, Kaishu, Shibu, false, null);
             Main_cls.SetScrollHeight(this);
 
             timer = new DispatcherTimer();

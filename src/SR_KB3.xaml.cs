@@ -367,6 +367,8 @@ namespace renbevia
 
             // 画面部品の名前・登録・配置
             InitializeView();
+            // 簡易配置
+            Sheet_Layout.Root(RootGrid);
         }
 
         // タブの追加

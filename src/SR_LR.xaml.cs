@@ -315,6 +315,8 @@ namespace renbevia
             lbl_errmessage = Put(RootGrid, "lbl_errmessage", new Label());
             btn_print04 = Btn(RootGrid, "btn_print04", Button4_Click);
             btn_print02 = Btn(RootGrid, "btn_print02", Button_Err_Click);
+            // 簡易配置
+            Sheet_Layout.Root(RootGrid);
         }
 
         private void Init_Hyo()

@@ -1535,6 +1535,8 @@ namespace renbevia
             lbl_errmessage = Sheet_View.Put(this, RootGrid, "lbl_errmessage", new Label());
             btn_print02 = Sheet_View.Btn(this, RootGrid, "btn_print02", "検査記録表（仮）", Button_Err_Click);
             btn_print04 = Sheet_View.Btn(this, RootGrid, "btn_print04", "一時保存", Button4_Click);
+            // 簡易配置
+            Sheet_Layout.Root(RootGrid);
         }
 
         private void Init_Hyo()

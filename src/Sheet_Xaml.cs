@@ -88,6 +88,12 @@ namespace renbevia
                     }
                 }
 
+                // 部品が直接並ぶタブのグリッド（行の指定なし）：簡易配置
+                if (ele is Grid sec && Regex.IsMatch(sec.Name, @"^grd_[a-z]{3}$") && sec.RowDefinitions.Count == 0)
+                {
+                    Sheet_Layout.Sheet(sec);
+                }
+
                 // 表題部一覧から取込むテキストボックスの最大文字数
                 if (ele is TextBox txt && (ecc ? Hyo_len_ecc : Hyo_len).ContainsKey(txt.Name))
                 {
