@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using NPOI;
 using NPOI.SS.Util;
 using System.CodeDom;
-using GrapeCity.ActiveReports;
 using System.Data.Common;
 
 namespace renbevia

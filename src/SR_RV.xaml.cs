@@ -1,5 +1,3 @@
-using GrapeCity.ActiveReports;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;

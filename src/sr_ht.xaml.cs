@@ -9,9 +9,7 @@ using System.Windows.Media;
 using System.Windows.Input;
 using System.Windows.Threading;
 using static renbevia.Main_cls;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.Win32;
-using GrapeCity.ActiveReports;
 
 namespace renbevia
 {

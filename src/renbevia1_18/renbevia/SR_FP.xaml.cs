@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using GrapeCity.ActiveReports;
 using static renbevia.Main_cls;
 using System.Windows.Interop;
 using System.Windows.Threading;

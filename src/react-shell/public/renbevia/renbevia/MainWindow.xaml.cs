@@ -1,6 +1,4 @@
-using GrapeCity.ActiveReports.Export.Pdf;
 using iTextSharp.text.pdf;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.POIFS.FileSystem;
