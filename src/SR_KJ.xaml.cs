@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
+using System.Runtime.InteropServices;
 using System.Windows.Media;
 using System.Windows.Threading;
 
@@ -14,6 +15,22 @@ namespace renbevia
 {
     public partial class SR_KJ : Window
     {
+        public bool SkipConfirmation; //Windowを閉じる時に OS 設定に基づいて自動検出させる設定
+        public double winWidth; //Main画面のWindowのwidth値
+        public static TabItem lastSelectedItem = null; //最後の選択Tabを戻すことを(今回未使用)
+        
+        public static System.Windows.Threading.DispatcherTimer timer =
+            new System.Windows.Threading.DispatcherTimer();
+
+        public static ObservableCollection<Main_cls.SimpleClass> _SimpleCollection;
+
+        private const int GWL_STYLE = -16;
+
+        [DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
         protected override void OnSourceInitialized(System.EventArgs e)
         {
             base.OnSourceInitialized(e);

@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
+using System.Runtime.InteropServices;
 
 namespace renbevia
 {
@@ -15,6 +16,20 @@ namespace renbevia
     /// </summary>
     public partial class SR_OB3 : Window
     {
+        public bool SkipConfirmation = false;
+        private const int GWL_STYLE = -16;
+
+        public static TabItem lastSelectedItem = null;
+
+        public static DispatcherTimer timer;
+
+        public static ObservableCollection<Main_cls.SimpleClass> _simpleCollection = null;
+
+        [DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+        [DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
         public static string Seizo_no { get; set; }
         public static string Gyosha_No { get; set; }
         public static string Gyosha_Address { get; set; }

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
+using System.Runtime.InteropServices;
 
 namespace renbevia
 {
@@ -16,6 +17,30 @@ namespace renbevia
     /// </summary>
     public partial class SR_CP : Window
     {
+        //定義　事とめ条件無しフラグ
+        public bool SkipConfirmation = false;
+        public double winWidth = 0;
+
+        //前回選択tabitemを保持
+        public static TabItem lastSelectedItem;
+
+        //メッセージ表示消去用
+        public static DispatcherTimer timer;
+
+        //送りマーク伺い用リストコレクション
+        public static ObservableCollection<Main_cls.SimpleClass> _SimpleCollection;
+
+
+        //ウインドウスタイル変更用
+        [DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        [DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
+        private const int GWL_STYLE = -16;
+        private const int WS_SYSMENU = 0x10000;
+
         public static string Seizo_no { get; set; }
         public static string Gyosha_No { get; set; }
         public static string Gyosha_Address { get; set; }
