@@ -1406,18 +1406,7 @@ namespace renbevia
             }
 
             // 列（照合No.／補修箇所及び不具合状況／実施年月日／補修実施内容）
-            dt_grd.AutoGenerateColumns = false;
-            dt_grd.ItemsSource = SimpleCollection;
-            Style style = new Style(typeof(TextBox), (Style)TryFindResource(typeof(TextBox)));   // 最大文字数（Tag）は既定の TextBox スタイル
-            style.Setters.Add(new EventSetter(UIElement.KeyUpEvent, new KeyEventHandler(Txt_KeyUp)));
-            style.Setters.Add(new EventSetter(UIElement.LostFocusEvent, new RoutedEventHandler(Txt_LostFocus)));
-            dt_grd.Columns.Add(new DataGridTextColumn { Header = "照合No.", Binding = new Binding("Jgy_01"), EditingElementStyle = style });
-            dt_grd.Columns.Add(new DataGridTextColumn { Header = "補修箇所及び不具合状況", Binding = new Binding("Jgy_02"), EditingElementStyle = style });
-            FrameworkElementFactory dpick = new FrameworkElementFactory(typeof(DatePicker), "dpick");
-            dpick.SetBinding(DatePicker.TextProperty, new Binding("Jgy_03") { Mode = BindingMode.TwoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-            dpick.AddHandler(DatePicker.SelectedDateChangedEvent, new RoutedEventHandler(DatePicker_CalendarClosed));
-            dt_grd.Columns.Add(new DataGridTemplateColumn { Header = "実施年月日", CellTemplate = new DataTemplate { VisualTree = dpick } });
-            dt_grd.Columns.Add(new DataGridTextColumn { Header = "補修実施内容", Binding = new Binding("Jgy_04"), EditingElementStyle = style });
+            Sheet_View.Jgy_Columns(this, dt_grd, SimpleCollection, Txt_KeyUp, Txt_LostFocus, DatePicker_CalendarClosed);
 
             btn_upper = Btn(grd_jgy, "btn_upper", MenuItem_Click);
             btn_lower = Btn(grd_jgy, "btn_lower", MenuItem_Click);

@@ -107,7 +107,28 @@ namespace renbevia
         public static DataGrid Dt_grd(Window wnd, Panel parent, string name, IEnumerable source, KeyEventHandler keyUp, RoutedEventHandler lostFocus,
             RoutedEventHandler dateChanged, RoutedEventHandler menuClick)
         {
-            DataGrid dt_grd = Put(wnd, parent, name, new DataGrid { AutoGenerateColumns = false, ItemsSource = source });
+            DataGrid dt_grd = Put(wnd, parent, name, new DataGrid());
+            Jgy_Columns(wnd, dt_grd, source, keyUp, lostFocus, dateChanged);
+
+            ContextMenu menu = new ContextMenu();
+            foreach (var item in new[] { new[] { "upper", "上に行追加" }, new[] { "lower", "下に行追加" }, new[] { "delete", "行削除" } })
+            {
+                MenuItem menuItem = new MenuItem { Name = item[0], Header = item[1] };
+                menuItem.Click += menuClick;
+                menu.Items.Add(menuItem);
+            }
+            dt_grd.ContextMenu = menu;
+            return dt_grd;
+        }
+
+        /// <summary>
+        /// 作業記録の表の列（照合No.／補修箇所及び不具合状況／実施年月日（dpick）／補修実施内容）
+        /// </summary>
+        public static void Jgy_Columns(Window wnd, DataGrid dt_grd, IEnumerable source, KeyEventHandler keyUp, RoutedEventHandler lostFocus,
+            RoutedEventHandler dateChanged)
+        {
+            dt_grd.AutoGenerateColumns = false;
+            dt_grd.ItemsSource = source;
 
             Style style = new Style(typeof(TextBox), (Style)wnd.TryFindResource(typeof(TextBox)));
             style.Setters.Add(new EventSetter(UIElement.KeyUpEvent, keyUp));
@@ -120,16 +141,6 @@ namespace renbevia
             dpick.AddHandler(DatePicker.SelectedDateChangedEvent, dateChanged);
             dt_grd.Columns.Add(new DataGridTemplateColumn { Header = "実施年月日", CellTemplate = new DataTemplate { VisualTree = dpick } });
             dt_grd.Columns.Add(new DataGridTextColumn { Header = "補修実施内容", Binding = new Binding("Jgy_04"), EditingElementStyle = style });
-
-            ContextMenu menu = new ContextMenu();
-            foreach (var item in new[] { new[] { "upper", "上に行追加" }, new[] { "lower", "下に行追加" }, new[] { "delete", "行削除" } })
-            {
-                MenuItem menuItem = new MenuItem { Name = item[0], Header = item[1] };
-                menuItem.Click += menuClick;
-                menu.Items.Add(menuItem);
-            }
-            dt_grd.ContextMenu = menu;
-            return dt_grd;
         }
     }
 }
