@@ -58,6 +58,33 @@ namespace renbevia
         }
 
         /// <summary>
+        /// 枠付きグリッドの作成（枠も返す）
+        /// </summary>
+        public static Grid Box(Window wnd, Panel parent, string name, out Border border)
+        {
+            Grid grd = Box(wnd, parent, name);
+            border = (Border)grd.Parent;
+            return grd;
+        }
+
+        /// <summary>
+        /// 枠付きスタックパネル（エンジン種別のラジオボタン）の作成
+        /// </summary>
+        public static StackPanel Stp(Window wnd, Panel parent, string name, out Border border, RoutedEventHandler click, params string[] items)
+        {
+            border = Put(wnd, parent, name + "_border", new Border());
+            StackPanel stp = Named(wnd, name, new StackPanel { Orientation = Orientation.Horizontal });
+            foreach (string item in items)
+            {
+                RadioButton rdo = new RadioButton { Content = item };
+                rdo.Click += click;
+                stp.Children.Add(rdo);
+            }
+            border.Child = stp;
+            return stp;
+        }
+
+        /// <summary>
         /// ボタンの作成　内容はグリッド＞ラベル（項目名）
         /// </summary>
         public static Button Btn(Window wnd, Panel parent, string name, string label, RoutedEventHandler click)

@@ -1642,12 +1642,12 @@ namespace renbevia
             chk_eng_0002 = Chk(grd_eng, "chk_eng_0002", null, Chk_Checked3);
             chk_eng_01_11 = Chk(grd_eng, "chk_eng_01_11", "異常なし", Chk_Checked3);
             chk_eng_01_00 = Chk(grd_eng, "chk_eng_01_00", "該当なし", Chk_Checked3);
-            grd_eng_01_01 = Box(grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
+            grd_eng_01_01 = Sheet_View.Box(this, grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
             btn_eng_01_01 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_01", "1", Button_Click);
             btn_eng_01_02 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_02", "2", Button_Click);
             btn_eng_01_03 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_03", "3", Button_Click);
             btn_eng_01_04 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_04", "4", Button_Click);
-            grd_eng_01_02 = Box(grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
+            grd_eng_01_02 = Sheet_View.Box(this, grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
             btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "5", Button_Click);
             btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "6", Button_Click);
             btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "7", Button_Click);
@@ -1657,10 +1657,10 @@ namespace renbevia
 
             chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", "異常なし", Chk_Checked3);
             chk_eng_02_00 = Chk(grd_eng, "chk_eng_02_00", "該当なし", Chk_Checked3);
-            grd_eng_02_01 = Box(grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
+            grd_eng_02_01 = Sheet_View.Box(this, grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
             btn_eng_02_01 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_01", "1", Button_Click);
             btn_eng_02_02 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_02", "2", Button_Click);
-            grd_eng_02_02 = Box(grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
+            grd_eng_02_02 = Sheet_View.Box(this, grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
             btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "3", Button_Click);
             btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "4", Button_Click);
             btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "5", Button_Click);
@@ -1670,12 +1670,12 @@ namespace renbevia
 
             chk_eng_20_11 = Chk(grd_eng, "chk_eng_20_11", "異常なし", Chk_Checked3);
             chk_eng_20_00 = Chk(grd_eng, "chk_eng_20_00", "該当なし", Chk_Checked3);
-            grd_eng_20_01 = Box(grd_eng, "grd_eng_20_01", out grd_eng_20_01_border);
+            grd_eng_20_01 = Sheet_View.Box(this, grd_eng, "grd_eng_20_01", out grd_eng_20_01_border);
             btn_eng_20_01 = Sheet_View.Btn(this, grd_eng_20_01, "btn_eng_20_01", "1", Button_Click);
             txt_eng_20_01 = Txt(grd_eng_20_01, "txt_eng_20_01");
             btn_eng_20_02 = Sheet_View.Btn(this, grd_eng_20_01, "btn_eng_20_02", "2", Button_Click);
             txt_eng_20_02 = Txt(grd_eng_20_01, "txt_eng_20_02");
-            grd_eng_20_02 = Box(grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
+            grd_eng_20_02 = Sheet_View.Box(this, grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
             btn_eng_20_03 = Sheet_View.Btn(this, grd_eng_20_02, "btn_eng_20_03", "3", Button_Click);
             btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", btn_50_51_Click);
             btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", btn_50_51_Click);
@@ -1683,12 +1683,12 @@ namespace renbevia
 
             chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", "異常なし", Chk_Checked3);
             chk_eng_03_00 = Chk(grd_eng, "chk_eng_03_00", "該当なし", Chk_Checked3);
-            grd_eng_03_01 = Box(grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
+            grd_eng_03_01 = Sheet_View.Box(this, grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
             btn_eng_03_01 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_01", "1", Button_Click);
             btn_eng_03_02 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_02", "2", Button_Click);
             btn_eng_03_03 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_03", "3", Button_Click);
             btn_eng_03_04 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_04", "4", Button_Click);
-            grd_eng_03_02 = Box(grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
+            grd_eng_03_02 = Sheet_View.Box(this, grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
             btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "5", Button_Click);
             btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "6", Button_Click);
             btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "7", Button_Click);
@@ -1698,14 +1698,14 @@ namespace renbevia
 
             chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", "異常なし", Chk_Checked3);
             chk_eng_04_00 = Chk(grd_eng, "chk_eng_04_00", "該当なし", Chk_Checked3);
-            grd_eng_04_01 = Box(grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
+            grd_eng_04_01 = Sheet_View.Box(this, grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
             btn_eng_04_01 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_01", "1", Button_Click);
             btn_eng_04_02 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_02", "2", Button_Click);
             btn_eng_04_03 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_03", "3", Button_Click);
             btn_eng_04_04 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_04", "4", Button_Click);
             btn_eng_04_05 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_05", "5", Button_Click);
             btn_eng_04_06 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_06", "6", Button_Click);
-            grd_eng_04_02 = Box(grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
+            grd_eng_04_02 = Sheet_View.Box(this, grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
             btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "7", Button_Click);
             btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "8", Button_Click);
             btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", btn_50_51_Click);
@@ -1714,19 +1714,19 @@ namespace renbevia
 
             chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", "異常なし", Chk_Checked3);
             chk_eng_05_00 = Chk(grd_eng, "chk_eng_05_00", "該当なし", Chk_Checked3);
-            grd_eng_05_01 = Box(grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
+            grd_eng_05_01 = Sheet_View.Box(this, grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
             img_eng_0003 = Sheet_View.Put(this, grd_eng_05_01, "img_eng_0003", new Image { Visibility = Visibility.Hidden });
             chk_eng_0003 = Chk(grd_eng_05_01, "chk_eng_0003", null, Chk_Checked);
             btn_eng_05_01 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_01", "1", Button_Click);
             btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "2", Button_Click);
-            grd_eng_05_02 = Box(grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
+            grd_eng_05_02 = Sheet_View.Box(this, grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
             btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "3", Button_Click);
             btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", btn_50_51_Click);
             btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", btn_50_51_Click);
             cmb_eng_05_52 = CmbBox(grd_eng, "cmb_eng_05_52", 6, out cmb_eng_05_52_border);
 
-            stp_selective = Stp(grd_eng, "stp_selective", out stp_selective_border, "ディーゼル", "ガソリン");
-            stp_elecControl = Stp(grd_eng, "stp_elecControl", out stp_elecControl_border, "電子制御式", "機械式");
+            stp_selective = Sheet_View.Stp(this, grd_eng, "stp_selective", out stp_selective_border, Check_EngType, "ディーゼル", "ガソリン");
+            stp_elecControl = Sheet_View.Stp(this, grd_eng, "stp_elecControl", out stp_elecControl_border, Check_EngType, "電子制御式", "機械式");
             // 項目8のダミーボタン（初期化のみ）：入力チェックの対象外の枠（枠線なし）に置き、判定・改修欄は表示しない
             grd_eng_19_01 = Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid());
             btn_eng_19_01 = Sheet_View.Btn(this, grd_eng_19_01, "btn_eng_19_01", "1", null);
@@ -1740,12 +1740,12 @@ namespace renbevia
 
             chk_eng_06_11 = Chk(grd_eng, "chk_eng_06_11", "異常なし", Chk_Checked3);
             chk_eng_06_00 = Chk(grd_eng, "chk_eng_06_00", "該当なし", Chk_Checked3);
-            grd_eng_06_01 = Box(grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
+            grd_eng_06_01 = Sheet_View.Box(this, grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
             txt_eng_06_01 = Txt(grd_eng_06_01, "txt_eng_06_01");
             txt_eng_06_03 = Txt(grd_eng_06_01, "txt_eng_06_03");
             txt_eng_06_02 = Txt(grd_eng_06_01, "txt_eng_06_02");
             txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
-            grd_eng_06_02 = Box(grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
+            grd_eng_06_02 = Sheet_View.Box(this, grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
             btn_eng_06_01 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_01", "1", Button_Click);
             btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", btn_50_51_Click);
             btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", btn_50_51_Click);
@@ -1753,7 +1753,7 @@ namespace renbevia
 
             chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", "異常なし", Chk_Checked3);
             chk_eng_07_00 = Chk(grd_eng, "chk_eng_07_00", "該当なし", Chk_Checked3);
-            grd_eng_07_01 = Box(grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
+            grd_eng_07_01 = Sheet_View.Box(this, grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
             btn_eng_07_01 = Sheet_View.Btn(this, grd_eng_07_01, "btn_eng_07_01", "1", Button_Click);
             txt_eng_07_01 = Txt(grd_eng_07_01, "txt_eng_07_01");
             txt_eng_07_02 = Txt(grd_eng_07_01, "txt_eng_07_02");
@@ -1761,7 +1761,7 @@ namespace renbevia
             txt_eng_07_04 = Txt(grd_eng_07_01, "txt_eng_07_04");
             txt_eng_07_05 = Txt(grd_eng_07_01, "txt_eng_07_05");
             txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
-            grd_eng_07_02 = Box(grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
+            grd_eng_07_02 = Sheet_View.Box(this, grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
             btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "2", Button_Click);
             btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", btn_50_51_Click);
             btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", btn_50_51_Click);
@@ -1769,7 +1769,7 @@ namespace renbevia
 
             chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", "異常なし", Chk_Checked3);
             chk_eng_08_00 = Chk(grd_eng, "chk_eng_08_00", "該当なし", Chk_Checked3);
-            grd_eng_08_01 = Box(grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
+            grd_eng_08_01 = Sheet_View.Box(this, grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
             btn_eng_08_01 = Sheet_View.Btn(this, grd_eng_08_01, "btn_eng_08_01", "1", Button_Click);
             txt_eng_08_01 = Txt(grd_eng_08_01, "txt_eng_08_01");
             txt_eng_08_02 = Txt(grd_eng_08_01, "txt_eng_08_02");
@@ -1777,7 +1777,7 @@ namespace renbevia
             txt_eng_08_04 = Txt(grd_eng_08_01, "txt_eng_08_04");
             txt_eng_08_05 = Txt(grd_eng_08_01, "txt_eng_08_05");
             txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
-            grd_eng_08_02 = Box(grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
+            grd_eng_08_02 = Sheet_View.Box(this, grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
             btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "2", Button_Click);
             btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", btn_50_51_Click);
             btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", btn_50_51_Click);
@@ -1785,7 +1785,7 @@ namespace renbevia
 
             chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", "異常なし", Chk_Checked3);
             chk_eng_09_00 = Chk(grd_eng, "chk_eng_09_00", "該当なし", Chk_Checked3);
-            grd_eng_09_01 = Box(grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
+            grd_eng_09_01 = Sheet_View.Box(this, grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
             btn_eng_09_01 = Sheet_View.Btn(this, grd_eng_09_01, "btn_eng_09_01", "1", Button_Click);
             cmb_eng_09_01 = Cmb(grd_eng_09_01, "cmb_eng_09_01");
             cmb_eng_09_02 = Cmb(grd_eng_09_01, "cmb_eng_09_02");
@@ -1793,7 +1793,7 @@ namespace renbevia
             cmb_eng_09_04 = Cmb(grd_eng_09_01, "cmb_eng_09_04");
             cmb_eng_09_05 = Cmb(grd_eng_09_01, "cmb_eng_09_05");
             cmb_eng_09_06 = Cmb(grd_eng_09_01, "cmb_eng_09_06");
-            grd_eng_09_02 = Box(grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
+            grd_eng_09_02 = Sheet_View.Box(this, grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
             btn_eng_09_02 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_02", "2", Button_Click);
             btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "3", Button_Click);
             btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", btn_50_51_Click);
@@ -1802,12 +1802,12 @@ namespace renbevia
 
             chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", "異常なし", Chk_Checked3);
             chk_eng_10_00 = Chk(grd_eng, "chk_eng_10_00", "該当なし", Chk_Checked3);
-            grd_eng_10_01 = Box(grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
+            grd_eng_10_01 = Sheet_View.Box(this, grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
             btn_eng_10_01 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_01", "1", Button_Click);
             btn_eng_10_02 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_02", "2", Button_Click);
             btn_eng_10_03 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_03", "3", Button_Click);
             btn_eng_10_04 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_04", "4", Button_Click);
-            grd_eng_10_02 = Box(grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
+            grd_eng_10_02 = Sheet_View.Box(this, grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
             btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "5", Button_Click);
             btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "6", Button_Click);
             btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", btn_50_51_Click);
@@ -1816,14 +1816,14 @@ namespace renbevia
 
             chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", "異常なし", Chk_Checked3);
             chk_eng_11_00 = Chk(grd_eng, "chk_eng_11_00", "該当なし", Chk_Checked3);
-            grd_eng_11_01 = Box(grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
+            grd_eng_11_01 = Sheet_View.Box(this, grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
             btn_eng_11_01 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_01", "1", Button_Click);
             btn_eng_11_02 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_02", "2", Button_Click);
             btn_eng_11_03 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_03", "3", Button_Click);
             btn_eng_11_04 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_04", "4", Button_Click);
             btn_eng_11_05 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_05", "5", Button_Click);
             btn_eng_11_06 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_06", "6", Button_Click);
-            grd_eng_11_02 = Box(grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
+            grd_eng_11_02 = Sheet_View.Box(this, grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
             btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "7", Button_Click);
             btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "8", Button_Click);
             btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", btn_50_51_Click);
@@ -1832,7 +1832,7 @@ namespace renbevia
 
             chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", "異常なし", Chk_Checked3);
             chk_eng_12_00 = Chk(grd_eng, "chk_eng_12_00", "該当なし", Chk_Checked3);
-            grd_eng_12_01 = Box(grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
+            grd_eng_12_01 = Sheet_View.Box(this, grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
             btn_eng_12_01 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_01", "1", Button_Click);
             btn_eng_12_02 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_02", "2", Button_Click);
             btn_eng_12_03 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_03", "3", Button_Click);
@@ -1841,7 +1841,7 @@ namespace renbevia
             chk_eng_12_01.Tag = "btn_eng_12_04,btn_eng_12_05";
             btn_eng_12_04 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_04", "4", Button_Click);
             btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "5", Button_Click);
-            grd_eng_12_02 = Box(grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
+            grd_eng_12_02 = Sheet_View.Box(this, grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
             btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_06", "6", Button_Click);
             btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", btn_50_51_Click);
             btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", btn_50_51_Click);
@@ -1849,7 +1849,7 @@ namespace renbevia
 
             chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", "異常なし", Chk_Checked3);
             chk_eng_13_00 = Chk(grd_eng, "chk_eng_13_00", "該当なし", Chk_Checked3);
-            grd_eng_13_01 = Box(grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
+            grd_eng_13_01 = Sheet_View.Box(this, grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
             btn_eng_13_01 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_01", "1", Button_Click);
             btn_eng_13_02 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_02", "2", Button_Click);
             btn_eng_13_03 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_03", "3", Button_Click);
@@ -1858,7 +1858,7 @@ namespace renbevia
             chk_eng_13_01.Tag = "btn_eng_13_04,btn_eng_13_05";
             btn_eng_13_04 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_04", "4", Button_Click);
             btn_eng_13_05 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_05", "5", Button_Click);
-            grd_eng_13_02 = Box(grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
+            grd_eng_13_02 = Sheet_View.Box(this, grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
             btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "6", Button_Click);
             btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", btn_50_51_Click);
             btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", btn_50_51_Click);
@@ -1866,7 +1866,7 @@ namespace renbevia
 
             chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", "異常なし", Chk_Checked3);
             chk_eng_14_00 = Chk(grd_eng, "chk_eng_14_00", "該当なし", Chk_Checked3);
-            grd_eng_14_01 = Box(grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
+            grd_eng_14_01 = Sheet_View.Box(this, grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
             btn_eng_14_01 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_01", "1", Button_Click);
             btn_eng_14_02 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_02", "2", Button_Click);
             btn_eng_14_03 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_03", "3", Button_Click);
@@ -1886,7 +1886,7 @@ namespace renbevia
             btn_eng_14_17 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_17", "17", Button_Click);
             btn_eng_14_18 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_18", "18", Button_Click);
             btn_eng_14_19 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_19", "19", Button_Click);
-            grd_eng_14_02 = Box(grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
+            grd_eng_14_02 = Sheet_View.Box(this, grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
             btn_eng_14_20 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_20", "20", Button_Click);
             btn_eng_14_21 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_21", "21", Button_Click);
             btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", btn_50_51_Click);
@@ -1895,14 +1895,14 @@ namespace renbevia
 
             chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", "異常なし", Chk_Checked3);
             chk_eng_15_00 = Chk(grd_eng, "chk_eng_15_00", "該当なし", Chk_Checked3);
-            grd_eng_15_01 = Box(grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
+            grd_eng_15_01 = Sheet_View.Box(this, grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
             btn_eng_15_01 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_01", "1", Button_Click);
             btn_eng_15_02 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_02", "2", Button_Click);
             btn_eng_15_03 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_03", "3", Button_Click);
             btn_eng_15_04 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_04", "4", Button_Click);
             btn_eng_15_05 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_05", "5", Button_Click);
             btn_eng_15_06 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_06", "6", Button_Click);
-            grd_eng_15_02 = Box(grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
+            grd_eng_15_02 = Sheet_View.Box(this, grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
             btn_eng_15_07 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_07", "7", Button_Click);
             btn_eng_15_08 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_08", "8", Button_Click);
             btn_eng_15_09 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_09", "9", Button_Click);
@@ -1912,14 +1912,14 @@ namespace renbevia
 
             chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", "異常なし", Chk_Checked3);
             chk_eng_16_00 = Chk(grd_eng, "chk_eng_16_00", "該当なし", Chk_Checked3);
-            grd_eng_16_01 = Box(grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
+            grd_eng_16_01 = Sheet_View.Box(this, grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
             btn_eng_16_01 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_01", "1", Button_Click);
             btn_eng_16_02 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_02", "2", Button_Click);
             btn_eng_16_03 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_03", "3", Button_Click);
             btn_eng_16_04 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_04", "4", Button_Click);
             btn_eng_16_05 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_05", "5", Button_Click);
             btn_eng_16_06 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_06", "6", Button_Click);
-            grd_eng_16_02 = Box(grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
+            grd_eng_16_02 = Sheet_View.Box(this, grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
             btn_eng_16_07 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_07", "7", Button_Click);
             btn_eng_16_08 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_08", "8", Button_Click);
             btn_eng_16_09 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_09", "9", Button_Click);
@@ -1928,10 +1928,10 @@ namespace renbevia
             btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", btn_50_51_Click);
             cmb_eng_16_52 = CmbBox(grd_eng, "cmb_eng_16_52", 18, out cmb_eng_16_52_border);
 
-            grd_eng_00_01 = Box(grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
+            grd_eng_00_01 = Sheet_View.Box(this, grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
             txt_eng_00_01 = Txt(grd_eng_00_01, "txt_eng_00_01");
             txt_eng_00_02 = Txt(grd_eng_00_01, "txt_eng_00_02");
-            grd_eng_00_02 = Box(grd_eng, "grd_eng_00_02", out grd_eng_00_02_border);
+            grd_eng_00_02 = Sheet_View.Box(this, grd_eng, "grd_eng_00_02", out grd_eng_00_02_border);
             txt_eng_00_03 = Txt(grd_eng_00_02, "txt_eng_00_03");
             btn_eng_00_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_50", "良", btn_50_51_Click);
             btn_eng_00_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_51", "否", btn_50_51_Click);
@@ -1948,12 +1948,12 @@ namespace renbevia
             chk_drk_0002 = Chk(grd_drk, "chk_drk_0002", null, Chk_Checked3);
             chk_drk_01_11 = Chk(grd_drk, "chk_drk_01_11", "異常なし", Chk_Checked3);
             chk_drk_01_00 = Chk(grd_drk, "chk_drk_01_00", "該当なし", Chk_Checked3);
-            grd_drk_01_01 = Box(grd_drk, "grd_drk_01_01", out grd_drk_01_01_border);
+            grd_drk_01_01 = Sheet_View.Box(this, grd_drk, "grd_drk_01_01", out grd_drk_01_01_border);
             btn_drk_01_01 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_01", "1", Button_Click);
             btn_drk_01_02 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_02", "2", Button_Click);
             btn_drk_01_03 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_03", "3", Button_Click);
             btn_drk_01_04 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_04", "4", Button_Click);
-            grd_drk_01_02 = Box(grd_drk, "grd_drk_01_02", out grd_drk_01_02_border);
+            grd_drk_01_02 = Sheet_View.Box(this, grd_drk, "grd_drk_01_02", out grd_drk_01_02_border);
             btn_drk_01_05 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_05", "5", Button_Click);
             btn_drk_01_06 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_06", "6", Button_Click);
             btn_drk_01_07 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_07", "7", Button_Click);
@@ -1963,11 +1963,11 @@ namespace renbevia
 
             chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", "異常なし", Chk_Checked3);
             chk_drk_02_00 = Chk(grd_drk, "chk_drk_02_00", "該当なし", Chk_Checked3);
-            grd_drk_02_01 = Box(grd_drk, "grd_drk_02_01", out grd_drk_02_01_border);
+            grd_drk_02_01 = Sheet_View.Box(this, grd_drk, "grd_drk_02_01", out grd_drk_02_01_border);
             btn_drk_02_01 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_01", "1", Button_Click);
             btn_drk_02_02 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_02", "2", Button_Click);
             btn_drk_02_03 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_03", "3", Button_Click);
-            grd_drk_02_02 = Box(grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
+            grd_drk_02_02 = Sheet_View.Box(this, grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
             btn_drk_02_04 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_04", "4", Button_Click);
             btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_05", "5", Button_Click);
             btn_drk_02_06 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_06", "6", Button_Click);
@@ -1977,11 +1977,11 @@ namespace renbevia
 
             chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", "異常なし", Chk_Checked3);
             chk_drk_03_00 = Chk(grd_drk, "chk_drk_03_00", "該当なし", Chk_Checked3);
-            grd_drk_03_01 = Box(grd_drk, "grd_drk_03_01", out grd_drk_03_01_border);
+            grd_drk_03_01 = Sheet_View.Box(this, grd_drk, "grd_drk_03_01", out grd_drk_03_01_border);
             btn_drk_03_01 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_01", "1", Button_Click);
             btn_drk_03_02 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_02", "2", Button_Click);
             btn_drk_03_03 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_03", "3", Button_Click);
-            grd_drk_03_02 = Box(grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
+            grd_drk_03_02 = Sheet_View.Box(this, grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
             btn_drk_03_04 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_04", "4", Button_Click);
             btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", btn_50_51_Click);
             btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", btn_50_51_Click);
@@ -1989,13 +1989,13 @@ namespace renbevia
 
             chk_drk_04_11 = Chk(grd_drk, "chk_drk_04_11", "異常なし", Chk_Checked3);
             chk_drk_04_00 = Chk(grd_drk, "chk_drk_04_00", "該当なし", Chk_Checked3);
-            grd_drk_04_01 = Box(grd_drk, "grd_drk_04_01", out grd_drk_04_01_border);
+            grd_drk_04_01 = Sheet_View.Box(this, grd_drk, "grd_drk_04_01", out grd_drk_04_01_border);
             btn_drk_04_01_ksh = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_01_ksh", "1", Button_Click);
             btn_drk_04_02_ksh = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_02_ksh", "2", Button_Click);
             btn_drk_04_03 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_03", "3", Button_Click);
             btn_drk_04_04 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_04", "4", Button_Click);
             btn_drk_04_05 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_05", "5", Button_Click);
-            grd_drk_04_02 = Box(grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
+            grd_drk_04_02 = Sheet_View.Box(this, grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
             btn_drk_04_06 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_06", "6", Button_Click);
             btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", btn_50_51_Click);
             btn_drk_04_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_51", "否", btn_50_51_Click);
@@ -2003,13 +2003,13 @@ namespace renbevia
 
             chk_drk_05_11 = Chk(grd_drk, "chk_drk_05_11", "異常なし", Chk_Checked3);
             chk_drk_05_00 = Chk(grd_drk, "chk_drk_05_00", "該当なし", Chk_Checked3);
-            grd_drk_05_01 = Box(grd_drk, "grd_drk_05_01", out grd_drk_05_01_border);
+            grd_drk_05_01 = Sheet_View.Box(this, grd_drk, "grd_drk_05_01", out grd_drk_05_01_border);
             btn_drk_05_01 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_01", "1", Button_Click);
             btn_drk_05_02 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_02", "2", Button_Click);
             btn_drk_05_03 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_03", "3", Button_Click);
             btn_drk_05_04 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_04", "4", Button_Click);
             btn_drk_05_05 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_05", "5", Button_Click);
-            grd_drk_05_02 = Box(grd_drk, "grd_drk_05_02", out grd_drk_05_02_border);
+            grd_drk_05_02 = Sheet_View.Box(this, grd_drk, "grd_drk_05_02", out grd_drk_05_02_border);
             btn_drk_05_06 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_06", "6", Button_Click);
             btn_drk_05_07 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_07", "7", Button_Click);
             btn_drk_05_08 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_08", "8", Button_Click);
@@ -2019,7 +2019,7 @@ namespace renbevia
 
             chk_drk_06_11 = Chk(grd_drk, "chk_drk_06_11", "異常なし", Chk_Checked3);
             chk_drk_06_00 = Chk(grd_drk, "chk_drk_06_00", "該当なし", Chk_Checked3);
-            grd_drk_06_01 = Box(grd_drk, "grd_drk_06_01", out grd_drk_06_01_border);
+            grd_drk_06_01 = Sheet_View.Box(this, grd_drk, "grd_drk_06_01", out grd_drk_06_01_border);
             btn_drk_06_01_ksh = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_01_ksh", "1", Button_Click);
             btn_drk_06_02_ksh = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_02_ksh", "2", Button_Click);
             btn_drk_06_01 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_01", "1", Button_Click);
@@ -2029,7 +2029,7 @@ namespace renbevia
             btn_drk_06_05 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_05", "5", Button_Click);
             btn_drk_06_06 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_06", "6", Button_Click);
             btn_drk_06_07 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_07", "7", Button_Click);
-            grd_drk_06_02 = Box(grd_drk, "grd_drk_06_02", out grd_drk_06_02_border);
+            grd_drk_06_02 = Sheet_View.Box(this, grd_drk, "grd_drk_06_02", out grd_drk_06_02_border);
             btn_drk_06_08 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_08", "8", Button_Click);
             btn_drk_06_09 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_09", "9", Button_Click);
             btn_drk_06_10 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_10", "10", Button_Click);
@@ -2040,12 +2040,12 @@ namespace renbevia
 
             chk_drk_07_11 = Chk(grd_drk, "chk_drk_07_11", "異常なし", Chk_Checked3);
             chk_drk_07_00 = Chk(grd_drk, "chk_drk_07_00", "該当なし", Chk_Checked3);
-            grd_drk_07_01 = Box(grd_drk, "grd_drk_07_01", out grd_drk_07_01_border);
+            grd_drk_07_01 = Sheet_View.Box(this, grd_drk, "grd_drk_07_01", out grd_drk_07_01_border);
             btn_drk_07_01 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_01", "1", Button_Click);
             btn_drk_07_02 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_02", "2", Button_Click);
             btn_drk_07_03 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_03", "3", Button_Click);
             btn_drk_07_04 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_04", "4", Button_Click);
-            grd_drk_07_02 = Box(grd_drk, "grd_drk_07_02", out grd_drk_07_02_border);
+            grd_drk_07_02 = Sheet_View.Box(this, grd_drk, "grd_drk_07_02", out grd_drk_07_02_border);
             btn_drk_07_05 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_05", "5", Button_Click);
             btn_drk_07_06 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_06", "6", Button_Click);
             btn_drk_07_07 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_07", "7", Button_Click);
@@ -2055,12 +2055,12 @@ namespace renbevia
 
             chk_drk_08_11 = Chk(grd_drk, "chk_drk_08_11", "異常なし", Chk_Checked3);
             chk_drk_08_00 = Chk(grd_drk, "chk_drk_08_00", "該当なし", Chk_Checked3);
-            grd_drk_08_01 = Box(grd_drk, "grd_drk_08_01", out grd_drk_08_01_border);
+            grd_drk_08_01 = Sheet_View.Box(this, grd_drk, "grd_drk_08_01", out grd_drk_08_01_border);
             btn_drk_08_01 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_01", "1", Button_Click);
             btn_drk_08_02 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_02", "2", Button_Click);
             btn_drk_08_03 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_03", "3", Button_Click);
             btn_drk_08_04 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_04", "4", Button_Click);
-            grd_drk_08_02 = Box(grd_drk, "grd_drk_08_02", out grd_drk_08_02_border);
+            grd_drk_08_02 = Sheet_View.Box(this, grd_drk, "grd_drk_08_02", out grd_drk_08_02_border);
             btn_drk_08_06 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_06", "6", Button_Click);
             btn_drk_08_07 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_07", "7", Button_Click);
             btn_drk_08_08 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_08", "8", Button_Click);
@@ -2068,10 +2068,10 @@ namespace renbevia
             btn_drk_08_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_51", "否", btn_50_51_Click);
             cmb_drk_08_52 = CmbBox(grd_drk, "cmb_drk_08_52", 27, out cmb_drk_08_52_border);
 
-            grd_drk_00_01 = Box(grd_drk, "grd_drk_00_01", out grd_drk_00_01_border);
+            grd_drk_00_01 = Sheet_View.Box(this, grd_drk, "grd_drk_00_01", out grd_drk_00_01_border);
             txt_drk_00_01 = Txt(grd_drk_00_01, "txt_drk_00_01");
             txt_drk_00_02 = Txt(grd_drk_00_01, "txt_drk_00_02");
-            grd_drk_00_02 = Box(grd_drk, "grd_drk_00_02", out grd_drk_00_02_border);
+            grd_drk_00_02 = Sheet_View.Box(this, grd_drk, "grd_drk_00_02", out grd_drk_00_02_border);
             txt_drk_00_03 = Txt(grd_drk_00_02, "txt_drk_00_03");
             btn_drk_00_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_00_50", "良", btn_50_51_Click);
             btn_drk_00_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_00_51", "否", btn_50_51_Click);
@@ -2085,14 +2085,14 @@ namespace renbevia
             chk_sok_0002 = Chk(grd_sok, "chk_sok_0002", null, Chk_Checked3);
             chk_sok_01_11 = Chk(grd_sok, "chk_sok_01_11", "異常なし", Chk_Checked3);
             chk_sok_01_00 = Chk(grd_sok, "chk_sok_01_00", "該当なし", Chk_Checked3);
-            grd_sok_01_01 = Box(grd_sok, "grd_sok_01_01", out grd_sok_01_01_border);
+            grd_sok_01_01 = Sheet_View.Box(this, grd_sok, "grd_sok_01_01", out grd_sok_01_01_border);
             btn_sok_01_01 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_01", "1", Button_Click);
             btn_sok_01_02 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_02", "2", Button_Click);
             btn_sok_01_03 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_03", "3", Button_Click);
             btn_sok_01_04 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_04", "4", Button_Click);
             btn_sok_01_05 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_05", "5", Button_Click);
             btn_sok_01_06 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_06", "6", Button_Click);
-            grd_sok_01_02 = Box(grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
+            grd_sok_01_02 = Sheet_View.Box(this, grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
             btn_sok_01_07 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_07", "7", Button_Click);
             btn_sok_01_08 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_08", "8", Button_Click);
             btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "良", btn_50_51_Click);
@@ -2101,7 +2101,7 @@ namespace renbevia
 
             chk_sok_02_11 = Chk(grd_sok, "chk_sok_02_11", "異常なし", Chk_Checked3);
             chk_sok_02_00 = Chk(grd_sok, "chk_sok_02_00", "該当なし", Chk_Checked3);
-            grd_sok_02_01 = Box(grd_sok, "grd_sok_02_01", out grd_sok_02_01_border);
+            grd_sok_02_01 = Sheet_View.Box(this, grd_sok, "grd_sok_02_01", out grd_sok_02_01_border);
             btn_sok_02_01 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_01", "1", Button_Click);
             btn_sok_02_02 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_02", "2", Button_Click);
             btn_sok_02_03 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_03", "3", Button_Click);
@@ -2115,7 +2115,7 @@ namespace renbevia
             btn_sok_02_11 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_11", "11", Button_Click);
             btn_sok_02_12 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_12", "12", Button_Click);
             btn_sok_02_13 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_13", "13", Button_Click);
-            grd_sok_02_02 = Box(grd_sok, "grd_sok_02_02", out grd_sok_02_02_border);
+            grd_sok_02_02 = Sheet_View.Box(this, grd_sok, "grd_sok_02_02", out grd_sok_02_02_border);
             btn_sok_02_14 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_14", "14", Button_Click);
             btn_sok_02_15 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_15", "15", Button_Click);
             btn_sok_02_16 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_16", "16", Button_Click);
@@ -2133,13 +2133,13 @@ namespace renbevia
             chk_soj_0002 = Chk(grd_soj, "chk_soj_0002", null, Chk_Checked3);
             chk_soj_01_11 = Chk(grd_soj, "chk_soj_01_11", "異常なし", Chk_Checked3);
             chk_soj_01_00 = Chk(grd_soj, "chk_soj_01_00", "該当なし", Chk_Checked3);
-            grd_soj_01_01 = Box(grd_soj, "grd_soj_01_01", out grd_soj_01_01_border);
+            grd_soj_01_01 = Sheet_View.Box(this, grd_soj, "grd_soj_01_01", out grd_soj_01_01_border);
             btn_soj_01_01 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_01", "1", Button_Click);
             btn_soj_01_02 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_02", "2", Button_Click);
             btn_soj_01_03 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_03", "3", Button_Click);
             btn_soj_01_04 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_04", "4", Button_Click);
             btn_soj_01_05 = Sheet_View.Btn(this, grd_soj_01_01, "btn_soj_01_05", "5", Button_Click);
-            grd_soj_01_02 = Box(grd_soj, "grd_soj_01_02", out grd_soj_01_02_border);
+            grd_soj_01_02 = Sheet_View.Box(this, grd_soj, "grd_soj_01_02", out grd_soj_01_02_border);
             btn_soj_01_06 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_06", "6", Button_Click);
             btn_soj_01_07 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_07", "7", Button_Click);
             btn_soj_01_08 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_08", "8", Button_Click);
@@ -2149,14 +2149,14 @@ namespace renbevia
 
             chk_soj_02_11 = Chk(grd_soj, "chk_soj_02_11", "異常なし", Chk_Checked3);
             chk_soj_02_00 = Chk(grd_soj, "chk_soj_02_00", "該当なし", Chk_Checked3);
-            grd_soj_02_01 = Box(grd_soj, "grd_soj_02_01", out grd_soj_02_01_border);
+            grd_soj_02_01 = Sheet_View.Box(this, grd_soj, "grd_soj_02_01", out grd_soj_02_01_border);
             btn_soj_02_01_ksh = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_01_ksh", "1", Button_Click);
             btn_soj_02_02_ksh = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_02_ksh", "2", Button_Click);
             btn_soj_02_03 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_03", "3", Button_Click);
             btn_soj_02_04 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_04", "4", Button_Click);
             btn_soj_02_05 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_05", "5", Button_Click);
             btn_soj_02_06 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_06", "6", Button_Click);
-            grd_soj_02_02 = Box(grd_soj, "grd_soj_02_02", out grd_soj_02_02_border);
+            grd_soj_02_02 = Sheet_View.Box(this, grd_soj, "grd_soj_02_02", out grd_soj_02_02_border);
             btn_soj_02_07 = Sheet_View.Btn(this, grd_soj_02_02, "btn_soj_02_07", "7", Button_Click);
             btn_soj_02_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_50", "良", btn_50_51_Click);
             btn_soj_02_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_51", "否", btn_50_51_Click);
@@ -2164,7 +2164,7 @@ namespace renbevia
 
             chk_soj_03_11 = Chk(grd_soj, "chk_soj_03_11", "異常なし", Chk_Checked3);
             chk_soj_03_00 = Chk(grd_soj, "chk_soj_03_00", "該当なし", Chk_Checked3);
-            grd_soj_03_01 = Box(grd_soj, "grd_soj_03_01", out grd_soj_03_01_border);
+            grd_soj_03_01 = Sheet_View.Box(this, grd_soj, "grd_soj_03_01", out grd_soj_03_01_border);
             btn_soj_03_01_ksh = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_01_ksh", "1", Button_Click);
             btn_soj_03_02_ksh = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_02_ksh", "2", Button_Click);
             btn_soj_03_03 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_03", "3", Button_Click);
@@ -2177,7 +2177,7 @@ namespace renbevia
             btn_soj_03_10 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_10", "10", Button_Click);
             btn_soj_03_11 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_11", "11", Button_Click);
             btn_soj_03_12 = Sheet_View.Btn(this, grd_soj_03_01, "btn_soj_03_12", "12", Button_Click);
-            grd_soj_03_02 = Box(grd_soj, "grd_soj_03_02", out grd_soj_03_02_border);
+            grd_soj_03_02 = Sheet_View.Box(this, grd_soj, "grd_soj_03_02", out grd_soj_03_02_border);
             btn_soj_03_13 = Sheet_View.Btn(this, grd_soj_03_02, "btn_soj_03_13", "13", Button_Click);
             btn_soj_03_14 = Sheet_View.Btn(this, grd_soj_03_02, "btn_soj_03_14", "14", Button_Click);
             btn_soj_03_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_50", "良", btn_50_51_Click);
@@ -2186,11 +2186,11 @@ namespace renbevia
 
             chk_soj_04_11 = Chk(grd_soj, "chk_soj_04_11", "異常なし", Chk_Checked3);
             chk_soj_04_00 = Chk(grd_soj, "chk_soj_04_00", "該当なし", Chk_Checked3);
-            grd_soj_04_01 = Box(grd_soj, "grd_soj_04_01", out grd_soj_04_01_border);
+            grd_soj_04_01 = Sheet_View.Box(this, grd_soj, "grd_soj_04_01", out grd_soj_04_01_border);
             btn_soj_04_01 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_01", "1", Button_Click);
             btn_soj_04_02 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_02", "2", Button_Click);
             btn_soj_04_03 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_03", "3", Button_Click);
-            grd_soj_04_02 = Box(grd_soj, "grd_soj_04_02", out grd_soj_04_02_border);
+            grd_soj_04_02 = Sheet_View.Box(this, grd_soj, "grd_soj_04_02", out grd_soj_04_02_border);
             btn_soj_04_04 = Sheet_View.Btn(this, grd_soj_04_02, "btn_soj_04_04", "4", Button_Click);
             btn_soj_04_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_50", "良", btn_50_51_Click);
             btn_soj_04_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_51", "否", btn_50_51_Click);
@@ -2198,11 +2198,11 @@ namespace renbevia
 
             chk_soj_05_11 = Chk(grd_soj, "chk_soj_05_11", "異常なし", Chk_Checked3);
             chk_soj_05_00 = Chk(grd_soj, "chk_soj_05_00", "該当なし", Chk_Checked3);
-            grd_soj_05_01 = Box(grd_soj, "grd_soj_05_01", out grd_soj_05_01_border);
+            grd_soj_05_01 = Sheet_View.Box(this, grd_soj, "grd_soj_05_01", out grd_soj_05_01_border);
             btn_soj_05_01 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_01", "1", Button_Click);
             btn_soj_05_02 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_02", "2", Button_Click);
             btn_soj_05_03 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_03", "3", Button_Click);
-            grd_soj_05_02 = Box(grd_soj, "grd_soj_05_02", out grd_soj_05_02_border);
+            grd_soj_05_02 = Sheet_View.Box(this, grd_soj, "grd_soj_05_02", out grd_soj_05_02_border);
             btn_soj_05_04 = Sheet_View.Btn(this, grd_soj_05_02, "btn_soj_05_04", "4", Button_Click);
             btn_soj_05_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_50", "良", btn_50_51_Click);
             btn_soj_05_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_51", "否", btn_50_51_Click);
@@ -2210,7 +2210,7 @@ namespace renbevia
 
             chk_soj_06_11 = Chk(grd_soj, "chk_soj_06_11", "異常なし", Chk_Checked3);
             chk_soj_06_00 = Chk(grd_soj, "chk_soj_06_00", "該当なし", Chk_Checked3);
-            grd_soj_06_01 = Box(grd_soj, "grd_soj_06_01", out grd_soj_06_01_border);
+            grd_soj_06_01 = Sheet_View.Box(this, grd_soj, "grd_soj_06_01", out grd_soj_06_01_border);
             btn_soj_06_01 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_01", "1", Button_Click);
             btn_soj_06_02 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_02", "2", Button_Click);
             btn_soj_06_03 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_03", "3", Button_Click);
@@ -2218,7 +2218,7 @@ namespace renbevia
             btn_soj_06_05 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_05", "5", Button_Click);
             btn_soj_06_06 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_06", "6", Button_Click);
             btn_soj_06_07 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_07", "7", Button_Click);
-            grd_soj_06_02 = Box(grd_soj, "grd_soj_06_02", out grd_soj_06_02_border);
+            grd_soj_06_02 = Sheet_View.Box(this, grd_soj, "grd_soj_06_02", out grd_soj_06_02_border);
             btn_soj_06_08 = Sheet_View.Btn(this, grd_soj_06_02, "btn_soj_06_08", "8", Button_Click);
             btn_soj_06_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_50", "良", btn_50_51_Click);
             btn_soj_06_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_51", "否", btn_50_51_Click);
@@ -2226,12 +2226,12 @@ namespace renbevia
 
             chk_soj_07_11 = Chk(grd_soj, "chk_soj_07_11", "異常なし", Chk_Checked3);
             chk_soj_07_00 = Chk(grd_soj, "chk_soj_07_00", "該当なし", Chk_Checked3);
-            grd_soj_07_01 = Box(grd_soj, "grd_soj_07_01", out grd_soj_07_01_border);
+            grd_soj_07_01 = Sheet_View.Box(this, grd_soj, "grd_soj_07_01", out grd_soj_07_01_border);
             btn_soj_07_01 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_01", "1", Button_Click);
             btn_soj_07_02 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_02", "2", Button_Click);
             btn_soj_07_03 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_03", "3", Button_Click);
             btn_soj_07_04 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_04", "4", Button_Click);
-            grd_soj_07_02 = Box(grd_soj, "grd_soj_07_02", out grd_soj_07_02_border);
+            grd_soj_07_02 = Sheet_View.Box(this, grd_soj, "grd_soj_07_02", out grd_soj_07_02_border);
             btn_soj_07_05 = Sheet_View.Btn(this, grd_soj_07_02, "btn_soj_07_05", "5", Button_Click);
             btn_soj_07_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_50", "良", btn_50_51_Click);
             btn_soj_07_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_51", "否", btn_50_51_Click);
@@ -2239,14 +2239,14 @@ namespace renbevia
 
             chk_soj_08_11 = Chk(grd_soj, "chk_soj_08_11", "異常なし", Chk_Checked3);
             chk_soj_08_00 = Chk(grd_soj, "chk_soj_08_00", "該当なし", Chk_Checked3);
-            grd_soj_08_01 = Box(grd_soj, "grd_soj_08_01", out grd_soj_08_01_border);
+            grd_soj_08_01 = Sheet_View.Box(this, grd_soj, "grd_soj_08_01", out grd_soj_08_01_border);
             btn_soj_08_01 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_01", "1", Button_Click);
             btn_soj_08_02 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_02", "2", Button_Click);
             btn_soj_08_03 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_03", "3", Button_Click);
             btn_soj_08_04 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_04", "4", Button_Click);
             btn_soj_08_05 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_05", "5", Button_Click);
             btn_soj_08_06 = Sheet_View.Btn(this, grd_soj_08_01, "btn_soj_08_06", "6", Button_Click);
-            grd_soj_08_02 = Box(grd_soj, "grd_soj_08_02", out grd_soj_08_02_border);
+            grd_soj_08_02 = Sheet_View.Box(this, grd_soj, "grd_soj_08_02", out grd_soj_08_02_border);
             btn_soj_08_10 = Sheet_View.Btn(this, grd_soj_08_02, "btn_soj_08_10", "10", Button_Click);
             btn_soj_08_11 = Sheet_View.Btn(this, grd_soj_08_02, "btn_soj_08_11", "11", Button_Click);
             btn_soj_08_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_50", "良", btn_50_51_Click);
@@ -2255,14 +2255,14 @@ namespace renbevia
 
             chk_soj_09_11 = Chk(grd_soj, "chk_soj_09_11", "異常なし", Chk_Checked3);
             chk_soj_09_00 = Chk(grd_soj, "chk_soj_09_00", "該当なし", Chk_Checked3);
-            grd_soj_09_01 = Box(grd_soj, "grd_soj_09_01", out grd_soj_09_01_border);
+            grd_soj_09_01 = Sheet_View.Box(this, grd_soj, "grd_soj_09_01", out grd_soj_09_01_border);
             btn_soj_09_01 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_01", "1", Button_Click);
             btn_soj_09_02 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_02", "2", Button_Click);
             btn_soj_09_03 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_03", "3", Button_Click);
             btn_soj_09_04 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_04", "4", Button_Click);
             btn_soj_09_05 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_05", "5", Button_Click);
             btn_soj_09_06 = Sheet_View.Btn(this, grd_soj_09_01, "btn_soj_09_06", "6", Button_Click);
-            grd_soj_09_02 = Box(grd_soj, "grd_soj_09_02", out grd_soj_09_02_border);
+            grd_soj_09_02 = Sheet_View.Box(this, grd_soj, "grd_soj_09_02", out grd_soj_09_02_border);
             btn_soj_09_10 = Sheet_View.Btn(this, grd_soj_09_02, "btn_soj_09_10", "10", Button_Click);
             btn_soj_09_11 = Sheet_View.Btn(this, grd_soj_09_02, "btn_soj_09_11", "11", Button_Click);
             btn_soj_09_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_50", "良", btn_50_51_Click);
@@ -2271,14 +2271,14 @@ namespace renbevia
 
             chk_soj_10_11 = Chk(grd_soj, "chk_soj_10_11", "異常なし", Chk_Checked3);
             chk_soj_10_00 = Chk(grd_soj, "chk_soj_10_00", "該当なし", Chk_Checked3);
-            grd_soj_10_01 = Box(grd_soj, "grd_soj_10_01", out grd_soj_10_01_border);
+            grd_soj_10_01 = Sheet_View.Box(this, grd_soj, "grd_soj_10_01", out grd_soj_10_01_border);
             btn_soj_10_01 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_01", "1", Button_Click);
             btn_soj_10_02 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_02", "2", Button_Click);
             btn_soj_10_03 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_03", "3", Button_Click);
             btn_soj_10_04 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_04", "4", Button_Click);
             btn_soj_10_05 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_05", "5", Button_Click);
             btn_soj_10_06 = Sheet_View.Btn(this, grd_soj_10_01, "btn_soj_10_06", "6", Button_Click);
-            grd_soj_10_02 = Box(grd_soj, "grd_soj_10_02", out grd_soj_10_02_border);
+            grd_soj_10_02 = Sheet_View.Box(this, grd_soj, "grd_soj_10_02", out grd_soj_10_02_border);
             btn_soj_10_10 = Sheet_View.Btn(this, grd_soj_10_02, "btn_soj_10_10", "10", Button_Click);
             btn_soj_10_11 = Sheet_View.Btn(this, grd_soj_10_02, "btn_soj_10_11", "11", Button_Click);
             btn_soj_10_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_50", "良", btn_50_51_Click);
@@ -2293,13 +2293,13 @@ namespace renbevia
             chk_sei_0002 = Chk(grd_sei, "chk_sei_0002", null, Chk_Checked3);
             chk_sei_01_11 = Chk(grd_sei, "chk_sei_01_11", "異常なし", Chk_Checked3);
             chk_sei_01_00 = Chk(grd_sei, "chk_sei_01_00", "該当なし", Chk_Checked3);
-            grd_sei_01_01 = Box(grd_sei, "grd_sei_01_01", out grd_sei_01_01_border);
+            grd_sei_01_01 = Sheet_View.Box(this, grd_sei, "grd_sei_01_01", out grd_sei_01_01_border);
             btn_sei_01_01 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_01", "1", Button_Click);
             btn_sei_01_02 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_02", "2", Button_Click);
             btn_sei_01_03 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_03", "3", Button_Click);
             txt_sei_01_01 = Txt(grd_sei_01_01, "txt_sei_01_01");
             btn_sei_01_04 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_04", "4", Button_Click);
-            grd_sei_01_02 = Box(grd_sei, "grd_sei_01_02", out grd_sei_01_02_border);
+            grd_sei_01_02 = Sheet_View.Box(this, grd_sei, "grd_sei_01_02", out grd_sei_01_02_border);
             btn_sei_01_05 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_05", "5", Button_Click);
             btn_sei_01_06 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_06", "6", Button_Click);
             btn_sei_01_07 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_07", "7", Button_Click);
@@ -2309,14 +2309,14 @@ namespace renbevia
 
             chk_sei_02_11 = Chk(grd_sei, "chk_sei_02_11", "異常なし", Chk_Checked3);
             chk_sei_02_00 = Chk(grd_sei, "chk_sei_02_00", "該当なし", Chk_Checked3);
-            grd_sei_02_01 = Box(grd_sei, "grd_sei_02_01", out grd_sei_02_01_border);
+            grd_sei_02_01 = Sheet_View.Box(this, grd_sei, "grd_sei_02_01", out grd_sei_02_01_border);
             btn_sei_02_01 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_01", "1", Button_Click);
             btn_sei_02_02 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_02", "2", Button_Click);
             btn_sei_02_03 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_03", "3", Button_Click);
             btn_sei_02_04 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_04", "4", Button_Click);
             btn_sei_02_05 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_05", "5", Button_Click);
             btn_sei_02_06 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_06", "6", Button_Click);
-            grd_sei_02_02 = Box(grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
+            grd_sei_02_02 = Sheet_View.Box(this, grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
             btn_sei_02_07 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_07", "7", Button_Click);
             btn_sei_02_08 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_08", "8", Button_Click);
             btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", btn_50_51_Click);
@@ -2325,7 +2325,7 @@ namespace renbevia
 
             chk_sei_03_11 = Chk(grd_sei, "chk_sei_03_11", "異常なし", Chk_Checked3);
             chk_sei_03_00 = Chk(grd_sei, "chk_sei_03_00", "該当なし", Chk_Checked3);
-            grd_sei_03_01 = Box(grd_sei, "grd_sei_03_01", out grd_sei_03_01_border);
+            grd_sei_03_01 = Sheet_View.Box(this, grd_sei, "grd_sei_03_01", out grd_sei_03_01_border);
             btn_sei_03_01_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_01_ksh", "1", Button_Click);
             btn_sei_03_02_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_02_ksh", "2", Button_Click);
             btn_sei_03_03_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_03_ksh", "3", Button_Click);
@@ -2334,7 +2334,7 @@ namespace renbevia
             btn_sei_03_06 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_06", "6", Button_Click);
             btn_sei_03_07 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_07", "7", Button_Click);
             btn_sei_03_08 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_08", "8", Button_Click);
-            grd_sei_03_02 = Box(grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
+            grd_sei_03_02 = Sheet_View.Box(this, grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
             btn_sei_03_09 = Sheet_View.Btn(this, grd_sei_03_02, "btn_sei_03_09", "9", Button_Click);
             btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", btn_50_51_Click);
             btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", btn_50_51_Click);
@@ -2342,7 +2342,7 @@ namespace renbevia
 
             chk_sei_04_11 = Chk(grd_sei, "chk_sei_04_11", "異常なし", Chk_Checked3);
             chk_sei_04_00 = Chk(grd_sei, "chk_sei_04_00", "該当なし", Chk_Checked3);
-            grd_sei_04_01 = Box(grd_sei, "grd_sei_04_01", out grd_sei_04_01_border);
+            grd_sei_04_01 = Sheet_View.Box(this, grd_sei, "grd_sei_04_01", out grd_sei_04_01_border);
             btn_sei_04_01_ksh = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_01_ksh", "1", Button_Click);
             btn_sei_04_02_ksh = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_02_ksh", "2", Button_Click);
             btn_sei_04_03 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_03", "3", Button_Click);
@@ -2352,7 +2352,7 @@ namespace renbevia
             btn_sei_04_07 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_07", "7", Button_Click);
             btn_sei_04_08 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_08", "8", Button_Click);
             btn_sei_04_09 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_09", "9", Button_Click);
-            grd_sei_04_02 = Box(grd_sei, "grd_sei_04_02", out grd_sei_04_02_border);
+            grd_sei_04_02 = Sheet_View.Box(this, grd_sei, "grd_sei_04_02", out grd_sei_04_02_border);
             btn_sei_04_10 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_10", "10", Button_Click);
             btn_sei_04_11 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_11", "11", Button_Click);
             btn_sei_04_12 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_12", "12", Button_Click);
@@ -2362,7 +2362,7 @@ namespace renbevia
 
             chk_sei_05_11 = Chk(grd_sei, "chk_sei_05_11", "異常なし", Chk_Checked3);
             chk_sei_05_00 = Chk(grd_sei, "chk_sei_05_00", "該当なし", Chk_Checked3);
-            grd_sei_05_01 = Box(grd_sei, "grd_sei_05_01", out grd_sei_05_01_border);
+            grd_sei_05_01 = Sheet_View.Box(this, grd_sei, "grd_sei_05_01", out grd_sei_05_01_border);
             img_sei_05_01 = Sheet_View.Put(this, grd_sei_05_01, "img_sei_05_01", new Image { Visibility = Visibility.Hidden });
             chk_sei_05_01 = Chk(grd_sei_05_01, "chk_sei_05_01", null, grp_checked);
             chk_sei_05_01.Tag = "btn_sei_05_01,btn_sei_05_02,btn_sei_05_03,btn_sei_05_04";
@@ -2370,7 +2370,7 @@ namespace renbevia
             btn_sei_05_02 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_02", "2", Button_Click);
             btn_sei_05_03 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_03", "3", Button_Click);
             btn_sei_05_04 = Sheet_View.Btn(this, grd_sei_05_01, "btn_sei_05_04", "4", Button_Click);
-            grd_sei_05_02 = Box(grd_sei, "grd_sei_05_02", out grd_sei_05_02_border);
+            grd_sei_05_02 = Sheet_View.Box(this, grd_sei, "grd_sei_05_02", out grd_sei_05_02_border);
             btn_sei_05_06 = Sheet_View.Btn(this, grd_sei_05_02, "btn_sei_05_06", "6", Button_Click);
             btn_sei_05_07 = Sheet_View.Btn(this, grd_sei_05_02, "btn_sei_05_07", "7", Button_Click);
             btn_sei_05_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_50", "良", btn_50_51_Click);
@@ -2379,11 +2379,11 @@ namespace renbevia
 
             chk_sei_06_11 = Chk(grd_sei, "chk_sei_06_11", "異常なし", Chk_Checked3);
             chk_sei_06_00 = Chk(grd_sei, "chk_sei_06_00", "該当なし", Chk_Checked3);
-            grd_sei_06_01 = Box(grd_sei, "grd_sei_06_01", out grd_sei_06_01_border);
+            grd_sei_06_01 = Sheet_View.Box(this, grd_sei, "grd_sei_06_01", out grd_sei_06_01_border);
             btn_sei_06_01 = Sheet_View.Btn(this, grd_sei_06_01, "btn_sei_06_01", "1", Button_Click);
             btn_sei_06_02 = Sheet_View.Btn(this, grd_sei_06_01, "btn_sei_06_02", "2", Button_Click);
             btn_sei_06_03 = Sheet_View.Btn(this, grd_sei_06_01, "btn_sei_06_03", "3", Button_Click);
-            grd_sei_06_02 = Box(grd_sei, "grd_sei_06_02", out grd_sei_06_02_border);
+            grd_sei_06_02 = Sheet_View.Box(this, grd_sei, "grd_sei_06_02", out grd_sei_06_02_border);
             btn_sei_06_04 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_04", "4", Button_Click);
             btn_sei_06_05 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_05", "5", Button_Click);
             btn_sei_06_06 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_06", "6", Button_Click);
@@ -2394,11 +2394,11 @@ namespace renbevia
 
             chk_sei_07_11 = Chk(grd_sei, "chk_sei_07_11", "異常なし", Chk_Checked3);
             chk_sei_07_00 = Chk(grd_sei, "chk_sei_07_00", "該当なし", Chk_Checked3);
-            grd_sei_07_01 = Box(grd_sei, "grd_sei_07_01", out grd_sei_07_01_border);
+            grd_sei_07_01 = Sheet_View.Box(this, grd_sei, "grd_sei_07_01", out grd_sei_07_01_border);
             btn_sei_07_01 = Sheet_View.Btn(this, grd_sei_07_01, "btn_sei_07_01", "1", Button_Click);
             btn_sei_07_02 = Sheet_View.Btn(this, grd_sei_07_01, "btn_sei_07_02", "2", Button_Click);
             btn_sei_07_03 = Sheet_View.Btn(this, grd_sei_07_01, "btn_sei_07_03", "3", Button_Click);
-            grd_sei_07_02 = Box(grd_sei, "grd_sei_07_02", out grd_sei_07_02_border);
+            grd_sei_07_02 = Sheet_View.Box(this, grd_sei, "grd_sei_07_02", out grd_sei_07_02_border);
             btn_sei_07_04 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_04", "4", Button_Click);
             btn_sei_07_05 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_05", "5", Button_Click);
             btn_sei_07_06 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_06", "6", Button_Click);
@@ -2408,7 +2408,7 @@ namespace renbevia
 
             chk_sei_08_11 = Chk(grd_sei, "chk_sei_08_11", "異常なし", Chk_Checked3);
             chk_sei_08_00 = Chk(grd_sei, "chk_sei_08_00", "該当なし", Chk_Checked3);
-            grd_sei_08_01 = Box(grd_sei, "grd_sei_08_01", out grd_sei_08_01_border);
+            grd_sei_08_01 = Sheet_View.Box(this, grd_sei, "grd_sei_08_01", out grd_sei_08_01_border);
             btn_sei_08_01_ksh = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_01_ksh", "1", Button_Click);
             btn_sei_08_02_ksh = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_02_ksh", "2", Button_Click);
             btn_sei_08_03 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_03", "3", Button_Click);
@@ -2429,7 +2429,7 @@ namespace renbevia
             btn_sei_08_09 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_09", "9", Button_Click);
             btn_sei_08_10 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_10", "10", Button_Click);
             btn_sei_08_11 = Sheet_View.Btn(this, grd_sei_08_01, "btn_sei_08_11", "11", Button_Click);
-            grd_sei_08_02 = Box(grd_sei, "grd_sei_08_02", out grd_sei_08_02_border);
+            grd_sei_08_02 = Sheet_View.Box(this, grd_sei, "grd_sei_08_02", out grd_sei_08_02_border);
             btn_sei_08_12 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_12", "12", Button_Click);
             btn_sei_08_13 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_13", "13", Button_Click);
             btn_sei_08_14 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_14", "14", Button_Click);
@@ -2439,12 +2439,12 @@ namespace renbevia
 
             chk_sei_09_11 = Chk(grd_sei, "chk_sei_09_11", "異常なし", Chk_Checked3);
             chk_sei_09_00 = Chk(grd_sei, "chk_sei_09_00", "該当なし", Chk_Checked3);
-            grd_sei_09_01 = Box(grd_sei, "grd_sei_09_01", out grd_sei_09_01_border);
+            grd_sei_09_01 = Sheet_View.Box(this, grd_sei, "grd_sei_09_01", out grd_sei_09_01_border);
             btn_sei_09_01 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_01", "1", Button_Click);
             btn_sei_09_02 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_02", "2", Button_Click);
             btn_sei_09_03 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_03", "3", Button_Click);
             btn_sei_09_04 = Sheet_View.Btn(this, grd_sei_09_01, "btn_sei_09_04", "4", Button_Click);
-            grd_sei_09_02 = Box(grd_sei, "grd_sei_09_02", out grd_sei_09_02_border);
+            grd_sei_09_02 = Sheet_View.Box(this, grd_sei, "grd_sei_09_02", out grd_sei_09_02_border);
             btn_sei_09_05 = Sheet_View.Btn(this, grd_sei_09_02, "btn_sei_09_05", "5", Button_Click);
             btn_sei_09_06 = Sheet_View.Btn(this, grd_sei_09_02, "btn_sei_09_06", "6", Button_Click);
             btn_sei_09_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_50", "良", btn_50_51_Click);
@@ -2453,7 +2453,7 @@ namespace renbevia
 
             chk_sei_10_11 = Chk(grd_sei, "chk_sei_10_11", "異常なし", Chk_Checked3);
             chk_sei_10_00 = Chk(grd_sei, "chk_sei_10_00", "該当なし", Chk_Checked3);
-            grd_sei_10_01 = Box(grd_sei, "grd_sei_10_01", out grd_sei_10_01_border);
+            grd_sei_10_01 = Sheet_View.Box(this, grd_sei, "grd_sei_10_01", out grd_sei_10_01_border);
             btn_sei_10_01_ksh = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_01_ksh", "1", Button_Click);
             btn_sei_10_02_ksh = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_02_ksh", "2", Button_Click);
             img_sei_10_01 = Sheet_View.Put(this, grd_sei_10_01, "img_sei_10_01", new Image { Visibility = Visibility.Hidden });
@@ -2466,7 +2466,7 @@ namespace renbevia
             btn_sei_10_04 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_04", "4", Button_Click);
             btn_sei_10_05 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_05", "5", Button_Click);
             btn_sei_10_06 = Sheet_View.Btn(this, grd_sei_10_01, "btn_sei_10_06", "6", Button_Click);
-            grd_sei_10_02 = Box(grd_sei, "grd_sei_10_02", out grd_sei_10_02_border);
+            grd_sei_10_02 = Sheet_View.Box(this, grd_sei, "grd_sei_10_02", out grd_sei_10_02_border);
             btn_sei_10_07 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_07", "7", Button_Click);
             btn_sei_10_08 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_08", "8", Button_Click);
             btn_sei_10_09 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_09", "9", Button_Click);
@@ -2476,7 +2476,7 @@ namespace renbevia
 
             chk_sei_11_11 = Chk(grd_sei, "chk_sei_11_11", "異常なし", Chk_Checked3);
             chk_sei_11_00 = Chk(grd_sei, "chk_sei_11_00", "該当なし", Chk_Checked3);
-            grd_sei_11_01 = Box(grd_sei, "grd_sei_11_01", out grd_sei_11_01_border);
+            grd_sei_11_01 = Sheet_View.Box(this, grd_sei, "grd_sei_11_01", out grd_sei_11_01_border);
             btn_sei_11_01_ksh = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_01_ksh", "1", Button_Click);
             btn_sei_11_02_ksh = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_02_ksh", "2", Button_Click);
             btn_sei_11_03 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_03", "3", Button_Click);
@@ -2493,7 +2493,7 @@ namespace renbevia
             btn_sei_11_08 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_08", "8", Button_Click);
             btn_sei_11_09 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_09", "9", Button_Click);
             btn_sei_11_10 = Sheet_View.Btn(this, grd_sei_11_01, "btn_sei_11_10", "10", Button_Click);
-            grd_sei_11_02 = Box(grd_sei, "grd_sei_11_02", out grd_sei_11_02_border);
+            grd_sei_11_02 = Sheet_View.Box(this, grd_sei, "grd_sei_11_02", out grd_sei_11_02_border);
             btn_sei_11_11 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_11", "11", Button_Click);
             btn_sei_11_12 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_12", "12", Button_Click);
             btn_sei_11_13 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_13", "13", Button_Click);
@@ -2503,7 +2503,7 @@ namespace renbevia
 
             chk_sei_12_11 = Chk(grd_sei, "chk_sei_12_11", "異常なし", Chk_Checked3);
             chk_sei_12_00 = Chk(grd_sei, "chk_sei_12_00", "該当なし", Chk_Checked3);
-            grd_sei_12_01 = Box(grd_sei, "grd_sei_12_01", out grd_sei_12_01_border);
+            grd_sei_12_01 = Sheet_View.Box(this, grd_sei, "grd_sei_12_01", out grd_sei_12_01_border);
             btn_sei_12_01_ksh = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_01_ksh", "1", Button_Click);
             btn_sei_12_02_ksh = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_02_ksh", "2", Button_Click);
             btn_sei_12_05 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_05", "5", Button_Click);
@@ -2517,7 +2517,7 @@ namespace renbevia
             btn_sei_12_09 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_09", "9", Button_Click);
             btn_sei_12_10 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_10", "10", Button_Click);
             btn_sei_12_11 = Sheet_View.Btn(this, grd_sei_12_01, "btn_sei_12_11", "11", Button_Click);
-            grd_sei_12_02 = Box(grd_sei, "grd_sei_12_02", out grd_sei_12_02_border);
+            grd_sei_12_02 = Sheet_View.Box(this, grd_sei, "grd_sei_12_02", out grd_sei_12_02_border);
             btn_sei_12_12 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_12", "12", Button_Click);
             btn_sei_12_13 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_13", "13", Button_Click);
             btn_sei_12_14 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_14", "14", Button_Click);
@@ -2528,7 +2528,7 @@ namespace renbevia
 
             chk_sei_13_11 = Chk(grd_sei, "chk_sei_13_11", "異常なし", Chk_Checked3);
             chk_sei_13_00 = Chk(grd_sei, "chk_sei_13_00", "該当なし", Chk_Checked3);
-            grd_sei_13_01 = Box(grd_sei, "grd_sei_13_01", out grd_sei_13_01_border);
+            grd_sei_13_01 = Sheet_View.Box(this, grd_sei, "grd_sei_13_01", out grd_sei_13_01_border);
             btn_sei_13_01_ksh = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_01_ksh", "1", Button_Click);
             btn_sei_13_02_ksh = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_02_ksh", "2", Button_Click);
             img_sei_13_01 = Sheet_View.Put(this, grd_sei_13_01, "img_sei_13_01", new Image { Visibility = Visibility.Hidden });
@@ -2543,7 +2543,7 @@ namespace renbevia
             btn_sei_13_08 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_08", "8", Button_Click);
             btn_sei_13_09 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_09", "9", Button_Click);
             btn_sei_13_10 = Sheet_View.Btn(this, grd_sei_13_01, "btn_sei_13_10", "10", Button_Click);
-            grd_sei_13_02 = Box(grd_sei, "grd_sei_13_02", out grd_sei_13_02_border);
+            grd_sei_13_02 = Sheet_View.Box(this, grd_sei, "grd_sei_13_02", out grd_sei_13_02_border);
             btn_sei_13_11 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_11", "11", Button_Click);
             btn_sei_13_12 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_12", "12", Button_Click);
             btn_sei_13_13 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_13", "13", Button_Click);
@@ -2559,12 +2559,12 @@ namespace renbevia
 
             chk_mov_01_11 = Chk(grd_mov, "chk_mov_01_11", "異常なし", Chk_Checked3);
             chk_mov_01_00 = Chk(grd_mov, "chk_mov_01_00", "該当なし", Chk_Checked3);
-            grd_mov_01_01 = Box(grd_mov, "grd_mov_01_01", out grd_mov_01_01_border);
+            grd_mov_01_01 = Sheet_View.Box(this, grd_mov, "grd_mov_01_01", out grd_mov_01_01_border);
             btn_mov_01_01 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_01", "1", Button_Click);
             btn_mov_01_02 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_02", "2", Button_Click);
             btn_mov_01_03 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_03", "3", Button_Click);
             btn_mov_01_04 = Sheet_View.Btn(this, grd_mov_01_01, "btn_mov_01_04", "4", Button_Click);
-            grd_mov_01_02 = Box(grd_mov, "grd_mov_01_02", out grd_mov_01_02_border);
+            grd_mov_01_02 = Sheet_View.Box(this, grd_mov, "grd_mov_01_02", out grd_mov_01_02_border);
             btn_mov_01_05 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_05", "5", Button_Click);
             btn_mov_01_06 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_06", "6", Button_Click);
             btn_mov_01_07 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_07", "7", Button_Click);
@@ -2574,11 +2574,11 @@ namespace renbevia
 
             chk_mov_02_11 = Chk(grd_mov, "chk_mov_02_11", "異常なし", Chk_Checked3);
             chk_mov_02_00 = Chk(grd_mov, "chk_mov_02_00", "該当なし", Chk_Checked3);
-            grd_mov_02_01 = Box(grd_mov, "grd_mov_02_01", out grd_mov_02_01_border);
+            grd_mov_02_01 = Sheet_View.Box(this, grd_mov, "grd_mov_02_01", out grd_mov_02_01_border);
             btn_mov_02_01 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_01", "1", Button_Click);
             btn_mov_02_02 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_02", "2", Button_Click);
             btn_mov_02_03 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_03", "3", Button_Click);
-            grd_mov_02_02 = Box(grd_mov, "grd_mov_02_02", out grd_mov_02_02_border);
+            grd_mov_02_02 = Sheet_View.Box(this, grd_mov, "grd_mov_02_02", out grd_mov_02_02_border);
             btn_mov_02_06 = Sheet_View.Btn(this, grd_mov_02_02, "btn_mov_02_06", "6", Button_Click);
             btn_mov_02_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_50", "良", btn_50_51_Click);
             btn_mov_02_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_51", "否", btn_50_51_Click);
@@ -2586,9 +2586,9 @@ namespace renbevia
 
             chk_mov_03_11 = Chk(grd_mov, "chk_mov_03_11", "異常なし", Chk_Checked3);
             chk_mov_03_00 = Chk(grd_mov, "chk_mov_03_00", "該当なし", Chk_Checked3);
-            grd_mov_03_01 = Box(grd_mov, "grd_mov_03_01", out grd_mov_03_01_border);
+            grd_mov_03_01 = Sheet_View.Box(this, grd_mov, "grd_mov_03_01", out grd_mov_03_01_border);
             btn_mov_03_01 = Sheet_View.Btn(this, grd_mov_03_01, "btn_mov_03_01", "1", Button_Click);
-            grd_mov_03_02 = Box(grd_mov, "grd_mov_03_02", out grd_mov_03_02_border);
+            grd_mov_03_02 = Sheet_View.Box(this, grd_mov, "grd_mov_03_02", out grd_mov_03_02_border);
             btn_mov_03_06 = Sheet_View.Btn(this, grd_mov_03_02, "btn_mov_03_06", "6", Button_Click);
             btn_mov_03_07 = Sheet_View.Btn(this, grd_mov_03_02, "btn_mov_03_07", "7", Button_Click);
             btn_mov_03_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_50", "良", btn_50_51_Click);
@@ -2597,7 +2597,7 @@ namespace renbevia
 
             chk_mov_04_11 = Chk(grd_mov, "chk_mov_04_11", "異常なし", Chk_Checked3);
             chk_mov_04_00 = Chk(grd_mov, "chk_mov_04_00", "該当なし", Chk_Checked3);
-            grd_mov_04_01 = Box(grd_mov, "grd_mov_04_01", out grd_mov_04_01_border);
+            grd_mov_04_01 = Sheet_View.Box(this, grd_mov, "grd_mov_04_01", out grd_mov_04_01_border);
             btn_mov_04_01_ksh = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_01_ksh", "1", Button_Click);
             btn_mov_04_02_ksh = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_02_ksh", "2", Button_Click);
             btn_mov_04_03 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_03", "3", Button_Click);
@@ -2606,7 +2606,7 @@ namespace renbevia
             btn_mov_04_06 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_06", "6", Button_Click);
             btn_mov_04_07 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_07", "7", Button_Click);
             btn_mov_04_08 = Sheet_View.Btn(this, grd_mov_04_01, "btn_mov_04_08", "8", Button_Click);
-            grd_mov_04_02 = Box(grd_mov, "grd_mov_04_02", out grd_mov_04_02_border);
+            grd_mov_04_02 = Sheet_View.Box(this, grd_mov, "grd_mov_04_02", out grd_mov_04_02_border);
             btn_mov_04_09 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_09", "9", Button_Click);
             btn_mov_04_10 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_10", "10", Button_Click);
             btn_mov_04_11 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_11", "11", Button_Click);
@@ -2621,7 +2621,7 @@ namespace renbevia
 
             chk_yua_01_11 = Chk(grd_yua, "chk_yua_01_11", "異常なし", Chk_Checked3);
             chk_yua_01_00 = Chk(grd_yua, "chk_yua_01_00", "該当なし", Chk_Checked3);
-            grd_yua_01_01 = Box(grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
+            grd_yua_01_01 = Sheet_View.Box(this, grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
             img_yua_01_01 = Sheet_View.Put(this, grd_yua_01_01, "img_yua_01_01", new Image { Visibility = Visibility.Hidden });
             chk_yua_01_01 = Chk(grd_yua_01_01, "chk_yua_01_01", null, grp_checked);
             chk_yua_01_01.Tag = "btn_yua_01_01,btn_yua_01_02,btn_yua_01_03,btn_yua_01_04,btn_yua_01_05,btn_yua_01_06";
@@ -2631,7 +2631,7 @@ namespace renbevia
             btn_yua_01_04 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_04", "4", Button_Click);
             btn_yua_01_05 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_05", "5", Button_Click);
             btn_yua_01_06 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_06", "6", Button_Click);
-            grd_yua_01_02 = Box(grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
+            grd_yua_01_02 = Sheet_View.Box(this, grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
             btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "7", Button_Click);
             btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "8", Button_Click);
             btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", btn_50_51_Click);
@@ -2640,14 +2640,14 @@ namespace renbevia
 
             chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", "異常なし", Chk_Checked3);
             chk_yua_02_00 = Chk(grd_yua, "chk_yua_02_00", "該当なし", Chk_Checked3);
-            grd_yua_02_01 = Box(grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
+            grd_yua_02_01 = Sheet_View.Box(this, grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
             img_yua_02_01 = Sheet_View.Put(this, grd_yua_02_01, "img_yua_02_01", new Image { Visibility = Visibility.Hidden });
             chk_yua_02_01 = Chk(grd_yua_02_01, "chk_yua_02_01", null, grp_checked);
             chk_yua_02_01.Tag = "btn_yua_02_01,btn_yua_02_02,btn_yua_02_03";
             btn_yua_02_01 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_01", "1", Button_Click);
             btn_yua_02_02 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_02", "2", Button_Click);
             btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "3", Button_Click);
-            grd_yua_02_02 = Box(grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
+            grd_yua_02_02 = Sheet_View.Box(this, grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
             btn_yua_02_11 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_11", "11", Button_Click);
             btn_yua_02_12 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_12", "12", Button_Click);
             btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", btn_50_51_Click);
@@ -2656,7 +2656,7 @@ namespace renbevia
 
             chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", "異常なし", Chk_Checked3);
             chk_yua_03_00 = Chk(grd_yua, "chk_yua_03_00", "該当なし", Chk_Checked3);
-            grd_yua_03_01 = Box(grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
+            grd_yua_03_01 = Sheet_View.Box(this, grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
             btn_yua_03_01_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_01_ksh", "1", Button_Click);
             btn_yua_03_02_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_02_ksh", "2", Button_Click);
             btn_yua_03_03_ksh = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_03_ksh", "3", Button_Click);
@@ -2667,7 +2667,7 @@ namespace renbevia
             btn_yua_03_08 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_08", "8", Button_Click);
             btn_yua_03_09 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_09", "9", Button_Click);
             btn_yua_03_10 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_10", "10", Button_Click);
-            grd_yua_03_02 = Box(grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
+            grd_yua_03_02 = Sheet_View.Box(this, grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
             btn_yua_03_11 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_11", "11", Button_Click);
             btn_yua_03_12 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_12", "12", Button_Click);
             btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", btn_50_51_Click);
@@ -2676,7 +2676,7 @@ namespace renbevia
 
             chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", "異常なし", Chk_Checked3);
             chk_yua_04_00 = Chk(grd_yua, "chk_yua_04_00", "該当なし", Chk_Checked3);
-            grd_yua_04_01 = Box(grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
+            grd_yua_04_01 = Sheet_View.Box(this, grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
             btn_yua_04_01 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_01", "1", Button_Click);
             btn_yua_04_02 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_02", "2", Button_Click);
             btn_yua_04_03 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_03", "3", Button_Click);
@@ -2686,7 +2686,7 @@ namespace renbevia
             chk_yua_04_01.Tag = "btn_yua_04_05,btn_yua_04_06";
             btn_yua_04_05 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_05", "5", Button_Click);
             btn_yua_04_06 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_06", "6", Button_Click);
-            grd_yua_04_02 = Box(grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
+            grd_yua_04_02 = Sheet_View.Box(this, grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
             btn_yua_04_07 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_07", "7", Button_Click);
             btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "8", Button_Click);
             btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "9", Button_Click);
@@ -2697,12 +2697,12 @@ namespace renbevia
 
             chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", "異常なし", Chk_Checked3);
             chk_yua_05_00 = Chk(grd_yua, "chk_yua_05_00", "該当なし", Chk_Checked3);
-            grd_yua_05_01 = Box(grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
+            grd_yua_05_01 = Sheet_View.Box(this, grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
             btn_yua_05_01 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_01", "1", Button_Click);
             btn_yua_05_02 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_02", "2", Button_Click);
             btn_yua_05_03 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_03", "3", Button_Click);
             btn_yua_05_04 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_04", "4", Button_Click);
-            grd_yua_05_02 = Box(grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
+            grd_yua_05_02 = Sheet_View.Box(this, grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
             btn_yua_05_07 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_07", "7", Button_Click);
             btn_yua_05_08 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_08", "8", Button_Click);
             btn_yua_05_09 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_09", "9", Button_Click);
@@ -2713,7 +2713,7 @@ namespace renbevia
 
             chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", "異常なし", Chk_Checked3);
             chk_yua_06_00 = Chk(grd_yua, "chk_yua_06_00", "該当なし", Chk_Checked3);
-            grd_yua_06_01 = Box(grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
+            grd_yua_06_01 = Sheet_View.Box(this, grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
             btn_yua_06_01 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_01", "1", Button_Click);
             btn_yua_06_02 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_02", "2", Button_Click);
             btn_yua_06_03 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_03", "3", Button_Click);
@@ -2721,7 +2721,7 @@ namespace renbevia
             btn_yua_06_05 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_05", "5", Button_Click);
             btn_yua_06_06 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_06", "6", Button_Click);
             btn_yua_06_07 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_07", "7", Button_Click);
-            grd_yua_06_02 = Box(grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
+            grd_yua_06_02 = Sheet_View.Box(this, grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
             btn_yua_06_09 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_09", "9", Button_Click);
             btn_yua_06_10 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_10", "10", Button_Click);
             btn_yua_06_11 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_11", "11", Button_Click);
@@ -2731,13 +2731,13 @@ namespace renbevia
 
             chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", "異常なし", Chk_Checked3);
             chk_yua_07_00 = Chk(grd_yua, "chk_yua_07_00", "該当なし", Chk_Checked3);
-            grd_yua_07_01 = Box(grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
+            grd_yua_07_01 = Sheet_View.Box(this, grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
             btn_yua_07_01_ksh = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_01_ksh", "1", Button_Click);
             btn_yua_07_02_ksh = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_02_ksh", "2", Button_Click);
             btn_yua_07_03 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_03", "3", Button_Click);
             btn_yua_07_04 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_04", "4", Button_Click);
             btn_yua_07_05 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_05", "5", Button_Click);
-            grd_yua_07_02 = Box(grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
+            grd_yua_07_02 = Sheet_View.Box(this, grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
             btn_yua_07_06 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_06", "6", Button_Click);
             btn_yua_07_07 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_07", "7", Button_Click);
             btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "良", btn_50_51_Click);
@@ -2746,7 +2746,7 @@ namespace renbevia
 
             chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", "異常なし", Chk_Checked3);
             chk_yua_08_00 = Chk(grd_yua, "chk_yua_08_00", "該当なし", Chk_Checked3);
-            grd_yua_08_01 = Box(grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
+            grd_yua_08_01 = Sheet_View.Box(this, grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
             btn_yua_08_01_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_01_ksh", "1", Button_Click);
             btn_yua_08_02_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_02_ksh", "2", Button_Click);
             btn_yua_08_03_ksh = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_03_ksh", "3", Button_Click);
@@ -2757,7 +2757,7 @@ namespace renbevia
             btn_yua_08_08 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_08", "8", Button_Click);
             btn_yua_08_09 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_09", "9", Button_Click);
             btn_yua_08_10 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_10", "10", Button_Click);
-            grd_yua_08_02 = Box(grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
+            grd_yua_08_02 = Sheet_View.Box(this, grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
             btn_yua_08_11 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_11", "11", Button_Click);
             btn_yua_08_12 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_12", "12", Button_Click);
             btn_yua_08_13 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_13", "13", Button_Click);
@@ -2768,10 +2768,10 @@ namespace renbevia
 
             chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", "異常なし", Chk_Checked3);
             chk_yua_09_00 = Chk(grd_yua, "chk_yua_09_00", "該当なし", Chk_Checked3);
-            grd_yua_09_01 = Box(grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
+            grd_yua_09_01 = Sheet_View.Box(this, grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
             btn_yua_09_01 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_01", "1", Button_Click);
             btn_yua_09_02 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_02", "2", Button_Click);
-            grd_yua_09_02 = Box(grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
+            grd_yua_09_02 = Sheet_View.Box(this, grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
             btn_yua_09_03 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_03", "3", Button_Click);
             btn_yua_09_04 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_04", "4", Button_Click);
             btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "良", btn_50_51_Click);
@@ -2785,11 +2785,11 @@ namespace renbevia
 
             chk_ssa_01_11 = Chk(grd_ssa, "chk_ssa_01_11", "異常なし", Chk_Checked3);
             chk_ssa_01_00 = Chk(grd_ssa, "chk_ssa_01_00", "該当なし", Chk_Checked3);
-            grd_ssa_01_01 = Box(grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
+            grd_ssa_01_01 = Sheet_View.Box(this, grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
             btn_ssa_01_01 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_01", "1", Button_Click);
             btn_ssa_01_02 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_02", "2", Button_Click);
             img_ssa_01_01 = Sheet_View.Put(this, grd_ssa_01_01, "img_ssa_01_01", new Image { Visibility = Visibility.Hidden });
-            grd_ssa_01_02 = Box(grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
+            grd_ssa_01_02 = Sheet_View.Box(this, grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
             btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "3", Button_Click);
             btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "4", Button_Click);
             btn_ssa_01_05 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_05", "5", Button_Click);
@@ -2797,10 +2797,10 @@ namespace renbevia
             btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "否", btn_50_51_Click);
             cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 67);
 
-            grd_ssa_00_01 = Box(grd_ssa, "grd_ssa_00_01", out grd_ssa_00_01_border);
+            grd_ssa_00_01 = Sheet_View.Box(this, grd_ssa, "grd_ssa_00_01", out grd_ssa_00_01_border);
             txt_ssa_00_01 = Txt(grd_ssa_00_01, "txt_ssa_00_01");
             txt_ssa_00_02 = Txt(grd_ssa_00_01, "txt_ssa_00_02");
-            grd_ssa_00_02 = Box(grd_ssa, "grd_ssa_00_02", out grd_ssa_00_02_border);
+            grd_ssa_00_02 = Sheet_View.Box(this, grd_ssa, "grd_ssa_00_02", out grd_ssa_00_02_border);
             txt_ssa_00_03 = Txt(grd_ssa_00_02, "txt_ssa_00_03");
             btn_ssa_00_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_00_50", "良", btn_50_51_Click);
             btn_ssa_00_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_00_51", "否", btn_50_51_Click);
@@ -2813,13 +2813,13 @@ namespace renbevia
 
             chk_anz_01_11 = Chk(grd_anz, "chk_anz_01_11", "異常なし", Chk_Checked3);
             chk_anz_01_00 = Chk(grd_anz, "chk_anz_01_00", "該当なし", Chk_Checked3);
-            grd_anz_01_01 = Box(grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
+            grd_anz_01_01 = Sheet_View.Box(this, grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
             btn_anz_01_01_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_01_ksh", "1", Button_Click);
             btn_anz_01_02_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_02_ksh", "2", Button_Click);
             btn_anz_01_03 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_03", "3", Button_Click);
             btn_anz_01_04 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_04", "4", Button_Click);
             btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "5", Button_Click);
-            grd_anz_01_02 = Box(grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
+            grd_anz_01_02 = Sheet_View.Box(this, grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
             btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_06", "6", Button_Click);
             btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", btn_50_51_Click);
             btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", btn_50_51_Click);
@@ -2827,7 +2827,7 @@ namespace renbevia
 
             chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", "異常なし", Chk_Checked3);
             chk_anz_02_00 = Chk(grd_anz, "chk_anz_02_00", "該当なし", Chk_Checked3);
-            grd_anz_02_01 = Box(grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
+            grd_anz_02_01 = Sheet_View.Box(this, grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
             btn_anz_02_01_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_01_ksh", "1", Button_Click);
             btn_anz_02_02_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_02_ksh", "2", Button_Click);
             btn_anz_02_03 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_03", "3", Button_Click);
@@ -2839,7 +2839,7 @@ namespace renbevia
             btn_anz_02_09 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_09", "9", Button_Click);
             btn_anz_02_10 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_10", "10", Button_Click);
             btn_anz_02_11 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_11", "11", Button_Click);
-            grd_anz_02_02 = Box(grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
+            grd_anz_02_02 = Sheet_View.Box(this, grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
             btn_anz_02_12 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_12", "12", Button_Click);
             btn_anz_02_13 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_13", "13", Button_Click);
             btn_anz_02_14 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_14", "14", Button_Click);
@@ -2849,14 +2849,14 @@ namespace renbevia
 
             chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", "異常なし", Chk_Checked3);
             chk_anz_03_00 = Chk(grd_anz, "chk_anz_03_00", "該当なし", Chk_Checked3);
-            grd_anz_03_01 = Box(grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
+            grd_anz_03_01 = Sheet_View.Box(this, grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
             btn_anz_03_01_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_01_ksh", "1", Button_Click);
             btn_anz_03_02_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_02_ksh", "2", Button_Click);
             btn_anz_03_03_ksh = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_03_ksh", "3", Button_Click);
             btn_anz_03_04 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_04", "4", Button_Click);
             btn_anz_03_05 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_05", "5", Button_Click);
             btn_anz_03_06 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_06", "6", Button_Click);
-            grd_anz_03_02 = Box(grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
+            grd_anz_03_02 = Sheet_View.Box(this, grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
             btn_anz_03_07 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_07", "7", Button_Click);
             btn_anz_03_08 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_08", "8", Button_Click);
             btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", btn_50_51_Click);
@@ -2865,12 +2865,12 @@ namespace renbevia
 
             chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", "異常なし", Chk_Checked3);
             chk_anz_04_00 = Chk(grd_anz, "chk_anz_04_00", "該当なし", Chk_Checked3);
-            grd_anz_04_01 = Box(grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
+            grd_anz_04_01 = Sheet_View.Box(this, grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
             btn_anz_04_01 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_01", "1", Button_Click);
             btn_anz_04_02 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_02", "2", Button_Click);
             btn_anz_04_03 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_03", "3", Button_Click);
             btn_anz_04_04 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_04", "4", Button_Click);
-            grd_anz_04_02 = Box(grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
+            grd_anz_04_02 = Sheet_View.Box(this, grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
             btn_anz_04_07 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_07", "7", Button_Click);
             btn_anz_04_08 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_08", "8", Button_Click);
             btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", btn_50_51_Click);
@@ -2879,14 +2879,14 @@ namespace renbevia
 
             chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", "異常なし", Chk_Checked3);
             chk_anz_05_00 = Chk(grd_anz, "chk_anz_05_00", "該当なし", Chk_Checked3);
-            grd_anz_05_01 = Box(grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
+            grd_anz_05_01 = Sheet_View.Box(this, grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
             btn_anz_05_01_ksh = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_01_ksh", "1", Button_Click);
             btn_anz_05_02_ksh = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_02_ksh", "2", Button_Click);
             btn_anz_05_03 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_03", "3", Button_Click);
             btn_anz_05_04 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_04", "4", Button_Click);
             btn_anz_05_05 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_05", "5", Button_Click);
             btn_anz_05_06 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_06", "6", Button_Click);
-            grd_anz_05_02 = Box(grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
+            grd_anz_05_02 = Sheet_View.Box(this, grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
             btn_anz_05_07 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_07", "7", Button_Click);
             btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", btn_50_51_Click);
             btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", btn_50_51_Click);
@@ -2894,11 +2894,11 @@ namespace renbevia
 
             chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", "異常なし", Chk_Checked3);
             chk_anz_06_00 = Chk(grd_anz, "chk_anz_06_00", "該当なし", Chk_Checked3);
-            grd_anz_06_01 = Box(grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
+            grd_anz_06_01 = Sheet_View.Box(this, grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
             btn_anz_06_01 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_01", "1", Button_Click);
             btn_anz_06_02 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_02", "2", Button_Click);
             btn_anz_06_03 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_03", "3", Button_Click);
-            grd_anz_06_02 = Box(grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
+            grd_anz_06_02 = Sheet_View.Box(this, grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
             btn_anz_06_04 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_04", "4", Button_Click);
             btn_anz_06_05 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_05", "5", Button_Click);
             btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "良", btn_50_51_Click);
@@ -2907,10 +2907,10 @@ namespace renbevia
 
             chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", "異常なし", Chk_Checked3);
             chk_anz_07_00 = Chk(grd_anz, "chk_anz_07_00", "該当なし", Chk_Checked3);
-            grd_anz_07_01 = Box(grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
+            grd_anz_07_01 = Sheet_View.Box(this, grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
             btn_anz_07_01 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_01", "1", Button_Click);
             btn_anz_07_02 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_02", "2", Button_Click);
-            grd_anz_07_02 = Box(grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
+            grd_anz_07_02 = Sheet_View.Box(this, grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
             btn_anz_07_03 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_03", "3", Button_Click);
             btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", btn_50_51_Click);
             btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", btn_50_51_Click);
@@ -2918,7 +2918,7 @@ namespace renbevia
 
             chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", "異常なし", Chk_Checked3);
             chk_anz_08_00 = Chk(grd_anz, "chk_anz_08_00", "該当なし", Chk_Checked3);
-            grd_anz_08_01 = Box(grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
+            grd_anz_08_01 = Sheet_View.Box(this, grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
             btn_anz_08_01_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_01_ksh", "1", Button_Click);
             btn_anz_08_02_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_02_ksh", "2", Button_Click);
             btn_anz_08_03_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_03_ksh", "3", Button_Click);
@@ -2928,7 +2928,7 @@ namespace renbevia
             btn_anz_08_07 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_07", "7", Button_Click);
             btn_anz_08_08 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_08", "8", Button_Click);
             btn_anz_08_09 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_09", "9", Button_Click);
-            grd_anz_08_02 = Box(grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
+            grd_anz_08_02 = Sheet_View.Box(this, grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
             btn_anz_08_10 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_10", "10", Button_Click);
             btn_anz_08_11 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_11", "11", Button_Click);
             btn_anz_08_12 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_12", "12", Button_Click);
@@ -2938,9 +2938,9 @@ namespace renbevia
 
             chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", "異常なし", Chk_Checked3);
             chk_anz_09_00 = Chk(grd_anz, "chk_anz_09_00", "該当なし", Chk_Checked3);
-            grd_anz_09_01 = Box(grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
+            grd_anz_09_01 = Sheet_View.Box(this, grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
             btn_anz_09_01 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_01", "1", Button_Click);
-            grd_anz_09_02 = Box(grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
+            grd_anz_09_02 = Sheet_View.Box(this, grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
             btn_anz_09_07 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_07", "7", Button_Click);
             btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", btn_50_51_Click);
             btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "否", btn_50_51_Click);
@@ -2948,14 +2948,14 @@ namespace renbevia
 
             chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", "異常なし", Chk_Checked3);
             chk_anz_10_00 = Chk(grd_anz, "chk_anz_10_00", "該当なし", Chk_Checked3);
-            grd_anz_10_01 = Box(grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
+            grd_anz_10_01 = Sheet_View.Box(this, grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
             btn_anz_10_01_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_01_ksh", "1", Button_Click);
             btn_anz_10_02_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_02_ksh", "2", Button_Click);
             btn_anz_10_03_ksh = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_03_ksh", "3", Button_Click);
             btn_anz_10_04 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_04", "4", Button_Click);
             btn_anz_10_05 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_05", "5", Button_Click);
             btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_06", "6", Button_Click);
-            grd_anz_10_02 = Box(grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
+            grd_anz_10_02 = Sheet_View.Box(this, grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
             btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_07", "7", Button_Click);
             btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", btn_50_51_Click);
             btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "否", btn_50_51_Click);
@@ -2963,10 +2963,10 @@ namespace renbevia
 
             chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", "異常なし", Chk_Checked3);
             chk_anz_11_00 = Chk(grd_anz, "chk_anz_11_00", "該当なし", Chk_Checked3);
-            grd_anz_11_01 = Box(grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
+            grd_anz_11_01 = Sheet_View.Box(this, grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
             btn_anz_11_01 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_01", "1", Button_Click);
             btn_anz_11_02 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_02", "2", Button_Click);
-            grd_anz_11_02 = Box(grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
+            grd_anz_11_02 = Sheet_View.Box(this, grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
             btn_anz_11_03 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_03", "3", Button_Click);
             btn_anz_11_04 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_04", "4", Button_Click);
             btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", btn_50_51_Click);
@@ -2980,12 +2980,12 @@ namespace renbevia
 
             chk_sgo_01_11 = Chk(grd_sgo, "chk_sgo_01_11", "異常なし", Chk_Checked3);
             chk_sgo_01_00 = Chk(grd_sgo, "chk_sgo_01_00", "該当なし", Chk_Checked3);
-            grd_sgo_01_01 = Box(grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
+            grd_sgo_01_01 = Sheet_View.Box(this, grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
             btn_sgo_01_01 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_01", "1", Button_Click);
             btn_sgo_01_02 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_02", "2", Button_Click);
             btn_sgo_01_03 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_03", "3", Button_Click);
             btn_sgo_01_04 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_04", "4", Button_Click);
-            grd_sgo_01_02 = Box(grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
+            grd_sgo_01_02 = Sheet_View.Box(this, grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
             btn_sgo_01_05 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_05", "5", Button_Click);
             btn_sgo_01_06 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_06", "6", Button_Click);
             btn_sgo_01_07 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_07", "7", Button_Click);
@@ -3000,7 +3000,7 @@ namespace renbevia
 
             chk_gas_01_11 = Chk(grd_gas, "chk_gas_01_11", "異常なし", Chk_Checked3);
             chk_gas_01_00 = Chk(grd_gas, "chk_gas_01_00", "該当なし", Chk_Checked3);
-            grd_gas_01_01 = Box(grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
+            grd_gas_01_01 = Sheet_View.Box(this, grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
             btn_gas_01_01 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_01", "1", Button_Click);
             btn_gas_01_02 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_02", "2", Button_Click);
             btn_gas_01_03 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_03", "3", Button_Click);
@@ -3008,7 +3008,7 @@ namespace renbevia
             btn_gas_01_05 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_05", "5", Button_Click);
             btn_gas_01_06 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_06", "6", Button_Click);
             btn_gas_01_07 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_07", "7", Button_Click);
-            grd_gas_01_02 = Box(grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
+            grd_gas_01_02 = Sheet_View.Box(this, grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
             btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "8", Button_Click);
             btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "9", Button_Click);
             btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "10", Button_Click);
@@ -3061,33 +3061,6 @@ namespace renbevia
             tab = (TabItem)FindName(tabName);
             scroll = (ScrollViewer)FindName(scrollName);
             return grd;
-        }
-
-        /// <summary>
-        /// 枠付きグリッドの作成
-        /// </summary>
-        private Grid Box(Panel parent, string name, out Border border)
-        {
-            Grid grd = Sheet_View.Box(this, parent, name);
-            border = (Border)FindName(name + "_border");
-            return grd;
-        }
-
-        /// <summary>
-        /// 枠付きスタックパネル（エンジン形式のラジオボタン）の作成
-        /// </summary>
-        private StackPanel Stp(Panel parent, string name, out Border border, params string[] items)
-        {
-            border = Sheet_View.Put(this, parent, name + "_border", new Border());
-            StackPanel stp = Sheet_View.Named(this, name, new StackPanel { Orientation = Orientation.Horizontal });
-            foreach (string item in items)
-            {
-                RadioButton rdo = new RadioButton { Content = item };
-                rdo.Click += Check_EngType;
-                stp.Children.Add(rdo);
-            }
-            border.Child = stp;
-            return stp;
         }
 
         /// <summary>

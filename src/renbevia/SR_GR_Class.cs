@@ -1529,12 +1529,12 @@ namespace renbevia
             chk_eng_0002 = Chk(grd_eng, "chk_eng_0002", null, Chk_Checked3);
             chk_eng_01_11 = Chk(grd_eng, "chk_eng_01_11", "異常なし", Chk_Checked3);
             chk_eng_01_00 = Chk(grd_eng, "chk_eng_01_00", "該当なし", Chk_Checked3);
-            grd_eng_01_01 = Box(grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
+            grd_eng_01_01 = Sheet_View.Box(this, grd_eng, "grd_eng_01_01", out grd_eng_01_01_border);
             btn_eng_01_01 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_01", "1", Button_Click);
             btn_eng_01_02 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_02", "2", Button_Click);
             btn_eng_01_03 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_03", "3", Button_Click);
             btn_eng_01_04 = Sheet_View.Btn(this, grd_eng_01_01, "btn_eng_01_04", "4", Button_Click);
-            grd_eng_01_02 = Box(grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
+            grd_eng_01_02 = Sheet_View.Box(this, grd_eng, "grd_eng_01_02", out grd_eng_01_02_border);
             btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "5", Button_Click);
             btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "6", Button_Click);
             btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "7", Button_Click);
@@ -1544,10 +1544,10 @@ namespace renbevia
 
             chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", "異常なし", Chk_Checked3);
             chk_eng_02_00 = Chk(grd_eng, "chk_eng_02_00", "該当なし", Chk_Checked3);
-            grd_eng_02_01 = Box(grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
+            grd_eng_02_01 = Sheet_View.Box(this, grd_eng, "grd_eng_02_01", out grd_eng_02_01_border);
             btn_eng_02_01 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_01", "1", Button_Click);
             btn_eng_02_02 = Sheet_View.Btn(this, grd_eng_02_01, "btn_eng_02_02", "2", Button_Click);
-            grd_eng_02_02 = Box(grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
+            grd_eng_02_02 = Sheet_View.Box(this, grd_eng, "grd_eng_02_02", out grd_eng_02_02_border);
             btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "3", Button_Click);
             btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "4", Button_Click);
             btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "5", Button_Click);
@@ -1557,12 +1557,12 @@ namespace renbevia
 
             chk_eng_20_11 = Chk(grd_eng, "chk_eng_20_11", "異常なし", Chk_Checked3);
             chk_eng_20_00 = Chk(grd_eng, "chk_eng_20_00", "該当なし", Chk_Checked3);
-            grd_eng_20_01 = Box(grd_eng, "grd_eng_20_01", out grd_eng_20_01_border);
+            grd_eng_20_01 = Sheet_View.Box(this, grd_eng, "grd_eng_20_01", out grd_eng_20_01_border);
             btn_eng_20_01 = Sheet_View.Btn(this, grd_eng_20_01, "btn_eng_20_01", "1", Button_Click);
             txt_eng_20_01 = Txt(grd_eng_20_01, "txt_eng_20_01");
             btn_eng_20_02 = Sheet_View.Btn(this, grd_eng_20_01, "btn_eng_20_02", "2", Button_Click);
             txt_eng_20_02 = Txt(grd_eng_20_01, "txt_eng_20_02");
-            grd_eng_20_02 = Box(grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
+            grd_eng_20_02 = Sheet_View.Box(this, grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
             btn_eng_20_03 = Sheet_View.Btn(this, grd_eng_20_02, "btn_eng_20_03", "3", Button_Click);
             btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", btn_50_51_Click);
             btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", btn_50_51_Click);
@@ -1570,12 +1570,12 @@ namespace renbevia
 
             chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", "異常なし", Chk_Checked3);
             chk_eng_03_00 = Chk(grd_eng, "chk_eng_03_00", "該当なし", Chk_Checked3);
-            grd_eng_03_01 = Box(grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
+            grd_eng_03_01 = Sheet_View.Box(this, grd_eng, "grd_eng_03_01", out grd_eng_03_01_border);
             btn_eng_03_01 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_01", "1", Button_Click);
             btn_eng_03_02 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_02", "2", Button_Click);
             btn_eng_03_03 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_03", "3", Button_Click);
             btn_eng_03_04 = Sheet_View.Btn(this, grd_eng_03_01, "btn_eng_03_04", "4", Button_Click);
-            grd_eng_03_02 = Box(grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
+            grd_eng_03_02 = Sheet_View.Box(this, grd_eng, "grd_eng_03_02", out grd_eng_03_02_border);
             btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "5", Button_Click);
             btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "6", Button_Click);
             btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "7", Button_Click);
@@ -1585,14 +1585,14 @@ namespace renbevia
 
             chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", "異常なし", Chk_Checked3);
             chk_eng_04_00 = Chk(grd_eng, "chk_eng_04_00", "該当なし", Chk_Checked3);
-            grd_eng_04_01 = Box(grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
+            grd_eng_04_01 = Sheet_View.Box(this, grd_eng, "grd_eng_04_01", out grd_eng_04_01_border);
             btn_eng_04_01 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_01", "1", Button_Click);
             btn_eng_04_02 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_02", "2", Button_Click);
             btn_eng_04_03 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_03", "3", Button_Click);
             btn_eng_04_04 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_04", "4", Button_Click);
             btn_eng_04_05 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_05", "5", Button_Click);
             btn_eng_04_06 = Sheet_View.Btn(this, grd_eng_04_01, "btn_eng_04_06", "6", Button_Click);
-            grd_eng_04_02 = Box(grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
+            grd_eng_04_02 = Sheet_View.Box(this, grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
             btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "7", Button_Click);
             btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "8", Button_Click);
             btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", btn_50_51_Click);
@@ -1601,19 +1601,19 @@ namespace renbevia
 
             chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", "異常なし", Chk_Checked3);
             chk_eng_05_00 = Chk(grd_eng, "chk_eng_05_00", "該当なし", Chk_Checked3);
-            grd_eng_05_01 = Box(grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
+            grd_eng_05_01 = Sheet_View.Box(this, grd_eng, "grd_eng_05_01", out grd_eng_05_01_border);
             chk_eng_0003 = Chk(grd_eng_05_01, "chk_eng_0003", null, Chk_Checked);
             img_eng_0003 = Sheet_View.Put(this, grd_eng_05_01, "img_eng_0003", new Image { Visibility = Visibility.Hidden });
             btn_eng_05_01 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_01", "1", Button_Click);
             btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "2", Button_Click);
-            grd_eng_05_02 = Box(grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
+            grd_eng_05_02 = Sheet_View.Box(this, grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
             btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "3", Button_Click);
             btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", btn_50_51_Click);
             btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", btn_50_51_Click);
             cmb_eng_05_52 = CmbBox(grd_eng, "cmb_eng_05_52", 6, out cmb_eng_05_52_border);
 
-            stp_selective = Stp(grd_eng, "stp_selective", out stp_selective_border, "ディーゼル", "ガソリン");
-            stp_elecControl = Stp(grd_eng, "stp_elecControl", out stp_elecControl_border, "電子制御式", "機械式");
+            stp_selective = Sheet_View.Stp(this, grd_eng, "stp_selective", out stp_selective_border, Check_EngType, "ディーゼル", "ガソリン");
+            stp_elecControl = Sheet_View.Stp(this, grd_eng, "stp_elecControl", out stp_elecControl_border, Check_EngType, "電子制御式", "機械式");
             // 項目8のダミーボタン（初期化のみ）：入力チェックの対象外の枠（枠線なし）に置き、判定・改修欄は表示しない
             grd_eng_19_01 = Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid());
             btn_eng_19_01 = Sheet_View.Btn(this, grd_eng_19_01, "btn_eng_19_01", "1", null);
@@ -1627,13 +1627,13 @@ namespace renbevia
 
             chk_eng_06_11 = Chk(grd_eng, "chk_eng_06_11", "異常なし", Chk_Checked3);
             chk_eng_06_00 = Chk(grd_eng, "chk_eng_06_00", "該当なし", Chk_Checked3);
-            grd_eng_06_01 = Box(grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
+            grd_eng_06_01 = Sheet_View.Box(this, grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
             btn_eng_06_01 = Sheet_View.Btn(this, grd_eng_06_01, "btn_eng_06_01", "1", Button_Click);
             txt_eng_06_01 = Txt(grd_eng_06_01, "txt_eng_06_01");
             txt_eng_06_03 = Txt(grd_eng_06_01, "txt_eng_06_03");
             txt_eng_06_02 = Txt(grd_eng_06_01, "txt_eng_06_02");
             txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
-            grd_eng_06_02 = Box(grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
+            grd_eng_06_02 = Sheet_View.Box(this, grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
             btn_eng_06_02 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_02", "2", Button_Click);
             btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", btn_50_51_Click);
             btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", btn_50_51_Click);
@@ -1641,7 +1641,7 @@ namespace renbevia
 
             chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", "異常なし", Chk_Checked3);
             chk_eng_07_00 = Chk(grd_eng, "chk_eng_07_00", "該当なし", Chk_Checked3);
-            grd_eng_07_01 = Box(grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
+            grd_eng_07_01 = Sheet_View.Box(this, grd_eng, "grd_eng_07_01", out grd_eng_07_01_border);
             btn_eng_07_01 = Sheet_View.Btn(this, grd_eng_07_01, "btn_eng_07_01", "1", Button_Click);
             txt_eng_07_01 = Txt(grd_eng_07_01, "txt_eng_07_01");
             txt_eng_07_02 = Txt(grd_eng_07_01, "txt_eng_07_02");
@@ -1649,7 +1649,7 @@ namespace renbevia
             txt_eng_07_04 = Txt(grd_eng_07_01, "txt_eng_07_04");
             txt_eng_07_05 = Txt(grd_eng_07_01, "txt_eng_07_05");
             txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
-            grd_eng_07_02 = Box(grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
+            grd_eng_07_02 = Sheet_View.Box(this, grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
             btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "2", Button_Click);
             btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", btn_50_51_Click);
             btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", btn_50_51_Click);
@@ -1657,7 +1657,7 @@ namespace renbevia
 
             chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", "異常なし", Chk_Checked3);
             chk_eng_08_00 = Chk(grd_eng, "chk_eng_08_00", "該当なし", Chk_Checked3);
-            grd_eng_08_01 = Box(grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
+            grd_eng_08_01 = Sheet_View.Box(this, grd_eng, "grd_eng_08_01", out grd_eng_08_01_border);
             btn_eng_08_01 = Sheet_View.Btn(this, grd_eng_08_01, "btn_eng_08_01", "1", Button_Click);
             txt_eng_08_01 = Txt(grd_eng_08_01, "txt_eng_08_01");
             txt_eng_08_02 = Txt(grd_eng_08_01, "txt_eng_08_02");
@@ -1665,7 +1665,7 @@ namespace renbevia
             txt_eng_08_04 = Txt(grd_eng_08_01, "txt_eng_08_04");
             txt_eng_08_05 = Txt(grd_eng_08_01, "txt_eng_08_05");
             txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
-            grd_eng_08_02 = Box(grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
+            grd_eng_08_02 = Sheet_View.Box(this, grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
             btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "2", Button_Click);
             btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", btn_50_51_Click);
             btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", btn_50_51_Click);
@@ -1673,7 +1673,7 @@ namespace renbevia
 
             chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", "異常なし", Chk_Checked3);
             chk_eng_09_00 = Chk(grd_eng, "chk_eng_09_00", "該当なし", Chk_Checked3);
-            grd_eng_09_01 = Box(grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
+            grd_eng_09_01 = Sheet_View.Box(this, grd_eng, "grd_eng_09_01", out grd_eng_09_01_border);
             btn_eng_09_01 = Sheet_View.Btn(this, grd_eng_09_01, "btn_eng_09_01", "1", Button_Click);
             cmb_eng_09_01 = Cmb(grd_eng_09_01, "cmb_eng_09_01");
             cmb_eng_09_02 = Cmb(grd_eng_09_01, "cmb_eng_09_02");
@@ -1681,7 +1681,7 @@ namespace renbevia
             cmb_eng_09_04 = Cmb(grd_eng_09_01, "cmb_eng_09_04");
             cmb_eng_09_05 = Cmb(grd_eng_09_01, "cmb_eng_09_05");
             cmb_eng_09_06 = Cmb(grd_eng_09_01, "cmb_eng_09_06");
-            grd_eng_09_02 = Box(grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
+            grd_eng_09_02 = Sheet_View.Box(this, grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
             btn_eng_09_02 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_02", "2", Button_Click);
             btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "3", Button_Click);
             btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", btn_50_51_Click);
@@ -1690,12 +1690,12 @@ namespace renbevia
 
             chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", "異常なし", Chk_Checked3);
             chk_eng_10_00 = Chk(grd_eng, "chk_eng_10_00", "該当なし", Chk_Checked3);
-            grd_eng_10_01 = Box(grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
+            grd_eng_10_01 = Sheet_View.Box(this, grd_eng, "grd_eng_10_01", out grd_eng_10_01_border);
             btn_eng_10_01 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_01", "1", Button_Click);
             btn_eng_10_02 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_02", "2", Button_Click);
             btn_eng_10_03 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_03", "3", Button_Click);
             btn_eng_10_04 = Sheet_View.Btn(this, grd_eng_10_01, "btn_eng_10_04", "4", Button_Click);
-            grd_eng_10_02 = Box(grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
+            grd_eng_10_02 = Sheet_View.Box(this, grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
             btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "5", Button_Click);
             btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "6", Button_Click);
             btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", btn_50_51_Click);
@@ -1704,14 +1704,14 @@ namespace renbevia
 
             chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", "異常なし", Chk_Checked3);
             chk_eng_11_00 = Chk(grd_eng, "chk_eng_11_00", "該当なし", Chk_Checked3);
-            grd_eng_11_01 = Box(grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
+            grd_eng_11_01 = Sheet_View.Box(this, grd_eng, "grd_eng_11_01", out grd_eng_11_01_border);
             btn_eng_11_01 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_01", "1", Button_Click);
             btn_eng_11_02 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_02", "2", Button_Click);
             btn_eng_11_03 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_03", "3", Button_Click);
             btn_eng_11_04 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_04", "4", Button_Click);
             btn_eng_11_05 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_05", "5", Button_Click);
             btn_eng_11_06 = Sheet_View.Btn(this, grd_eng_11_01, "btn_eng_11_06", "6", Button_Click);
-            grd_eng_11_02 = Box(grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
+            grd_eng_11_02 = Sheet_View.Box(this, grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
             btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "7", Button_Click);
             btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "8", Button_Click);
             btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", btn_50_51_Click);
@@ -1720,7 +1720,7 @@ namespace renbevia
 
             chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", "異常なし", Chk_Checked3);
             chk_eng_12_00 = Chk(grd_eng, "chk_eng_12_00", "該当なし", Chk_Checked3);
-            grd_eng_12_01 = Box(grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
+            grd_eng_12_01 = Sheet_View.Box(this, grd_eng, "grd_eng_12_01", out grd_eng_12_01_border);
             img_eng_12_01 = Sheet_View.Put(this, grd_eng_12_01, "img_eng_12_01", new Image { Visibility = Visibility.Hidden });
             chk_eng_12_01 = Chk(grd_eng_12_01, "chk_eng_12_01", null, grp_checked);
             chk_eng_12_01.Tag = "btn_eng_12_01,btn_eng_12_02,btn_eng_12_03,btn_eng_12_04,btn_eng_12_05";
@@ -1729,7 +1729,7 @@ namespace renbevia
             btn_eng_12_03 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_03", "3", Button_Click);
             btn_eng_12_04 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_04", "4", Button_Click);
             btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "5", Button_Click);
-            grd_eng_12_02 = Box(grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
+            grd_eng_12_02 = Sheet_View.Box(this, grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
             btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_06", "6", Button_Click);
             btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", btn_50_51_Click);
             btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", btn_50_51_Click);
@@ -1737,7 +1737,7 @@ namespace renbevia
 
             chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", "異常なし", Chk_Checked3);
             chk_eng_13_00 = Chk(grd_eng, "chk_eng_13_00", "該当なし", Chk_Checked3);
-            grd_eng_13_01 = Box(grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
+            grd_eng_13_01 = Sheet_View.Box(this, grd_eng, "grd_eng_13_01", out grd_eng_13_01_border);
             btn_eng_13_01 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_01", "1", Button_Click);
             btn_eng_13_02 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_02", "2", Button_Click);
             btn_eng_13_03 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_03", "3", Button_Click);
@@ -1746,7 +1746,7 @@ namespace renbevia
             img_eng_13_01 = Sheet_View.Put(this, grd_eng_13_01, "img_eng_13_01", new Image { Visibility = Visibility.Hidden });
             chk_eng_13_01 = Chk(grd_eng_13_01, "chk_eng_13_01", null, grp_checked);
             chk_eng_13_01.Tag = "btn_eng_13_01,btn_eng_13_02,btn_eng_13_03,btn_eng_13_04,btn_eng_13_05";
-            grd_eng_13_02 = Box(grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
+            grd_eng_13_02 = Sheet_View.Box(this, grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
             btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "6", Button_Click);
             btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", btn_50_51_Click);
             btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", btn_50_51_Click);
@@ -1754,7 +1754,7 @@ namespace renbevia
 
             chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", "異常なし", Chk_Checked3);
             chk_eng_14_00 = Chk(grd_eng, "chk_eng_14_00", "該当なし", Chk_Checked3);
-            grd_eng_14_01 = Box(grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
+            grd_eng_14_01 = Sheet_View.Box(this, grd_eng, "grd_eng_14_01", out grd_eng_14_01_border);
             btn_eng_14_01 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_01", "1", Button_Click);
             btn_eng_14_02 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_02", "2", Button_Click);
             btn_eng_14_03 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_03", "3", Button_Click);
@@ -1763,7 +1763,7 @@ namespace renbevia
             btn_eng_14_06 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_06", "6", Button_Click);
             btn_eng_14_07 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_07", "7", Button_Click);
             btn_eng_14_08 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_08", "8", Button_Click);
-            grd_eng_14_02 = Box(grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
+            grd_eng_14_02 = Sheet_View.Box(this, grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
             btn_eng_14_09 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_09", "9", Button_Click);
             btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", btn_50_51_Click);
             btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "否", btn_50_51_Click);
@@ -1771,12 +1771,12 @@ namespace renbevia
 
             chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", "異常なし", Chk_Checked3);
             chk_eng_15_00 = Chk(grd_eng, "chk_eng_15_00", "該当なし", Chk_Checked3);
-            grd_eng_15_01 = Box(grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
+            grd_eng_15_01 = Sheet_View.Box(this, grd_eng, "grd_eng_15_01", out grd_eng_15_01_border);
             btn_eng_15_01 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_01", "1", Button_Click);
             btn_eng_15_02 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_02", "2", Button_Click);
             btn_eng_15_03 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_03", "3", Button_Click);
             btn_eng_15_04 = Sheet_View.Btn(this, grd_eng_15_01, "btn_eng_15_04", "4", Button_Click);
-            grd_eng_15_02 = Box(grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
+            grd_eng_15_02 = Sheet_View.Box(this, grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
             btn_eng_15_05 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_05", "5", Button_Click);
             btn_eng_15_06 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_06", "6", Button_Click);
             btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "良", btn_50_51_Click);
@@ -1785,7 +1785,7 @@ namespace renbevia
 
             chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", "異常なし", Chk_Checked3);
             chk_eng_16_00 = Chk(grd_eng, "chk_eng_16_00", "該当なし", Chk_Checked3);
-            grd_eng_16_01 = Box(grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
+            grd_eng_16_01 = Sheet_View.Box(this, grd_eng, "grd_eng_16_01", out grd_eng_16_01_border);
             btn_eng_16_01 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_01", "1", Button_Click);
             btn_eng_16_02 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_02", "2", Button_Click);
             btn_eng_16_03 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_03", "3", Button_Click);
@@ -1805,7 +1805,7 @@ namespace renbevia
             btn_eng_16_17 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_17", "17", Button_Click);
             btn_eng_16_18 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_18", "18", Button_Click);
             btn_eng_16_19 = Sheet_View.Btn(this, grd_eng_16_01, "btn_eng_16_19", "19", Button_Click);
-            grd_eng_16_02 = Box(grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
+            grd_eng_16_02 = Sheet_View.Box(this, grd_eng, "grd_eng_16_02", out grd_eng_16_02_border);
             btn_eng_16_20 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_20", "20", Button_Click);
             btn_eng_16_21 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_21", "21", Button_Click);
             btn_eng_16_22 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_22", "22", Button_Click);
@@ -1814,10 +1814,10 @@ namespace renbevia
             btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", btn_50_51_Click);
             cmb_eng_16_52 = CmbBox(grd_eng, "cmb_eng_16_52", 18, out cmb_eng_16_52_border);
 
-            grd_eng_00_01 = Box(grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
+            grd_eng_00_01 = Sheet_View.Box(this, grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
             txt_eng_00_01 = Txt(grd_eng_00_01, "txt_eng_00_01");
             txt_eng_00_02 = Txt(grd_eng_00_01, "txt_eng_00_02");
-            grd_eng_00_02 = Box(grd_eng, "grd_eng_00_02", out grd_eng_00_02_border);
+            grd_eng_00_02 = Sheet_View.Box(this, grd_eng, "grd_eng_00_02", out grd_eng_00_02_border);
             txt_eng_00_03 = Txt(grd_eng_00_02, "txt_eng_00_03");
             btn_eng_00_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_50", "良", btn_50_51_Click);
             btn_eng_00_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_00_51", "否", btn_50_51_Click);
@@ -1827,7 +1827,7 @@ namespace renbevia
             img_eng_0002 = Sheet_View.Put(this, grd_eng, "img_eng_0002", new Image { Visibility = Visibility.Hidden });
             chk_eng_17_11 = Chk(grd_eng, "chk_eng_17_11", "異常なし", Chk_Checked3);
             chk_eng_17_00 = Chk(grd_eng, "chk_eng_17_00", "該当なし", Chk_Checked3);
-            grd_eng_17_01 = Box(grd_eng, "grd_eng_17_01", out grd_eng_17_01_border);
+            grd_eng_17_01 = Sheet_View.Box(this, grd_eng, "grd_eng_17_01", out grd_eng_17_01_border);
             btn_eng_17_01 = Sheet_View.Btn(this, grd_eng_17_01, "btn_eng_17_01", "1", Button_Click);
             btn_eng_17_02 = Sheet_View.Btn(this, grd_eng_17_01, "btn_eng_17_02", "2", Button_Click);
             btn_eng_17_03 = Sheet_View.Btn(this, grd_eng_17_01, "btn_eng_17_03", "3", Button_Click);
@@ -1842,7 +1842,7 @@ namespace renbevia
             btn_eng_17_12 = Sheet_View.Btn(this, grd_eng_17_01, "btn_eng_17_12", "12", Button_Click);
             btn_eng_17_13 = Sheet_View.Btn(this, grd_eng_17_01, "btn_eng_17_13", "13", Button_Click);
             btn_eng_17_14 = Sheet_View.Btn(this, grd_eng_17_01, "btn_eng_17_14", "14", Button_Click);
-            grd_eng_17_02 = Box(grd_eng, "grd_eng_17_02", out grd_eng_17_02_border);
+            grd_eng_17_02 = Sheet_View.Box(this, grd_eng, "grd_eng_17_02", out grd_eng_17_02_border);
             btn_eng_17_15 = Sheet_View.Btn(this, grd_eng_17_02, "btn_eng_17_15", "15", Button_Click);
             btn_eng_17_16 = Sheet_View.Btn(this, grd_eng_17_02, "btn_eng_17_16", "16", Button_Click);
             btn_eng_17_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_17_50", "良", btn_50_51_Click);
@@ -1851,14 +1851,14 @@ namespace renbevia
 
             chk_eng_18_11 = Chk(grd_eng, "chk_eng_18_11", "異常なし", Chk_Checked3);
             chk_eng_18_00 = Chk(grd_eng, "chk_eng_18_00", "該当なし", Chk_Checked3);
-            grd_eng_18_01 = Box(grd_eng, "grd_eng_18_01", out grd_eng_18_01_border);
+            grd_eng_18_01 = Sheet_View.Box(this, grd_eng, "grd_eng_18_01", out grd_eng_18_01_border);
             btn_eng_18_01 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_01", "1", Button_Click);
             btn_eng_18_02 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_02", "2", Button_Click);
             btn_eng_18_03 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_03", "3", Button_Click);
             btn_eng_18_04 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_04", "4", Button_Click);
             btn_eng_18_05 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_05", "5", Button_Click);
             btn_eng_18_06 = Sheet_View.Btn(this, grd_eng_18_01, "btn_eng_18_06", "6", Button_Click);
-            grd_eng_18_02 = Box(grd_eng, "grd_eng_18_02", out grd_eng_18_02_border);
+            grd_eng_18_02 = Sheet_View.Box(this, grd_eng, "grd_eng_18_02", out grd_eng_18_02_border);
             btn_eng_18_07 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_07", "7", Button_Click);
             btn_eng_18_08 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_08", "8", Button_Click);
             btn_eng_18_09 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_09", "9", Button_Click);
@@ -1868,14 +1868,14 @@ namespace renbevia
 
             chk_eng_21_11 = Chk(grd_eng, "chk_eng_21_11", "異常なし", Chk_Checked3);
             chk_eng_21_00 = Chk(grd_eng, "chk_eng_21_00", "該当なし", Chk_Checked3);
-            grd_eng_21_01 = Box(grd_eng, "grd_eng_21_01", out grd_eng_21_01_border);
+            grd_eng_21_01 = Sheet_View.Box(this, grd_eng, "grd_eng_21_01", out grd_eng_21_01_border);
             btn_eng_21_01 = Sheet_View.Btn(this, grd_eng_21_01, "btn_eng_21_01", "1", Button_Click);
             btn_eng_21_02 = Sheet_View.Btn(this, grd_eng_21_01, "btn_eng_21_02", "2", Button_Click);
             btn_eng_21_03 = Sheet_View.Btn(this, grd_eng_21_01, "btn_eng_21_03", "3", Button_Click);
             btn_eng_21_04 = Sheet_View.Btn(this, grd_eng_21_01, "btn_eng_21_04", "4", Button_Click);
             btn_eng_21_05 = Sheet_View.Btn(this, grd_eng_21_01, "btn_eng_21_05", "5", Button_Click);
             btn_eng_21_06 = Sheet_View.Btn(this, grd_eng_21_01, "btn_eng_21_06", "6", Button_Click);
-            grd_eng_21_02 = Box(grd_eng, "grd_eng_21_02", out grd_eng_21_02_border);
+            grd_eng_21_02 = Sheet_View.Box(this, grd_eng, "grd_eng_21_02", out grd_eng_21_02_border);
             btn_eng_21_07 = Sheet_View.Btn(this, grd_eng_21_02, "btn_eng_21_07", "7", Button_Click);
             btn_eng_21_08 = Sheet_View.Btn(this, grd_eng_21_02, "btn_eng_21_08", "8", Button_Click);
             btn_eng_21_09 = Sheet_View.Btn(this, grd_eng_21_02, "btn_eng_21_09", "9", Button_Click);
@@ -1892,7 +1892,7 @@ namespace renbevia
             chk_drk_0002 = Chk(grd_drk, "chk_drk_0002", null, Chk_Checked3);
             chk_drk_01_11 = Chk(grd_drk, "chk_drk_01_11", "異常なし", Chk_Checked3);
             chk_drk_01_00 = Chk(grd_drk, "chk_drk_01_00", "該当なし", Chk_Checked3);
-            grd_drk_01_01 = Box(grd_drk, "grd_drk_01_01", out grd_drk_01_01_border);
+            grd_drk_01_01 = Sheet_View.Box(this, grd_drk, "grd_drk_01_01", out grd_drk_01_01_border);
             btn_drk_01_01_ksh = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_01_ksh", "1", Button_Click);
             btn_drk_01_02_ksh = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_02_ksh", "2", Button_Click);
             btn_drk_01_03_ksh = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_03_ksh", "3", Button_Click);
@@ -1906,7 +1906,7 @@ namespace renbevia
             btn_drk_01_11 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_11", "11", Button_Click);
             btn_drk_01_12 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_12", "12", Button_Click);
             btn_drk_01_13 = Sheet_View.Btn(this, grd_drk_01_01, "btn_drk_01_13", "13", Button_Click);
-            grd_drk_01_02 = Box(grd_drk, "grd_drk_01_02", out grd_drk_01_02_border);
+            grd_drk_01_02 = Sheet_View.Box(this, grd_drk, "grd_drk_01_02", out grd_drk_01_02_border);
             btn_drk_01_14 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_14", "14", Button_Click);
             btn_drk_01_15 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_15", "15", Button_Click);
             btn_drk_01_16 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_16", "16", Button_Click);
@@ -1917,11 +1917,11 @@ namespace renbevia
 
             chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", "異常なし", Chk_Checked3);
             chk_drk_02_00 = Chk(grd_drk, "chk_drk_02_00", "該当なし", Chk_Checked3);
-            grd_drk_02_01 = Box(grd_drk, "grd_drk_02_01", out grd_drk_02_01_border);
+            grd_drk_02_01 = Sheet_View.Box(this, grd_drk, "grd_drk_02_01", out grd_drk_02_01_border);
             btn_drk_02_01 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_01", "1", Button_Click);
             btn_drk_02_02 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_02", "2", Button_Click);
             btn_drk_02_03 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_03", "3", Button_Click);
-            grd_drk_02_02 = Box(grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
+            grd_drk_02_02 = Sheet_View.Box(this, grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
             btn_drk_02_04 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_04", "4", Button_Click);
             btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_05", "5", Button_Click);
             btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "良", btn_50_51_Click);
@@ -1930,13 +1930,13 @@ namespace renbevia
 
             chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", "異常なし", Chk_Checked3);
             chk_drk_03_00 = Chk(grd_drk, "chk_drk_03_00", "該当なし", Chk_Checked3);
-            grd_drk_03_01 = Box(grd_drk, "grd_drk_03_01", out grd_drk_03_01_border);
+            grd_drk_03_01 = Sheet_View.Box(this, grd_drk, "grd_drk_03_01", out grd_drk_03_01_border);
             btn_drk_03_01 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_01", "1", Button_Click);
             btn_drk_03_02 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_02", "2", Button_Click);
             btn_drk_03_03 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_03", "3", Button_Click);
             btn_drk_03_04 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_04", "4", Button_Click);
             btn_drk_03_05 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_05", "5", Button_Click);
-            grd_drk_03_02 = Box(grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
+            grd_drk_03_02 = Sheet_View.Box(this, grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
             btn_drk_03_06 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_06", "6", Button_Click);
             btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", btn_50_51_Click);
             btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", btn_50_51_Click);
@@ -1944,7 +1944,7 @@ namespace renbevia
 
             chk_drk_04_11 = Chk(grd_drk, "chk_drk_04_11", "異常なし", Chk_Checked3);
             chk_drk_04_00 = Chk(grd_drk, "chk_drk_04_00", "該当なし", Chk_Checked3);
-            grd_drk_04_01 = Box(grd_drk, "grd_drk_04_01", out grd_drk_04_01_border);
+            grd_drk_04_01 = Sheet_View.Box(this, grd_drk, "grd_drk_04_01", out grd_drk_04_01_border);
             btn_drk_04_01 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_01", "1", Button_Click);
             btn_drk_04_02 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_02", "2", Button_Click);
             btn_drk_04_03 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_03", "3", Button_Click);
@@ -1953,7 +1953,7 @@ namespace renbevia
             btn_drk_04_06 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_06", "6", Button_Click);
             btn_drk_04_07 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_07", "7", Button_Click);
             btn_drk_04_08 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_08", "8", Button_Click);
-            grd_drk_04_02 = Box(grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
+            grd_drk_04_02 = Sheet_View.Box(this, grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
             btn_drk_04_09 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_09", "9", Button_Click);
             btn_drk_04_10 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_10", "10", Button_Click);
             btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", btn_50_51_Click);
@@ -1962,7 +1962,7 @@ namespace renbevia
 
             chk_drk_05_11 = Chk(grd_drk, "chk_drk_05_11", "異常なし", Chk_Checked3);
             chk_drk_05_00 = Chk(grd_drk, "chk_drk_05_00", "該当なし", Chk_Checked3);
-            grd_drk_05_01 = Box(grd_drk, "grd_drk_05_01", out grd_drk_05_01_border);
+            grd_drk_05_01 = Sheet_View.Box(this, grd_drk, "grd_drk_05_01", out grd_drk_05_01_border);
             btn_drk_05_01 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_01", "1", Button_Click);
             btn_drk_05_02 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_02", "2", Button_Click);
             btn_drk_05_03 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_03", "3", Button_Click);
@@ -1970,7 +1970,7 @@ namespace renbevia
             btn_drk_05_05 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_05", "5", Button_Click);
             btn_drk_05_06 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_06", "6", Button_Click);
             btn_drk_05_07 = Sheet_View.Btn(this, grd_drk_05_01, "btn_drk_05_07", "7", Button_Click);
-            grd_drk_05_02 = Box(grd_drk, "grd_drk_05_02", out grd_drk_05_02_border);
+            grd_drk_05_02 = Sheet_View.Box(this, grd_drk, "grd_drk_05_02", out grd_drk_05_02_border);
             btn_drk_05_08 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_08", "8", Button_Click);
             btn_drk_05_09 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_09", "9", Button_Click);
             btn_drk_05_10 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_10", "10", Button_Click);
@@ -1981,7 +1981,7 @@ namespace renbevia
 
             chk_drk_06_11 = Chk(grd_drk, "chk_drk_06_11", "異常なし", Chk_Checked3);
             chk_drk_06_00 = Chk(grd_drk, "chk_drk_06_00", "該当なし", Chk_Checked3);
-            grd_drk_06_01 = Box(grd_drk, "grd_drk_06_01", out grd_drk_06_01_border);
+            grd_drk_06_01 = Sheet_View.Box(this, grd_drk, "grd_drk_06_01", out grd_drk_06_01_border);
             btn_drk_06_01 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_01", "1", Button_Click);
             btn_drk_06_02 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_02", "2", Button_Click);
             btn_drk_06_03 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_03", "3", Button_Click);
@@ -1991,7 +1991,7 @@ namespace renbevia
             btn_drk_06_07 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_07", "7", Button_Click);
             btn_drk_06_08 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_08", "8", Button_Click);
             btn_drk_06_09 = Sheet_View.Btn(this, grd_drk_06_01, "btn_drk_06_09", "9", Button_Click);
-            grd_drk_06_02 = Box(grd_drk, "grd_drk_06_02", out grd_drk_06_02_border);
+            grd_drk_06_02 = Sheet_View.Box(this, grd_drk, "grd_drk_06_02", out grd_drk_06_02_border);
             btn_drk_06_10 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_10", "10", Button_Click);
             btn_drk_06_11 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_11", "11", Button_Click);
             btn_drk_06_12 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_12", "12", Button_Click);
@@ -2002,13 +2002,13 @@ namespace renbevia
 
             chk_drk_07_11 = Chk(grd_drk, "chk_drk_07_11", "異常なし", Chk_Checked3);
             chk_drk_07_00 = Chk(grd_drk, "chk_drk_07_00", "該当なし", Chk_Checked3);
-            grd_drk_07_01 = Box(grd_drk, "grd_drk_07_01", out grd_drk_07_01_border);
+            grd_drk_07_01 = Sheet_View.Box(this, grd_drk, "grd_drk_07_01", out grd_drk_07_01_border);
             btn_drk_07_01 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_01", "1", Button_Click);
             btn_drk_07_02 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_02", "2", Button_Click);
             btn_drk_07_03 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_03", "3", Button_Click);
             btn_drk_07_04 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_04", "4", Button_Click);
             btn_drk_07_05 = Sheet_View.Btn(this, grd_drk_07_01, "btn_drk_07_05", "5", Button_Click);
-            grd_drk_07_02 = Box(grd_drk, "grd_drk_07_02", out grd_drk_07_02_border);
+            grd_drk_07_02 = Sheet_View.Box(this, grd_drk, "grd_drk_07_02", out grd_drk_07_02_border);
             btn_drk_07_06 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_06", "6", Button_Click);
             btn_drk_07_07 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_07", "7", Button_Click);
             btn_drk_07_08 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_08", "8", Button_Click);
@@ -2018,7 +2018,7 @@ namespace renbevia
 
             chk_drk_08_11 = Chk(grd_drk, "chk_drk_08_11", "異常なし", Chk_Checked3);
             chk_drk_08_00 = Chk(grd_drk, "chk_drk_08_00", "該当なし", Chk_Checked3);
-            grd_drk_08_01 = Box(grd_drk, "grd_drk_08_01", out grd_drk_08_01_border);
+            grd_drk_08_01 = Sheet_View.Box(this, grd_drk, "grd_drk_08_01", out grd_drk_08_01_border);
             btn_drk_08_01_ksh = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_01_ksh", "1", Button_Click);
             btn_drk_08_02_ksh = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_02_ksh", "2", Button_Click);
             btn_drk_08_03_ksh = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_03_ksh", "3", Button_Click);
@@ -2026,7 +2026,7 @@ namespace renbevia
             btn_drk_08_05 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_05", "5", Button_Click);
             btn_drk_08_06 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_06", "6", Button_Click);
             btn_drk_08_07 = Sheet_View.Btn(this, grd_drk_08_01, "btn_drk_08_07", "7", Button_Click);
-            grd_drk_08_02 = Box(grd_drk, "grd_drk_08_02", out grd_drk_08_02_border);
+            grd_drk_08_02 = Sheet_View.Box(this, grd_drk, "grd_drk_08_02", out grd_drk_08_02_border);
             btn_drk_08_08 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_08", "8", Button_Click);
             btn_drk_08_09 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_09", "9", Button_Click);
             btn_drk_08_10 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_10", "10", Button_Click);
@@ -2037,7 +2037,7 @@ namespace renbevia
 
             chk_drk_09_11 = Chk(grd_drk, "chk_drk_09_11", "異常なし", Chk_Checked3);
             chk_drk_09_00 = Chk(grd_drk, "chk_drk_09_00", "該当なし", Chk_Checked3);
-            grd_drk_09_01 = Box(grd_drk, "grd_drk_09_01", out grd_drk_09_01_border);
+            grd_drk_09_01 = Sheet_View.Box(this, grd_drk, "grd_drk_09_01", out grd_drk_09_01_border);
             btn_drk_09_01 = Sheet_View.Btn(this, grd_drk_09_01, "btn_drk_09_01", "1", Button_Click);
             btn_drk_09_02 = Sheet_View.Btn(this, grd_drk_09_01, "btn_drk_09_02", "2", Button_Click);
             btn_drk_09_03 = Sheet_View.Btn(this, grd_drk_09_01, "btn_drk_09_03", "3", Button_Click);
@@ -2046,7 +2046,7 @@ namespace renbevia
             btn_drk_09_06 = Sheet_View.Btn(this, grd_drk_09_01, "btn_drk_09_06", "6", Button_Click);
             btn_drk_09_07 = Sheet_View.Btn(this, grd_drk_09_01, "btn_drk_09_07", "7", Button_Click);
             btn_drk_09_08 = Sheet_View.Btn(this, grd_drk_09_01, "btn_drk_09_08", "8", Button_Click);
-            grd_drk_09_02 = Box(grd_drk, "grd_drk_09_02", out grd_drk_09_02_border);
+            grd_drk_09_02 = Sheet_View.Box(this, grd_drk, "grd_drk_09_02", out grd_drk_09_02_border);
             btn_drk_09_09 = Sheet_View.Btn(this, grd_drk_09_02, "btn_drk_09_09", "9", Button_Click);
             btn_drk_09_10 = Sheet_View.Btn(this, grd_drk_09_02, "btn_drk_09_10", "10", Button_Click);
             btn_drk_09_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_09_50", "良", btn_50_51_Click);
@@ -2061,7 +2061,7 @@ namespace renbevia
             chk_sok_0002 = Chk(grd_sok, "chk_sok_0002", null, Chk_Checked3);
             chk_sok_01_11 = Chk(grd_sok, "chk_sok_01_11", "異常なし", Chk_Checked3);
             chk_sok_01_00 = Chk(grd_sok, "chk_sok_01_00", "該当なし", Chk_Checked3);
-            grd_sok_01_01 = Box(grd_sok, "grd_sok_01_01", out grd_sok_01_01_border);
+            grd_sok_01_01 = Sheet_View.Box(this, grd_sok, "grd_sok_01_01", out grd_sok_01_01_border);
             btn_sok_01_01_ksh = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_01_ksh", "1", Button_Click);
             btn_sok_01_02_ksh = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_02_ksh", "2", Button_Click);
             btn_sok_01_03 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_03", "3", Button_Click);
@@ -2071,7 +2071,7 @@ namespace renbevia
             btn_sok_01_07 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_07", "7", Button_Click);
             btn_sok_01_08 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_08", "8", Button_Click);
             btn_sok_01_09 = Sheet_View.Btn(this, grd_sok_01_01, "btn_sok_01_09", "9", Button_Click);
-            grd_sok_01_02 = Box(grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
+            grd_sok_01_02 = Sheet_View.Box(this, grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
             btn_sok_01_10 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_10", "10", Button_Click);
             btn_sok_01_11 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_11", "11", Button_Click);
             btn_sok_01_12 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_12", "12", Button_Click);
@@ -2082,7 +2082,7 @@ namespace renbevia
 
             chk_sok_02_11 = Chk(grd_sok, "chk_sok_02_11", "異常なし", Chk_Checked3);
             chk_sok_02_00 = Chk(grd_sok, "chk_sok_02_00", "該当なし", Chk_Checked3);
-            grd_sok_02_01 = Box(grd_sok, "grd_sok_02_01", out grd_sok_02_01_border);
+            grd_sok_02_01 = Sheet_View.Box(this, grd_sok, "grd_sok_02_01", out grd_sok_02_01_border);
             btn_sok_02_01_ksh = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_01_ksh", "1", Button_Click);
             btn_sok_02_02_ksh = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_02_ksh", "2", Button_Click);
             btn_sok_02_03 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_03", "3", Button_Click);
@@ -2093,7 +2093,7 @@ namespace renbevia
             btn_sok_02_08 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_08", "8", Button_Click);
             btn_sok_02_09 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_09", "9", Button_Click);
             btn_sok_02_10 = Sheet_View.Btn(this, grd_sok_02_01, "btn_sok_02_10", "10", Button_Click);
-            grd_sok_02_02 = Box(grd_sok, "grd_sok_02_02", out grd_sok_02_02_border);
+            grd_sok_02_02 = Sheet_View.Box(this, grd_sok, "grd_sok_02_02", out grd_sok_02_02_border);
             btn_sok_02_11 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_11", "11", Button_Click);
             btn_sok_02_12 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_12", "12", Button_Click);
             btn_sok_02_13 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_13", "13", Button_Click);
@@ -2104,7 +2104,7 @@ namespace renbevia
 
             chk_sok_03_11 = Chk(grd_sok, "chk_sok_03_11", "異常なし", Chk_Checked3);
             chk_sok_03_00 = Chk(grd_sok, "chk_sok_03_00", "該当なし", Chk_Checked3);
-            grd_sok_03_01 = Box(grd_sok, "grd_sok_03_01", out grd_sok_03_01_border);
+            grd_sok_03_01 = Sheet_View.Box(this, grd_sok, "grd_sok_03_01", out grd_sok_03_01_border);
             btn_sok_03_01 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_01", "1", Button_Click);
             btn_sok_03_02 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_02", "2", Button_Click);
             btn_sok_03_03 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_03", "3", Button_Click);
@@ -2117,7 +2117,7 @@ namespace renbevia
             btn_sok_03_10 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_10", "10", Button_Click);
             btn_sok_03_11 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_11", "11", Button_Click);
             btn_sok_03_12 = Sheet_View.Btn(this, grd_sok_03_01, "btn_sok_03_12", "12", Button_Click);
-            grd_sok_03_02 = Box(grd_sok, "grd_sok_03_02", out grd_sok_03_02_border);
+            grd_sok_03_02 = Sheet_View.Box(this, grd_sok, "grd_sok_03_02", out grd_sok_03_02_border);
             btn_sok_03_13 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_13", "13", Button_Click);
             btn_sok_03_14 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_14", "14", Button_Click);
             btn_sok_03_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_50", "良", btn_50_51_Click);
@@ -2126,7 +2126,7 @@ namespace renbevia
 
             chk_sok_04_11 = Chk(grd_sok, "chk_sok_04_11", "異常なし", Chk_Checked3);
             chk_sok_04_00 = Chk(grd_sok, "chk_sok_04_00", "該当なし", Chk_Checked3);
-            grd_sok_04_01 = Box(grd_sok, "grd_sok_04_01", out grd_sok_04_01_border);
+            grd_sok_04_01 = Sheet_View.Box(this, grd_sok, "grd_sok_04_01", out grd_sok_04_01_border);
             btn_sok_04_01 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_01", "1", Button_Click);
             btn_sok_04_02 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_02", "2", Button_Click);
             btn_sok_04_03 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_03", "3", Button_Click);
@@ -2134,7 +2134,7 @@ namespace renbevia
             btn_sok_04_05 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_05", "5", Button_Click);
             btn_sok_04_06 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_06", "6", Button_Click);
             btn_sok_04_07 = Sheet_View.Btn(this, grd_sok_04_01, "btn_sok_04_07", "7", Button_Click);
-            grd_sok_04_02 = Box(grd_sok, "grd_sok_04_02", out grd_sok_04_02_border);
+            grd_sok_04_02 = Sheet_View.Box(this, grd_sok, "grd_sok_04_02", out grd_sok_04_02_border);
             btn_sok_04_08 = Sheet_View.Btn(this, grd_sok_04_02, "btn_sok_04_08", "8", Button_Click);
             btn_sok_04_09 = Sheet_View.Btn(this, grd_sok_04_02, "btn_sok_04_09", "9", Button_Click);
             btn_sok_04_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_50", "良", btn_50_51_Click);
@@ -2143,7 +2143,7 @@ namespace renbevia
 
             chk_sok_05_11 = Chk(grd_sok, "chk_sok_05_11", "異常なし", Chk_Checked3);
             chk_sok_05_00 = Chk(grd_sok, "chk_sok_05_00", "該当なし", Chk_Checked3);
-            grd_sok_05_01 = Box(grd_sok, "grd_sok_05_01", out grd_sok_05_01_border);
+            grd_sok_05_01 = Sheet_View.Box(this, grd_sok, "grd_sok_05_01", out grd_sok_05_01_border);
             btn_sok_05_01 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_01", "1", Button_Click);
             btn_sok_05_02 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_02", "2", Button_Click);
             btn_sok_05_03 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_03", "3", Button_Click);
@@ -2153,7 +2153,7 @@ namespace renbevia
             btn_sok_05_07 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_07", "7", Button_Click);
             btn_sok_05_08 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_08", "8", Button_Click);
             btn_sok_05_09 = Sheet_View.Btn(this, grd_sok_05_01, "btn_sok_05_09", "9", Button_Click);
-            grd_sok_05_02 = Box(grd_sok, "grd_sok_05_02", out grd_sok_05_02_border);
+            grd_sok_05_02 = Sheet_View.Box(this, grd_sok, "grd_sok_05_02", out grd_sok_05_02_border);
             btn_sok_05_10 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_10", "10", Button_Click);
             btn_sok_05_11 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_11", "11", Button_Click);
             btn_sok_05_12 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_12", "12", Button_Click);
@@ -2163,13 +2163,13 @@ namespace renbevia
 
             chk_sok_06_11 = Chk(grd_sok, "chk_sok_06_11", "異常なし", Chk_Checked3);
             chk_sok_06_00 = Chk(grd_sok, "chk_sok_06_00", "該当なし", Chk_Checked3);
-            grd_sok_06_01 = Box(grd_sok, "grd_sok_06_01", out grd_sok_06_01_border);
+            grd_sok_06_01 = Sheet_View.Box(this, grd_sok, "grd_sok_06_01", out grd_sok_06_01_border);
             btn_sok_06_01 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_01", "1", Button_Click);
             btn_sok_06_02 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_02", "2", Button_Click);
             btn_sok_06_03 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_03", "3", Button_Click);
             btn_sok_06_04 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_04", "4", Button_Click);
             btn_sok_06_05 = Sheet_View.Btn(this, grd_sok_06_01, "btn_sok_06_05", "5", Button_Click);
-            grd_sok_06_02 = Box(grd_sok, "grd_sok_06_02", out grd_sok_06_02_border);
+            grd_sok_06_02 = Sheet_View.Box(this, grd_sok, "grd_sok_06_02", out grd_sok_06_02_border);
             btn_sok_06_06 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_06", "6", Button_Click);
             btn_sok_06_07 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_07", "7", Button_Click);
             btn_sok_06_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_50", "良", btn_50_51_Click);
@@ -2178,7 +2178,7 @@ namespace renbevia
 
             chk_sok_07_11 = Chk(grd_sok, "chk_sok_07_11", "異常なし", Chk_Checked3);
             chk_sok_07_00 = Chk(grd_sok, "chk_sok_07_00", "該当なし", Chk_Checked3);
-            grd_sok_07_01 = Box(grd_sok, "grd_sok_07_01", out grd_sok_07_01_border);
+            grd_sok_07_01 = Sheet_View.Box(this, grd_sok, "grd_sok_07_01", out grd_sok_07_01_border);
             btn_sok_07_01 = Sheet_View.Btn(this, grd_sok_07_01, "btn_sok_07_01", "1", Button_Click);
             btn_sok_07_02 = Sheet_View.Btn(this, grd_sok_07_01, "btn_sok_07_02", "2", Button_Click);
             btn_sok_07_03 = Sheet_View.Btn(this, grd_sok_07_01, "btn_sok_07_03", "3", Button_Click);
@@ -2192,7 +2192,7 @@ namespace renbevia
             btn_sok_07_11 = Sheet_View.Btn(this, grd_sok_07_01, "btn_sok_07_11", "11", Button_Click);
             btn_sok_07_12 = Sheet_View.Btn(this, grd_sok_07_01, "btn_sok_07_12", "12", Button_Click);
             btn_sok_07_13 = Sheet_View.Btn(this, grd_sok_07_01, "btn_sok_07_13", "13", Button_Click);
-            grd_sok_07_02 = Box(grd_sok, "grd_sok_07_02", out grd_sok_07_02_border);
+            grd_sok_07_02 = Sheet_View.Box(this, grd_sok, "grd_sok_07_02", out grd_sok_07_02_border);
             btn_sok_07_14 = Sheet_View.Btn(this, grd_sok_07_02, "btn_sok_07_14", "14", Button_Click);
             btn_sok_07_15 = Sheet_View.Btn(this, grd_sok_07_02, "btn_sok_07_15", "15", Button_Click);
             btn_sok_07_16 = Sheet_View.Btn(this, grd_sok_07_02, "btn_sok_07_16", "16", Button_Click);
@@ -2209,10 +2209,10 @@ namespace renbevia
 
             chk_ssa_01_11 = Chk(grd_ssa, "chk_ssa_01_11", "異常なし", Chk_Checked3);
             chk_ssa_01_00 = Chk(grd_ssa, "chk_ssa_01_00", "該当なし", Chk_Checked3);
-            grd_ssa_01_01 = Box(grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
+            grd_ssa_01_01 = Sheet_View.Box(this, grd_ssa, "grd_ssa_01_01", out grd_ssa_01_01_border);
             btn_ssa_01_01 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_01", "1", Button_Click);
             btn_ssa_01_02 = Sheet_View.Btn(this, grd_ssa_01_01, "btn_ssa_01_02", "2", Button_Click);
-            grd_ssa_01_02 = Box(grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
+            grd_ssa_01_02 = Sheet_View.Box(this, grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
             btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "3", Button_Click);
             btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "4", Button_Click);
             btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "良", btn_50_51_Click);
@@ -2227,11 +2227,11 @@ namespace renbevia
             chk_sei_0002 = Chk(grd_sei, "chk_sei_0002", null, Chk_Checked3);
             chk_sei_01_11 = Chk(grd_sei, "chk_sei_01_11", "異常なし", Chk_Checked3);
             chk_sei_01_00 = Chk(grd_sei, "chk_sei_01_00", "該当なし", Chk_Checked3);
-            grd_sei_01_01 = Box(grd_sei, "grd_sei_01_01", out grd_sei_01_01_border);
+            grd_sei_01_01 = Sheet_View.Box(this, grd_sei, "grd_sei_01_01", out grd_sei_01_01_border);
             btn_sei_01_01 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_01", "1", Button_Click);
             btn_sei_01_02 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_02", "2", Button_Click);
             btn_sei_01_03 = Sheet_View.Btn(this, grd_sei_01_01, "btn_sei_01_03", "3", Button_Click);
-            grd_sei_01_02 = Box(grd_sei, "grd_sei_01_02", out grd_sei_01_02_border);
+            grd_sei_01_02 = Sheet_View.Box(this, grd_sei, "grd_sei_01_02", out grd_sei_01_02_border);
             btn_sei_01_04 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_04", "4", Button_Click);
             btn_sei_01_05 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_05", "5", Button_Click);
             btn_sei_01_06 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_06", "6", Button_Click);
@@ -2241,13 +2241,13 @@ namespace renbevia
 
             chk_sei_02_11 = Chk(grd_sei, "chk_sei_02_11", "異常なし", Chk_Checked3);
             chk_sei_02_00 = Chk(grd_sei, "chk_sei_02_00", "該当なし", Chk_Checked3);
-            grd_sei_02_01 = Box(grd_sei, "grd_sei_02_01", out grd_sei_02_01_border);
+            grd_sei_02_01 = Sheet_View.Box(this, grd_sei, "grd_sei_02_01", out grd_sei_02_01_border);
             btn_sei_02_01 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_01", "1", Button_Click);
             btn_sei_02_02 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_02", "2", Button_Click);
             btn_sei_02_03 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_03", "3", Button_Click);
             btn_sei_02_04 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_04", "4", Button_Click);
             btn_sei_02_05 = Sheet_View.Btn(this, grd_sei_02_01, "btn_sei_02_05", "5", Button_Click);
-            grd_sei_02_02 = Box(grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
+            grd_sei_02_02 = Sheet_View.Box(this, grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
             btn_sei_02_06 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_06", "6", Button_Click);
             btn_sei_02_07 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_07", "7", Button_Click);
             btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", btn_50_51_Click);
@@ -2256,7 +2256,7 @@ namespace renbevia
 
             chk_sei_03_11 = Chk(grd_sei, "chk_sei_03_11", "異常なし", Chk_Checked3);
             chk_sei_03_00 = Chk(grd_sei, "chk_sei_03_00", "該当なし", Chk_Checked3);
-            grd_sei_03_01 = Box(grd_sei, "grd_sei_03_01", out grd_sei_03_01_border);
+            grd_sei_03_01 = Sheet_View.Box(this, grd_sei, "grd_sei_03_01", out grd_sei_03_01_border);
             btn_sei_03_01_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_01_ksh", "1", Button_Click);
             btn_sei_03_02_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_02_ksh", "2", Button_Click);
             btn_sei_03_03_ksh = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_03_ksh", "3", Button_Click);
@@ -2265,16 +2265,16 @@ namespace renbevia
             btn_sei_03_06 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_06", "6", Button_Click);
             btn_sei_03_07 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_07", "7", Button_Click);
             btn_sei_03_08 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_08", "8", Button_Click);
-            grd_sei_03_02 = Box(grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
+            grd_sei_03_02 = Sheet_View.Box(this, grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
             btn_sei_03_09 = Sheet_View.Btn(this, grd_sei_03_02, "btn_sei_03_09", "9", Button_Click);
             btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", btn_50_51_Click);
             btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", btn_50_51_Click);
             cmb_sei_03_52 = Cmb52(grd_sei, "cmb_sei_03_52", 42);
 
-            grd_sei_00_01 = Box(grd_sei, "grd_sei_00_01", out grd_sei_00_01_border);
+            grd_sei_00_01 = Sheet_View.Box(this, grd_sei, "grd_sei_00_01", out grd_sei_00_01_border);
             txt_sei_00_01 = Txt(grd_sei_00_01, "txt_sei_00_01");
             txt_sei_00_02 = Txt(grd_sei_00_01, "txt_sei_00_02");
-            grd_sei_00_02 = Box(grd_sei, "grd_sei_00_02", out grd_sei_00_02_border);
+            grd_sei_00_02 = Sheet_View.Box(this, grd_sei, "grd_sei_00_02", out grd_sei_00_02_border);
             txt_sei_00_03 = Txt(grd_sei_00_02, "txt_sei_00_03");
             btn_sei_00_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_00_50", "良", btn_50_51_Click);
             btn_sei_00_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_00_51", "否", btn_50_51_Click);
@@ -2282,12 +2282,12 @@ namespace renbevia
 
             chk_sei_04_11 = Chk(grd_sei, "chk_sei_04_11", "異常なし", Chk_Checked3);
             chk_sei_04_00 = Chk(grd_sei, "chk_sei_04_00", "該当なし", Chk_Checked3);
-            grd_sei_04_01 = Box(grd_sei, "grd_sei_04_01", out grd_sei_04_01_border);
+            grd_sei_04_01 = Sheet_View.Box(this, grd_sei, "grd_sei_04_01", out grd_sei_04_01_border);
             btn_sei_04_01 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_01", "1", Button_Click);
             btn_sei_04_02 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_02", "2", Button_Click);
             btn_sei_04_03 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_03", "3", Button_Click);
             btn_sei_04_04 = Sheet_View.Btn(this, grd_sei_04_01, "btn_sei_04_04", "4", Button_Click);
-            grd_sei_04_02 = Box(grd_sei, "grd_sei_04_02", out grd_sei_04_02_border);
+            grd_sei_04_02 = Sheet_View.Box(this, grd_sei, "grd_sei_04_02", out grd_sei_04_02_border);
             btn_sei_04_05 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_05", "5", Button_Click);
             btn_sei_04_06 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_06", "6", Button_Click);
             btn_sei_04_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_50", "良", btn_50_51_Click);
@@ -2301,7 +2301,7 @@ namespace renbevia
 
             chk_ndi_01_11 = Chk(grd_ndi, "chk_ndi_01_11", "異常なし", Chk_Checked3);
             chk_ndi_01_00 = Chk(grd_ndi, "chk_ndi_01_00", "該当なし", Chk_Checked3);
-            grd_ndi_01_01 = Box(grd_ndi, "grd_ndi_01_01", out grd_ndi_01_01_border);
+            grd_ndi_01_01 = Sheet_View.Box(this, grd_ndi, "grd_ndi_01_01", out grd_ndi_01_01_border);
             img_ndi_01_01 = Sheet_View.Put(this, grd_ndi_01_01, "img_ndi_01_01", new Image { Visibility = Visibility.Hidden });
             btn_ndi_01_01 = Sheet_View.Btn(this, grd_ndi_01_01, "btn_ndi_01_01", "1", Button_Click);
             btn_ndi_01_02 = Sheet_View.Btn(this, grd_ndi_01_01, "btn_ndi_01_02", "2", Button_Click);
@@ -2311,7 +2311,7 @@ namespace renbevia
             btn_ndi_01_06 = Sheet_View.Btn(this, grd_ndi_01_01, "btn_ndi_01_06", "6", Button_Click);
             btn_ndi_01_07 = Sheet_View.Btn(this, grd_ndi_01_01, "btn_ndi_01_07", "7", Button_Click);
             btn_ndi_01_08 = Sheet_View.Btn(this, grd_ndi_01_01, "btn_ndi_01_08", "8", Button_Click);
-            grd_ndi_01_02 = Box(grd_ndi, "grd_ndi_01_02", out grd_ndi_01_02_border);
+            grd_ndi_01_02 = Sheet_View.Box(this, grd_ndi, "grd_ndi_01_02", out grd_ndi_01_02_border);
             btn_ndi_01_09 = Sheet_View.Btn(this, grd_ndi_01_02, "btn_ndi_01_09", "9", Button_Click);
             btn_ndi_01_10 = Sheet_View.Btn(this, grd_ndi_01_02, "btn_ndi_01_10", "10", Button_Click);
             btn_ndi_01_11 = Sheet_View.Btn(this, grd_ndi_01_02, "btn_ndi_01_11", "11", Button_Click);
@@ -2319,10 +2319,10 @@ namespace renbevia
             btn_ndi_01_51 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_01_51", "否", btn_50_51_Click);
             cmb_ndi_01_52 = Cmb52(grd_ndi, "cmb_ndi_01_52", 45);
 
-            grd_ndi_00_01 = Box(grd_ndi, "grd_ndi_00_01", out grd_ndi_00_01_border);
+            grd_ndi_00_01 = Sheet_View.Box(this, grd_ndi, "grd_ndi_00_01", out grd_ndi_00_01_border);
             txt_ndi_00_01 = Txt(grd_ndi_00_01, "txt_ndi_00_01");
             txt_ndi_00_02 = Txt(grd_ndi_00_01, "txt_ndi_00_02");
-            grd_ndi_00_02 = Box(grd_ndi, "grd_ndi_00_02", out grd_ndi_00_02_border);
+            grd_ndi_00_02 = Sheet_View.Box(this, grd_ndi, "grd_ndi_00_02", out grd_ndi_00_02_border);
             txt_ndi_00_03 = Txt(grd_ndi_00_02, "txt_ndi_00_03");
             btn_ndi_00_50 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_00_50", "良", btn_50_51_Click);
             btn_ndi_00_51 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_00_51", "否", btn_50_51_Click);
@@ -2335,7 +2335,7 @@ namespace renbevia
 
             chk_yua_01_11 = Chk(grd_yua, "chk_yua_01_11", "異常なし", Chk_Checked3);
             chk_yua_01_00 = Chk(grd_yua, "chk_yua_01_00", "該当なし", Chk_Checked3);
-            grd_yua_01_01 = Box(grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
+            grd_yua_01_01 = Sheet_View.Box(this, grd_yua, "grd_yua_01_01", out grd_yua_01_01_border);
             btn_yua_01_01 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_01", "1", Button_Click);
             btn_yua_01_02 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_02", "2", Button_Click);
             btn_yua_01_03 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_03", "3", Button_Click);
@@ -2345,17 +2345,17 @@ namespace renbevia
             btn_yua_01_04 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_04", "4", Button_Click);
             btn_yua_01_05 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_05", "5", Button_Click);
             btn_yua_01_06 = Sheet_View.Btn(this, grd_yua_01_01, "btn_yua_01_06", "6", Button_Click);
-            grd_yua_01_02 = Box(grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
+            grd_yua_01_02 = Sheet_View.Box(this, grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
             btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "7", Button_Click);
             btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "8", Button_Click);
             btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", btn_50_51_Click);
             btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "否", btn_50_51_Click);
             cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 47);
 
-            grd_yua_00_01 = Box(grd_yua, "grd_yua_00_01", out grd_yua_00_01_border);
+            grd_yua_00_01 = Sheet_View.Box(this, grd_yua, "grd_yua_00_01", out grd_yua_00_01_border);
             txt_yua_00_01 = Txt(grd_yua_00_01, "txt_yua_00_01");
             txt_yua_00_02 = Txt(grd_yua_00_01, "txt_yua_00_02");
-            grd_yua_00_02 = Box(grd_yua, "grd_yua_00_02", out grd_yua_00_02_border);
+            grd_yua_00_02 = Sheet_View.Box(this, grd_yua, "grd_yua_00_02", out grd_yua_00_02_border);
             txt_yua_00_03 = Txt(grd_yua_00_02, "txt_yua_00_03");
             btn_yua_00_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_00_50", "良", btn_50_51_Click);
             btn_yua_00_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_00_51", "否", btn_50_51_Click);
@@ -2363,14 +2363,14 @@ namespace renbevia
 
             chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", "異常なし", Chk_Checked3);
             chk_yua_02_00 = Chk(grd_yua, "chk_yua_02_00", "該当なし", Chk_Checked3);
-            grd_yua_02_01 = Box(grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
+            grd_yua_02_01 = Sheet_View.Box(this, grd_yua, "grd_yua_02_01", out grd_yua_02_01_border);
             chk_yua_02_01 = Chk(grd_yua_02_01, "chk_yua_02_01", null, grp_checked);
             chk_yua_02_01.Tag = "btn_yua_02_01,btn_yua_02_02,btn_yua_02_03";
             img_yua_02_01 = Sheet_View.Put(this, grd_yua_02_01, "img_yua_02_01", new Image { Visibility = Visibility.Hidden });
             btn_yua_02_01 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_01", "1", Button_Click);
             btn_yua_02_02 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_02", "2", Button_Click);
             btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "3", Button_Click);
-            grd_yua_02_02 = Box(grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
+            grd_yua_02_02 = Sheet_View.Box(this, grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
             btn_yua_02_04 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_04", "4", Button_Click);
             btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", btn_50_51_Click);
             btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "否", btn_50_51_Click);
@@ -2378,14 +2378,14 @@ namespace renbevia
 
             chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", "異常なし", Chk_Checked3);
             chk_yua_03_00 = Chk(grd_yua, "chk_yua_03_00", "該当なし", Chk_Checked3);
-            grd_yua_03_01 = Box(grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
+            grd_yua_03_01 = Sheet_View.Box(this, grd_yua, "grd_yua_03_01", out grd_yua_03_01_border);
             btn_yua_03_01 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_01", "1", Button_Click);
             btn_yua_03_02 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_02", "2", Button_Click);
             btn_yua_03_03 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_03", "3", Button_Click);
             btn_yua_03_04 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_04", "4", Button_Click);
             btn_yua_03_05 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_05", "5", Button_Click);
             btn_yua_03_06 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_06", "6", Button_Click);
-            grd_yua_03_02 = Box(grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
+            grd_yua_03_02 = Sheet_View.Box(this, grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
             btn_yua_03_07 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_07", "7", Button_Click);
             btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", btn_50_51_Click);
             btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "否", btn_50_51_Click);
@@ -2393,7 +2393,7 @@ namespace renbevia
 
             chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", "異常なし", Chk_Checked3);
             chk_yua_04_00 = Chk(grd_yua, "chk_yua_04_00", "該当なし", Chk_Checked3);
-            grd_yua_04_01 = Box(grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
+            grd_yua_04_01 = Sheet_View.Box(this, grd_yua, "grd_yua_04_01", out grd_yua_04_01_border);
             chk_yua_04_01 = Chk(grd_yua_04_01, "chk_yua_04_01", null, grp_checked);
             chk_yua_04_01.Tag = "btn_yua_04_01,btn_yua_04_02,btn_yua_04_03,btn_yua_04_04,btn_yua_04_05,btn_yua_04_06";
             img_yua_04_01 = Sheet_View.Put(this, grd_yua_04_01, "img_yua_04_01", new Image { Visibility = Visibility.Hidden });
@@ -2403,7 +2403,7 @@ namespace renbevia
             btn_yua_04_04 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_04", "4", Button_Click);
             btn_yua_04_05 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_05", "5", Button_Click);
             btn_yua_04_06 = Sheet_View.Btn(this, grd_yua_04_01, "btn_yua_04_06", "6", Button_Click);
-            grd_yua_04_02 = Box(grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
+            grd_yua_04_02 = Sheet_View.Box(this, grd_yua, "grd_yua_04_02", out grd_yua_04_02_border);
             btn_yua_04_07 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_07", "7", Button_Click);
             btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "8", Button_Click);
             btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "9", Button_Click);
@@ -2414,14 +2414,14 @@ namespace renbevia
 
             chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", "異常なし", Chk_Checked3);
             chk_yua_05_00 = Chk(grd_yua, "chk_yua_05_00", "該当なし", Chk_Checked3);
-            grd_yua_05_01 = Box(grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
+            grd_yua_05_01 = Sheet_View.Box(this, grd_yua, "grd_yua_05_01", out grd_yua_05_01_border);
             img_yua_05_4 = Sheet_View.Put(this, grd_yua_05_01, "img_yua_05_4", new Image { Visibility = Visibility.Hidden });
             btn_yua_05_01_ksh = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_01_ksh", "1", Button_Click);
             btn_yua_05_02_ksh = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_02_ksh", "2", Button_Click);
             btn_yua_05_03 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_03", "3", Button_Click);
             btn_yua_05_04 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_04", "4", Button_Click);
             btn_yua_05_05 = Sheet_View.Btn(this, grd_yua_05_01, "btn_yua_05_05", "5", Button_Click);
-            grd_yua_05_02 = Box(grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
+            grd_yua_05_02 = Sheet_View.Box(this, grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
             btn_yua_05_06 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_06", "6", Button_Click);
             btn_yua_05_07 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_07", "7", Button_Click);
             btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "良", btn_50_51_Click);
@@ -2430,13 +2430,13 @@ namespace renbevia
 
             chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", "異常なし", Chk_Checked3);
             chk_yua_06_00 = Chk(grd_yua, "chk_yua_06_00", "該当なし", Chk_Checked3);
-            grd_yua_06_01 = Box(grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
+            grd_yua_06_01 = Sheet_View.Box(this, grd_yua, "grd_yua_06_01", out grd_yua_06_01_border);
             btn_yua_06_01 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_01", "1", Button_Click);
             btn_yua_06_02 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_02", "2", Button_Click);
             btn_yua_06_03 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_03", "3", Button_Click);
             btn_yua_06_04 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_04", "4", Button_Click);
             btn_yua_06_05 = Sheet_View.Btn(this, grd_yua_06_01, "btn_yua_06_05", "5", Button_Click);
-            grd_yua_06_02 = Box(grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
+            grd_yua_06_02 = Sheet_View.Box(this, grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
             btn_yua_06_06 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_06", "6", Button_Click);
             btn_yua_06_07 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_07", "7", Button_Click);
             btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "良", btn_50_51_Click);
@@ -2445,7 +2445,7 @@ namespace renbevia
 
             chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", "異常なし", Chk_Checked3);
             chk_yua_07_00 = Chk(grd_yua, "chk_yua_07_00", "該当なし", Chk_Checked3);
-            grd_yua_07_01 = Box(grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
+            grd_yua_07_01 = Sheet_View.Box(this, grd_yua, "grd_yua_07_01", out grd_yua_07_01_border);
             btn_yua_07_01 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_01", "1", Button_Click);
             btn_yua_07_02 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_02", "2", Button_Click);
             btn_yua_07_03 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_03", "3", Button_Click);
@@ -2453,7 +2453,7 @@ namespace renbevia
             btn_yua_07_05 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_05", "5", Button_Click);
             btn_yua_07_06 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_06", "6", Button_Click);
             btn_yua_07_07 = Sheet_View.Btn(this, grd_yua_07_01, "btn_yua_07_07", "7", Button_Click);
-            grd_yua_07_02 = Box(grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
+            grd_yua_07_02 = Sheet_View.Box(this, grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
             btn_yua_07_08 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_08", "8", Button_Click);
             btn_yua_07_09 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_09", "9", Button_Click);
             btn_yua_07_10 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_10", "10", Button_Click);
@@ -2463,13 +2463,13 @@ namespace renbevia
 
             chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", "異常なし", Chk_Checked3);
             chk_yua_08_00 = Chk(grd_yua, "chk_yua_08_00", "該当なし", Chk_Checked3);
-            grd_yua_08_01 = Box(grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
+            grd_yua_08_01 = Sheet_View.Box(this, grd_yua, "grd_yua_08_01", out grd_yua_08_01_border);
             btn_yua_08_01 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_01", "1", Button_Click);
             btn_yua_08_02 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_02", "2", Button_Click);
             btn_yua_08_03 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_03", "3", Button_Click);
             btn_yua_08_04 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_04", "4", Button_Click);
             btn_yua_08_05 = Sheet_View.Btn(this, grd_yua_08_01, "btn_yua_08_05", "5", Button_Click);
-            grd_yua_08_02 = Box(grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
+            grd_yua_08_02 = Sheet_View.Box(this, grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
             btn_yua_08_06 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_06", "6", Button_Click);
             btn_yua_08_07 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_07", "7", Button_Click);
             btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "良", btn_50_51_Click);
@@ -2478,7 +2478,7 @@ namespace renbevia
 
             chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", "異常なし", Chk_Checked3);
             chk_yua_09_00 = Chk(grd_yua, "chk_yua_09_00", "該当なし", Chk_Checked3);
-            grd_yua_09_01 = Box(grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
+            grd_yua_09_01 = Sheet_View.Box(this, grd_yua, "grd_yua_09_01", out grd_yua_09_01_border);
             btn_yua_09_01 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_01", "1", Button_Click);
             btn_yua_09_02 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_02", "2", Button_Click);
             btn_yua_09_03 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_03", "3", Button_Click);
@@ -2490,7 +2490,7 @@ namespace renbevia
             btn_yua_09_09 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_09", "9", Button_Click);
             btn_yua_09_10 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_10", "10", Button_Click);
             btn_yua_09_11 = Sheet_View.Btn(this, grd_yua_09_01, "btn_yua_09_11", "11", Button_Click);
-            grd_yua_09_02 = Box(grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
+            grd_yua_09_02 = Sheet_View.Box(this, grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
             btn_yua_09_12 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_12", "12", Button_Click);
             btn_yua_09_13 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_13", "13", Button_Click);
             btn_yua_09_14 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_14", "14", Button_Click);
@@ -2506,22 +2506,22 @@ namespace renbevia
 
             chk_anz_01_11 = Chk(grd_anz, "chk_anz_01_11", "異常なし", Chk_Checked3);
             chk_anz_01_00 = Chk(grd_anz, "chk_anz_01_00", "該当なし", Chk_Checked3);
-            grd_anz_01_01 = Box(grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
+            grd_anz_01_01 = Sheet_View.Box(this, grd_anz, "grd_anz_01_01", out grd_anz_01_01_border);
             btn_anz_01_01_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_01_ksh", "1", Button_Click);
             btn_anz_01_02_ksh = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_02_ksh", "2", Button_Click);
             btn_anz_01_03 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_03", "3", Button_Click);
             btn_anz_01_04 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_04", "4", Button_Click);
             btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "5", Button_Click);
-            grd_anz_01_02 = Box(grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
+            grd_anz_01_02 = Sheet_View.Box(this, grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
             btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_06", "6", Button_Click);
             btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", btn_50_51_Click);
             btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", btn_50_51_Click);
             cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 57);
 
-            grd_anz_00_01 = Box(grd_anz, "grd_anz_00_01", out grd_anz_00_01_border);
+            grd_anz_00_01 = Sheet_View.Box(this, grd_anz, "grd_anz_00_01", out grd_anz_00_01_border);
             txt_anz_00_01 = Txt(grd_anz_00_01, "txt_anz_00_01");
             txt_anz_00_02 = Txt(grd_anz_00_01, "txt_anz_00_02");
-            grd_anz_00_02 = Box(grd_anz, "grd_anz_00_02", out grd_anz_00_02_border);
+            grd_anz_00_02 = Sheet_View.Box(this, grd_anz, "grd_anz_00_02", out grd_anz_00_02_border);
             txt_anz_00_03 = Txt(grd_anz_00_02, "txt_anz_00_03");
             btn_anz_00_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_00_50", "良", btn_50_51_Click);
             btn_anz_00_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_00_51", "否", btn_50_51_Click);
@@ -2529,7 +2529,7 @@ namespace renbevia
 
             chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", "異常なし", Chk_Checked3);
             chk_anz_02_00 = Chk(grd_anz, "chk_anz_02_00", "該当なし", Chk_Checked3);
-            grd_anz_02_01 = Box(grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
+            grd_anz_02_01 = Sheet_View.Box(this, grd_anz, "grd_anz_02_01", out grd_anz_02_01_border);
             btn_anz_02_01_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_01_ksh", "1", Button_Click);
             btn_anz_02_02_ksh = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_02_ksh", "2", Button_Click);
             btn_anz_02_03 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_03", "3", Button_Click);
@@ -2541,7 +2541,7 @@ namespace renbevia
             btn_anz_02_09 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_09", "9", Button_Click);
             btn_anz_02_10 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_10", "10", Button_Click);
             btn_anz_02_11 = Sheet_View.Btn(this, grd_anz_02_01, "btn_anz_02_11", "11", Button_Click);
-            grd_anz_02_02 = Box(grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
+            grd_anz_02_02 = Sheet_View.Box(this, grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
             btn_anz_02_12 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_12", "12", Button_Click);
             btn_anz_02_13 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_13", "13", Button_Click);
             btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "良", btn_50_51_Click);
@@ -2550,11 +2550,11 @@ namespace renbevia
 
             chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", "異常なし", Chk_Checked3);
             chk_anz_03_00 = Chk(grd_anz, "chk_anz_03_00", "該当なし", Chk_Checked3);
-            grd_anz_03_01 = Box(grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
+            grd_anz_03_01 = Sheet_View.Box(this, grd_anz, "grd_anz_03_01", out grd_anz_03_01_border);
             btn_anz_03_01 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_01", "1", Button_Click);
             btn_anz_03_02 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_02", "2", Button_Click);
             btn_anz_03_03 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_03", "3", Button_Click);
-            grd_anz_03_02 = Box(grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
+            grd_anz_03_02 = Sheet_View.Box(this, grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
             btn_anz_03_04 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_04", "4", Button_Click);
             btn_anz_03_05 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_05", "5", Button_Click);
             btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", btn_50_51_Click);
@@ -2563,14 +2563,14 @@ namespace renbevia
 
             chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", "異常なし", Chk_Checked3);
             chk_anz_04_00 = Chk(grd_anz, "chk_anz_04_00", "該当なし", Chk_Checked3);
-            grd_anz_04_01 = Box(grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
+            grd_anz_04_01 = Sheet_View.Box(this, grd_anz, "grd_anz_04_01", out grd_anz_04_01_border);
             btn_anz_04_01_ksh = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_01_ksh", "1", Button_Click);
             btn_anz_04_02_ksh = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_02_ksh", "2", Button_Click);
             btn_anz_04_03 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_03", "3", Button_Click);
             btn_anz_04_04 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_04", "4", Button_Click);
             btn_anz_04_05 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_05", "5", Button_Click);
             btn_anz_04_06 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_06", "6", Button_Click);
-            grd_anz_04_02 = Box(grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
+            grd_anz_04_02 = Sheet_View.Box(this, grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
             btn_anz_04_07 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_07", "7", Button_Click);
             btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", btn_50_51_Click);
             btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "否", btn_50_51_Click);
@@ -2578,10 +2578,10 @@ namespace renbevia
 
             chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", "異常なし", Chk_Checked3);
             chk_anz_05_00 = Chk(grd_anz, "chk_anz_05_00", "該当なし", Chk_Checked3);
-            grd_anz_05_01 = Box(grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
+            grd_anz_05_01 = Sheet_View.Box(this, grd_anz, "grd_anz_05_01", out grd_anz_05_01_border);
             btn_anz_05_01 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_01", "1", Button_Click);
             btn_anz_05_02 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_02", "2", Button_Click);
-            grd_anz_05_02 = Box(grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
+            grd_anz_05_02 = Sheet_View.Box(this, grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
             btn_anz_05_03 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_03", "3", Button_Click);
             btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", btn_50_51_Click);
             btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", btn_50_51_Click);
@@ -2589,7 +2589,7 @@ namespace renbevia
 
             chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", "異常なし", Chk_Checked3);
             chk_anz_06_00 = Chk(grd_anz, "chk_anz_06_00", "該当なし", Chk_Checked3);
-            grd_anz_06_01 = Box(grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
+            grd_anz_06_01 = Sheet_View.Box(this, grd_anz, "grd_anz_06_01", out grd_anz_06_01_border);
             btn_anz_06_01_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_01_ksh", "1", Button_Click);
             btn_anz_06_02_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_02_ksh", "2", Button_Click);
             btn_anz_06_03_ksh = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_03_ksh", "3", Button_Click);
@@ -2597,7 +2597,7 @@ namespace renbevia
             btn_anz_06_05 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_05", "5", Button_Click);
             btn_anz_06_06 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_06", "6", Button_Click);
             btn_anz_06_07 = Sheet_View.Btn(this, grd_anz_06_01, "btn_anz_06_07", "7", Button_Click);
-            grd_anz_06_02 = Box(grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
+            grd_anz_06_02 = Sheet_View.Box(this, grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
             btn_anz_06_08 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_08", "8", Button_Click);
             btn_anz_06_09 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_09", "9", Button_Click);
             btn_anz_06_10 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_10", "10", Button_Click);
@@ -2607,9 +2607,9 @@ namespace renbevia
 
             chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", "異常なし", Chk_Checked3);
             chk_anz_07_00 = Chk(grd_anz, "chk_anz_07_00", "該当なし", Chk_Checked3);
-            grd_anz_07_01 = Box(grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
+            grd_anz_07_01 = Sheet_View.Box(this, grd_anz, "grd_anz_07_01", out grd_anz_07_01_border);
             btn_anz_07_01 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_01", "1", Button_Click);
-            grd_anz_07_02 = Box(grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
+            grd_anz_07_02 = Sheet_View.Box(this, grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
             btn_anz_07_02 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_02", "2", Button_Click);
             btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", btn_50_51_Click);
             btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", btn_50_51_Click);
@@ -2617,13 +2617,13 @@ namespace renbevia
 
             chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", "異常なし", Chk_Checked3);
             chk_anz_08_00 = Chk(grd_anz, "chk_anz_08_00", "該当なし", Chk_Checked3);
-            grd_anz_08_01 = Box(grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
+            grd_anz_08_01 = Sheet_View.Box(this, grd_anz, "grd_anz_08_01", out grd_anz_08_01_border);
             btn_anz_08_01_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_01_ksh", "1", Button_Click);
             btn_anz_08_02_ksh = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_02_ksh", "2", Button_Click);
             btn_anz_08_03 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_03", "3", Button_Click);
             btn_anz_08_04 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_04", "4", Button_Click);
             btn_anz_08_05 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_05", "5", Button_Click);
-            grd_anz_08_02 = Box(grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
+            grd_anz_08_02 = Sheet_View.Box(this, grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
             btn_anz_08_06 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_06", "6", Button_Click);
             btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "良", btn_50_51_Click);
             btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "否", btn_50_51_Click);
@@ -2631,11 +2631,11 @@ namespace renbevia
 
             chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", "異常なし", Chk_Checked3);
             chk_anz_09_00 = Chk(grd_anz, "chk_anz_09_00", "該当なし", Chk_Checked3);
-            grd_anz_09_01 = Box(grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
+            grd_anz_09_01 = Sheet_View.Box(this, grd_anz, "grd_anz_09_01", out grd_anz_09_01_border);
             btn_anz_09_01 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_01", "1", Button_Click);
             btn_anz_09_02 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_02", "2", Button_Click);
             btn_anz_09_03 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_03", "3", Button_Click);
-            grd_anz_09_02 = Box(grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
+            grd_anz_09_02 = Sheet_View.Box(this, grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
             btn_anz_09_04 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_04", "4", Button_Click);
             btn_anz_09_05 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_05", "5", Button_Click);
             btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", btn_50_51_Click);
@@ -2644,13 +2644,13 @@ namespace renbevia
 
             chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", "異常なし", Chk_Checked3);
             chk_anz_10_00 = Chk(grd_anz, "chk_anz_10_00", "該当なし", Chk_Checked3);
-            grd_anz_10_01 = Box(grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
+            grd_anz_10_01 = Sheet_View.Box(this, grd_anz, "grd_anz_10_01", out grd_anz_10_01_border);
             btn_anz_10_01 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_01", "1", Button_Click);
             btn_anz_10_02 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_02", "2", Button_Click);
             btn_anz_10_03 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_03", "3", Button_Click);
             btn_anz_10_04 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_04", "4", Button_Click);
             btn_anz_10_05 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_05", "5", Button_Click);
-            grd_anz_10_02 = Box(grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
+            grd_anz_10_02 = Sheet_View.Box(this, grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
             btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_06", "6", Button_Click);
             btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_07", "7", Button_Click);
             btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", btn_50_51_Click);
@@ -2659,13 +2659,13 @@ namespace renbevia
 
             chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", "異常なし", Chk_Checked3);
             chk_anz_11_00 = Chk(grd_anz, "chk_anz_11_00", "該当なし", Chk_Checked3);
-            grd_anz_11_01 = Box(grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
+            grd_anz_11_01 = Sheet_View.Box(this, grd_anz, "grd_anz_11_01", out grd_anz_11_01_border);
             btn_anz_11_01_ksh = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_01_ksh", "1", Button_Click);
             btn_anz_11_02_ksh = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_02_ksh", "2", Button_Click);
             btn_anz_11_03 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_03", "3", Button_Click);
             btn_anz_11_04 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_04", "4", Button_Click);
             btn_anz_11_05 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_05", "5", Button_Click);
-            grd_anz_11_02 = Box(grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
+            grd_anz_11_02 = Sheet_View.Box(this, grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
             btn_anz_11_06 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_06", "6", Button_Click);
             btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", btn_50_51_Click);
             btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "否", btn_50_51_Click);
@@ -2673,7 +2673,7 @@ namespace renbevia
 
             chk_anz_12_11 = Chk(grd_anz, "chk_anz_12_11", "異常なし", Chk_Checked3);
             chk_anz_12_00 = Chk(grd_anz, "chk_anz_12_00", "該当なし", Chk_Checked3);
-            grd_anz_12_01 = Box(grd_anz, "grd_anz_12_01", out grd_anz_12_01_border);
+            grd_anz_12_01 = Sheet_View.Box(this, grd_anz, "grd_anz_12_01", out grd_anz_12_01_border);
             btn_anz_12_01_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_01_ksh", "1", Button_Click);
             btn_anz_12_02_ksh = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_02_ksh", "2", Button_Click);
             btn_anz_12_03 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_03", "3", Button_Click);
@@ -2684,7 +2684,7 @@ namespace renbevia
             btn_anz_12_06 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_06", "6", Button_Click);
             btn_anz_12_07 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_07", "7", Button_Click);
             btn_anz_12_08 = Sheet_View.Btn(this, grd_anz_12_01, "btn_anz_12_08", "8", Button_Click);
-            grd_anz_12_02 = Box(grd_anz, "grd_anz_12_02", out grd_anz_12_02_border);
+            grd_anz_12_02 = Sheet_View.Box(this, grd_anz, "grd_anz_12_02", out grd_anz_12_02_border);
             btn_anz_12_09 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_09", "9", Button_Click);
             btn_anz_12_10 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_10", "10", Button_Click);
             btn_anz_12_11 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_11", "11", Button_Click);
@@ -2695,10 +2695,10 @@ namespace renbevia
 
             chk_anz_14_11 = Chk(grd_anz, "chk_anz_14_11", "異常なし", Chk_Checked3);
             chk_anz_14_00 = Chk(grd_anz, "chk_anz_14_00", "該当なし", Chk_Checked3);
-            grd_anz_14_01 = Box(grd_anz, "grd_anz_14_01", out grd_anz_14_01_border);
+            grd_anz_14_01 = Sheet_View.Box(this, grd_anz, "grd_anz_14_01", out grd_anz_14_01_border);
             btn_anz_14_01 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_01", "1", Button_Click);
             btn_anz_14_02 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_02", "2", Button_Click);
-            grd_anz_14_02 = Box(grd_anz, "grd_anz_14_02", out grd_anz_14_02_border);
+            grd_anz_14_02 = Sheet_View.Box(this, grd_anz, "grd_anz_14_02", out grd_anz_14_02_border);
             btn_anz_14_03 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_03", "3", Button_Click);
             btn_anz_14_04 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_04", "4", Button_Click);
             btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "良", btn_50_51_Click);
@@ -2707,14 +2707,14 @@ namespace renbevia
 
             chk_anz_13_11 = Chk(grd_anz, "chk_anz_13_11", "異常なし", Chk_Checked3);
             chk_anz_13_00 = Chk(grd_anz, "chk_anz_13_00", "該当なし", Chk_Checked3);
-            grd_anz_13_01 = Box(grd_anz, "grd_anz_13_01", out grd_anz_13_01_border);
+            grd_anz_13_01 = Sheet_View.Box(this, grd_anz, "grd_anz_13_01", out grd_anz_13_01_border);
             btn_anz_13_01 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_01", "1", Button_Click);
             btn_anz_13_02 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_02", "2", Button_Click);
             btn_anz_13_03 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_03", "3", Button_Click);
             btn_anz_13_04 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_04", "4", Button_Click);
             btn_anz_13_05 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_05", "5", Button_Click);
             btn_anz_13_06 = Sheet_View.Btn(this, grd_anz_13_01, "btn_anz_13_06", "6", Button_Click);
-            grd_anz_13_02 = Box(grd_anz, "grd_anz_13_02", out grd_anz_13_02_border);
+            grd_anz_13_02 = Sheet_View.Box(this, grd_anz, "grd_anz_13_02", out grd_anz_13_02_border);
             btn_anz_13_07 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_07", "7", Button_Click);
             btn_anz_13_08 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_08", "8", Button_Click);
             btn_anz_13_09 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_09", "9", Button_Click);
@@ -2730,12 +2730,12 @@ namespace renbevia
 
             chk_sgo_01_11 = Chk(grd_sgo, "chk_sgo_01_11", "異常なし", Chk_Checked3);
             chk_sgo_01_00 = Chk(grd_sgo, "chk_sgo_01_00", "該当なし", Chk_Checked3);
-            grd_sgo_01_01 = Box(grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
+            grd_sgo_01_01 = Sheet_View.Box(this, grd_sgo, "grd_sgo_01_01", out grd_sgo_01_01_border);
             btn_sgo_01_01 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_01", "1", Button_Click);
             btn_sgo_01_02 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_02", "2", Button_Click);
             btn_sgo_01_03 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_03", "3", Button_Click);
             btn_sgo_01_04 = Sheet_View.Btn(this, grd_sgo_01_01, "btn_sgo_01_04", "4", Button_Click);
-            grd_sgo_01_02 = Box(grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
+            grd_sgo_01_02 = Sheet_View.Box(this, grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
             btn_sgo_01_05 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_05", "5", Button_Click);
             btn_sgo_01_06 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_06", "6", Button_Click);
             btn_sgo_01_07 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_07", "7", Button_Click);
@@ -2750,7 +2750,7 @@ namespace renbevia
 
             chk_gas_01_11 = Chk(grd_gas, "chk_gas_01_11", "異常なし", Chk_Checked3);
             chk_gas_01_00 = Chk(grd_gas, "chk_gas_01_00", "該当なし", Chk_Checked3);
-            grd_gas_01_01 = Box(grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
+            grd_gas_01_01 = Sheet_View.Box(this, grd_gas, "grd_gas_01_01", out grd_gas_01_01_border);
             btn_gas_01_01 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_01", "1", Button_Click);
             btn_gas_01_02 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_02", "2", Button_Click);
             btn_gas_01_03 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_03", "3", Button_Click);
@@ -2758,7 +2758,7 @@ namespace renbevia
             btn_gas_01_05 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_05", "5", Button_Click);
             btn_gas_01_06 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_06", "6", Button_Click);
             btn_gas_01_07 = Sheet_View.Btn(this, grd_gas_01_01, "btn_gas_01_07", "7", Button_Click);
-            grd_gas_01_02 = Box(grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
+            grd_gas_01_02 = Sheet_View.Box(this, grd_gas, "grd_gas_01_02", out grd_gas_01_02_border);
             btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "8", Button_Click);
             btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "9", Button_Click);
             btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "10", Button_Click);
@@ -2811,33 +2811,6 @@ namespace renbevia
             tab = (TabItem)FindName(tabName);
             scroll = (ScrollViewer)FindName(scrollName);
             return grd;
-        }
-
-        /// <summary>
-        /// 枠付きグリッドの作成
-        /// </summary>
-        private Grid Box(Panel parent, string name, out Border border)
-        {
-            Grid grd = Sheet_View.Box(this, parent, name);
-            border = (Border)FindName(name + "_border");
-            return grd;
-        }
-
-        /// <summary>
-        /// 枠付きスタックパネル（エンジン形式のラジオボタン）の作成
-        /// </summary>
-        private StackPanel Stp(Panel parent, string name, out Border border, params string[] items)
-        {
-            border = Sheet_View.Put(this, parent, name + "_border", new Border());
-            StackPanel stp = Sheet_View.Named(this, name, new StackPanel { Orientation = Orientation.Horizontal });
-            foreach (string item in items)
-            {
-                RadioButton rdo = new RadioButton { Content = item };
-                rdo.Click += Check_EngType;
-                stp.Children.Add(rdo);
-            }
-            border.Child = stp;
-            return stp;
         }
 
         /// <summary>
