@@ -1789,6 +1789,7 @@ namespace renbevia
 
             // 作業記録の表：列（照合No.／補修箇所及び不具合状況／実施年月日／補修実施内容）とメニューの名前
             dt_grd.AutoGenerateColumns = false;
+            dt_grd.CanUserAddRows = false;
             dt_grd.ItemsSource = SimpleCollection;
             var style = new Style(typeof(WC.TextBox), (Style)TryFindResource(typeof(WC.TextBox)));   // 最大文字数（Tag）は既定の TextBox スタイル
             AddTextEventSetters(style);

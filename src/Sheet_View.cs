@@ -155,6 +155,7 @@ namespace renbevia
             RoutedEventHandler dateChanged)
         {
             dt_grd.AutoGenerateColumns = false;
+            dt_grd.CanUserAddRows = false;
             dt_grd.ItemsSource = source;
 
             Style style = new Style(typeof(TextBox), (Style)wnd.TryFindResource(typeof(TextBox)));

@@ -276,7 +276,7 @@ namespace renbevia
             Main_cls.Combo_Change(comboBox);
             var tbc = (TabControl)FindName("tbc_0001");
             var tbi = tbc.SelectedItem as TabItem;
-            tbi.Tag = "Checked";
+            if (tbi != null) tbi.Tag = "Checked";
         }
 
         private void Chk_Checked(object sender, RoutedEventArgs e)
@@ -307,7 +307,7 @@ namespace renbevia
             }
             var tbc = (TabControl)FindName("tbc_0001");
             var tbi = tbc.SelectedItem as TabItem;
-            tbi.Tag = "Checked";
+            if (tbi != null) tbi.Tag = "Checked";
         }
 
         private void Chk_Checked3(object sender, RoutedEventArgs e)
