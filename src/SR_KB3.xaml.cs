@@ -570,8 +570,8 @@ namespace renbevia
             PutBtn(grd_eng_01_02, "btn_eng_01_05", btn_eng_01_05);
             PutBtn(grd_eng_01_02, "btn_eng_01_06", btn_eng_01_06);
             PutBtn(grd_eng_01_02, "btn_eng_01_07", btn_eng_01_07);
-            PutBtn(grd_eng, "btn_eng_01_50", btn_eng_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_01_51", btn_eng_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_01_50", btn_eng_01_50);
+            PutBtn(grd_eng, "btn_eng_01_51", btn_eng_01_51);
             Put(this, grd_eng, "cmb_eng_01_52_border", cmb_eng_01_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_01_52", cmb_eng_01_52));
             // 02
             Put(this, grd_eng, "chk_eng_02_11", chk_eng_02_11);
@@ -583,8 +583,8 @@ namespace renbevia
             Put(this, grd_eng, "grd_eng_02_02_border", grd_eng_02_02_border).Child = Named(this, "grd_eng_02_02", grd_eng_02_02);
             PutBtn(grd_eng_02_02, "btn_eng_02_04", btn_eng_02_04);
             PutBtn(grd_eng_02_02, "btn_eng_02_05", btn_eng_02_05);
-            PutBtn(grd_eng, "btn_eng_02_50", btn_eng_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_02_51", btn_eng_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_02_50", btn_eng_02_50);
+            PutBtn(grd_eng, "btn_eng_02_51", btn_eng_02_51);
             Put(this, grd_eng, "cmb_eng_02_52_border", cmb_eng_02_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_02_52", cmb_eng_02_52));
             // 18
             Put(this, grd_eng, "chk_eng_18_11", chk_eng_18_11);
@@ -596,8 +596,8 @@ namespace renbevia
             PutBtn(grd_eng_18_01, "btn_eng_18_02", btn_eng_18_02);
             Put(this, grd_eng, "grd_eng_18_02_border", grd_eng_18_02_border).Child = Named(this, "grd_eng_18_02", grd_eng_18_02);
             PutBtn(grd_eng_18_02, "btn_eng_18_03", btn_eng_18_03);
-            PutBtn(grd_eng, "btn_eng_18_50", btn_eng_18_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_18_51", btn_eng_18_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_18_50", btn_eng_18_50);
+            PutBtn(grd_eng, "btn_eng_18_51", btn_eng_18_51);
             Put(this, grd_eng, "cmb_eng_18_52_border", cmb_eng_18_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_18_52", cmb_eng_18_52));
             // 03
             Put(this, grd_eng, "chk_eng_03_11", chk_eng_03_11);
@@ -611,8 +611,8 @@ namespace renbevia
             PutBtn(grd_eng_03_02, "btn_eng_03_05", btn_eng_03_05);
             PutBtn(grd_eng_03_02, "btn_eng_03_06", btn_eng_03_06);
             PutBtn(grd_eng_03_02, "btn_eng_03_07", btn_eng_03_07);
-            PutBtn(grd_eng, "btn_eng_03_50", btn_eng_03_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_03_51", btn_eng_03_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_03_50", btn_eng_03_50);
+            PutBtn(grd_eng, "btn_eng_03_51", btn_eng_03_51);
             Put(this, grd_eng, "cmb_eng_03_52_border", cmb_eng_03_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_03_52", cmb_eng_03_52));
             // 04
             Put(this, grd_eng, "chk_eng_04_11", chk_eng_04_11);
@@ -627,8 +627,8 @@ namespace renbevia
             PutBtn(grd_eng_04_02, "btn_eng_04_06", btn_eng_04_06);
             PutBtn(grd_eng_04_02, "btn_eng_04_07", btn_eng_04_07);
             PutBtn(grd_eng_04_02, "btn_eng_04_08", btn_eng_04_08);
-            PutBtn(grd_eng, "btn_eng_04_50", btn_eng_04_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_04_51", btn_eng_04_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_04_50", btn_eng_04_50);
+            PutBtn(grd_eng, "btn_eng_04_51", btn_eng_04_51);
             Put(this, grd_eng, "cmb_eng_04_52_border", cmb_eng_04_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_04_52", cmb_eng_04_52));
             // 05
             Put(this, grd_eng, "chk_eng_05_11", chk_eng_05_11);
@@ -638,8 +638,8 @@ namespace renbevia
             PutBtn(grd_eng_05_01, "btn_eng_05_02", btn_eng_05_02);
             Put(this, grd_eng, "grd_eng_05_02_border", grd_eng_05_02_border).Child = Named(this, "grd_eng_05_02", grd_eng_05_02);
             PutBtn(grd_eng_05_02, "btn_eng_05_03", btn_eng_05_03);
-            PutBtn(grd_eng, "btn_eng_05_50", btn_eng_05_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_05_51", btn_eng_05_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_05_50", btn_eng_05_50);
+            PutBtn(grd_eng, "btn_eng_05_51", btn_eng_05_51);
             Put(this, grd_eng, "cmb_eng_05_52_border", cmb_eng_05_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_05_52", cmb_eng_05_52));
             // 型式・種別
             Put(this, grd_eng, "stp_selective_border", stp_selective_border).Child = Named(this, "stp_selective", stp_selective);
@@ -651,8 +651,8 @@ namespace renbevia
             // 項目8のダミーボタン（イベントなし）の枠・判定・改修欄（入力チェック対象外のため非表示）
             PutBtn(Put(this, grd_eng, "grd_eng_19_01", new WC.Grid()), "btn_eng_19_01", btn_eng_19_01);
             Put(this, grd_eng, "grd_eng_19_02", new WC.Grid());
-            PutBtn(grd_eng, "btn_eng_19_50", new WC.Button { Visibility = Visibility.Collapsed }).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_19_51", new WC.Button { Visibility = Visibility.Collapsed }).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_19_50", new WC.Button { Visibility = Visibility.Collapsed });
+            PutBtn(grd_eng, "btn_eng_19_51", new WC.Button { Visibility = Visibility.Collapsed });
             Put(this, grd_eng, "cmb_eng_19_52", new WC.ComboBox { Visibility = Visibility.Collapsed });
             // 06
             Put(this, grd_eng, "chk_eng_06_11", chk_eng_06_11);
@@ -664,8 +664,8 @@ namespace renbevia
             Put(this, grd_eng_06_01, "txt_eng_06_04", txt_eng_06_04);
             PutBtn(grd_eng_06_01, "btn_eng_06_02", btn_eng_06_02);
             Put(this, grd_eng, "grd_eng_06_02_border", grd_eng_06_02_border).Child = Named(this, "grd_eng_06_02", grd_eng_06_02);
-            PutBtn(grd_eng, "btn_eng_06_50", btn_eng_06_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_06_51", btn_eng_06_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_06_50", btn_eng_06_50);
+            PutBtn(grd_eng, "btn_eng_06_51", btn_eng_06_51);
             Put(this, grd_eng, "cmb_eng_06_52_border", cmb_eng_06_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_06_52", cmb_eng_06_52));
             // 07
             Put(this, grd_eng, "chk_eng_07_11", chk_eng_07_11);
@@ -680,8 +680,8 @@ namespace renbevia
             PutBtn(grd_eng_07_01, "btn_eng_07_01", btn_eng_07_01);
             Put(this, grd_eng, "grd_eng_07_02_border", grd_eng_07_02_border).Child = Named(this, "grd_eng_07_02", grd_eng_07_02);
             PutBtn(grd_eng_07_02, "btn_eng_07_02", btn_eng_07_02);
-            PutBtn(grd_eng, "btn_eng_07_50", btn_eng_07_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_07_51", btn_eng_07_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_07_50", btn_eng_07_50);
+            PutBtn(grd_eng, "btn_eng_07_51", btn_eng_07_51);
             Put(this, grd_eng, "cmb_eng_07_52_border", cmb_eng_07_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_07_52", cmb_eng_07_52));
             // 08
             Put(this, grd_eng, "chk_eng_08_11", chk_eng_08_11);
@@ -696,8 +696,8 @@ namespace renbevia
             PutBtn(grd_eng_08_01, "btn_eng_08_01", btn_eng_08_01);
             Put(this, grd_eng, "grd_eng_08_02_border", grd_eng_08_02_border).Child = Named(this, "grd_eng_08_02", grd_eng_08_02);
             PutBtn(grd_eng_08_02, "btn_eng_08_02", btn_eng_08_02);
-            PutBtn(grd_eng, "btn_eng_08_50", btn_eng_08_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_08_51", btn_eng_08_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_08_50", btn_eng_08_50);
+            PutBtn(grd_eng, "btn_eng_08_51", btn_eng_08_51);
             Put(this, grd_eng, "cmb_eng_08_52_border", cmb_eng_08_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_08_52", cmb_eng_08_52));
             // 09
             Put(this, grd_eng, "chk_eng_09_11", chk_eng_09_11);
@@ -713,8 +713,8 @@ namespace renbevia
             PutBtn(grd_eng_09_01, "btn_eng_09_03", btn_eng_09_03);
             Put(this, grd_eng, "grd_eng_09_02_border", grd_eng_09_02_border).Child = Named(this, "grd_eng_09_02", grd_eng_09_02);
             PutBtn(grd_eng_09_02, "btn_eng_09_04", btn_eng_09_04);
-            PutBtn(grd_eng, "btn_eng_09_50", btn_eng_09_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_09_51", btn_eng_09_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_09_50", btn_eng_09_50);
+            PutBtn(grd_eng, "btn_eng_09_51", btn_eng_09_51);
             Put(this, grd_eng, "cmb_eng_09_52_border", cmb_eng_09_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_09_52", cmb_eng_09_52));
             // 10
             Put(this, grd_eng, "chk_eng_10_11", chk_eng_10_11);
@@ -727,8 +727,8 @@ namespace renbevia
             PutBtn(grd_eng_10_02, "btn_eng_10_04", btn_eng_10_04);
             PutBtn(grd_eng_10_02, "btn_eng_10_05", btn_eng_10_05);
             PutBtn(grd_eng_10_02, "btn_eng_10_06", btn_eng_10_06);
-            PutBtn(grd_eng, "btn_eng_10_50", btn_eng_10_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_10_51", btn_eng_10_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_10_50", btn_eng_10_50);
+            PutBtn(grd_eng, "btn_eng_10_51", btn_eng_10_51);
             Put(this, grd_eng, "cmb_eng_10_52_border", cmb_eng_10_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_10_52", cmb_eng_10_52));
             // 11
             Put(this, grd_eng, "chk_eng_11_11", chk_eng_11_11);
@@ -743,8 +743,8 @@ namespace renbevia
             PutBtn(grd_eng_11_02, "btn_eng_11_06", btn_eng_11_06);
             PutBtn(grd_eng_11_02, "btn_eng_11_07", btn_eng_11_07);
             PutBtn(grd_eng_11_02, "btn_eng_11_08", btn_eng_11_08);
-            PutBtn(grd_eng, "btn_eng_11_50", btn_eng_11_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_11_51", btn_eng_11_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_11_50", btn_eng_11_50);
+            PutBtn(grd_eng, "btn_eng_11_51", btn_eng_11_51);
             Put(this, grd_eng, "cmb_eng_11_52_border", cmb_eng_11_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_11_52", cmb_eng_11_52));
             // 12
             Put(this, grd_eng, "chk_eng_12_11", chk_eng_12_11);
@@ -759,8 +759,8 @@ namespace renbevia
             PutBtn(grd_eng_12_02, "btn_eng_12_04", btn_eng_12_04);
             PutBtn(grd_eng_12_02, "btn_eng_12_05", btn_eng_12_05);
             PutBtn(grd_eng_12_02, "btn_eng_12_07", btn_eng_12_07);
-            PutBtn(grd_eng, "btn_eng_12_50", btn_eng_12_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_12_51", btn_eng_12_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_12_50", btn_eng_12_50);
+            PutBtn(grd_eng, "btn_eng_12_51", btn_eng_12_51);
             Put(this, grd_eng, "cmb_eng_12_52_border", cmb_eng_12_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_12_52", cmb_eng_12_52));
             // 13
             Put(this, grd_eng, "chk_eng_13_11", chk_eng_13_11);
@@ -775,8 +775,8 @@ namespace renbevia
             PutBtn(grd_eng_13_02, "btn_eng_13_04", btn_eng_13_04);
             PutBtn(grd_eng_13_02, "btn_eng_13_05", btn_eng_13_05);
             PutBtn(grd_eng_13_02, "btn_eng_13_06", btn_eng_13_06);
-            PutBtn(grd_eng, "btn_eng_13_50", btn_eng_13_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_13_51", btn_eng_13_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_13_50", btn_eng_13_50);
+            PutBtn(grd_eng, "btn_eng_13_51", btn_eng_13_51);
             Put(this, grd_eng, "cmb_eng_13_52_border", cmb_eng_13_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_13_52", cmb_eng_13_52));
             // 14
             Put(this, grd_eng, "chk_eng_14_11", chk_eng_14_11);
@@ -804,8 +804,8 @@ namespace renbevia
             PutBtn(grd_eng_14_02, "btn_eng_14_19", btn_eng_14_19);
             PutBtn(grd_eng_14_02, "btn_eng_14_20", btn_eng_14_20);
             PutBtn(grd_eng_14_02, "btn_eng_14_21", btn_eng_14_21);
-            PutBtn(grd_eng, "btn_eng_14_50", btn_eng_14_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_14_51", btn_eng_14_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_14_50", btn_eng_14_50);
+            PutBtn(grd_eng, "btn_eng_14_51", btn_eng_14_51);
             Put(this, grd_eng, "cmb_eng_14_52_border", cmb_eng_14_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_14_52", cmb_eng_14_52));
             // 15
             Put(this, grd_eng, "chk_eng_15_11", chk_eng_15_11);
@@ -821,8 +821,8 @@ namespace renbevia
             PutBtn(grd_eng_15_02, "btn_eng_15_07", btn_eng_15_07);
             PutBtn(grd_eng_15_02, "btn_eng_15_08", btn_eng_15_08);
             PutBtn(grd_eng_15_02, "btn_eng_15_09", btn_eng_15_09);
-            PutBtn(grd_eng, "btn_eng_15_50", btn_eng_15_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_15_51", btn_eng_15_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_15_50", btn_eng_15_50);
+            PutBtn(grd_eng, "btn_eng_15_51", btn_eng_15_51);
             Put(this, grd_eng, "cmb_eng_15_52_border", cmb_eng_15_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_15_52", cmb_eng_15_52));
             // 16
             Put(this, grd_eng, "chk_eng_16_11", chk_eng_16_11);
@@ -839,8 +839,8 @@ namespace renbevia
             PutBtn(grd_eng_16_02, "btn_eng_16_08", btn_eng_16_08);
             PutBtn(grd_eng_16_02, "btn_eng_16_09", btn_eng_16_09);
             PutBtn(grd_eng_16_02, "btn_eng_16_10", btn_eng_16_10);
-            PutBtn(grd_eng, "btn_eng_16_50", btn_eng_16_50).Click += btn_50_51_Click;
-            PutBtn(grd_eng, "btn_eng_16_51", btn_eng_16_51).Click += btn_50_51_Click;
+            PutBtn(grd_eng, "btn_eng_16_50", btn_eng_16_50);
+            PutBtn(grd_eng, "btn_eng_16_51", btn_eng_16_51);
             Put(this, grd_eng, "cmb_eng_16_52_border", cmb_eng_16_52_border).Child = Kaishu_Items(Named(this, "cmb_eng_16_52", cmb_eng_16_52));
 
             // drk
@@ -854,8 +854,8 @@ namespace renbevia
             Put(this, grd_drk, "grd_drk_01_02_border", grd_drk_01_02_border).Child = Named(this, "grd_drk_01_02", grd_drk_01_02);
             PutBtn(grd_drk_01_02, "btn_drk_01_16", btn_drk_01_16);
             PutBtn(grd_drk_01_02, "btn_drk_01_17", btn_drk_01_17);
-            PutBtn(grd_drk, "btn_drk_01_50", btn_drk_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_01_51", btn_drk_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_01_50", btn_drk_01_50);
+            PutBtn(grd_drk, "btn_drk_01_51", btn_drk_01_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_01_52", cmb_drk_01_52));
             // 02
             Put(this, grd_drk, "chk_drk_02_11", chk_drk_02_11);
@@ -872,8 +872,8 @@ namespace renbevia
             PutBtn(grd_drk_02_02, "btn_drk_02_06", btn_drk_02_06);
             PutBtn(grd_drk_02_02, "btn_drk_02_07", btn_drk_02_07);
             PutBtn(grd_drk_02_02, "btn_drk_02_08", btn_drk_02_08);
-            PutBtn(grd_drk, "btn_drk_02_50", btn_drk_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_02_51", btn_drk_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_02_50", btn_drk_02_50);
+            PutBtn(grd_drk, "btn_drk_02_51", btn_drk_02_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_02_52", cmb_drk_02_52));
             // 03
             Put(this, grd_drk, "chk_drk_03_11", chk_drk_03_11);
@@ -884,8 +884,8 @@ namespace renbevia
             Put(this, grd_drk, "grd_drk_03_02_border", grd_drk_03_02_border).Child = Named(this, "grd_drk_03_02", grd_drk_03_02);
             PutBtn(grd_drk_03_02, "btn_drk_03_03", btn_drk_03_03);
             PutBtn(grd_drk_03_02, "btn_drk_03_04", btn_drk_03_04);
-            PutBtn(grd_drk, "btn_drk_03_50", btn_drk_03_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_03_51", btn_drk_03_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_03_50", btn_drk_03_50);
+            PutBtn(grd_drk, "btn_drk_03_51", btn_drk_03_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_03_52", cmb_drk_03_52));
             // 04
             Put(this, grd_drk, "chk_drk_04_11", chk_drk_04_11);
@@ -903,8 +903,8 @@ namespace renbevia
             PutBtn(grd_drk_04_02, "btn_drk_04_09", btn_drk_04_09);
             PutBtn(grd_drk_04_02, "btn_drk_04_10", btn_drk_04_10);
             PutBtn(grd_drk_04_02, "btn_drk_04_11", btn_drk_04_11);
-            PutBtn(grd_drk, "btn_drk_04_50", btn_drk_04_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_04_51", btn_drk_04_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_04_50", btn_drk_04_50);
+            PutBtn(grd_drk, "btn_drk_04_51", btn_drk_04_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_04_52", cmb_drk_04_52));
             // 05
             Put(this, grd_drk, "chk_drk_05_11", chk_drk_05_11);
@@ -921,8 +921,8 @@ namespace renbevia
             PutBtn(grd_drk_05_02, "btn_drk_05_06", btn_drk_05_06);
             PutBtn(grd_drk_05_02, "btn_drk_05_07", btn_drk_05_07);
             PutBtn(grd_drk_05_02, "btn_drk_05_08", btn_drk_05_08);
-            PutBtn(grd_drk, "btn_drk_05_50", btn_drk_05_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_05_51", btn_drk_05_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_05_50", btn_drk_05_50);
+            PutBtn(grd_drk, "btn_drk_05_51", btn_drk_05_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_05_52", cmb_drk_05_52));
             // 06
             Put(this, grd_drk, "chk_drk_06_11", chk_drk_06_11);
@@ -942,8 +942,8 @@ namespace renbevia
             PutBtn(grd_drk_06_02, "btn_drk_06_09", btn_drk_06_09);
             PutBtn(grd_drk_06_02, "btn_drk_06_10", btn_drk_06_10);
             PutBtn(grd_drk_06_02, "btn_drk_06_11", btn_drk_06_11);
-            PutBtn(grd_drk, "btn_drk_06_50", btn_drk_06_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_06_51", btn_drk_06_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_06_50", btn_drk_06_50);
+            PutBtn(grd_drk, "btn_drk_06_51", btn_drk_06_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_06_52", cmb_drk_06_52));
             // 07
             Put(this, grd_drk, "chk_drk_07_11", chk_drk_07_11);
@@ -959,8 +959,8 @@ namespace renbevia
             Put(this, grd_drk, "grd_drk_07_02_border", grd_drk_07_02_border).Child = Named(this, "grd_drk_07_02", grd_drk_07_02);
             PutBtn(grd_drk_07_02, "btn_drk_07_04", btn_drk_07_04);
             PutBtn(grd_drk_07_02, "btn_drk_07_05", btn_drk_07_05);
-            PutBtn(grd_drk, "btn_drk_07_50", btn_drk_07_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_07_51", btn_drk_07_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_07_50", btn_drk_07_50);
+            PutBtn(grd_drk, "btn_drk_07_51", btn_drk_07_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_07_52", cmb_drk_07_52));
             // 08
             Put(this, grd_drk, "chk_drk_08_11", chk_drk_08_11);
@@ -977,8 +977,8 @@ namespace renbevia
             PutBtn(grd_drk_08_02, "btn_drk_08_05", btn_drk_08_05);
             PutBtn(grd_drk_08_02, "btn_drk_08_06", btn_drk_08_06);
             PutBtn(grd_drk_08_02, "btn_drk_08_07", btn_drk_08_07);
-            PutBtn(grd_drk, "btn_drk_08_50", btn_drk_08_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_08_51", btn_drk_08_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_08_50", btn_drk_08_50);
+            PutBtn(grd_drk, "btn_drk_08_51", btn_drk_08_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_08_52", cmb_drk_08_52));
             // 09
             Put(this, grd_drk, "chk_drk_09_11", chk_drk_09_11);
@@ -994,8 +994,8 @@ namespace renbevia
             PutBtn(grd_drk_09_02, "btn_drk_09_05", btn_drk_09_05);
             PutBtn(grd_drk_09_02, "btn_drk_09_06", btn_drk_09_06);
             PutBtn(grd_drk_09_02, "btn_drk_09_07", btn_drk_09_07);
-            PutBtn(grd_drk, "btn_drk_09_50", btn_drk_09_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_09_51", btn_drk_09_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_09_50", btn_drk_09_50);
+            PutBtn(grd_drk, "btn_drk_09_51", btn_drk_09_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_09_52", cmb_drk_09_52));
             // 10
             Put(this, grd_drk, "chk_drk_10_11", chk_drk_10_11);
@@ -1010,8 +1010,8 @@ namespace renbevia
             PutBtn(grd_drk_10_02, "btn_drk_10_06", btn_drk_10_06);
             PutBtn(grd_drk_10_02, "btn_drk_10_07", btn_drk_10_07);
             PutBtn(grd_drk_10_02, "btn_drk_10_08", btn_drk_10_08);
-            PutBtn(grd_drk, "btn_drk_10_50", btn_drk_10_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_10_51", btn_drk_10_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_10_50", btn_drk_10_50);
+            PutBtn(grd_drk, "btn_drk_10_51", btn_drk_10_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_10_52", cmb_drk_10_52));
             // 11
             Put(this, grd_drk, "chk_drk_11_11", chk_drk_11_11);
@@ -1025,8 +1025,8 @@ namespace renbevia
             PutBtn(grd_drk_11_02, "btn_drk_11_05", btn_drk_11_05);
             PutBtn(grd_drk_11_02, "btn_drk_11_06", btn_drk_11_06);
             PutBtn(grd_drk_11_02, "btn_drk_11_07", btn_drk_11_07);
-            PutBtn(grd_drk, "btn_drk_11_50", btn_drk_11_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_11_51", btn_drk_11_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_11_50", btn_drk_11_50);
+            PutBtn(grd_drk, "btn_drk_11_51", btn_drk_11_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_11_52", cmb_drk_11_52));
             // 12
             Put(this, grd_drk, "chk_drk_12_11", chk_drk_12_11);
@@ -1036,8 +1036,8 @@ namespace renbevia
             PutBtn(grd_drk_12_01, "btn_drk_12_02", btn_drk_12_02);
             Put(this, grd_drk, "grd_drk_12_02_border", grd_drk_12_02_border).Child = Named(this, "grd_drk_12_02", grd_drk_12_02);
             PutBtn(grd_drk_12_02, "btn_drk_12_03", btn_drk_12_03);
-            PutBtn(grd_drk, "btn_drk_12_50", btn_drk_12_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_12_51", btn_drk_12_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_12_50", btn_drk_12_50);
+            PutBtn(grd_drk, "btn_drk_12_51", btn_drk_12_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_12_52", cmb_drk_12_52));
             // 13
             Put(this, grd_drk, "chk_drk_13_11", chk_drk_13_11);
@@ -1054,8 +1054,8 @@ namespace renbevia
             PutBtn(grd_drk_13_02, "btn_drk_13_06", btn_drk_13_06);
             PutBtn(grd_drk_13_02, "btn_drk_13_07", btn_drk_13_07);
             PutBtn(grd_drk_13_02, "btn_drk_13_08", btn_drk_13_08);
-            PutBtn(grd_drk, "btn_drk_13_50", btn_drk_13_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_13_51", btn_drk_13_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_13_50", btn_drk_13_50);
+            PutBtn(grd_drk, "btn_drk_13_51", btn_drk_13_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_13_52", cmb_drk_13_52));
             // 14
             Put(this, grd_drk, "chk_drk_14_11", chk_drk_14_11);
@@ -1072,8 +1072,8 @@ namespace renbevia
             PutBtn(grd_drk_14_02, "btn_drk_14_04", btn_drk_14_04);
             PutBtn(grd_drk_14_02, "btn_drk_14_05", btn_drk_14_05);
             PutBtn(grd_drk_14_02, "btn_drk_14_06", btn_drk_14_06);
-            PutBtn(grd_drk, "btn_drk_14_50", btn_drk_14_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_14_51", btn_drk_14_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_14_50", btn_drk_14_50);
+            PutBtn(grd_drk, "btn_drk_14_51", btn_drk_14_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_14_52", cmb_drk_14_52));
             // 15
             Put(this, grd_drk, "chk_drk_15_11", chk_drk_15_11);
@@ -1100,8 +1100,8 @@ namespace renbevia
             PutBtn(grd_drk_15_02, "btn_drk_15_14", btn_drk_15_14);
             PutBtn(grd_drk_15_02, "btn_drk_15_15", btn_drk_15_15);
             PutBtn(grd_drk_15_02, "btn_drk_15_16", btn_drk_15_16);
-            PutBtn(grd_drk, "btn_drk_15_50", btn_drk_15_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_15_51", btn_drk_15_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_15_50", btn_drk_15_50);
+            PutBtn(grd_drk, "btn_drk_15_51", btn_drk_15_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_15_52", cmb_drk_15_52));
             // 16
             Put(this, grd_drk, "chk_drk_16_11", chk_drk_16_11);
@@ -1113,8 +1113,8 @@ namespace renbevia
             Put(this, grd_drk, "grd_drk_16_02_border", grd_drk_16_02_border).Child = Named(this, "grd_drk_16_02", grd_drk_16_02);
             PutBtn(grd_drk_16_02, "btn_drk_16_09", btn_drk_16_09);
             PutBtn(grd_drk_16_02, "btn_drk_16_10", btn_drk_16_10);
-            PutBtn(grd_drk, "btn_drk_16_50", btn_drk_16_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_16_51", btn_drk_16_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_16_50", btn_drk_16_50);
+            PutBtn(grd_drk, "btn_drk_16_51", btn_drk_16_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_16_52", cmb_drk_16_52));
             // 17
             Put(this, grd_drk, "chk_drk_17_11", chk_drk_17_11);
@@ -1124,8 +1124,8 @@ namespace renbevia
             PutBtn(grd_drk_17_01, "btn_drk_17_09", btn_drk_17_09);
             Put(this, grd_drk, "grd_drk_17_02_border", grd_drk_17_02_border).Child = Named(this, "grd_drk_17_02", grd_drk_17_02);
             PutBtn(grd_drk_17_02, "btn_drk_17_10", btn_drk_17_10);
-            PutBtn(grd_drk, "btn_drk_17_50", btn_drk_17_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_17_51", btn_drk_17_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_17_50", btn_drk_17_50);
+            PutBtn(grd_drk, "btn_drk_17_51", btn_drk_17_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_17_52", cmb_drk_17_52));
             // 18
             Put(this, grd_drk, "chk_drk_18_11", chk_drk_18_11);
@@ -1141,8 +1141,8 @@ namespace renbevia
             PutBtn(grd_drk_18_02, "btn_drk_18_07", btn_drk_18_07);
             PutBtn(grd_drk_18_02, "btn_drk_18_09", btn_drk_18_09);
             PutBtn(grd_drk_18_02, "btn_drk_18_10", btn_drk_18_10);
-            PutBtn(grd_drk, "btn_drk_18_50", btn_drk_18_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_18_51", btn_drk_18_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_18_50", btn_drk_18_50);
+            PutBtn(grd_drk, "btn_drk_18_51", btn_drk_18_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_18_52", cmb_drk_18_52));
             // 19
             Put(this, grd_drk, "chk_drk_19_11", chk_drk_19_11);
@@ -1159,8 +1159,8 @@ namespace renbevia
             PutBtn(grd_drk_19_02, "btn_drk_19_08", btn_drk_19_08);
             PutBtn(grd_drk_19_02, "btn_drk_19_09", btn_drk_19_09);
             PutBtn(grd_drk_19_02, "btn_drk_19_10", btn_drk_19_10);
-            PutBtn(grd_drk, "btn_drk_19_50", btn_drk_19_50).Click += btn_50_51_Click;
-            PutBtn(grd_drk, "btn_drk_19_51", btn_drk_19_51).Click += btn_50_51_Click;
+            PutBtn(grd_drk, "btn_drk_19_50", btn_drk_19_50);
+            PutBtn(grd_drk, "btn_drk_19_51", btn_drk_19_51);
             Kaishu_Items(Put(this, grd_drk, "cmb_drk_19_52", cmb_drk_19_52));
 
             // ssa
@@ -1176,8 +1176,8 @@ namespace renbevia
             Put(this, grd_ssa, "grd_ssa_01_02_border", grd_ssa_01_02_border).Child = Named(this, "grd_ssa_01_02", grd_ssa_01_02);
             PutBtn(grd_ssa_01_02, "btn_ssa_01_03", btn_ssa_01_03);
             PutBtn(grd_ssa_01_02, "btn_ssa_01_04", btn_ssa_01_04);
-            PutBtn(grd_ssa, "btn_ssa_01_50", btn_ssa_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_ssa, "btn_ssa_01_51", btn_ssa_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_ssa, "btn_ssa_01_50", btn_ssa_01_50);
+            PutBtn(grd_ssa, "btn_ssa_01_51", btn_ssa_01_51);
             Kaishu_Items(Put(this, grd_ssa, "cmb_ssa_01_52", cmb_ssa_01_52));
 
             // anz
@@ -1197,8 +1197,8 @@ namespace renbevia
             PutBtn(grd_anz_01_02, "btn_anz_01_09", btn_anz_01_09);
             PutBtn(grd_anz_01_02, "btn_anz_01_10", btn_anz_01_10);
             PutBtn(grd_anz_01_02, "btn_anz_01_11", btn_anz_01_11);
-            PutBtn(grd_anz, "btn_anz_01_50", btn_anz_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_anz, "btn_anz_01_51", btn_anz_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_anz, "btn_anz_01_50", btn_anz_01_50);
+            PutBtn(grd_anz, "btn_anz_01_51", btn_anz_01_51);
             Kaishu_Items(Put(this, grd_anz, "cmb_anz_01_52", cmb_anz_01_52));
             // 02
             Put(this, grd_anz, "chk_anz_02_11", chk_anz_02_11);
@@ -1219,8 +1219,8 @@ namespace renbevia
             PutBtn(grd_anz_02_02, "btn_anz_02_12", btn_anz_02_12);
             PutBtn(grd_anz_02_02, "btn_anz_02_13", btn_anz_02_13);
             PutBtn(grd_anz_02_02, "btn_anz_02_14", btn_anz_02_14);
-            PutBtn(grd_anz, "btn_anz_02_50", btn_anz_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_anz, "btn_anz_02_51", btn_anz_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_anz, "btn_anz_02_50", btn_anz_02_50);
+            PutBtn(grd_anz, "btn_anz_02_51", btn_anz_02_51);
             Kaishu_Items(Put(this, grd_anz, "cmb_anz_02_52", cmb_anz_02_52));
             // 03
             Put(this, grd_anz, "chk_anz_03_11", chk_anz_03_11);
@@ -1236,8 +1236,8 @@ namespace renbevia
             PutBtn(grd_anz_03_02, "btn_anz_03_05", btn_anz_03_05);
             PutBtn(grd_anz_03_02, "btn_anz_03_06", btn_anz_03_06);
             PutBtn(grd_anz_03_02, "btn_anz_03_07", btn_anz_03_07);
-            PutBtn(grd_anz, "btn_anz_03_50", btn_anz_03_50).Click += btn_50_51_Click;
-            PutBtn(grd_anz, "btn_anz_03_51", btn_anz_03_51).Click += btn_50_51_Click;
+            PutBtn(grd_anz, "btn_anz_03_50", btn_anz_03_50);
+            PutBtn(grd_anz, "btn_anz_03_51", btn_anz_03_51);
             Kaishu_Items(Put(this, grd_anz, "cmb_anz_03_52", cmb_anz_03_52));
             // 04
             Put(this, grd_anz, "chk_anz_04_11", chk_anz_04_11);
@@ -1252,8 +1252,8 @@ namespace renbevia
             PutBtn(grd_anz_04_02, "btn_anz_04_06", btn_anz_04_06);
             PutBtn(grd_anz_04_02, "btn_anz_04_07", btn_anz_04_07);
             PutBtn(grd_anz_04_02, "btn_anz_04_08", btn_anz_04_08);
-            PutBtn(grd_anz, "btn_anz_04_50", btn_anz_04_50).Click += btn_50_51_Click;
-            PutBtn(grd_anz, "btn_anz_04_51", btn_anz_04_51).Click += btn_50_51_Click;
+            PutBtn(grd_anz, "btn_anz_04_50", btn_anz_04_50);
+            PutBtn(grd_anz, "btn_anz_04_51", btn_anz_04_51);
             Kaishu_Items(Put(this, grd_anz, "cmb_anz_04_52", cmb_anz_04_52));
             // 05
             Put(this, grd_anz, "chk_anz_05_11", chk_anz_05_11);
@@ -1266,8 +1266,8 @@ namespace renbevia
             PutBtn(grd_anz_05_02, "btn_anz_05_04", btn_anz_05_04);
             PutBtn(grd_anz_05_02, "btn_anz_05_05", btn_anz_05_05);
             PutBtn(grd_anz_05_02, "btn_anz_05_06", btn_anz_05_06);
-            PutBtn(grd_anz, "btn_anz_05_50", btn_anz_05_50).Click += btn_50_51_Click;
-            PutBtn(grd_anz, "btn_anz_05_51", btn_anz_05_51).Click += btn_50_51_Click;
+            PutBtn(grd_anz, "btn_anz_05_50", btn_anz_05_50);
+            PutBtn(grd_anz, "btn_anz_05_51", btn_anz_05_51);
             Kaishu_Items(Put(this, grd_anz, "cmb_anz_05_52", cmb_anz_05_52));
             // 06
             Put(this, grd_anz, "chk_anz_06_11", chk_anz_06_11);
@@ -1281,8 +1281,8 @@ namespace renbevia
             Put(this, grd_anz, "grd_anz_06_02_border", grd_anz_06_02_border).Child = Named(this, "grd_anz_06_02", grd_anz_06_02);
             PutBtn(grd_anz_06_02, "btn_anz_06_04", btn_anz_06_04);
             PutBtn(grd_anz_06_02, "btn_anz_06_05", btn_anz_06_05);
-            PutBtn(grd_anz, "btn_anz_06_50", btn_anz_06_50).Click += btn_50_51_Click;
-            PutBtn(grd_anz, "btn_anz_06_51", btn_anz_06_51).Click += btn_50_51_Click;
+            PutBtn(grd_anz, "btn_anz_06_50", btn_anz_06_50);
+            PutBtn(grd_anz, "btn_anz_06_51", btn_anz_06_51);
             Kaishu_Items(Put(this, grd_anz, "cmb_anz_06_52", cmb_anz_06_52));
             // 00
             Put(this, grd_anz, "grd_anz_00_01_border", grd_anz_00_01_border).Child = Named(this, "grd_anz_00_01", grd_anz_00_01);
@@ -1319,8 +1319,8 @@ namespace renbevia
             PutBtn(grd_sti_01_02, "btn_sti_01_05", btn_sti_01_05);
             PutBtn(grd_sti_01_02, "btn_sti_01_06", btn_sti_01_06);
             PutBtn(grd_sti_01_02, "btn_sti_01_07", btn_sti_01_07);
-            PutBtn(grd_sti, "btn_sti_01_50", btn_sti_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_01_51", btn_sti_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_01_50", btn_sti_01_50);
+            PutBtn(grd_sti, "btn_sti_01_51", btn_sti_01_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_01_52", cmb_sti_01_52));
             // 02
             Put(this, grd_sti, "chk_sti_02_11", chk_sti_02_11);
@@ -1344,8 +1344,8 @@ namespace renbevia
             PutBtn(grd_sti_02_02, "btn_sti_02_11", btn_sti_02_11);
             PutBtn(grd_sti_02_02, "btn_sti_02_12", btn_sti_02_12);
             PutBtn(grd_sti_02_02, "btn_sti_02_13", btn_sti_02_13);
-            PutBtn(grd_sti, "btn_sti_02_50", btn_sti_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_02_51", btn_sti_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_02_50", btn_sti_02_50);
+            PutBtn(grd_sti, "btn_sti_02_51", btn_sti_02_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_02_52", cmb_sti_02_52));
             // 03
             Put(this, grd_sti, "chk_sti_03_11", chk_sti_03_11);
@@ -1369,8 +1369,8 @@ namespace renbevia
             PutBtn(grd_sti_03_02, "btn_sti_03_11", btn_sti_03_11);
             PutBtn(grd_sti_03_02, "btn_sti_03_12", btn_sti_03_12);
             PutBtn(grd_sti_03_02, "btn_sti_03_13", btn_sti_03_13);
-            PutBtn(grd_sti, "btn_sti_03_50", btn_sti_03_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_03_51", btn_sti_03_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_03_50", btn_sti_03_50);
+            PutBtn(grd_sti, "btn_sti_03_51", btn_sti_03_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_03_52", cmb_sti_03_52));
             // 04
             Put(this, grd_sti, "chk_sti_04_11", chk_sti_04_11);
@@ -1387,8 +1387,8 @@ namespace renbevia
             PutBtn(grd_sti_04_02, "btn_sti_04_08", btn_sti_04_08);
             PutBtn(grd_sti_04_02, "btn_sti_04_09", btn_sti_04_09);
             PutBtn(grd_sti_04_02, "btn_sti_04_10", btn_sti_04_10);
-            PutBtn(grd_sti, "btn_sti_04_50", btn_sti_04_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_04_51", btn_sti_04_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_04_50", btn_sti_04_50);
+            PutBtn(grd_sti, "btn_sti_04_51", btn_sti_04_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_04_52", cmb_sti_04_52));
             // 05
             Put(this, grd_sti, "chk_sti_05_11", chk_sti_05_11);
@@ -1398,8 +1398,8 @@ namespace renbevia
             PutBtn(grd_sti_05_01, "btn_sti_05_02", btn_sti_05_02);
             Put(this, grd_sti, "grd_sti_05_02_border", grd_sti_05_02_border).Child = Named(this, "grd_sti_05_02", grd_sti_05_02);
             PutBtn(grd_sti_05_02, "btn_sti_05_03", btn_sti_05_03);
-            PutBtn(grd_sti, "btn_sti_05_50", btn_sti_05_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_05_51", btn_sti_05_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_05_50", btn_sti_05_50);
+            PutBtn(grd_sti, "btn_sti_05_51", btn_sti_05_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_05_52", cmb_sti_05_52));
             // 06
             Put(this, grd_sti, "chk_sti_06_11", chk_sti_06_11);
@@ -1411,8 +1411,8 @@ namespace renbevia
             Put(this, grd_sti, "grd_sti_06_02_border", grd_sti_06_02_border).Child = Named(this, "grd_sti_06_02", grd_sti_06_02);
             PutBtn(grd_sti_06_02, "btn_sti_06_05", btn_sti_06_05);
             PutBtn(grd_sti_06_02, "btn_sti_06_06", btn_sti_06_06);
-            PutBtn(grd_sti, "btn_sti_06_50", btn_sti_06_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_06_51", btn_sti_06_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_06_50", btn_sti_06_50);
+            PutBtn(grd_sti, "btn_sti_06_51", btn_sti_06_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_06_52", cmb_sti_06_52));
             // 07
             Put(this, grd_sti, "chk_sti_07_11", chk_sti_07_11);
@@ -1425,8 +1425,8 @@ namespace renbevia
             PutBtn(grd_sti_07_02, "btn_sti_07_04", btn_sti_07_04);
             PutBtn(grd_sti_07_02, "btn_sti_07_05", btn_sti_07_05);
             PutBtn(grd_sti_07_02, "btn_sti_07_06", btn_sti_07_06);
-            PutBtn(grd_sti, "btn_sti_07_50", btn_sti_07_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_07_51", btn_sti_07_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_07_50", btn_sti_07_50);
+            PutBtn(grd_sti, "btn_sti_07_51", btn_sti_07_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_07_52", cmb_sti_07_52));
             // 08
             Put(this, grd_sti, "chk_sti_08_11", chk_sti_08_11);
@@ -1439,8 +1439,8 @@ namespace renbevia
             Put(this, grd_sti, "grd_sti_08_02_border", grd_sti_08_02_border).Child = Named(this, "grd_sti_08_02", grd_sti_08_02);
             PutBtn(grd_sti_08_02, "btn_sti_08_03", btn_sti_08_03);
             PutBtn(grd_sti_08_02, "btn_sti_08_04", btn_sti_08_04);
-            PutBtn(grd_sti, "btn_sti_08_50", btn_sti_08_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_08_51", btn_sti_08_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_08_50", btn_sti_08_50);
+            PutBtn(grd_sti, "btn_sti_08_51", btn_sti_08_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_08_52", cmb_sti_08_52));
             // 09
             Put(this, grd_sti, "chk_sti_09_11", chk_sti_09_11);
@@ -1450,8 +1450,8 @@ namespace renbevia
             PutBtn(grd_sti_09_01, "btn_sti_09_02", btn_sti_09_02);
             Put(this, grd_sti, "grd_sti_09_02_border", grd_sti_09_02_border).Child = Named(this, "grd_sti_09_02", grd_sti_09_02);
             PutBtn(grd_sti_09_02, "btn_sti_09_04", btn_sti_09_04);
-            PutBtn(grd_sti, "btn_sti_09_50", btn_sti_09_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_09_51", btn_sti_09_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_09_50", btn_sti_09_50);
+            PutBtn(grd_sti, "btn_sti_09_51", btn_sti_09_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_09_52", cmb_sti_09_52));
             // 10
             Put(this, grd_sti, "chk_sti_10_11", chk_sti_10_11);
@@ -1468,8 +1468,8 @@ namespace renbevia
             PutBtn(grd_sti_10_02, "btn_sti_10_08", btn_sti_10_08);
             PutBtn(grd_sti_10_02, "btn_sti_10_09", btn_sti_10_09);
             PutBtn(grd_sti_10_02, "btn_sti_10_10", btn_sti_10_10);
-            PutBtn(grd_sti, "btn_sti_10_50", btn_sti_10_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_10_51", btn_sti_10_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_10_50", btn_sti_10_50);
+            PutBtn(grd_sti, "btn_sti_10_51", btn_sti_10_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_10_52", cmb_sti_10_52));
             // 11
             Put(this, grd_sti, "chk_sti_11_11", chk_sti_11_11);
@@ -1480,8 +1480,8 @@ namespace renbevia
             Put(this, grd_sti, "grd_sti_11_02_border", grd_sti_11_02_border).Child = Named(this, "grd_sti_11_02", grd_sti_11_02);
             PutBtn(grd_sti_11_02, "btn_sti_11_09", btn_sti_11_09);
             PutBtn(grd_sti_11_02, "btn_sti_11_10", btn_sti_11_10);
-            PutBtn(grd_sti, "btn_sti_11_50", btn_sti_11_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_11_51", btn_sti_11_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_11_50", btn_sti_11_50);
+            PutBtn(grd_sti, "btn_sti_11_51", btn_sti_11_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_11_52", cmb_sti_11_52));
             // 12
             Put(this, grd_sti, "chk_sti_12_11", chk_sti_12_11);
@@ -1494,8 +1494,8 @@ namespace renbevia
             Put(this, grd_sti, "grd_sti_12_02_border", grd_sti_12_02_border).Child = Named(this, "grd_sti_12_02", grd_sti_12_02);
             PutBtn(grd_sti_12_02, "btn_sti_12_03", btn_sti_12_03);
             PutBtn(grd_sti_12_02, "btn_sti_12_04", btn_sti_12_04);
-            PutBtn(grd_sti, "btn_sti_12_50", btn_sti_12_50).Click += btn_50_51_Click;
-            PutBtn(grd_sti, "btn_sti_12_51", btn_sti_12_51).Click += btn_50_51_Click;
+            PutBtn(grd_sti, "btn_sti_12_50", btn_sti_12_50);
+            PutBtn(grd_sti, "btn_sti_12_51", btn_sti_12_51);
             Kaishu_Items(Put(this, grd_sti, "cmb_sti_12_52", cmb_sti_12_52));
             // 00
             Put(this, grd_sti, "grd_sti_00_01_border", grd_sti_00_01_border).Child = Named(this, "grd_sti_00_01", grd_sti_00_01);
@@ -1528,8 +1528,8 @@ namespace renbevia
             PutBtn(grd_sok_01_02, "btn_sok_01_13", btn_sok_01_13);
             PutBtn(grd_sok_01_02, "btn_sok_01_14", btn_sok_01_14);
             PutBtn(grd_sok_01_02, "btn_sok_01_15", btn_sok_01_15);
-            PutBtn(grd_sok, "btn_sok_01_50", btn_sok_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_01_51", btn_sok_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_01_50", btn_sok_01_50);
+            PutBtn(grd_sok, "btn_sok_01_51", btn_sok_01_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_01_52", cmb_sok_01_52));
             // 02
             Put(this, grd_sok, "chk_sok_02_11", chk_sok_02_11);
@@ -1551,8 +1551,8 @@ namespace renbevia
             PutBtn(grd_sok_02_02, "btn_sok_02_13", btn_sok_02_13);
             PutBtn(grd_sok_02_02, "btn_sok_02_14", btn_sok_02_14);
             PutBtn(grd_sok_02_02, "btn_sok_02_15", btn_sok_02_15);
-            PutBtn(grd_sok, "btn_sok_02_50", btn_sok_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_02_51", btn_sok_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_02_50", btn_sok_02_50);
+            PutBtn(grd_sok, "btn_sok_02_51", btn_sok_02_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_02_52", cmb_sok_02_52));
             // 03
             Put(this, grd_sok, "chk_sok_03_11", chk_sok_03_11);
@@ -1574,8 +1574,8 @@ namespace renbevia
             PutBtn(grd_sok_03_02, "btn_sok_03_13", btn_sok_03_13);
             PutBtn(grd_sok_03_02, "btn_sok_03_14", btn_sok_03_14);
             PutBtn(grd_sok_03_02, "btn_sok_03_15", btn_sok_03_15);
-            PutBtn(grd_sok, "btn_sok_03_50", btn_sok_03_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_03_51", btn_sok_03_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_03_50", btn_sok_03_50);
+            PutBtn(grd_sok, "btn_sok_03_51", btn_sok_03_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_03_52", cmb_sok_03_52));
             // 04
             Put(this, grd_sok, "chk_sok_04_11", chk_sok_04_11);
@@ -1591,8 +1591,8 @@ namespace renbevia
             PutBtn(grd_sok_04_02, "btn_sok_04_07", btn_sok_04_07);
             PutBtn(grd_sok_04_02, "btn_sok_04_08", btn_sok_04_08);
             PutBtn(grd_sok_04_02, "btn_sok_04_09", btn_sok_04_09);
-            PutBtn(grd_sok, "btn_sok_04_50", btn_sok_04_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_04_51", btn_sok_04_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_04_50", btn_sok_04_50);
+            PutBtn(grd_sok, "btn_sok_04_51", btn_sok_04_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_04_52", cmb_sok_04_52));
             // 05
             Put(this, grd_sok, "chk_sok_05_11", chk_sok_05_11);
@@ -1608,8 +1608,8 @@ namespace renbevia
             PutBtn(grd_sok_05_02, "btn_sok_05_07", btn_sok_05_07);
             PutBtn(grd_sok_05_02, "btn_sok_05_08", btn_sok_05_08);
             PutBtn(grd_sok_05_02, "btn_sok_05_09", btn_sok_05_09);
-            PutBtn(grd_sok, "btn_sok_05_50", btn_sok_05_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_05_51", btn_sok_05_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_05_50", btn_sok_05_50);
+            PutBtn(grd_sok, "btn_sok_05_51", btn_sok_05_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_05_52", cmb_sok_05_52));
             // 06
             Put(this, grd_sok, "chk_sok_06_11", chk_sok_06_11);
@@ -1627,8 +1627,8 @@ namespace renbevia
             PutBtn(grd_sok_06_02, "btn_sok_06_06", btn_sok_06_06);
             PutBtn(grd_sok_06_02, "btn_sok_06_07", btn_sok_06_07);
             PutBtn(grd_sok_06_02, "btn_sok_06_08", btn_sok_06_08);
-            PutBtn(grd_sok, "btn_sok_06_50", btn_sok_06_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_06_51", btn_sok_06_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_06_50", btn_sok_06_50);
+            PutBtn(grd_sok, "btn_sok_06_51", btn_sok_06_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_06_52", cmb_sok_06_52));
             // 07
             Put(this, grd_sok, "chk_sok_07_11", chk_sok_07_11);
@@ -1643,8 +1643,8 @@ namespace renbevia
             PutBtn(grd_sok_07_02, "btn_sok_07_04", btn_sok_07_04);
             PutBtn(grd_sok_07_02, "btn_sok_07_05", btn_sok_07_05);
             PutBtn(grd_sok_07_02, "btn_sok_07_06", btn_sok_07_06);
-            PutBtn(grd_sok, "btn_sok_07_50", btn_sok_07_50).Click += btn_50_51_Click;
-            PutBtn(grd_sok, "btn_sok_07_51", btn_sok_07_51).Click += btn_50_51_Click;
+            PutBtn(grd_sok, "btn_sok_07_50", btn_sok_07_50);
+            PutBtn(grd_sok, "btn_sok_07_51", btn_sok_07_51);
             Kaishu_Items(Put(this, grd_sok, "cmb_sok_07_52", cmb_sok_07_52));
             // 00
             Put(this, grd_sok, "grd_sok_00_01_border", grd_sok_00_01_border).Child = Named(this, "grd_sok_00_01", grd_sok_00_01);
@@ -1666,8 +1666,8 @@ namespace renbevia
             Put(this, grd_sei, "grd_sei_01_02_border", grd_sei_01_02_border).Child = Named(this, "grd_sei_01_02", grd_sei_01_02);
             PutBtn(grd_sei_01_02, "btn_sei_01_03", btn_sei_01_03);
             PutBtn(grd_sei_01_02, "btn_sei_01_04", btn_sei_01_04);
-            PutBtn(grd_sei, "btn_sei_01_50", btn_sei_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_sei, "btn_sei_01_51", btn_sei_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_sei, "btn_sei_01_50", btn_sei_01_50);
+            PutBtn(grd_sei, "btn_sei_01_51", btn_sei_01_51);
             Kaishu_Items(Put(this, grd_sei, "cmb_sei_01_52", cmb_sei_01_52));
             // 02
             Put(this, grd_sei, "chk_sei_02_11", chk_sei_02_11);
@@ -1677,8 +1677,8 @@ namespace renbevia
             PutBtn(grd_sei_02_01, "btn_sei_02_06", btn_sei_02_06);
             Put(this, grd_sei, "grd_sei_02_02_border", grd_sei_02_02_border).Child = Named(this, "grd_sei_02_02", grd_sei_02_02);
             PutBtn(grd_sei_02_02, "btn_sei_02_07", btn_sei_02_07);
-            PutBtn(grd_sei, "btn_sei_02_50", btn_sei_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_sei, "btn_sei_02_51", btn_sei_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_sei, "btn_sei_02_50", btn_sei_02_50);
+            PutBtn(grd_sei, "btn_sei_02_51", btn_sei_02_51);
             Kaishu_Items(Put(this, grd_sei, "cmb_sei_02_52", cmb_sei_02_52));
             // 03
             Put(this, grd_sei, "chk_sei_03_11", chk_sei_03_11);
@@ -1692,8 +1692,8 @@ namespace renbevia
             Put(this, grd_sei, "grd_sei_03_02_border", grd_sei_03_02_border).Child = Named(this, "grd_sei_03_02", grd_sei_03_02);
             PutBtn(grd_sei_03_02, "btn_sei_03_06", btn_sei_03_06);
             PutBtn(grd_sei_03_02, "btn_sei_03_07", btn_sei_03_07);
-            PutBtn(grd_sei, "btn_sei_03_50", btn_sei_03_50).Click += btn_50_51_Click;
-            PutBtn(grd_sei, "btn_sei_03_51", btn_sei_03_51).Click += btn_50_51_Click;
+            PutBtn(grd_sei, "btn_sei_03_50", btn_sei_03_50);
+            PutBtn(grd_sei, "btn_sei_03_51", btn_sei_03_51);
             Kaishu_Items(Put(this, grd_sei, "cmb_sei_03_52", cmb_sei_03_52));
             // 00
             Put(this, grd_sei, "grd_sei_00_01_border", grd_sei_00_01_border).Child = Named(this, "grd_sei_00_01", grd_sei_00_01);
@@ -1717,8 +1717,8 @@ namespace renbevia
             PutBtn(grd_kst_01_02, "btn_kst_01_04", btn_kst_01_04);
             PutBtn(grd_kst_01_02, "btn_kst_01_05", btn_kst_01_05);
             PutBtn(grd_kst_01_02, "btn_kst_01_06", btn_kst_01_06);
-            PutBtn(grd_kst, "btn_kst_01_50", btn_kst_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_kst, "btn_kst_01_51", btn_kst_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_kst, "btn_kst_01_50", btn_kst_01_50);
+            PutBtn(grd_kst, "btn_kst_01_51", btn_kst_01_51);
             Kaishu_Items(Put(this, grd_kst, "cmb_kst_01_52", cmb_kst_01_52));
             // 02
             Put(this, grd_kst, "chk_kst_02_11", chk_kst_02_11);
@@ -1730,8 +1730,8 @@ namespace renbevia
             Put(this, grd_kst, "grd_kst_02_02_border", grd_kst_02_02_border).Child = Named(this, "grd_kst_02_02", grd_kst_02_02);
             PutBtn(grd_kst_02_02, "btn_kst_02_04", btn_kst_02_04);
             PutBtn(grd_kst_02_02, "btn_kst_02_05", btn_kst_02_05);
-            PutBtn(grd_kst, "btn_kst_02_50", btn_kst_02_50).Click += btn_50_51_Click;
-            PutBtn(grd_kst, "btn_kst_02_51", btn_kst_02_51).Click += btn_50_51_Click;
+            PutBtn(grd_kst, "btn_kst_02_50", btn_kst_02_50);
+            PutBtn(grd_kst, "btn_kst_02_51", btn_kst_02_51);
             Kaishu_Items(Put(this, grd_kst, "cmb_kst_02_52", cmb_kst_02_52));
             // 00
             Put(this, grd_kst, "grd_kst_00_01_border", grd_kst_00_01_border).Child = Named(this, "grd_kst_00_01", grd_kst_00_01);
@@ -1759,8 +1759,8 @@ namespace renbevia
             PutBtn(grd_gas_01_02, "btn_gas_01_08", btn_gas_01_08);
             PutBtn(grd_gas_01_02, "btn_gas_01_09", btn_gas_01_09);
             PutBtn(grd_gas_01_02, "btn_gas_01_10", btn_gas_01_10);
-            PutBtn(grd_gas, "btn_gas_01_50", btn_gas_01_50).Click += btn_50_51_Click;
-            PutBtn(grd_gas, "btn_gas_01_51", btn_gas_01_51).Click += btn_50_51_Click;
+            PutBtn(grd_gas, "btn_gas_01_50", btn_gas_01_50);
+            PutBtn(grd_gas, "btn_gas_01_51", btn_gas_01_51);
             Kaishu_Items(Put(this, grd_gas, "cmb_gas_01_52", cmb_gas_01_52));
 
             // 事業者へ要請等

@@ -1550,10 +1550,6 @@ namespace renbevia
                 grd.Children.Add(new Label { Content = name.Substring(11, 2) });
                 btn.Content = grd;
             }
-            if (click == null && (name.EndsWith("_50") || name.EndsWith("_51")))
-            {
-                click = btn_50_51_Click;
-            }
             if (click != null)
             {
                 btn.Click += click;

@@ -1584,8 +1584,8 @@ namespace renbevia
             btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "01_05", Button_Click);
             btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "01_06", Button_Click);
             btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "01_07", Button_Click);
-            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "OK", btn_50_51_Click);
-            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "NG", btn_50_51_Click);
+            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "OK", null);
+            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "NG", null);
             cmb_eng_01_52 = Cmb52(grd_eng, "cmb_eng_01_52", 101, out cmb_eng_01_52_border);
             chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", Chk_Checked3);
             chk_eng_02_00 = Chk(grd_eng, "chk_eng_02_00", Chk_Checked3);
@@ -1596,8 +1596,8 @@ namespace renbevia
             btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "02_03", Button_Click);
             btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "02_04", Button_Click);
             btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "02_05", Button_Click);
-            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "OK", btn_50_51_Click);
-            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "NG", btn_50_51_Click);
+            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "OK", null);
+            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "NG", null);
             cmb_eng_02_52 = Cmb52(grd_eng, "cmb_eng_02_52", 102, out cmb_eng_02_52_border);
             chk_eng_18_11 = Chk(grd_eng, "chk_eng_18_11", Chk_Checked3);
             chk_eng_18_00 = Chk(grd_eng, "chk_eng_18_00", Chk_Checked3);
@@ -1608,8 +1608,8 @@ namespace renbevia
             txt_eng_18_02 = Txt(grd_eng_18_01, "txt_eng_18_02");
             grd_eng_18_02 = Sheet_View.Box(this, grd_eng, "grd_eng_18_02", out grd_eng_18_02_border);
             btn_eng_18_03 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_03", "18_03", Button_Click);
-            btn_eng_18_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_50", "OK", btn_50_51_Click);
-            btn_eng_18_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_51", "NG", btn_50_51_Click);
+            btn_eng_18_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_50", "OK", null);
+            btn_eng_18_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_51", "NG", null);
             cmb_eng_18_52 = Cmb52(grd_eng, "cmb_eng_18_52", 118, out cmb_eng_18_52_border);
             chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", Chk_Checked3);
             chk_eng_03_00 = Chk(grd_eng, "chk_eng_03_00", Chk_Checked3);
@@ -1622,8 +1622,8 @@ namespace renbevia
             btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "03_05", Button_Click);
             btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "03_06", Button_Click);
             btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "03_07", Button_Click);
-            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "OK", btn_50_51_Click);
-            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "NG", btn_50_51_Click);
+            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "OK", null);
+            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "NG", null);
             cmb_eng_03_52 = Cmb52(grd_eng, "cmb_eng_03_52", 103, out cmb_eng_03_52_border);
             chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", Chk_Checked3);
             chk_eng_04_00 = Chk(grd_eng, "chk_eng_04_00", Chk_Checked3);
@@ -1637,8 +1637,8 @@ namespace renbevia
             grd_eng_04_02 = Sheet_View.Box(this, grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
             btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "04_07", Button_Click);
             btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "04_08", Button_Click);
-            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "OK", btn_50_51_Click);
-            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "NG", btn_50_51_Click);
+            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "OK", null);
+            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "NG", null);
             cmb_eng_04_52 = Cmb52(grd_eng, "cmb_eng_04_52", 104, out cmb_eng_04_52_border);
             chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", Chk_Checked3);
             chk_eng_05_00 = Chk(grd_eng, "chk_eng_05_00", Chk_Checked3);
@@ -1649,8 +1649,8 @@ namespace renbevia
             btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "05_02", Button_Click);
             grd_eng_05_02 = Sheet_View.Box(this, grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
             btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "05_03", Button_Click);
-            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "OK", btn_50_51_Click);
-            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "NG", btn_50_51_Click);
+            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "OK", null);
+            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "NG", null);
             cmb_eng_05_52 = Cmb52(grd_eng, "cmb_eng_05_52", 105, out cmb_eng_05_52_border);
             chk_0004 = Chk(grd_eng, "chk_0004", Check_EngType);
             img_eng_0002 = Img(grd_eng, "img_eng_0002");
@@ -1661,8 +1661,8 @@ namespace renbevia
             // 項目8のダミーボタン（btn_eng_19_01）の枠・判定・改修欄（入力チェック対象外のため非表示）
             btn_eng_19_01 = Sheet_View.Btn(this, Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid()), "btn_eng_19_01", "19_01", null);
             Sheet_View.Put(this, grd_eng, "grd_eng_19_02", new Grid());
-            Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "OK", btn_50_51_Click).Visibility = Visibility.Collapsed;
-            Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "NG", btn_50_51_Click).Visibility = Visibility.Collapsed;
+            Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "OK", null).Visibility = Visibility.Collapsed;
+            Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "NG", null).Visibility = Visibility.Collapsed;
             Sheet_View.Put(this, grd_eng, "cmb_eng_19_52", new ComboBox { Visibility = Visibility.Collapsed });
             grd_eng_06_01 = Sheet_View.Box(this, grd_eng, "grd_eng_06_01", out grd_eng_06_01_border);
             txt_eng_06_01 = Txt(grd_eng_06_01, "txt_eng_06_01");
@@ -1671,8 +1671,8 @@ namespace renbevia
             txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
             grd_eng_06_02 = Sheet_View.Box(this, grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
             btn_eng_06_02 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_02", "06_02", Button_Click);
-            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "OK", btn_50_51_Click);
-            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "NG", btn_50_51_Click);
+            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "OK", null);
+            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "NG", null);
             cmb_eng_06_52 = Cmb52(grd_eng, "cmb_eng_06_52", 106, out cmb_eng_06_52_border);
             chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", Chk_Checked3);
             chk_eng_07_00 = Chk(grd_eng, "chk_eng_07_00", Chk_Checked3);
@@ -1686,8 +1686,8 @@ namespace renbevia
             txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
             grd_eng_07_02 = Sheet_View.Box(this, grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
             btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "07_02", Button_Click);
-            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "OK", btn_50_51_Click);
-            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "NG", btn_50_51_Click);
+            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "OK", null);
+            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "NG", null);
             cmb_eng_07_52 = Cmb52(grd_eng, "cmb_eng_07_52", 107, out cmb_eng_07_52_border);
             chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", Chk_Checked3);
             chk_eng_08_00 = Chk(grd_eng, "chk_eng_08_00", Chk_Checked3);
@@ -1701,8 +1701,8 @@ namespace renbevia
             txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
             grd_eng_08_02 = Sheet_View.Box(this, grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
             btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "08_02", Button_Click);
-            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "OK", btn_50_51_Click);
-            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "NG", btn_50_51_Click);
+            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "OK", null);
+            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "NG", null);
             cmb_eng_08_52 = Cmb52(grd_eng, "cmb_eng_08_52", 108, out cmb_eng_08_52_border);
             chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", Chk_Checked3);
             chk_eng_09_00 = Chk(grd_eng, "chk_eng_09_00", Chk_Checked3);
@@ -1717,8 +1717,8 @@ namespace renbevia
             grd_eng_09_02 = Sheet_View.Box(this, grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
             btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "09_03", Button_Click);
             btn_eng_09_04 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_04", "09_04", Button_Click);
-            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "OK", btn_50_51_Click);
-            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "NG", btn_50_51_Click);
+            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "OK", null);
+            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "NG", null);
             cmb_eng_09_52 = Cmb52(grd_eng, "cmb_eng_09_52", 109, out cmb_eng_09_52_border);
             chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", Chk_Checked3);
             chk_eng_10_00 = Chk(grd_eng, "chk_eng_10_00", Chk_Checked3);
@@ -1730,8 +1730,8 @@ namespace renbevia
             grd_eng_10_02 = Sheet_View.Box(this, grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
             btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "10_05", Button_Click);
             btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "10_06", Button_Click);
-            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "OK", btn_50_51_Click);
-            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "NG", btn_50_51_Click);
+            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "OK", null);
+            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "NG", null);
             cmb_eng_10_52 = Cmb52(grd_eng, "cmb_eng_10_52", 110, out cmb_eng_10_52_border);
             chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", Chk_Checked3);
             chk_eng_11_00 = Chk(grd_eng, "chk_eng_11_00", Chk_Checked3);
@@ -1745,8 +1745,8 @@ namespace renbevia
             grd_eng_11_02 = Sheet_View.Box(this, grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
             btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "11_07", Button_Click);
             btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "11_08", Button_Click);
-            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "OK", btn_50_51_Click);
-            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "NG", btn_50_51_Click);
+            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "OK", null);
+            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "NG", null);
             cmb_eng_11_52 = Cmb52(grd_eng, "cmb_eng_11_52", 111, out cmb_eng_11_52_border);
             chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", Chk_Checked3);
             chk_eng_12_00 = Chk(grd_eng, "chk_eng_12_00", Chk_Checked3);
@@ -1762,8 +1762,8 @@ namespace renbevia
             btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_06", "12_06", Button_Click);
             grd_eng_12_02 = Sheet_View.Box(this, grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
             btn_eng_12_07 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_07", "12_07", Button_Click);
-            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "OK", btn_50_51_Click);
-            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "NG", btn_50_51_Click);
+            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "OK", null);
+            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "NG", null);
             cmb_eng_12_52 = Cmb52(grd_eng, "cmb_eng_12_52", 112, out cmb_eng_12_52_border);
             chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", Chk_Checked3);
             chk_eng_13_00 = Chk(grd_eng, "chk_eng_13_00", Chk_Checked3);
@@ -1778,8 +1778,8 @@ namespace renbevia
             btn_eng_13_05 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_05", "13_05", Button_Click);
             grd_eng_13_02 = Sheet_View.Box(this, grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
             btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "13_06", Button_Click);
-            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "OK", btn_50_51_Click);
-            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "NG", btn_50_51_Click);
+            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "OK", null);
+            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "NG", null);
             cmb_eng_13_52 = Cmb52(grd_eng, "cmb_eng_13_52", 113, out cmb_eng_13_52_border);
             chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", Chk_Checked3);
             chk_eng_14_00 = Chk(grd_eng, "chk_eng_14_00", Chk_Checked3);
@@ -1807,8 +1807,8 @@ namespace renbevia
             grd_eng_14_02 = Sheet_View.Box(this, grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
             btn_eng_14_21 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_21", "14_21", Button_Click);
             btn_eng_14_22 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_22", "14_22", Button_Click);
-            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "OK", btn_50_51_Click);
-            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "NG", btn_50_51_Click);
+            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "OK", null);
+            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "NG", null);
             cmb_eng_14_52 = Cmb52(grd_eng, "cmb_eng_14_52", 114, out cmb_eng_14_52_border);
             chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", Chk_Checked3);
             chk_eng_15_00 = Chk(grd_eng, "chk_eng_15_00", Chk_Checked3);
@@ -1823,8 +1823,8 @@ namespace renbevia
             btn_eng_15_07 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_07", "15_07", Button_Click);
             btn_eng_15_08 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_08", "15_08", Button_Click);
             btn_eng_15_09 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_09", "15_09", Button_Click);
-            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "OK", btn_50_51_Click);
-            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "NG", btn_50_51_Click);
+            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "OK", null);
+            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "NG", null);
             cmb_eng_15_52 = Cmb52(grd_eng, "cmb_eng_15_52", 115, out cmb_eng_15_52_border);
             chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", Chk_Checked3);
             chk_eng_16_00 = Chk(grd_eng, "chk_eng_16_00", Chk_Checked3);
@@ -1840,8 +1840,8 @@ namespace renbevia
             btn_eng_16_08 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_08", "16_08", Button_Click);
             btn_eng_16_09 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_09", "16_09", Button_Click);
             btn_eng_16_10 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_10", "16_10", Button_Click);
-            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "OK", btn_50_51_Click);
-            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "NG", btn_50_51_Click);
+            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "OK", null);
+            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "NG", null);
             cmb_eng_16_52 = Cmb52(grd_eng, "cmb_eng_16_52", 116, out cmb_eng_16_52_border);
         }
 
@@ -1859,8 +1859,8 @@ namespace renbevia
             btn_drk_01_15 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_15", "01_15", Button_Click);
             btn_drk_01_16 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_16", "01_16", Button_Click);
             btn_drk_01_17 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_17", "01_17", Button_Click);
-            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "OK", btn_50_51_Click);
-            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "NG", btn_50_51_Click);
+            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "OK", null);
+            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "NG", null);
             cmb_drk_01_52 = Cmb52(grd_drk, "cmb_drk_01_52", 201, out _);
             chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", Chk_Checked3);
             chk_drk_02_00 = Chk(grd_drk, "chk_drk_02_00", Chk_Checked3);
@@ -1872,8 +1872,8 @@ namespace renbevia
             btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_01, "btn_drk_02_05", "02_05", Button_Click);
             grd_drk_02_02 = Sheet_View.Box(this, grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
             btn_drk_02_06 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_06", "02_06", Button_Click);
-            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "OK", btn_50_51_Click);
-            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "NG", btn_50_51_Click);
+            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "OK", null);
+            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "NG", null);
             cmb_drk_02_52 = Cmb52(grd_drk, "cmb_drk_02_52", 202, out _);
             chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", Chk_Checked3);
             chk_drk_03_00 = Chk(grd_drk, "chk_drk_03_00", Chk_Checked3);
@@ -1884,8 +1884,8 @@ namespace renbevia
             grd_drk_03_02 = Sheet_View.Box(this, grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
             btn_drk_03_04 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_04", "03_04", Button_Click);
             btn_drk_03_05 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_05", "03_05", Button_Click);
-            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "OK", btn_50_51_Click);
-            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "NG", btn_50_51_Click);
+            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "OK", null);
+            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "NG", null);
             cmb_drk_03_52 = Cmb52(grd_drk, "cmb_drk_03_52", 203, out _);
         }
 
@@ -1911,8 +1911,8 @@ namespace renbevia
             btn_win_01_13 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_13", "01_13", Button_Click);
             btn_win_01_14 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_14", "01_14", Button_Click);
             btn_win_01_15 = Sheet_View.Btn(this, grd_win_01_02, "btn_win_01_15", "01_15", Button_Click);
-            btn_win_01_50 = Sheet_View.Btn(this, grd_win, "btn_win_01_50", "OK", btn_50_51_Click);
-            btn_win_01_51 = Sheet_View.Btn(this, grd_win, "btn_win_01_51", "NG", btn_50_51_Click);
+            btn_win_01_50 = Sheet_View.Btn(this, grd_win, "btn_win_01_50", "OK", null);
+            btn_win_01_51 = Sheet_View.Btn(this, grd_win, "btn_win_01_51", "NG", null);
             cmb_win_01_52 = Cmb52(grd_win, "cmb_win_01_52", 301, out _);
             chk_win_02_11 = Chk(grd_win, "chk_win_02_11", Chk_Checked3);
             chk_win_02_00 = Chk(grd_win, "chk_win_02_00", Chk_Checked3);
@@ -1931,8 +1931,8 @@ namespace renbevia
             btn_win_02_11 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_11", "02_11", Button_Click);
             btn_win_02_12 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_12", "02_12", Button_Click);
             btn_win_02_13 = Sheet_View.Btn(this, grd_win_02_02, "btn_win_02_13", "02_13", Button_Click);
-            btn_win_02_50 = Sheet_View.Btn(this, grd_win, "btn_win_02_50", "OK", btn_50_51_Click);
-            btn_win_02_51 = Sheet_View.Btn(this, grd_win, "btn_win_02_51", "NG", btn_50_51_Click);
+            btn_win_02_50 = Sheet_View.Btn(this, grd_win, "btn_win_02_50", "OK", null);
+            btn_win_02_51 = Sheet_View.Btn(this, grd_win, "btn_win_02_51", "NG", null);
             cmb_win_02_52 = Cmb52(grd_win, "cmb_win_02_52", 302, out _);
         }
 
@@ -1948,8 +1948,8 @@ namespace renbevia
             grd_wss_01_02 = Sheet_View.Box(this, grd_wss, "grd_wss_01_02", out grd_wss_01_02_border);
             btn_wss_01_04 = Sheet_View.Btn(this, grd_wss_01_02, "btn_wss_01_04", "01_04", Button_Click);
             btn_wss_01_05 = Sheet_View.Btn(this, grd_wss_01_02, "btn_wss_01_05", "01_05", Button_Click);
-            btn_wss_01_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_01_50", "OK", btn_50_51_Click);
-            btn_wss_01_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_01_51", "NG", btn_50_51_Click);
+            btn_wss_01_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_01_50", "OK", null);
+            btn_wss_01_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_01_51", "NG", null);
             cmb_wss_01_52 = Cmb52(grd_wss, "cmb_wss_01_52", 401, out _);
             chk_wss_02_11 = Chk(grd_wss, "chk_wss_02_11", Chk_Checked3);
             chk_wss_02_00 = Chk(grd_wss, "chk_wss_02_00", Chk_Checked3);
@@ -1958,8 +1958,8 @@ namespace renbevia
             grd_wss_02_02 = Sheet_View.Box(this, grd_wss, "grd_wss_02_02", out grd_wss_02_02_border);
             btn_wss_02_02 = Sheet_View.Btn(this, grd_wss_02_02, "btn_wss_02_02", "02_02", Button_Click);
             btn_wss_02_03 = Sheet_View.Btn(this, grd_wss_02_02, "btn_wss_02_03", "02_03", Button_Click);
-            btn_wss_02_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_02_50", "OK", btn_50_51_Click);
-            btn_wss_02_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_02_51", "NG", btn_50_51_Click);
+            btn_wss_02_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_02_50", "OK", null);
+            btn_wss_02_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_02_51", "NG", null);
             cmb_wss_02_52 = Cmb52(grd_wss, "cmb_wss_02_52", 402, out _);
             chk_wss_03_11 = Chk(grd_wss, "chk_wss_03_11", Chk_Checked3);
             chk_wss_03_00 = Chk(grd_wss, "chk_wss_03_00", Chk_Checked3);
@@ -1974,8 +1974,8 @@ namespace renbevia
             grd_wss_03_02 = Sheet_View.Box(this, grd_wss, "grd_wss_03_02", out grd_wss_03_02_border);
             btn_wss_03_06 = Sheet_View.Btn(this, grd_wss_03_02, "btn_wss_03_06", "03_06", Button_Click);
             btn_wss_03_07 = Sheet_View.Btn(this, grd_wss_03_02, "btn_wss_03_07", "03_07", Button_Click);
-            btn_wss_03_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_03_50", "OK", btn_50_51_Click);
-            btn_wss_03_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_03_51", "NG", btn_50_51_Click);
+            btn_wss_03_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_03_50", "OK", null);
+            btn_wss_03_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_03_51", "NG", null);
             cmb_wss_03_52 = Cmb52(grd_wss, "cmb_wss_03_52", 403, out _);
             chk_wss_04_11 = Chk(grd_wss, "chk_wss_04_11", Chk_Checked3);
             chk_wss_04_00 = Chk(grd_wss, "chk_wss_04_00", Chk_Checked3);
@@ -1989,8 +1989,8 @@ namespace renbevia
             grd_wss_04_02 = Sheet_View.Box(this, grd_wss, "grd_wss_04_02", out grd_wss_04_02_border);
             btn_wss_04_07 = Sheet_View.Btn(this, grd_wss_04_02, "btn_wss_04_07", "04_07", Button_Click);
             btn_wss_04_08 = Sheet_View.Btn(this, grd_wss_04_02, "btn_wss_04_08", "04_08", Button_Click);
-            btn_wss_04_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_04_50", "OK", btn_50_51_Click);
-            btn_wss_04_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_04_51", "NG", btn_50_51_Click);
+            btn_wss_04_50 = Sheet_View.Btn(this, grd_wss, "btn_wss_04_50", "OK", null);
+            btn_wss_04_51 = Sheet_View.Btn(this, grd_wss, "btn_wss_04_51", "NG", null);
             cmb_wss_04_52 = Cmb52(grd_wss, "cmb_wss_04_52", 404, out _);
         }
 
@@ -2019,8 +2019,8 @@ namespace renbevia
             btn_bom_01_16 = Sheet_View.Btn(this, grd_bom_01_02, "btn_bom_01_16", "01_16", Button_Click);
             btn_bom_01_17 = Sheet_View.Btn(this, grd_bom_01_02, "btn_bom_01_17", "01_17", Button_Click);
             btn_bom_01_18 = Sheet_View.Btn(this, grd_bom_01_02, "btn_bom_01_18", "01_18", Button_Click);
-            btn_bom_01_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_01_50", "OK", btn_50_51_Click);
-            btn_bom_01_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_01_51", "NG", btn_50_51_Click);
+            btn_bom_01_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_01_50", "OK", null);
+            btn_bom_01_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_01_51", "NG", null);
             cmb_bom_01_52 = Cmb52(grd_bom, "cmb_bom_01_52", 501, out _);
             chk_bom_02_11 = Chk(grd_bom, "chk_bom_02_11", Chk_Checked3);
             chk_bom_02_00 = Chk(grd_bom, "chk_bom_02_00", Chk_Checked3);
@@ -2033,8 +2033,8 @@ namespace renbevia
             btn_bom_02_05 = Sheet_View.Btn(this, grd_bom_02_02, "btn_bom_02_05", "02_05", Button_Click);
             btn_bom_02_06 = Sheet_View.Btn(this, grd_bom_02_02, "btn_bom_02_06", "02_06", Button_Click);
             btn_bom_02_07 = Sheet_View.Btn(this, grd_bom_02_02, "btn_bom_02_07", "02_07", Button_Click);
-            btn_bom_02_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_02_50", "OK", btn_50_51_Click);
-            btn_bom_02_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_02_51", "NG", btn_50_51_Click);
+            btn_bom_02_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_02_50", "OK", null);
+            btn_bom_02_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_02_51", "NG", null);
             cmb_bom_02_52 = Cmb52(grd_bom, "cmb_bom_02_52", 502, out _);
             chk_bom_03_11 = Chk(grd_bom, "chk_bom_03_11", Chk_Checked3);
             chk_bom_03_00 = Chk(grd_bom, "chk_bom_03_00", Chk_Checked3);
@@ -2045,8 +2045,8 @@ namespace renbevia
             grd_bom_03_02 = Sheet_View.Box(this, grd_bom, "grd_bom_03_02", out grd_bom_03_02_border);
             btn_bom_03_04 = Sheet_View.Btn(this, grd_bom_03_02, "btn_bom_03_04", "03_04", Button_Click);
             btn_bom_03_05 = Sheet_View.Btn(this, grd_bom_03_02, "btn_bom_03_05", "03_05", Button_Click);
-            btn_bom_03_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_03_50", "OK", btn_50_51_Click);
-            btn_bom_03_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_03_51", "NG", btn_50_51_Click);
+            btn_bom_03_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_03_50", "OK", null);
+            btn_bom_03_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_03_51", "NG", null);
             cmb_bom_03_52 = Cmb52(grd_bom, "cmb_bom_03_52", 503, out _);
             chk_bom_04_11 = Chk(grd_bom, "chk_bom_04_11", Chk_Checked3);
             chk_bom_04_00 = Chk(grd_bom, "chk_bom_04_00", Chk_Checked3);
@@ -2058,8 +2058,8 @@ namespace renbevia
             grd_bom_04_02 = Sheet_View.Box(this, grd_bom, "grd_bom_04_02", out grd_bom_04_02_border);
             btn_bom_04_05 = Sheet_View.Btn(this, grd_bom_04_02, "btn_bom_04_05", "04_05", Button_Click);
             btn_bom_04_06 = Sheet_View.Btn(this, grd_bom_04_02, "btn_bom_04_06", "04_06", Button_Click);
-            btn_bom_04_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_04_50", "OK", btn_50_51_Click);
-            btn_bom_04_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_04_51", "NG", btn_50_51_Click);
+            btn_bom_04_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_04_50", "OK", null);
+            btn_bom_04_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_04_51", "NG", null);
             cmb_bom_04_52 = Cmb52(grd_bom, "cmb_bom_04_52", 504, out _);
             chk_bom_05_11 = Chk(grd_bom, "chk_bom_05_11", Chk_Checked3);
             chk_bom_05_00 = Chk(grd_bom, "chk_bom_05_00", Chk_Checked3);
@@ -2070,8 +2070,8 @@ namespace renbevia
             grd_bom_05_02 = Sheet_View.Box(this, grd_bom, "grd_bom_05_02", out grd_bom_05_02_border);
             btn_bom_05_04 = Sheet_View.Btn(this, grd_bom_05_02, "btn_bom_05_04", "05_04", Button_Click);
             btn_bom_05_05 = Sheet_View.Btn(this, grd_bom_05_02, "btn_bom_05_05", "05_05", Button_Click);
-            btn_bom_05_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_05_50", "OK", btn_50_51_Click);
-            btn_bom_05_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_05_51", "NG", btn_50_51_Click);
+            btn_bom_05_50 = Sheet_View.Btn(this, grd_bom, "btn_bom_05_50", "OK", null);
+            btn_bom_05_51 = Sheet_View.Btn(this, grd_bom, "btn_bom_05_51", "NG", null);
             cmb_bom_05_52 = Cmb52(grd_bom, "cmb_bom_05_52", 505, out _);
         }
 
@@ -2093,8 +2093,8 @@ namespace renbevia
             grd_tub_01_02 = Sheet_View.Box(this, grd_tub, "grd_tub_01_02", out grd_tub_01_02_border);
             btn_tub_01_10 = Sheet_View.Btn(this, grd_tub_01_02, "btn_tub_01_10", "01_10", Button_Click);
             btn_tub_01_11 = Sheet_View.Btn(this, grd_tub_01_02, "btn_tub_01_11", "01_11", Button_Click);
-            btn_tub_01_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_01_50", "OK", btn_50_51_Click);
-            btn_tub_01_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_01_51", "NG", btn_50_51_Click);
+            btn_tub_01_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_01_50", "OK", null);
+            btn_tub_01_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_01_51", "NG", null);
             cmb_tub_01_52 = Cmb52(grd_tub, "cmb_tub_01_52", 601, out _);
             chk_tub_02_11 = Chk(grd_tub, "chk_tub_02_11", Chk_Checked3);
             chk_tub_02_00 = Chk(grd_tub, "chk_tub_02_00", Chk_Checked3);
@@ -2106,8 +2106,8 @@ namespace renbevia
             btn_tub_02_04 = Sheet_View.Btn(this, grd_tub_02_02, "btn_tub_02_04", "02_04", Button_Click);
             btn_tub_02_05 = Sheet_View.Btn(this, grd_tub_02_02, "btn_tub_02_05", "02_05", Button_Click);
             btn_tub_02_06 = Sheet_View.Btn(this, grd_tub_02_02, "btn_tub_02_06", "02_06", Button_Click);
-            btn_tub_02_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_02_50", "OK", btn_50_51_Click);
-            btn_tub_02_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_02_51", "NG", btn_50_51_Click);
+            btn_tub_02_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_02_50", "OK", null);
+            btn_tub_02_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_02_51", "NG", null);
             cmb_tub_02_52 = Cmb52(grd_tub, "cmb_tub_02_52", 602, out _);
             chk_tub_03_11 = Chk(grd_tub, "chk_tub_03_11", Chk_Checked3);
             chk_tub_03_00 = Chk(grd_tub, "chk_tub_03_00", Chk_Checked3);
@@ -2118,8 +2118,8 @@ namespace renbevia
             btn_tub_03_04 = Sheet_View.Btn(this, grd_tub_03_01, "btn_tub_03_04", "03_04", Button_Click);
             grd_tub_03_02 = Sheet_View.Box(this, grd_tub, "grd_tub_03_02", out grd_tub_03_02_border);
             btn_tub_03_05 = Sheet_View.Btn(this, grd_tub_03_02, "btn_tub_03_05", "03_05", Button_Click);
-            btn_tub_03_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_03_50", "OK", btn_50_51_Click);
-            btn_tub_03_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_03_51", "NG", btn_50_51_Click);
+            btn_tub_03_50 = Sheet_View.Btn(this, grd_tub, "btn_tub_03_50", "OK", null);
+            btn_tub_03_51 = Sheet_View.Btn(this, grd_tub, "btn_tub_03_51", "NG", null);
             cmb_tub_03_52 = Cmb52(grd_tub, "cmb_tub_03_52", 603, out _);
         }
 
@@ -2141,8 +2141,8 @@ namespace renbevia
             grd_snk_01_02 = Sheet_View.Box(this, grd_snk, "grd_snk_01_02", out grd_snk_01_02_border);
             btn_snk_01_10 = Sheet_View.Btn(this, grd_snk_01_02, "btn_snk_01_10", "01_10", Button_Click);
             btn_snk_01_11 = Sheet_View.Btn(this, grd_snk_01_02, "btn_snk_01_11", "01_11", Button_Click);
-            btn_snk_01_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_01_50", "OK", btn_50_51_Click);
-            btn_snk_01_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_01_51", "NG", btn_50_51_Click);
+            btn_snk_01_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_01_50", "OK", null);
+            btn_snk_01_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_01_51", "NG", null);
             cmb_snk_01_52 = Cmb52(grd_snk, "cmb_snk_01_52", 701, out _);
             chk_snk_02_11 = Chk(grd_snk, "chk_snk_02_11", Chk_Checked3);
             chk_snk_02_00 = Chk(grd_snk, "chk_snk_02_00", Chk_Checked3);
@@ -2169,8 +2169,8 @@ namespace renbevia
             btn_snk_02_19 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_19", "02_19", Button_Click);
             btn_snk_02_20 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_20", "02_20", Button_Click);
             btn_snk_02_21 = Sheet_View.Btn(this, grd_snk_02_02, "btn_snk_02_21", "02_21", Button_Click);
-            btn_snk_02_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_02_50", "OK", btn_50_51_Click);
-            btn_snk_02_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_02_51", "NG", btn_50_51_Click);
+            btn_snk_02_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_02_50", "OK", null);
+            btn_snk_02_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_02_51", "NG", null);
             cmb_snk_02_52 = Cmb52(grd_snk, "cmb_snk_02_52", 702, out _);
             chk_snk_03_11 = Chk(grd_snk, "chk_snk_03_11", Chk_Checked3);
             chk_snk_03_00 = Chk(grd_snk, "chk_snk_03_00", Chk_Checked3);
@@ -2185,8 +2185,8 @@ namespace renbevia
             btn_snk_03_07 = Sheet_View.Btn(this, grd_snk_03_02, "btn_snk_03_07", "03_07", Button_Click);
             btn_snk_03_08 = Sheet_View.Btn(this, grd_snk_03_02, "btn_snk_03_08", "03_08", Button_Click);
             btn_snk_03_09 = Sheet_View.Btn(this, grd_snk_03_02, "btn_snk_03_09", "03_09", Button_Click);
-            btn_snk_03_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_03_50", "OK", btn_50_51_Click);
-            btn_snk_03_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_03_51", "NG", btn_50_51_Click);
+            btn_snk_03_50 = Sheet_View.Btn(this, grd_snk, "btn_snk_03_50", "OK", null);
+            btn_snk_03_51 = Sheet_View.Btn(this, grd_snk, "btn_snk_03_51", "NG", null);
             cmb_snk_03_52 = Cmb52(grd_snk, "cmb_snk_03_52", 703, out _);
         }
 
@@ -2211,8 +2211,8 @@ namespace renbevia
             btn_mov_01_12 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_12", "01_12", Button_Click);
             btn_mov_01_13 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_13", "01_13", Button_Click);
             btn_mov_01_14 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_14", "01_14", Button_Click);
-            btn_mov_01_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_50", "OK", btn_50_51_Click);
-            btn_mov_01_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_51", "NG", btn_50_51_Click);
+            btn_mov_01_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_50", "OK", null);
+            btn_mov_01_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_51", "NG", null);
             cmb_mov_01_52 = Cmb52(grd_mov, "cmb_mov_01_52", 801, out _);
         }
 
@@ -2241,8 +2241,8 @@ namespace renbevia
             btn_wir_01_11 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_11", "01_11", Button_Click);
             btn_wir_01_12 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_12", "01_12", Button_Click);
             btn_wir_01_13 = Sheet_View.Btn(this, grd_wir_01_02, "btn_wir_01_13", "01_13", Button_Click);
-            btn_wir_01_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_01_50", "OK", btn_50_51_Click);
-            btn_wir_01_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_01_51", "NG", btn_50_51_Click);
+            btn_wir_01_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_01_50", "OK", null);
+            btn_wir_01_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_01_51", "NG", null);
             cmb_wir_01_52 = Cmb52(grd_wir, "cmb_wir_01_52", 901, out _);
             chk_wir_02_11 = Chk(grd_wir, "chk_wir_02_11", Chk_Checked3);
             chk_wir_02_00 = Chk(grd_wir, "chk_wir_02_00", Chk_Checked3);
@@ -2254,8 +2254,8 @@ namespace renbevia
             btn_wir_02_05 = Sheet_View.Btn(this, grd_wir_02_01, "btn_wir_02_05", "02_05", Button_Click);
             grd_wir_02_02 = Sheet_View.Box(this, grd_wir, "grd_wir_02_02", out grd_wir_02_02_border);
             btn_wir_02_06 = Sheet_View.Btn(this, grd_wir_02_02, "btn_wir_02_06", "02_06", Button_Click);
-            btn_wir_02_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_02_50", "OK", btn_50_51_Click);
-            btn_wir_02_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_02_51", "NG", btn_50_51_Click);
+            btn_wir_02_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_02_50", "OK", null);
+            btn_wir_02_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_02_51", "NG", null);
             cmb_wir_02_52 = Cmb52(grd_wir, "cmb_wir_02_52", 902, out _);
             chk_wir_03_11 = Chk(grd_wir, "chk_wir_03_11", Chk_Checked3);
             chk_wir_03_00 = Chk(grd_wir, "chk_wir_03_00", Chk_Checked3);
@@ -2264,8 +2264,8 @@ namespace renbevia
             btn_wir_03_02 = Sheet_View.Btn(this, grd_wir_03_01, "btn_wir_03_02", "03_02", Button_Click);
             grd_wir_03_02 = Sheet_View.Box(this, grd_wir, "grd_wir_03_02", out grd_wir_03_02_border);
             btn_wir_03_03 = Sheet_View.Btn(this, grd_wir_03_02, "btn_wir_03_03", "03_03", Button_Click);
-            btn_wir_03_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_03_50", "OK", btn_50_51_Click);
-            btn_wir_03_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_03_51", "NG", btn_50_51_Click);
+            btn_wir_03_50 = Sheet_View.Btn(this, grd_wir, "btn_wir_03_50", "OK", null);
+            btn_wir_03_51 = Sheet_View.Btn(this, grd_wir, "btn_wir_03_51", "NG", null);
             cmb_wir_03_52 = Cmb52(grd_wir, "cmb_wir_03_52", 903, out _);
         }
 
@@ -2287,8 +2287,8 @@ namespace renbevia
             grd_yua_01_02 = Sheet_View.Box(this, grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
             btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "01_07", Button_Click);
             btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "01_08", Button_Click);
-            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "OK", btn_50_51_Click);
-            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "NG", btn_50_51_Click);
+            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "OK", null);
+            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "NG", null);
             cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 1001, out _);
             chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", Chk_Checked3);
             chk_yua_02_00 = Chk(grd_yua, "chk_yua_02_00", Chk_Checked3);
@@ -2301,8 +2301,8 @@ namespace renbevia
             btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "02_03", Button_Click);
             grd_yua_02_02 = Sheet_View.Box(this, grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
             btn_yua_02_11 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_11", "02_11", Button_Click);
-            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "OK", btn_50_51_Click);
-            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "NG", btn_50_51_Click);
+            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "OK", null);
+            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "NG", null);
             cmb_yua_02_52 = Cmb52(grd_yua, "cmb_yua_02_52", 1002, out _);
             chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", Chk_Checked3);
             chk_yua_03_00 = Chk(grd_yua, "chk_yua_03_00", Chk_Checked3);
@@ -2319,8 +2319,8 @@ namespace renbevia
             btn_yua_03_10 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_10", "03_10", Button_Click);
             grd_yua_03_02 = Sheet_View.Box(this, grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
             btn_yua_03_11 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_11", "03_11", Button_Click);
-            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "OK", btn_50_51_Click);
-            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "NG", btn_50_51_Click);
+            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "OK", null);
+            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "NG", null);
             cmb_yua_03_52 = Cmb52(grd_yua, "cmb_yua_03_52", 1003, out _);
             chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", Chk_Checked3);
             chk_yua_04_00 = Chk(grd_yua, "chk_yua_04_00", Chk_Checked3);
@@ -2339,8 +2339,8 @@ namespace renbevia
             btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "04_08", Button_Click);
             btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "04_09", Button_Click);
             btn_yua_04_10 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_10", "04_10", Button_Click);
-            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "OK", btn_50_51_Click);
-            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "NG", btn_50_51_Click);
+            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "OK", null);
+            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "NG", null);
             cmb_yua_04_52 = Cmb52(grd_yua, "cmb_yua_04_52", 1004, out _);
             chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", Chk_Checked3);
             chk_yua_05_00 = Chk(grd_yua, "chk_yua_05_00", Chk_Checked3);
@@ -2356,8 +2356,8 @@ namespace renbevia
             btn_yua_05_08 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_08", "05_08", Button_Click);
             btn_yua_05_09 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_09", "05_09", Button_Click);
             btn_yua_05_10 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_10", "05_10", Button_Click);
-            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "OK", btn_50_51_Click);
-            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "NG", btn_50_51_Click);
+            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "OK", null);
+            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "NG", null);
             cmb_yua_05_52 = Cmb52(grd_yua, "cmb_yua_05_52", 1005, out _);
             chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", Chk_Checked3);
             chk_yua_06_00 = Chk(grd_yua, "chk_yua_06_00", Chk_Checked3);
@@ -2373,8 +2373,8 @@ namespace renbevia
             btn_yua_06_08 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_08", "06_08", Button_Click);
             btn_yua_06_09 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_09", "06_09", Button_Click);
             btn_yua_06_10 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_10", "06_10", Button_Click);
-            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "OK", btn_50_51_Click);
-            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "NG", btn_50_51_Click);
+            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "OK", null);
+            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "NG", null);
             cmb_yua_06_52 = Cmb52(grd_yua, "cmb_yua_06_52", 1006, out _);
             chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", Chk_Checked3);
             chk_yua_07_00 = Chk(grd_yua, "chk_yua_07_00", Chk_Checked3);
@@ -2390,8 +2390,8 @@ namespace renbevia
             btn_yua_07_08 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_08", "07_08", Button_Click);
             btn_yua_07_09 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_09", "07_09", Button_Click);
             btn_yua_07_10 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_10", "07_10", Button_Click);
-            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "OK", btn_50_51_Click);
-            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "NG", btn_50_51_Click);
+            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "OK", null);
+            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "NG", null);
             cmb_yua_07_52 = Cmb52(grd_yua, "cmb_yua_07_52", 1007, out _);
             chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", Chk_Checked3);
             chk_yua_08_00 = Chk(grd_yua, "chk_yua_08_00", Chk_Checked3);
@@ -2402,8 +2402,8 @@ namespace renbevia
             grd_yua_08_02 = Sheet_View.Box(this, grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
             btn_yua_08_04 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_04", "08_04", Button_Click);
             btn_yua_08_05 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_05", "08_05", Button_Click);
-            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "OK", btn_50_51_Click);
-            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "NG", btn_50_51_Click);
+            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "OK", null);
+            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "NG", null);
             cmb_yua_08_52 = Cmb52(grd_yua, "cmb_yua_08_52", 1008, out _);
             chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", Chk_Checked3);
             chk_yua_09_00 = Chk(grd_yua, "chk_yua_09_00", Chk_Checked3);
@@ -2417,8 +2417,8 @@ namespace renbevia
             btn_yua_09_06 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_06", "09_06", Button_Click);
             btn_yua_09_07 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_07", "09_07", Button_Click);
             btn_yua_09_08 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_08", "09_08", Button_Click);
-            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "OK", btn_50_51_Click);
-            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "NG", btn_50_51_Click);
+            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "OK", null);
+            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "NG", null);
             cmb_yua_09_52 = Cmb52(grd_yua, "cmb_yua_09_52", 1009, out _);
             chk_yua_10_11 = Chk(grd_yua, "chk_yua_10_11", Chk_Checked3);
             chk_yua_10_00 = Chk(grd_yua, "chk_yua_10_00", Chk_Checked3);
@@ -2429,8 +2429,8 @@ namespace renbevia
             grd_yua_10_02 = Sheet_View.Box(this, grd_yua, "grd_yua_10_02", out grd_yua_10_02_border);
             btn_yua_10_03 = Sheet_View.Btn(this, grd_yua_10_02, "btn_yua_10_03", "10_03", Button_Click);
             btn_yua_10_04 = Sheet_View.Btn(this, grd_yua_10_02, "btn_yua_10_04", "10_04", Button_Click);
-            btn_yua_10_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_50", "OK", btn_50_51_Click);
-            btn_yua_10_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_51", "NG", btn_50_51_Click);
+            btn_yua_10_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_50", "OK", null);
+            btn_yua_10_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_10_51", "NG", null);
             cmb_yua_10_52 = Cmb52(grd_yua, "cmb_yua_10_52", 1010, out _);
             chk_yua_11_11 = Chk(grd_yua, "chk_yua_11_11", Chk_Checked3);
             chk_yua_11_00 = Chk(grd_yua, "chk_yua_11_00", Chk_Checked3);
@@ -2447,8 +2447,8 @@ namespace renbevia
             btn_yua_11_09 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_09", "11_09", Button_Click);
             btn_yua_11_10 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_10", "11_10", Button_Click);
             btn_yua_11_11 = Sheet_View.Btn(this, grd_yua_11_02, "btn_yua_11_11", "11_11", Button_Click);
-            btn_yua_11_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_50", "OK", btn_50_51_Click);
-            btn_yua_11_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_51", "NG", btn_50_51_Click);
+            btn_yua_11_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_50", "OK", null);
+            btn_yua_11_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_11_51", "NG", null);
             cmb_yua_11_52 = Cmb52(grd_yua, "cmb_yua_11_52", 1011, out _);
             chk_yua_12_11 = Chk(grd_yua, "chk_yua_12_11", Chk_Checked3);
             chk_yua_12_00 = Chk(grd_yua, "chk_yua_12_00", Chk_Checked3);
@@ -2464,8 +2464,8 @@ namespace renbevia
             btn_yua_12_05 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_05", "12_05", Button_Click);
             btn_yua_12_06 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_06", "12_06", Button_Click);
             btn_yua_12_07 = Sheet_View.Btn(this, grd_yua_12_02, "btn_yua_12_07", "12_07", Button_Click);
-            btn_yua_12_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_50", "OK", btn_50_51_Click);
-            btn_yua_12_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_51", "NG", btn_50_51_Click);
+            btn_yua_12_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_50", "OK", null);
+            btn_yua_12_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_12_51", "NG", null);
             cmb_yua_12_52 = Cmb52(grd_yua, "cmb_yua_12_52", 1012, out _);
             chk_yua_13_11 = Chk(grd_yua, "chk_yua_13_11", Chk_Checked3);
             chk_yua_13_00 = Chk(grd_yua, "chk_yua_13_00", Chk_Checked3);
@@ -2475,8 +2475,8 @@ namespace renbevia
             grd_yua_13_02 = Sheet_View.Box(this, grd_yua, "grd_yua_13_02", out grd_yua_13_02_border);
             btn_yua_13_03 = Sheet_View.Btn(this, grd_yua_13_02, "btn_yua_13_03", "13_03", Button_Click);
             btn_yua_13_04 = Sheet_View.Btn(this, grd_yua_13_02, "btn_yua_13_04", "13_04", Button_Click);
-            btn_yua_13_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_13_50", "OK", btn_50_51_Click);
-            btn_yua_13_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_13_51", "NG", btn_50_51_Click);
+            btn_yua_13_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_13_50", "OK", null);
+            btn_yua_13_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_13_51", "NG", null);
             cmb_yua_13_52 = Cmb52(grd_yua, "cmb_yua_13_52", 1013, out _);
         }
 
@@ -2494,8 +2494,8 @@ namespace renbevia
             grd_ssa_01_02 = Sheet_View.Box(this, grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
             btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "01_03", Button_Click);
             btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "01_04", Button_Click);
-            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "OK", btn_50_51_Click);
-            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "NG", btn_50_51_Click);
+            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "OK", null);
+            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "NG", null);
             cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 1101, out _);
         }
 
@@ -2517,8 +2517,8 @@ namespace renbevia
             btn_anz_01_07 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_07", "01_07", Button_Click);
             btn_anz_01_08 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_08", "01_08", Button_Click);
             btn_anz_01_09 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_09", "01_09", Button_Click);
-            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "OK", btn_50_51_Click);
-            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "NG", btn_50_51_Click);
+            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "OK", null);
+            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "NG", null);
             cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 1201, out _);
             chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", Chk_Checked3);
             chk_anz_02_00 = Chk(grd_anz, "chk_anz_02_00", Chk_Checked3);
@@ -2535,8 +2535,8 @@ namespace renbevia
             btn_anz_02_09 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_09", "02_09", Button_Click);
             btn_anz_02_10 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_10", "02_10", Button_Click);
             btn_anz_02_11 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_11", "02_11", Button_Click);
-            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "OK", btn_50_51_Click);
-            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "NG", btn_50_51_Click);
+            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "OK", null);
+            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "NG", null);
             cmb_anz_02_52 = Cmb52(grd_anz, "cmb_anz_02_52", 1202, out _);
             chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", Chk_Checked3);
             chk_anz_03_00 = Chk(grd_anz, "chk_anz_03_00", Chk_Checked3);
@@ -2545,8 +2545,8 @@ namespace renbevia
             btn_anz_03_02 = Sheet_View.Btn(this, grd_anz_03_01, "btn_anz_03_02", "03_02", Button_Click);
             grd_anz_03_02 = Sheet_View.Box(this, grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
             btn_anz_03_03 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_03", "03_03", Button_Click);
-            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "OK", btn_50_51_Click);
-            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "NG", btn_50_51_Click);
+            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "OK", null);
+            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "NG", null);
             cmb_anz_03_52 = Cmb52(grd_anz, "cmb_anz_03_52", 1203, out _);
             chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", Chk_Checked3);
             chk_anz_04_00 = Chk(grd_anz, "chk_anz_04_00", Chk_Checked3);
@@ -2556,8 +2556,8 @@ namespace renbevia
             grd_anz_04_02 = Sheet_View.Box(this, grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
             btn_anz_04_03 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_03", "04_03", Button_Click);
             btn_anz_04_04 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_04", "04_04", Button_Click);
-            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "OK", btn_50_51_Click);
-            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "NG", btn_50_51_Click);
+            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "OK", null);
+            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "NG", null);
             cmb_anz_04_52 = Cmb52(grd_anz, "cmb_anz_04_52", 1204, out _);
             chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", Chk_Checked3);
             chk_anz_05_00 = Chk(grd_anz, "chk_anz_05_00", Chk_Checked3);
@@ -2569,8 +2569,8 @@ namespace renbevia
             btn_anz_05_04 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_04", "05_04", Button_Click);
             btn_anz_05_05 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_05", "05_05", Button_Click);
             btn_anz_05_06 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_06", "05_06", Button_Click);
-            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "OK", btn_50_51_Click);
-            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "NG", btn_50_51_Click);
+            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "OK", null);
+            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "NG", null);
             cmb_anz_05_52 = Cmb52(grd_anz, "cmb_anz_05_52", 1205, out _);
             chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", Chk_Checked3);
             chk_anz_06_00 = Chk(grd_anz, "chk_anz_06_00", Chk_Checked3);
@@ -2591,8 +2591,8 @@ namespace renbevia
             btn_anz_06_13 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_13", "06_13", Button_Click);
             btn_anz_06_14 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_14", "06_14", Button_Click);
             btn_anz_06_15 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_15", "06_15", Button_Click);
-            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "OK", btn_50_51_Click);
-            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "NG", btn_50_51_Click);
+            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "OK", null);
+            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "NG", null);
             cmb_anz_06_52 = Cmb52(grd_anz, "cmb_anz_06_52", 1206, out _);
             chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", Chk_Checked3);
             chk_anz_07_00 = Chk(grd_anz, "chk_anz_07_00", Chk_Checked3);
@@ -2613,8 +2613,8 @@ namespace renbevia
             btn_anz_07_13 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_13", "07_13", Button_Click);
             btn_anz_07_14 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_14", "07_14", Button_Click);
             btn_anz_07_15 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_15", "07_15", Button_Click);
-            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "OK", btn_50_51_Click);
-            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "NG", btn_50_51_Click);
+            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "OK", null);
+            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "NG", null);
             cmb_anz_07_52 = Cmb52(grd_anz, "cmb_anz_07_52", 1207, out _);
             chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", Chk_Checked3);
             chk_anz_08_00 = Chk(grd_anz, "chk_anz_08_00", Chk_Checked3);
@@ -2634,8 +2634,8 @@ namespace renbevia
             btn_anz_08_12 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_12", "08_12", Button_Click);
             btn_anz_08_13 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_13", "08_13", Button_Click);
             btn_anz_08_14 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_14", "08_14", Button_Click);
-            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "OK", btn_50_51_Click);
-            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "NG", btn_50_51_Click);
+            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "OK", null);
+            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "NG", null);
             cmb_anz_08_52 = Cmb52(grd_anz, "cmb_anz_08_52", 1208, out _);
             chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", Chk_Checked3);
             chk_anz_09_00 = Chk(grd_anz, "chk_anz_09_00", Chk_Checked3);
@@ -2650,8 +2650,8 @@ namespace renbevia
             btn_anz_09_07 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_07", "09_07", Button_Click);
             btn_anz_09_08 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_08", "09_08", Button_Click);
             btn_anz_09_09 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_09", "09_09", Button_Click);
-            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "OK", btn_50_51_Click);
-            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "NG", btn_50_51_Click);
+            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "OK", null);
+            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "NG", null);
             cmb_anz_09_52 = Cmb52(grd_anz, "cmb_anz_09_52", 1209, out _);
             chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", Chk_Checked3);
             chk_anz_10_00 = Chk(grd_anz, "chk_anz_10_00", Chk_Checked3);
@@ -2669,8 +2669,8 @@ namespace renbevia
             btn_anz_10_10 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_10", "10_10", Button_Click);
             btn_anz_10_11 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_11", "10_11", Button_Click);
             btn_anz_10_12 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_12", "10_12", Button_Click);
-            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "OK", btn_50_51_Click);
-            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "NG", btn_50_51_Click);
+            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "OK", null);
+            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "NG", null);
             cmb_anz_10_52 = Cmb52(grd_anz, "cmb_anz_10_52", 1210, out _);
             chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", Chk_Checked3);
             chk_anz_11_00 = Chk(grd_anz, "chk_anz_11_00", Chk_Checked3);
@@ -2679,8 +2679,8 @@ namespace renbevia
             grd_anz_11_02 = Sheet_View.Box(this, grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
             btn_anz_11_02 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_02", "11_02", Button_Click);
             btn_anz_11_03 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_03", "11_03", Button_Click);
-            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "OK", btn_50_51_Click);
-            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "NG", btn_50_51_Click);
+            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "OK", null);
+            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "NG", null);
             cmb_anz_11_52 = Cmb52(grd_anz, "cmb_anz_11_52", 1211, out _);
             chk_anz_12_11 = Chk(grd_anz, "chk_anz_12_11", Chk_Checked3);
             chk_anz_12_00 = Chk(grd_anz, "chk_anz_12_00", Chk_Checked3);
@@ -2689,8 +2689,8 @@ namespace renbevia
             grd_anz_12_02 = Sheet_View.Box(this, grd_anz, "grd_anz_12_02", out grd_anz_12_02_border);
             btn_anz_12_02 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_02", "12_02", Button_Click);
             btn_anz_12_03 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_03", "12_03", Button_Click);
-            btn_anz_12_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_50", "OK", btn_50_51_Click);
-            btn_anz_12_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_51", "NG", btn_50_51_Click);
+            btn_anz_12_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_50", "OK", null);
+            btn_anz_12_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_51", "NG", null);
             cmb_anz_12_52 = Cmb52(grd_anz, "cmb_anz_12_52", 1212, out _);
             chk_anz_13_11 = Chk(grd_anz, "chk_anz_13_11", Chk_Checked3);
             chk_anz_13_00 = Chk(grd_anz, "chk_anz_13_00", Chk_Checked3);
@@ -2704,8 +2704,8 @@ namespace renbevia
             btn_anz_13_06 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_06", "13_06", Button_Click);
             btn_anz_13_07 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_07", "13_07", Button_Click);
             btn_anz_13_08 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_08", "13_08", Button_Click);
-            btn_anz_13_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_50", "OK", btn_50_51_Click);
-            btn_anz_13_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_51", "NG", btn_50_51_Click);
+            btn_anz_13_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_50", "OK", null);
+            btn_anz_13_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_51", "NG", null);
             cmb_anz_13_52 = Cmb52(grd_anz, "cmb_anz_13_52", 1213, out _);
             chk_anz_14_11 = Chk(grd_anz, "chk_anz_14_11", Chk_Checked3);
             chk_anz_14_00 = Chk(grd_anz, "chk_anz_14_00", Chk_Checked3);
@@ -2721,8 +2721,8 @@ namespace renbevia
             btn_anz_14_06 = Sheet_View.Btn(this, grd_anz_14_01, "btn_anz_14_06", "14_06", Button_Click);
             grd_anz_14_02 = Sheet_View.Box(this, grd_anz, "grd_anz_14_02", out grd_anz_14_02_border);
             btn_anz_14_07 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_07", "14_07", Button_Click);
-            btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "OK", btn_50_51_Click);
-            btn_anz_14_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_51", "NG", btn_50_51_Click);
+            btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "OK", null);
+            btn_anz_14_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_51", "NG", null);
             cmb_anz_14_52 = Cmb52(grd_anz, "cmb_anz_14_52", 1214, out _);
             chk_anz_15_11 = Chk(grd_anz, "chk_anz_15_11", Chk_Checked3);
             chk_anz_15_00 = Chk(grd_anz, "chk_anz_15_00", Chk_Checked3);
@@ -2733,8 +2733,8 @@ namespace renbevia
             grd_anz_15_02 = Sheet_View.Box(this, grd_anz, "grd_anz_15_02", out grd_anz_15_02_border);
             btn_anz_15_03 = Sheet_View.Btn(this, grd_anz_15_02, "btn_anz_15_03", "15_03", Button_Click);
             btn_anz_15_04 = Sheet_View.Btn(this, grd_anz_15_02, "btn_anz_15_04", "15_04", Button_Click);
-            btn_anz_15_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_50", "OK", btn_50_51_Click);
-            btn_anz_15_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_51", "NG", btn_50_51_Click);
+            btn_anz_15_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_50", "OK", null);
+            btn_anz_15_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_15_51", "NG", null);
             cmb_anz_15_52 = Cmb52(grd_anz, "cmb_anz_15_52", 1215, out _);
             chk_anz_16_11 = Chk(grd_anz, "chk_anz_16_11", Chk_Checked3);
             chk_anz_16_00 = Chk(grd_anz, "chk_anz_16_00", Chk_Checked3);
@@ -2744,8 +2744,8 @@ namespace renbevia
             grd_anz_16_02 = Sheet_View.Box(this, grd_anz, "grd_anz_16_02", out grd_anz_16_02_border);
             btn_anz_16_03 = Sheet_View.Btn(this, grd_anz_16_02, "btn_anz_16_03", "16_03", Button_Click);
             btn_anz_16_04 = Sheet_View.Btn(this, grd_anz_16_02, "btn_anz_16_04", "16_04", Button_Click);
-            btn_anz_16_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_16_50", "OK", btn_50_51_Click);
-            btn_anz_16_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_16_51", "NG", btn_50_51_Click);
+            btn_anz_16_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_16_50", "OK", null);
+            btn_anz_16_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_16_51", "NG", null);
             cmb_anz_16_52 = Cmb52(grd_anz, "cmb_anz_16_52", 1216, out _);
             chk_anz_17_11 = Chk(grd_anz, "chk_anz_17_11", Chk_Checked3);
             chk_anz_17_00 = Chk(grd_anz, "chk_anz_17_00", Chk_Checked3);
@@ -2761,8 +2761,8 @@ namespace renbevia
             btn_anz_17_08 = Sheet_View.Btn(this, grd_anz_17_02, "btn_anz_17_08", "17_08", Button_Click);
             btn_anz_17_09 = Sheet_View.Btn(this, grd_anz_17_02, "btn_anz_17_09", "17_09", Button_Click);
             btn_anz_17_10 = Sheet_View.Btn(this, grd_anz_17_02, "btn_anz_17_10", "17_10", Button_Click);
-            btn_anz_17_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_17_50", "OK", btn_50_51_Click);
-            btn_anz_17_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_17_51", "NG", btn_50_51_Click);
+            btn_anz_17_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_17_50", "OK", null);
+            btn_anz_17_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_17_51", "NG", null);
             cmb_anz_17_52 = Cmb52(grd_anz, "cmb_anz_17_52", 1217, out _);
             chk_anz_18_11 = Chk(grd_anz, "chk_anz_18_11", Chk_Checked3);
             chk_anz_18_00 = Chk(grd_anz, "chk_anz_18_00", Chk_Checked3);
@@ -2774,8 +2774,8 @@ namespace renbevia
             grd_anz_18_02 = Sheet_View.Box(this, grd_anz, "grd_anz_18_02", out grd_anz_18_02_border);
             btn_anz_18_05 = Sheet_View.Btn(this, grd_anz_18_02, "btn_anz_18_05", "18_05", Button_Click);
             btn_anz_18_06 = Sheet_View.Btn(this, grd_anz_18_02, "btn_anz_18_06", "18_06", Button_Click);
-            btn_anz_18_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_18_50", "OK", btn_50_51_Click);
-            btn_anz_18_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_18_51", "NG", btn_50_51_Click);
+            btn_anz_18_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_18_50", "OK", null);
+            btn_anz_18_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_18_51", "NG", null);
             cmb_anz_18_52 = Cmb52(grd_anz, "cmb_anz_18_52", 1218, out _);
             chk_anz_19_11 = Chk(grd_anz, "chk_anz_19_11", Chk_Checked3);
             chk_anz_19_00 = Chk(grd_anz, "chk_anz_19_00", Chk_Checked3);
@@ -2786,8 +2786,8 @@ namespace renbevia
             btn_anz_19_04 = Sheet_View.Btn(this, grd_anz_19_01, "btn_anz_19_04", "19_04", Button_Click);
             grd_anz_19_02 = Sheet_View.Box(this, grd_anz, "grd_anz_19_02", out grd_anz_19_02_border);
             btn_anz_19_05 = Sheet_View.Btn(this, grd_anz_19_02, "btn_anz_19_05", "19_05", Button_Click);
-            btn_anz_19_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_19_50", "OK", btn_50_51_Click);
-            btn_anz_19_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_19_51", "NG", btn_50_51_Click);
+            btn_anz_19_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_19_50", "OK", null);
+            btn_anz_19_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_19_51", "NG", null);
             cmb_anz_19_52 = Cmb52(grd_anz, "cmb_anz_19_52", 1219, out _);
             chk_anz_20_11 = Chk(grd_anz, "chk_anz_20_11", Chk_Checked3);
             chk_anz_20_00 = Chk(grd_anz, "chk_anz_20_00", Chk_Checked3);
@@ -2795,8 +2795,8 @@ namespace renbevia
             btn_anz_20_01 = Sheet_View.Btn(this, grd_anz_20_01, "btn_anz_20_01", "20_01", Button_Click);
             grd_anz_20_02 = Sheet_View.Box(this, grd_anz, "grd_anz_20_02", out grd_anz_20_02_border);
             btn_anz_20_02 = Sheet_View.Btn(this, grd_anz_20_02, "btn_anz_20_02", "20_02", Button_Click);
-            btn_anz_20_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_20_50", "OK", btn_50_51_Click);
-            btn_anz_20_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_20_51", "NG", btn_50_51_Click);
+            btn_anz_20_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_20_50", "OK", null);
+            btn_anz_20_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_20_51", "NG", null);
             cmb_anz_20_52 = Cmb52(grd_anz, "cmb_anz_20_52", 1220, out _);
         }
 
@@ -2811,8 +2811,8 @@ namespace renbevia
             grd_sgo_01_02 = Sheet_View.Box(this, grd_sgo, "grd_sgo_01_02", out grd_sgo_01_02_border);
             btn_sgo_01_03 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_03", "01_03", Button_Click);
             btn_sgo_01_04 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_04", "01_04", Button_Click);
-            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "OK", btn_50_51_Click);
-            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "NG", btn_50_51_Click);
+            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "OK", null);
+            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "NG", null);
             cmb_sgo_01_52 = Cmb52(grd_sgo, "cmb_sgo_01_52", 1301, out _);
         }
 
@@ -2833,8 +2833,8 @@ namespace renbevia
             btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "01_08", Button_Click);
             btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "01_09", Button_Click);
             btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "01_10", Button_Click);
-            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "OK", btn_50_51_Click);
-            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "NG", btn_50_51_Click);
+            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "OK", null);
+            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "NG", null);
             cmb_gas_01_52 = Cmb52(grd_gas, "cmb_gas_01_52", 1401, out _);
         }
 

@@ -1651,8 +1651,8 @@ namespace renbevia
             btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "5", Button_Click);
             btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "6", Button_Click);
             btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "7", Button_Click);
-            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "良", btn_50_51_Click);
-            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "否", btn_50_51_Click);
+            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "良", null);
+            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "否", null);
             cmb_eng_01_52 = CmbBox(grd_eng, "cmb_eng_01_52", 1, out cmb_eng_01_52_border);
 
             chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", "異常なし", Chk_Checked3);
@@ -1664,8 +1664,8 @@ namespace renbevia
             btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "3", Button_Click);
             btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "4", Button_Click);
             btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "5", Button_Click);
-            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "良", btn_50_51_Click);
-            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "否", btn_50_51_Click);
+            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "良", null);
+            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "否", null);
             cmb_eng_02_52 = CmbBox(grd_eng, "cmb_eng_02_52", 2, out cmb_eng_02_52_border);
 
             chk_eng_20_11 = Chk(grd_eng, "chk_eng_20_11", "異常なし", Chk_Checked3);
@@ -1677,8 +1677,8 @@ namespace renbevia
             txt_eng_20_02 = Txt(grd_eng_20_01, "txt_eng_20_02");
             grd_eng_20_02 = Sheet_View.Box(this, grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
             btn_eng_20_03 = Sheet_View.Btn(this, grd_eng_20_02, "btn_eng_20_03", "3", Button_Click);
-            btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", btn_50_51_Click);
-            btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", btn_50_51_Click);
+            btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", null);
+            btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", null);
             cmb_eng_20_52 = CmbBox(grd_eng, "cmb_eng_20_52", 3, out cmb_eng_20_52_border);
 
             chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", "異常なし", Chk_Checked3);
@@ -1692,8 +1692,8 @@ namespace renbevia
             btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "5", Button_Click);
             btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "6", Button_Click);
             btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "7", Button_Click);
-            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "良", btn_50_51_Click);
-            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "否", btn_50_51_Click);
+            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "良", null);
+            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "否", null);
             cmb_eng_03_52 = CmbBox(grd_eng, "cmb_eng_03_52", 4, out cmb_eng_03_52_border);
 
             chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", "異常なし", Chk_Checked3);
@@ -1708,8 +1708,8 @@ namespace renbevia
             grd_eng_04_02 = Sheet_View.Box(this, grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
             btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "7", Button_Click);
             btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "8", Button_Click);
-            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", btn_50_51_Click);
-            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "否", btn_50_51_Click);
+            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", null);
+            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "否", null);
             cmb_eng_04_52 = CmbBox(grd_eng, "cmb_eng_04_52", 5, out cmb_eng_04_52_border);
 
             chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", "異常なし", Chk_Checked3);
@@ -1721,8 +1721,8 @@ namespace renbevia
             btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "2", Button_Click);
             grd_eng_05_02 = Sheet_View.Box(this, grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
             btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "3", Button_Click);
-            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", btn_50_51_Click);
-            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", btn_50_51_Click);
+            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", null);
+            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", null);
             cmb_eng_05_52 = CmbBox(grd_eng, "cmb_eng_05_52", 6, out cmb_eng_05_52_border);
 
             stp_selective = Sheet_View.Stp(this, grd_eng, "stp_selective", out stp_selective_border, Check_EngType, "ディーゼル", "ガソリン");
@@ -1731,8 +1731,8 @@ namespace renbevia
             grd_eng_19_01 = Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid());
             btn_eng_19_01 = Sheet_View.Btn(this, grd_eng_19_01, "btn_eng_19_01", "1", null);
             grd_eng_19_02 = Sheet_View.Put(this, grd_eng, "grd_eng_19_02", new Grid());
-            btn_eng_19_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "良", btn_50_51_Click);
-            btn_eng_19_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "否", btn_50_51_Click);
+            btn_eng_19_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "良", null);
+            btn_eng_19_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "否", null);
             cmb_eng_19_52 = Cmb52(grd_eng, "cmb_eng_19_52", 7);
             btn_eng_19_50.Visibility = Visibility.Collapsed;
             btn_eng_19_51.Visibility = Visibility.Collapsed;
@@ -1747,8 +1747,8 @@ namespace renbevia
             txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
             grd_eng_06_02 = Sheet_View.Box(this, grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
             btn_eng_06_01 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_01", "1", Button_Click);
-            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", btn_50_51_Click);
-            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", btn_50_51_Click);
+            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", null);
+            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", null);
             cmb_eng_06_52 = CmbBox(grd_eng, "cmb_eng_06_52", 8, out cmb_eng_06_52_border);
 
             chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", "異常なし", Chk_Checked3);
@@ -1763,8 +1763,8 @@ namespace renbevia
             txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
             grd_eng_07_02 = Sheet_View.Box(this, grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
             btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "2", Button_Click);
-            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", btn_50_51_Click);
-            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", btn_50_51_Click);
+            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", null);
+            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", null);
             cmb_eng_07_52 = CmbBox(grd_eng, "cmb_eng_07_52", 9, out cmb_eng_07_52_border);
 
             chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", "異常なし", Chk_Checked3);
@@ -1779,8 +1779,8 @@ namespace renbevia
             txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
             grd_eng_08_02 = Sheet_View.Box(this, grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
             btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "2", Button_Click);
-            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", btn_50_51_Click);
-            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", btn_50_51_Click);
+            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", null);
+            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", null);
             cmb_eng_08_52 = CmbBox(grd_eng, "cmb_eng_08_52", 10, out cmb_eng_08_52_border);
 
             chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", "異常なし", Chk_Checked3);
@@ -1796,8 +1796,8 @@ namespace renbevia
             grd_eng_09_02 = Sheet_View.Box(this, grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
             btn_eng_09_02 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_02", "2", Button_Click);
             btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "3", Button_Click);
-            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", btn_50_51_Click);
-            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "否", btn_50_51_Click);
+            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", null);
+            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "否", null);
             cmb_eng_09_52 = CmbBox(grd_eng, "cmb_eng_09_52", 11, out cmb_eng_09_52_border);
 
             chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", "異常なし", Chk_Checked3);
@@ -1810,8 +1810,8 @@ namespace renbevia
             grd_eng_10_02 = Sheet_View.Box(this, grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
             btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "5", Button_Click);
             btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "6", Button_Click);
-            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", btn_50_51_Click);
-            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "否", btn_50_51_Click);
+            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", null);
+            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "否", null);
             cmb_eng_10_52 = CmbBox(grd_eng, "cmb_eng_10_52", 12, out cmb_eng_10_52_border);
 
             chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", "異常なし", Chk_Checked3);
@@ -1826,8 +1826,8 @@ namespace renbevia
             grd_eng_11_02 = Sheet_View.Box(this, grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
             btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "7", Button_Click);
             btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "8", Button_Click);
-            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", btn_50_51_Click);
-            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "否", btn_50_51_Click);
+            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", null);
+            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "否", null);
             cmb_eng_11_52 = CmbBox(grd_eng, "cmb_eng_11_52", 13, out cmb_eng_11_52_border);
 
             chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", "異常なし", Chk_Checked3);
@@ -1843,8 +1843,8 @@ namespace renbevia
             btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "5", Button_Click);
             grd_eng_12_02 = Sheet_View.Box(this, grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
             btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_06", "6", Button_Click);
-            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", btn_50_51_Click);
-            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", btn_50_51_Click);
+            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", null);
+            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", null);
             cmb_eng_12_52 = CmbBox(grd_eng, "cmb_eng_12_52", 14, out cmb_eng_12_52_border);
 
             chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", "異常なし", Chk_Checked3);
@@ -1860,8 +1860,8 @@ namespace renbevia
             btn_eng_13_05 = Sheet_View.Btn(this, grd_eng_13_01, "btn_eng_13_05", "5", Button_Click);
             grd_eng_13_02 = Sheet_View.Box(this, grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
             btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "6", Button_Click);
-            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", btn_50_51_Click);
-            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", btn_50_51_Click);
+            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", null);
+            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", null);
             cmb_eng_13_52 = CmbBox(grd_eng, "cmb_eng_13_52", 15, out cmb_eng_13_52_border);
 
             chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", "異常なし", Chk_Checked3);
@@ -1889,8 +1889,8 @@ namespace renbevia
             grd_eng_14_02 = Sheet_View.Box(this, grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
             btn_eng_14_20 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_20", "20", Button_Click);
             btn_eng_14_21 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_21", "21", Button_Click);
-            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", btn_50_51_Click);
-            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "否", btn_50_51_Click);
+            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", null);
+            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "否", null);
             cmb_eng_14_52 = CmbBox(grd_eng, "cmb_eng_14_52", 16, out cmb_eng_14_52_border);
 
             chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", "異常なし", Chk_Checked3);
@@ -1906,8 +1906,8 @@ namespace renbevia
             btn_eng_15_07 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_07", "7", Button_Click);
             btn_eng_15_08 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_08", "8", Button_Click);
             btn_eng_15_09 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_09", "9", Button_Click);
-            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "良", btn_50_51_Click);
-            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "否", btn_50_51_Click);
+            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "良", null);
+            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "否", null);
             cmb_eng_15_52 = CmbBox(grd_eng, "cmb_eng_15_52", 17, out cmb_eng_15_52_border);
 
             chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", "異常なし", Chk_Checked3);
@@ -1924,8 +1924,8 @@ namespace renbevia
             btn_eng_16_08 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_08", "8", Button_Click);
             btn_eng_16_09 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_09", "9", Button_Click);
             btn_eng_16_10 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_10", "10", Button_Click);
-            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "良", btn_50_51_Click);
-            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", btn_50_51_Click);
+            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "良", null);
+            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", null);
             cmb_eng_16_52 = CmbBox(grd_eng, "cmb_eng_16_52", 18, out cmb_eng_16_52_border);
 
             grd_eng_00_01 = Sheet_View.Box(this, grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
@@ -1957,8 +1957,8 @@ namespace renbevia
             btn_drk_01_05 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_05", "5", Button_Click);
             btn_drk_01_06 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_06", "6", Button_Click);
             btn_drk_01_07 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_07", "7", Button_Click);
-            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "良", btn_50_51_Click);
-            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "否", btn_50_51_Click);
+            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "良", null);
+            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "否", null);
             cmb_drk_01_52 = CmbBox(grd_drk, "cmb_drk_01_52", 20, out cmb_drk_01_52_border);
 
             chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", "異常なし", Chk_Checked3);
@@ -1971,8 +1971,8 @@ namespace renbevia
             btn_drk_02_04 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_04", "4", Button_Click);
             btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_05", "5", Button_Click);
             btn_drk_02_06 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_06", "6", Button_Click);
-            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "良", btn_50_51_Click);
-            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "否", btn_50_51_Click);
+            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "良", null);
+            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "否", null);
             cmb_drk_02_52 = CmbBox(grd_drk, "cmb_drk_02_52", 21, out cmb_drk_02_52_border);
 
             chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", "異常なし", Chk_Checked3);
@@ -1983,8 +1983,8 @@ namespace renbevia
             btn_drk_03_03 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_03", "3", Button_Click);
             grd_drk_03_02 = Sheet_View.Box(this, grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
             btn_drk_03_04 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_04", "4", Button_Click);
-            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", btn_50_51_Click);
-            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", btn_50_51_Click);
+            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", null);
+            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", null);
             cmb_drk_03_52 = CmbBox(grd_drk, "cmb_drk_03_52", 22, out cmb_drk_03_52_border);
 
             chk_drk_04_11 = Chk(grd_drk, "chk_drk_04_11", "異常なし", Chk_Checked3);
@@ -1997,8 +1997,8 @@ namespace renbevia
             btn_drk_04_05 = Sheet_View.Btn(this, grd_drk_04_01, "btn_drk_04_05", "5", Button_Click);
             grd_drk_04_02 = Sheet_View.Box(this, grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
             btn_drk_04_06 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_06", "6", Button_Click);
-            btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", btn_50_51_Click);
-            btn_drk_04_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_51", "否", btn_50_51_Click);
+            btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", null);
+            btn_drk_04_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_51", "否", null);
             cmb_drk_04_52 = CmbBox(grd_drk, "cmb_drk_04_52", 23, out cmb_drk_04_52_border);
 
             chk_drk_05_11 = Chk(grd_drk, "chk_drk_05_11", "異常なし", Chk_Checked3);
@@ -2013,8 +2013,8 @@ namespace renbevia
             btn_drk_05_06 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_06", "6", Button_Click);
             btn_drk_05_07 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_07", "7", Button_Click);
             btn_drk_05_08 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_08", "8", Button_Click);
-            btn_drk_05_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_50", "良", btn_50_51_Click);
-            btn_drk_05_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_51", "否", btn_50_51_Click);
+            btn_drk_05_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_50", "良", null);
+            btn_drk_05_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_51", "否", null);
             cmb_drk_05_52 = CmbBox(grd_drk, "cmb_drk_05_52", 24, out cmb_drk_05_52_border);
 
             chk_drk_06_11 = Chk(grd_drk, "chk_drk_06_11", "異常なし", Chk_Checked3);
@@ -2034,8 +2034,8 @@ namespace renbevia
             btn_drk_06_09 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_09", "9", Button_Click);
             btn_drk_06_10 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_10", "10", Button_Click);
             btn_drk_06_11 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_11", "11", Button_Click);
-            btn_drk_06_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_50", "良", btn_50_51_Click);
-            btn_drk_06_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_51", "否", btn_50_51_Click);
+            btn_drk_06_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_50", "良", null);
+            btn_drk_06_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_51", "否", null);
             cmb_drk_06_52 = CmbBox(grd_drk, "cmb_drk_06_52", 25, out cmb_drk_06_52_border);
 
             chk_drk_07_11 = Chk(grd_drk, "chk_drk_07_11", "異常なし", Chk_Checked3);
@@ -2049,8 +2049,8 @@ namespace renbevia
             btn_drk_07_05 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_05", "5", Button_Click);
             btn_drk_07_06 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_06", "6", Button_Click);
             btn_drk_07_07 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_07", "7", Button_Click);
-            btn_drk_07_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_50", "良", btn_50_51_Click);
-            btn_drk_07_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_51", "否", btn_50_51_Click);
+            btn_drk_07_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_50", "良", null);
+            btn_drk_07_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_51", "否", null);
             cmb_drk_07_52 = CmbBox(grd_drk, "cmb_drk_07_52", 26, out cmb_drk_07_52_border);
 
             chk_drk_08_11 = Chk(grd_drk, "chk_drk_08_11", "異常なし", Chk_Checked3);
@@ -2064,8 +2064,8 @@ namespace renbevia
             btn_drk_08_06 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_06", "6", Button_Click);
             btn_drk_08_07 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_07", "7", Button_Click);
             btn_drk_08_08 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_08", "8", Button_Click);
-            btn_drk_08_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_50", "良", btn_50_51_Click);
-            btn_drk_08_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_51", "否", btn_50_51_Click);
+            btn_drk_08_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_50", "良", null);
+            btn_drk_08_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_51", "否", null);
             cmb_drk_08_52 = CmbBox(grd_drk, "cmb_drk_08_52", 27, out cmb_drk_08_52_border);
 
             grd_drk_00_01 = Sheet_View.Box(this, grd_drk, "grd_drk_00_01", out grd_drk_00_01_border);
@@ -2095,8 +2095,8 @@ namespace renbevia
             grd_sok_01_02 = Sheet_View.Box(this, grd_sok, "grd_sok_01_02", out grd_sok_01_02_border);
             btn_sok_01_07 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_07", "7", Button_Click);
             btn_sok_01_08 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_08", "8", Button_Click);
-            btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "良", btn_50_51_Click);
-            btn_sok_01_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_51", "否", btn_50_51_Click);
+            btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "良", null);
+            btn_sok_01_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_51", "否", null);
             cmb_sok_01_52 = Cmb52(grd_sok, "cmb_sok_01_52", 29);
 
             chk_sok_02_11 = Chk(grd_sok, "chk_sok_02_11", "異常なし", Chk_Checked3);
@@ -2121,8 +2121,8 @@ namespace renbevia
             btn_sok_02_16 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_16", "16", Button_Click);
             btn_sok_02_17 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_17", "17", Button_Click);
             btn_sok_02_18 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_18", "18", Button_Click);
-            btn_sok_02_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_50", "良", btn_50_51_Click);
-            btn_sok_02_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_51", "否", btn_50_51_Click);
+            btn_sok_02_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_50", "良", null);
+            btn_sok_02_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_51", "否", null);
             cmb_sok_02_52 = Cmb52(grd_sok, "cmb_sok_02_52", 30);
         }
 
@@ -2143,8 +2143,8 @@ namespace renbevia
             btn_soj_01_06 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_06", "6", Button_Click);
             btn_soj_01_07 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_07", "7", Button_Click);
             btn_soj_01_08 = Sheet_View.Btn(this, grd_soj_01_02, "btn_soj_01_08", "8", Button_Click);
-            btn_soj_01_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_01_50", "良", btn_50_51_Click);
-            btn_soj_01_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_01_51", "否", btn_50_51_Click);
+            btn_soj_01_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_01_50", "良", null);
+            btn_soj_01_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_01_51", "否", null);
             cmb_soj_01_52 = Cmb52(grd_soj, "cmb_soj_01_52", 31);
 
             chk_soj_02_11 = Chk(grd_soj, "chk_soj_02_11", "異常なし", Chk_Checked3);
@@ -2158,8 +2158,8 @@ namespace renbevia
             btn_soj_02_06 = Sheet_View.Btn(this, grd_soj_02_01, "btn_soj_02_06", "6", Button_Click);
             grd_soj_02_02 = Sheet_View.Box(this, grd_soj, "grd_soj_02_02", out grd_soj_02_02_border);
             btn_soj_02_07 = Sheet_View.Btn(this, grd_soj_02_02, "btn_soj_02_07", "7", Button_Click);
-            btn_soj_02_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_50", "良", btn_50_51_Click);
-            btn_soj_02_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_51", "否", btn_50_51_Click);
+            btn_soj_02_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_50", "良", null);
+            btn_soj_02_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_02_51", "否", null);
             cmb_soj_02_52 = Cmb52(grd_soj, "cmb_soj_02_52", 32);
 
             chk_soj_03_11 = Chk(grd_soj, "chk_soj_03_11", "異常なし", Chk_Checked3);
@@ -2180,8 +2180,8 @@ namespace renbevia
             grd_soj_03_02 = Sheet_View.Box(this, grd_soj, "grd_soj_03_02", out grd_soj_03_02_border);
             btn_soj_03_13 = Sheet_View.Btn(this, grd_soj_03_02, "btn_soj_03_13", "13", Button_Click);
             btn_soj_03_14 = Sheet_View.Btn(this, grd_soj_03_02, "btn_soj_03_14", "14", Button_Click);
-            btn_soj_03_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_50", "良", btn_50_51_Click);
-            btn_soj_03_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_51", "否", btn_50_51_Click);
+            btn_soj_03_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_50", "良", null);
+            btn_soj_03_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_03_51", "否", null);
             cmb_soj_03_52 = Cmb52(grd_soj, "cmb_soj_03_52", 33);
 
             chk_soj_04_11 = Chk(grd_soj, "chk_soj_04_11", "異常なし", Chk_Checked3);
@@ -2192,8 +2192,8 @@ namespace renbevia
             btn_soj_04_03 = Sheet_View.Btn(this, grd_soj_04_01, "btn_soj_04_03", "3", Button_Click);
             grd_soj_04_02 = Sheet_View.Box(this, grd_soj, "grd_soj_04_02", out grd_soj_04_02_border);
             btn_soj_04_04 = Sheet_View.Btn(this, grd_soj_04_02, "btn_soj_04_04", "4", Button_Click);
-            btn_soj_04_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_50", "良", btn_50_51_Click);
-            btn_soj_04_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_51", "否", btn_50_51_Click);
+            btn_soj_04_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_50", "良", null);
+            btn_soj_04_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_04_51", "否", null);
             cmb_soj_04_52 = Cmb52(grd_soj, "cmb_soj_04_52", 34);
 
             chk_soj_05_11 = Chk(grd_soj, "chk_soj_05_11", "異常なし", Chk_Checked3);
@@ -2204,8 +2204,8 @@ namespace renbevia
             btn_soj_05_03 = Sheet_View.Btn(this, grd_soj_05_01, "btn_soj_05_03", "3", Button_Click);
             grd_soj_05_02 = Sheet_View.Box(this, grd_soj, "grd_soj_05_02", out grd_soj_05_02_border);
             btn_soj_05_04 = Sheet_View.Btn(this, grd_soj_05_02, "btn_soj_05_04", "4", Button_Click);
-            btn_soj_05_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_50", "良", btn_50_51_Click);
-            btn_soj_05_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_51", "否", btn_50_51_Click);
+            btn_soj_05_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_50", "良", null);
+            btn_soj_05_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_05_51", "否", null);
             cmb_soj_05_52 = Cmb52(grd_soj, "cmb_soj_05_52", 35);
 
             chk_soj_06_11 = Chk(grd_soj, "chk_soj_06_11", "異常なし", Chk_Checked3);
@@ -2220,8 +2220,8 @@ namespace renbevia
             btn_soj_06_07 = Sheet_View.Btn(this, grd_soj_06_01, "btn_soj_06_07", "7", Button_Click);
             grd_soj_06_02 = Sheet_View.Box(this, grd_soj, "grd_soj_06_02", out grd_soj_06_02_border);
             btn_soj_06_08 = Sheet_View.Btn(this, grd_soj_06_02, "btn_soj_06_08", "8", Button_Click);
-            btn_soj_06_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_50", "良", btn_50_51_Click);
-            btn_soj_06_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_51", "否", btn_50_51_Click);
+            btn_soj_06_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_50", "良", null);
+            btn_soj_06_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_06_51", "否", null);
             cmb_soj_06_52 = Cmb52(grd_soj, "cmb_soj_06_52", 36);
 
             chk_soj_07_11 = Chk(grd_soj, "chk_soj_07_11", "異常なし", Chk_Checked3);
@@ -2233,8 +2233,8 @@ namespace renbevia
             btn_soj_07_04 = Sheet_View.Btn(this, grd_soj_07_01, "btn_soj_07_04", "4", Button_Click);
             grd_soj_07_02 = Sheet_View.Box(this, grd_soj, "grd_soj_07_02", out grd_soj_07_02_border);
             btn_soj_07_05 = Sheet_View.Btn(this, grd_soj_07_02, "btn_soj_07_05", "5", Button_Click);
-            btn_soj_07_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_50", "良", btn_50_51_Click);
-            btn_soj_07_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_51", "否", btn_50_51_Click);
+            btn_soj_07_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_50", "良", null);
+            btn_soj_07_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_07_51", "否", null);
             cmb_soj_07_52 = Cmb52(grd_soj, "cmb_soj_07_52", 37);
 
             chk_soj_08_11 = Chk(grd_soj, "chk_soj_08_11", "異常なし", Chk_Checked3);
@@ -2249,8 +2249,8 @@ namespace renbevia
             grd_soj_08_02 = Sheet_View.Box(this, grd_soj, "grd_soj_08_02", out grd_soj_08_02_border);
             btn_soj_08_10 = Sheet_View.Btn(this, grd_soj_08_02, "btn_soj_08_10", "10", Button_Click);
             btn_soj_08_11 = Sheet_View.Btn(this, grd_soj_08_02, "btn_soj_08_11", "11", Button_Click);
-            btn_soj_08_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_50", "良", btn_50_51_Click);
-            btn_soj_08_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_51", "否", btn_50_51_Click);
+            btn_soj_08_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_50", "良", null);
+            btn_soj_08_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_08_51", "否", null);
             cmb_soj_08_52 = Cmb52(grd_soj, "cmb_soj_08_52", 38);
 
             chk_soj_09_11 = Chk(grd_soj, "chk_soj_09_11", "異常なし", Chk_Checked3);
@@ -2265,8 +2265,8 @@ namespace renbevia
             grd_soj_09_02 = Sheet_View.Box(this, grd_soj, "grd_soj_09_02", out grd_soj_09_02_border);
             btn_soj_09_10 = Sheet_View.Btn(this, grd_soj_09_02, "btn_soj_09_10", "10", Button_Click);
             btn_soj_09_11 = Sheet_View.Btn(this, grd_soj_09_02, "btn_soj_09_11", "11", Button_Click);
-            btn_soj_09_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_50", "良", btn_50_51_Click);
-            btn_soj_09_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_51", "否", btn_50_51_Click);
+            btn_soj_09_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_50", "良", null);
+            btn_soj_09_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_09_51", "否", null);
             cmb_soj_09_52 = Cmb52(grd_soj, "cmb_soj_09_52", 39);
 
             chk_soj_10_11 = Chk(grd_soj, "chk_soj_10_11", "異常なし", Chk_Checked3);
@@ -2281,8 +2281,8 @@ namespace renbevia
             grd_soj_10_02 = Sheet_View.Box(this, grd_soj, "grd_soj_10_02", out grd_soj_10_02_border);
             btn_soj_10_10 = Sheet_View.Btn(this, grd_soj_10_02, "btn_soj_10_10", "10", Button_Click);
             btn_soj_10_11 = Sheet_View.Btn(this, grd_soj_10_02, "btn_soj_10_11", "11", Button_Click);
-            btn_soj_10_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_50", "良", btn_50_51_Click);
-            btn_soj_10_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_51", "否", btn_50_51_Click);
+            btn_soj_10_50 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_50", "良", null);
+            btn_soj_10_51 = Sheet_View.Btn(this, grd_soj, "btn_soj_10_51", "否", null);
             cmb_soj_10_52 = Cmb52(grd_soj, "cmb_soj_10_52", 40);
         }
 
@@ -2303,8 +2303,8 @@ namespace renbevia
             btn_sei_01_05 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_05", "5", Button_Click);
             btn_sei_01_06 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_06", "6", Button_Click);
             btn_sei_01_07 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_07", "7", Button_Click);
-            btn_sei_01_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_50", "良", btn_50_51_Click);
-            btn_sei_01_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_51", "否", btn_50_51_Click);
+            btn_sei_01_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_50", "良", null);
+            btn_sei_01_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_51", "否", null);
             cmb_sei_01_52 = Cmb52(grd_sei, "cmb_sei_01_52", 41);
 
             chk_sei_02_11 = Chk(grd_sei, "chk_sei_02_11", "異常なし", Chk_Checked3);
@@ -2319,8 +2319,8 @@ namespace renbevia
             grd_sei_02_02 = Sheet_View.Box(this, grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
             btn_sei_02_07 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_07", "7", Button_Click);
             btn_sei_02_08 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_08", "8", Button_Click);
-            btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", btn_50_51_Click);
-            btn_sei_02_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_51", "否", btn_50_51_Click);
+            btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", null);
+            btn_sei_02_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_51", "否", null);
             cmb_sei_02_52 = Cmb52(grd_sei, "cmb_sei_02_52", 42);
 
             chk_sei_03_11 = Chk(grd_sei, "chk_sei_03_11", "異常なし", Chk_Checked3);
@@ -2336,8 +2336,8 @@ namespace renbevia
             btn_sei_03_08 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_08", "8", Button_Click);
             grd_sei_03_02 = Sheet_View.Box(this, grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
             btn_sei_03_09 = Sheet_View.Btn(this, grd_sei_03_02, "btn_sei_03_09", "9", Button_Click);
-            btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", btn_50_51_Click);
-            btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", btn_50_51_Click);
+            btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", null);
+            btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", null);
             cmb_sei_03_52 = Cmb52(grd_sei, "cmb_sei_03_52", 43);
 
             chk_sei_04_11 = Chk(grd_sei, "chk_sei_04_11", "異常なし", Chk_Checked3);
@@ -2356,8 +2356,8 @@ namespace renbevia
             btn_sei_04_10 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_10", "10", Button_Click);
             btn_sei_04_11 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_11", "11", Button_Click);
             btn_sei_04_12 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_12", "12", Button_Click);
-            btn_sei_04_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_50", "良", btn_50_51_Click);
-            btn_sei_04_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_51", "否", btn_50_51_Click);
+            btn_sei_04_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_50", "良", null);
+            btn_sei_04_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_51", "否", null);
             cmb_sei_04_52 = Cmb52(grd_sei, "cmb_sei_04_52", 44);
 
             chk_sei_05_11 = Chk(grd_sei, "chk_sei_05_11", "異常なし", Chk_Checked3);
@@ -2373,8 +2373,8 @@ namespace renbevia
             grd_sei_05_02 = Sheet_View.Box(this, grd_sei, "grd_sei_05_02", out grd_sei_05_02_border);
             btn_sei_05_06 = Sheet_View.Btn(this, grd_sei_05_02, "btn_sei_05_06", "6", Button_Click);
             btn_sei_05_07 = Sheet_View.Btn(this, grd_sei_05_02, "btn_sei_05_07", "7", Button_Click);
-            btn_sei_05_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_50", "良", btn_50_51_Click);
-            btn_sei_05_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_51", "否", btn_50_51_Click);
+            btn_sei_05_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_50", "良", null);
+            btn_sei_05_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_05_51", "否", null);
             cmb_sei_05_52 = Cmb52(grd_sei, "cmb_sei_05_52", 45);
 
             chk_sei_06_11 = Chk(grd_sei, "chk_sei_06_11", "異常なし", Chk_Checked3);
@@ -2388,8 +2388,8 @@ namespace renbevia
             btn_sei_06_05 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_05", "5", Button_Click);
             btn_sei_06_06 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_06", "6", Button_Click);
             btn_sei_06_07 = Sheet_View.Btn(this, grd_sei_06_02, "btn_sei_06_07", "7", Button_Click);
-            btn_sei_06_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_06_50", "良", btn_50_51_Click);
-            btn_sei_06_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_06_51", "否", btn_50_51_Click);
+            btn_sei_06_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_06_50", "良", null);
+            btn_sei_06_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_06_51", "否", null);
             cmb_sei_06_52 = Cmb52(grd_sei, "cmb_sei_06_52", 46);
 
             chk_sei_07_11 = Chk(grd_sei, "chk_sei_07_11", "異常なし", Chk_Checked3);
@@ -2402,8 +2402,8 @@ namespace renbevia
             btn_sei_07_04 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_04", "4", Button_Click);
             btn_sei_07_05 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_05", "5", Button_Click);
             btn_sei_07_06 = Sheet_View.Btn(this, grd_sei_07_02, "btn_sei_07_06", "6", Button_Click);
-            btn_sei_07_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_07_50", "良", btn_50_51_Click);
-            btn_sei_07_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_07_51", "否", btn_50_51_Click);
+            btn_sei_07_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_07_50", "良", null);
+            btn_sei_07_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_07_51", "否", null);
             cmb_sei_07_52 = Cmb52(grd_sei, "cmb_sei_07_52", 47);
 
             chk_sei_08_11 = Chk(grd_sei, "chk_sei_08_11", "異常なし", Chk_Checked3);
@@ -2433,8 +2433,8 @@ namespace renbevia
             btn_sei_08_12 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_12", "12", Button_Click);
             btn_sei_08_13 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_13", "13", Button_Click);
             btn_sei_08_14 = Sheet_View.Btn(this, grd_sei_08_02, "btn_sei_08_14", "14", Button_Click);
-            btn_sei_08_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_08_50", "良", btn_50_51_Click);
-            btn_sei_08_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_08_51", "否", btn_50_51_Click);
+            btn_sei_08_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_08_50", "良", null);
+            btn_sei_08_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_08_51", "否", null);
             cmb_sei_08_52 = Cmb52(grd_sei, "cmb_sei_08_52", 48);
 
             chk_sei_09_11 = Chk(grd_sei, "chk_sei_09_11", "異常なし", Chk_Checked3);
@@ -2447,8 +2447,8 @@ namespace renbevia
             grd_sei_09_02 = Sheet_View.Box(this, grd_sei, "grd_sei_09_02", out grd_sei_09_02_border);
             btn_sei_09_05 = Sheet_View.Btn(this, grd_sei_09_02, "btn_sei_09_05", "5", Button_Click);
             btn_sei_09_06 = Sheet_View.Btn(this, grd_sei_09_02, "btn_sei_09_06", "6", Button_Click);
-            btn_sei_09_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_50", "良", btn_50_51_Click);
-            btn_sei_09_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_51", "否", btn_50_51_Click);
+            btn_sei_09_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_50", "良", null);
+            btn_sei_09_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_09_51", "否", null);
             cmb_sei_09_52 = Cmb52(grd_sei, "cmb_sei_09_52", 49);
 
             chk_sei_10_11 = Chk(grd_sei, "chk_sei_10_11", "異常なし", Chk_Checked3);
@@ -2470,8 +2470,8 @@ namespace renbevia
             btn_sei_10_07 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_07", "7", Button_Click);
             btn_sei_10_08 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_08", "8", Button_Click);
             btn_sei_10_09 = Sheet_View.Btn(this, grd_sei_10_02, "btn_sei_10_09", "9", Button_Click);
-            btn_sei_10_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_10_50", "良", btn_50_51_Click);
-            btn_sei_10_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_10_51", "否", btn_50_51_Click);
+            btn_sei_10_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_10_50", "良", null);
+            btn_sei_10_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_10_51", "否", null);
             cmb_sei_10_52 = Cmb52(grd_sei, "cmb_sei_10_52", 50);
 
             chk_sei_11_11 = Chk(grd_sei, "chk_sei_11_11", "異常なし", Chk_Checked3);
@@ -2497,8 +2497,8 @@ namespace renbevia
             btn_sei_11_11 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_11", "11", Button_Click);
             btn_sei_11_12 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_12", "12", Button_Click);
             btn_sei_11_13 = Sheet_View.Btn(this, grd_sei_11_02, "btn_sei_11_13", "13", Button_Click);
-            btn_sei_11_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_11_50", "良", btn_50_51_Click);
-            btn_sei_11_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_11_51", "否", btn_50_51_Click);
+            btn_sei_11_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_11_50", "良", null);
+            btn_sei_11_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_11_51", "否", null);
             cmb_sei_11_52 = Cmb52(grd_sei, "cmb_sei_11_52", 51);
 
             chk_sei_12_11 = Chk(grd_sei, "chk_sei_12_11", "異常なし", Chk_Checked3);
@@ -2522,8 +2522,8 @@ namespace renbevia
             btn_sei_12_13 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_13", "13", Button_Click);
             btn_sei_12_14 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_14", "14", Button_Click);
             btn_sei_12_15 = Sheet_View.Btn(this, grd_sei_12_02, "btn_sei_12_15", "15", Button_Click);
-            btn_sei_12_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_12_50", "良", btn_50_51_Click);
-            btn_sei_12_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_12_51", "否", btn_50_51_Click);
+            btn_sei_12_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_12_50", "良", null);
+            btn_sei_12_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_12_51", "否", null);
             cmb_sei_12_52 = Cmb52(grd_sei, "cmb_sei_12_52", 52);
 
             chk_sei_13_11 = Chk(grd_sei, "chk_sei_13_11", "異常なし", Chk_Checked3);
@@ -2548,8 +2548,8 @@ namespace renbevia
             btn_sei_13_12 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_12", "12", Button_Click);
             btn_sei_13_13 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_13", "13", Button_Click);
             btn_sei_13_14 = Sheet_View.Btn(this, grd_sei_13_02, "btn_sei_13_14", "14", Button_Click);
-            btn_sei_13_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_13_50", "良", btn_50_51_Click);
-            btn_sei_13_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_13_51", "否", btn_50_51_Click);
+            btn_sei_13_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_13_50", "良", null);
+            btn_sei_13_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_13_51", "否", null);
             cmb_sei_13_52 = Cmb52(grd_sei, "cmb_sei_13_52", 53);
         }
 
@@ -2568,8 +2568,8 @@ namespace renbevia
             btn_mov_01_05 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_05", "5", Button_Click);
             btn_mov_01_06 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_06", "6", Button_Click);
             btn_mov_01_07 = Sheet_View.Btn(this, grd_mov_01_02, "btn_mov_01_07", "7", Button_Click);
-            btn_mov_01_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_50", "良", btn_50_51_Click);
-            btn_mov_01_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_51", "否", btn_50_51_Click);
+            btn_mov_01_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_50", "良", null);
+            btn_mov_01_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_01_51", "否", null);
             cmb_mov_01_52 = Cmb52(grd_mov, "cmb_mov_01_52", 54);
 
             chk_mov_02_11 = Chk(grd_mov, "chk_mov_02_11", "異常なし", Chk_Checked3);
@@ -2580,8 +2580,8 @@ namespace renbevia
             btn_mov_02_03 = Sheet_View.Btn(this, grd_mov_02_01, "btn_mov_02_03", "3", Button_Click);
             grd_mov_02_02 = Sheet_View.Box(this, grd_mov, "grd_mov_02_02", out grd_mov_02_02_border);
             btn_mov_02_06 = Sheet_View.Btn(this, grd_mov_02_02, "btn_mov_02_06", "6", Button_Click);
-            btn_mov_02_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_50", "良", btn_50_51_Click);
-            btn_mov_02_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_51", "否", btn_50_51_Click);
+            btn_mov_02_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_50", "良", null);
+            btn_mov_02_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_02_51", "否", null);
             cmb_mov_02_52 = Cmb52(grd_mov, "cmb_mov_02_52", 55);
 
             chk_mov_03_11 = Chk(grd_mov, "chk_mov_03_11", "異常なし", Chk_Checked3);
@@ -2591,8 +2591,8 @@ namespace renbevia
             grd_mov_03_02 = Sheet_View.Box(this, grd_mov, "grd_mov_03_02", out grd_mov_03_02_border);
             btn_mov_03_06 = Sheet_View.Btn(this, grd_mov_03_02, "btn_mov_03_06", "6", Button_Click);
             btn_mov_03_07 = Sheet_View.Btn(this, grd_mov_03_02, "btn_mov_03_07", "7", Button_Click);
-            btn_mov_03_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_50", "良", btn_50_51_Click);
-            btn_mov_03_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_51", "否", btn_50_51_Click);
+            btn_mov_03_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_50", "良", null);
+            btn_mov_03_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_03_51", "否", null);
             cmb_mov_03_52 = Cmb52(grd_mov, "cmb_mov_03_52", 56);
 
             chk_mov_04_11 = Chk(grd_mov, "chk_mov_04_11", "異常なし", Chk_Checked3);
@@ -2610,8 +2610,8 @@ namespace renbevia
             btn_mov_04_09 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_09", "9", Button_Click);
             btn_mov_04_10 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_10", "10", Button_Click);
             btn_mov_04_11 = Sheet_View.Btn(this, grd_mov_04_02, "btn_mov_04_11", "11", Button_Click);
-            btn_mov_04_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_04_50", "良", btn_50_51_Click);
-            btn_mov_04_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_04_51", "否", btn_50_51_Click);
+            btn_mov_04_50 = Sheet_View.Btn(this, grd_mov, "btn_mov_04_50", "良", null);
+            btn_mov_04_51 = Sheet_View.Btn(this, grd_mov, "btn_mov_04_51", "否", null);
             cmb_mov_04_52 = Cmb52(grd_mov, "cmb_mov_04_52", 57);
         }
 
@@ -2634,8 +2634,8 @@ namespace renbevia
             grd_yua_01_02 = Sheet_View.Box(this, grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
             btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "7", Button_Click);
             btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "8", Button_Click);
-            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", btn_50_51_Click);
-            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "否", btn_50_51_Click);
+            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", null);
+            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "否", null);
             cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 58);
 
             chk_yua_02_11 = Chk(grd_yua, "chk_yua_02_11", "異常なし", Chk_Checked3);
@@ -2650,8 +2650,8 @@ namespace renbevia
             grd_yua_02_02 = Sheet_View.Box(this, grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
             btn_yua_02_11 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_11", "11", Button_Click);
             btn_yua_02_12 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_12", "12", Button_Click);
-            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", btn_50_51_Click);
-            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "否", btn_50_51_Click);
+            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", null);
+            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "否", null);
             cmb_yua_02_52 = Cmb52(grd_yua, "cmb_yua_02_52", 59);
 
             chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", "異常なし", Chk_Checked3);
@@ -2670,8 +2670,8 @@ namespace renbevia
             grd_yua_03_02 = Sheet_View.Box(this, grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
             btn_yua_03_11 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_11", "11", Button_Click);
             btn_yua_03_12 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_12", "12", Button_Click);
-            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", btn_50_51_Click);
-            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "否", btn_50_51_Click);
+            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", null);
+            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "否", null);
             cmb_yua_03_52 = Cmb52(grd_yua, "cmb_yua_03_52", 60);
 
             chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", "異常なし", Chk_Checked3);
@@ -2691,8 +2691,8 @@ namespace renbevia
             btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "8", Button_Click);
             btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "9", Button_Click);
             btn_yua_04_10 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_10", "10", Button_Click);
-            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "良", btn_50_51_Click);
-            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "否", btn_50_51_Click);
+            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "良", null);
+            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "否", null);
             cmb_yua_04_52 = Cmb52(grd_yua, "cmb_yua_04_52", 61);
 
             chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", "異常なし", Chk_Checked3);
@@ -2707,8 +2707,8 @@ namespace renbevia
             btn_yua_05_08 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_08", "8", Button_Click);
             btn_yua_05_09 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_09", "9", Button_Click);
             btn_yua_05_10 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_10", "10", Button_Click);
-            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "良", btn_50_51_Click);
-            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "否", btn_50_51_Click);
+            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "良", null);
+            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "否", null);
             cmb_yua_05_52 = Cmb52(grd_yua, "cmb_yua_05_52", 62);
 
             chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", "異常なし", Chk_Checked3);
@@ -2725,8 +2725,8 @@ namespace renbevia
             btn_yua_06_09 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_09", "9", Button_Click);
             btn_yua_06_10 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_10", "10", Button_Click);
             btn_yua_06_11 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_11", "11", Button_Click);
-            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "良", btn_50_51_Click);
-            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "否", btn_50_51_Click);
+            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "良", null);
+            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "否", null);
             cmb_yua_06_52 = Cmb52(grd_yua, "cmb_yua_06_52", 63);
 
             chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", "異常なし", Chk_Checked3);
@@ -2740,8 +2740,8 @@ namespace renbevia
             grd_yua_07_02 = Sheet_View.Box(this, grd_yua, "grd_yua_07_02", out grd_yua_07_02_border);
             btn_yua_07_06 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_06", "6", Button_Click);
             btn_yua_07_07 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_07", "7", Button_Click);
-            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "良", btn_50_51_Click);
-            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "否", btn_50_51_Click);
+            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "良", null);
+            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "否", null);
             cmb_yua_07_52 = Cmb52(grd_yua, "cmb_yua_07_52", 64);
 
             chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", "異常なし", Chk_Checked3);
@@ -2762,8 +2762,8 @@ namespace renbevia
             btn_yua_08_12 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_12", "12", Button_Click);
             btn_yua_08_13 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_13", "13", Button_Click);
             btn_yua_08_14 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_14", "14", Button_Click);
-            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "良", btn_50_51_Click);
-            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "否", btn_50_51_Click);
+            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "良", null);
+            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "否", null);
             cmb_yua_08_52 = Cmb52(grd_yua, "cmb_yua_08_52", 65);
 
             chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", "異常なし", Chk_Checked3);
@@ -2774,8 +2774,8 @@ namespace renbevia
             grd_yua_09_02 = Sheet_View.Box(this, grd_yua, "grd_yua_09_02", out grd_yua_09_02_border);
             btn_yua_09_03 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_03", "3", Button_Click);
             btn_yua_09_04 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_04", "4", Button_Click);
-            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "良", btn_50_51_Click);
-            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "否", btn_50_51_Click);
+            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "良", null);
+            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "否", null);
             cmb_yua_09_52 = Cmb52(grd_yua, "cmb_yua_09_52", 66);
         }
 
@@ -2793,8 +2793,8 @@ namespace renbevia
             btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "3", Button_Click);
             btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "4", Button_Click);
             btn_ssa_01_05 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_05", "5", Button_Click);
-            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "良", btn_50_51_Click);
-            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "否", btn_50_51_Click);
+            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "良", null);
+            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "否", null);
             cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 67);
 
             grd_ssa_00_01 = Sheet_View.Box(this, grd_ssa, "grd_ssa_00_01", out grd_ssa_00_01_border);
@@ -2821,8 +2821,8 @@ namespace renbevia
             btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "5", Button_Click);
             grd_anz_01_02 = Sheet_View.Box(this, grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
             btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_06", "6", Button_Click);
-            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", btn_50_51_Click);
-            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", btn_50_51_Click);
+            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", null);
+            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", null);
             cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 69);
 
             chk_anz_02_11 = Chk(grd_anz, "chk_anz_02_11", "異常なし", Chk_Checked3);
@@ -2843,8 +2843,8 @@ namespace renbevia
             btn_anz_02_12 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_12", "12", Button_Click);
             btn_anz_02_13 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_13", "13", Button_Click);
             btn_anz_02_14 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_14", "14", Button_Click);
-            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "良", btn_50_51_Click);
-            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "否", btn_50_51_Click);
+            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "良", null);
+            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "否", null);
             cmb_anz_02_52 = Cmb52(grd_anz, "cmb_anz_02_52", 70);
 
             chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", "異常なし", Chk_Checked3);
@@ -2859,8 +2859,8 @@ namespace renbevia
             grd_anz_03_02 = Sheet_View.Box(this, grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
             btn_anz_03_07 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_07", "7", Button_Click);
             btn_anz_03_08 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_08", "8", Button_Click);
-            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", btn_50_51_Click);
-            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "否", btn_50_51_Click);
+            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", null);
+            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "否", null);
             cmb_anz_03_52 = Cmb52(grd_anz, "cmb_anz_03_52", 71);
 
             chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", "異常なし", Chk_Checked3);
@@ -2873,8 +2873,8 @@ namespace renbevia
             grd_anz_04_02 = Sheet_View.Box(this, grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
             btn_anz_04_07 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_07", "7", Button_Click);
             btn_anz_04_08 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_08", "8", Button_Click);
-            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", btn_50_51_Click);
-            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "否", btn_50_51_Click);
+            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", null);
+            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "否", null);
             cmb_anz_04_52 = Cmb52(grd_anz, "cmb_anz_04_52", 72);
 
             chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", "異常なし", Chk_Checked3);
@@ -2888,8 +2888,8 @@ namespace renbevia
             btn_anz_05_06 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_06", "6", Button_Click);
             grd_anz_05_02 = Sheet_View.Box(this, grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
             btn_anz_05_07 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_07", "7", Button_Click);
-            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", btn_50_51_Click);
-            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", btn_50_51_Click);
+            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", null);
+            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", null);
             cmb_anz_05_52 = Cmb52(grd_anz, "cmb_anz_05_52", 73);
 
             chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", "異常なし", Chk_Checked3);
@@ -2901,8 +2901,8 @@ namespace renbevia
             grd_anz_06_02 = Sheet_View.Box(this, grd_anz, "grd_anz_06_02", out grd_anz_06_02_border);
             btn_anz_06_04 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_04", "4", Button_Click);
             btn_anz_06_05 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_05", "5", Button_Click);
-            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "良", btn_50_51_Click);
-            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "否", btn_50_51_Click);
+            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "良", null);
+            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "否", null);
             cmb_anz_06_52 = Cmb52(grd_anz, "cmb_anz_06_52", 74);
 
             chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", "異常なし", Chk_Checked3);
@@ -2912,8 +2912,8 @@ namespace renbevia
             btn_anz_07_02 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_02", "2", Button_Click);
             grd_anz_07_02 = Sheet_View.Box(this, grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
             btn_anz_07_03 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_03", "3", Button_Click);
-            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", btn_50_51_Click);
-            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", btn_50_51_Click);
+            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", null);
+            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", null);
             cmb_anz_07_52 = Cmb52(grd_anz, "cmb_anz_07_52", 75);
 
             chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", "異常なし", Chk_Checked3);
@@ -2932,8 +2932,8 @@ namespace renbevia
             btn_anz_08_10 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_10", "10", Button_Click);
             btn_anz_08_11 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_11", "11", Button_Click);
             btn_anz_08_12 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_12", "12", Button_Click);
-            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "良", btn_50_51_Click);
-            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "否", btn_50_51_Click);
+            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "良", null);
+            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "否", null);
             cmb_anz_08_52 = Cmb52(grd_anz, "cmb_anz_08_52", 76);
 
             chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", "異常なし", Chk_Checked3);
@@ -2942,8 +2942,8 @@ namespace renbevia
             btn_anz_09_01 = Sheet_View.Btn(this, grd_anz_09_01, "btn_anz_09_01", "1", Button_Click);
             grd_anz_09_02 = Sheet_View.Box(this, grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
             btn_anz_09_07 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_07", "7", Button_Click);
-            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", btn_50_51_Click);
-            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "否", btn_50_51_Click);
+            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", null);
+            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "否", null);
             cmb_anz_09_52 = Cmb52(grd_anz, "cmb_anz_09_52", 77);
 
             chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", "異常なし", Chk_Checked3);
@@ -2957,8 +2957,8 @@ namespace renbevia
             btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_01, "btn_anz_10_06", "6", Button_Click);
             grd_anz_10_02 = Sheet_View.Box(this, grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
             btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_07", "7", Button_Click);
-            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", btn_50_51_Click);
-            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "否", btn_50_51_Click);
+            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", null);
+            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "否", null);
             cmb_anz_10_52 = Cmb52(grd_anz, "cmb_anz_10_52", 78);
 
             chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", "異常なし", Chk_Checked3);
@@ -2969,8 +2969,8 @@ namespace renbevia
             grd_anz_11_02 = Sheet_View.Box(this, grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
             btn_anz_11_03 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_03", "3", Button_Click);
             btn_anz_11_04 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_04", "4", Button_Click);
-            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", btn_50_51_Click);
-            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "否", btn_50_51_Click);
+            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", null);
+            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "否", null);
             cmb_anz_11_52 = Cmb52(grd_anz, "cmb_anz_11_52", 79);
         }
 
@@ -2989,8 +2989,8 @@ namespace renbevia
             btn_sgo_01_05 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_05", "5", Button_Click);
             btn_sgo_01_06 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_06", "6", Button_Click);
             btn_sgo_01_07 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_07", "7", Button_Click);
-            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "良", btn_50_51_Click);
-            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "否", btn_50_51_Click);
+            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "良", null);
+            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "否", null);
             cmb_sgo_01_52 = Cmb52(grd_sgo, "cmb_sgo_01_52", 80);
         }
 
@@ -3012,8 +3012,8 @@ namespace renbevia
             btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "8", Button_Click);
             btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "9", Button_Click);
             btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "10", Button_Click);
-            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "良", btn_50_51_Click);
-            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "否", btn_50_51_Click);
+            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "良", null);
+            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "否", null);
             cmb_gas_01_52 = Cmb52(grd_gas, "cmb_gas_01_52", 81);
         }
 

@@ -1538,8 +1538,8 @@ namespace renbevia
             btn_eng_01_05 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_05", "5", Button_Click);
             btn_eng_01_06 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_06", "6", Button_Click);
             btn_eng_01_07 = Sheet_View.Btn(this, grd_eng_01_02, "btn_eng_01_07", "7", Button_Click);
-            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "良", btn_50_51_Click);
-            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "否", btn_50_51_Click);
+            btn_eng_01_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_50", "良", null);
+            btn_eng_01_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_01_51", "否", null);
             cmb_eng_01_52 = CmbBox(grd_eng, "cmb_eng_01_52", 1, out cmb_eng_01_52_border);
 
             chk_eng_02_11 = Chk(grd_eng, "chk_eng_02_11", "異常なし", Chk_Checked3);
@@ -1551,8 +1551,8 @@ namespace renbevia
             btn_eng_02_03 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_03", "3", Button_Click);
             btn_eng_02_04 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_04", "4", Button_Click);
             btn_eng_02_05 = Sheet_View.Btn(this, grd_eng_02_02, "btn_eng_02_05", "5", Button_Click);
-            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "良", btn_50_51_Click);
-            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "否", btn_50_51_Click);
+            btn_eng_02_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_50", "良", null);
+            btn_eng_02_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_02_51", "否", null);
             cmb_eng_02_52 = CmbBox(grd_eng, "cmb_eng_02_52", 2, out cmb_eng_02_52_border);
 
             chk_eng_20_11 = Chk(grd_eng, "chk_eng_20_11", "異常なし", Chk_Checked3);
@@ -1564,8 +1564,8 @@ namespace renbevia
             txt_eng_20_02 = Txt(grd_eng_20_01, "txt_eng_20_02");
             grd_eng_20_02 = Sheet_View.Box(this, grd_eng, "grd_eng_20_02", out grd_eng_20_02_border);
             btn_eng_20_03 = Sheet_View.Btn(this, grd_eng_20_02, "btn_eng_20_03", "3", Button_Click);
-            btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", btn_50_51_Click);
-            btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", btn_50_51_Click);
+            btn_eng_20_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_50", "良", null);
+            btn_eng_20_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_20_51", "否", null);
             cmb_eng_20_52 = CmbBox(grd_eng, "cmb_eng_20_52", 3, out cmb_eng_20_52_border);
 
             chk_eng_03_11 = Chk(grd_eng, "chk_eng_03_11", "異常なし", Chk_Checked3);
@@ -1579,8 +1579,8 @@ namespace renbevia
             btn_eng_03_05 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_05", "5", Button_Click);
             btn_eng_03_06 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_06", "6", Button_Click);
             btn_eng_03_07 = Sheet_View.Btn(this, grd_eng_03_02, "btn_eng_03_07", "7", Button_Click);
-            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "良", btn_50_51_Click);
-            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "否", btn_50_51_Click);
+            btn_eng_03_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_50", "良", null);
+            btn_eng_03_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_03_51", "否", null);
             cmb_eng_03_52 = CmbBox(grd_eng, "cmb_eng_03_52", 4, out cmb_eng_03_52_border);
 
             chk_eng_04_11 = Chk(grd_eng, "chk_eng_04_11", "異常なし", Chk_Checked3);
@@ -1595,8 +1595,8 @@ namespace renbevia
             grd_eng_04_02 = Sheet_View.Box(this, grd_eng, "grd_eng_04_02", out grd_eng_04_02_border);
             btn_eng_04_07 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_07", "7", Button_Click);
             btn_eng_04_08 = Sheet_View.Btn(this, grd_eng_04_02, "btn_eng_04_08", "8", Button_Click);
-            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", btn_50_51_Click);
-            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "否", btn_50_51_Click);
+            btn_eng_04_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_50", "良", null);
+            btn_eng_04_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_04_51", "否", null);
             cmb_eng_04_52 = CmbBox(grd_eng, "cmb_eng_04_52", 5, out cmb_eng_04_52_border);
 
             chk_eng_05_11 = Chk(grd_eng, "chk_eng_05_11", "異常なし", Chk_Checked3);
@@ -1608,8 +1608,8 @@ namespace renbevia
             btn_eng_05_02 = Sheet_View.Btn(this, grd_eng_05_01, "btn_eng_05_02", "2", Button_Click);
             grd_eng_05_02 = Sheet_View.Box(this, grd_eng, "grd_eng_05_02", out grd_eng_05_02_border);
             btn_eng_05_03 = Sheet_View.Btn(this, grd_eng_05_02, "btn_eng_05_03", "3", Button_Click);
-            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", btn_50_51_Click);
-            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", btn_50_51_Click);
+            btn_eng_05_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_50", "良", null);
+            btn_eng_05_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_05_51", "否", null);
             cmb_eng_05_52 = CmbBox(grd_eng, "cmb_eng_05_52", 6, out cmb_eng_05_52_border);
 
             stp_selective = Sheet_View.Stp(this, grd_eng, "stp_selective", out stp_selective_border, Check_EngType, "ディーゼル", "ガソリン");
@@ -1618,8 +1618,8 @@ namespace renbevia
             grd_eng_19_01 = Sheet_View.Put(this, grd_eng, "grd_eng_19_01", new Grid());
             btn_eng_19_01 = Sheet_View.Btn(this, grd_eng_19_01, "btn_eng_19_01", "1", null);
             grd_eng_19_02 = Sheet_View.Put(this, grd_eng, "grd_eng_19_02", new Grid());
-            btn_eng_19_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "良", btn_50_51_Click);
-            btn_eng_19_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "否", btn_50_51_Click);
+            btn_eng_19_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_50", "良", null);
+            btn_eng_19_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_19_51", "否", null);
             cmb_eng_19_52 = Cmb52(grd_eng, "cmb_eng_19_52", 7);
             btn_eng_19_50.Visibility = Visibility.Collapsed;
             btn_eng_19_51.Visibility = Visibility.Collapsed;
@@ -1635,8 +1635,8 @@ namespace renbevia
             txt_eng_06_04 = Txt(grd_eng_06_01, "txt_eng_06_04");
             grd_eng_06_02 = Sheet_View.Box(this, grd_eng, "grd_eng_06_02", out grd_eng_06_02_border);
             btn_eng_06_02 = Sheet_View.Btn(this, grd_eng_06_02, "btn_eng_06_02", "2", Button_Click);
-            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", btn_50_51_Click);
-            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", btn_50_51_Click);
+            btn_eng_06_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_50", "良", null);
+            btn_eng_06_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_06_51", "否", null);
             cmb_eng_06_52 = CmbBox(grd_eng, "cmb_eng_06_52", 8, out cmb_eng_06_52_border);
 
             chk_eng_07_11 = Chk(grd_eng, "chk_eng_07_11", "異常なし", Chk_Checked3);
@@ -1651,8 +1651,8 @@ namespace renbevia
             txt_eng_07_06 = Txt(grd_eng_07_01, "txt_eng_07_06");
             grd_eng_07_02 = Sheet_View.Box(this, grd_eng, "grd_eng_07_02", out grd_eng_07_02_border);
             btn_eng_07_02 = Sheet_View.Btn(this, grd_eng_07_02, "btn_eng_07_02", "2", Button_Click);
-            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", btn_50_51_Click);
-            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", btn_50_51_Click);
+            btn_eng_07_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_50", "良", null);
+            btn_eng_07_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_07_51", "否", null);
             cmb_eng_07_52 = CmbBox(grd_eng, "cmb_eng_07_52", 9, out cmb_eng_07_52_border);
 
             chk_eng_08_11 = Chk(grd_eng, "chk_eng_08_11", "異常なし", Chk_Checked3);
@@ -1667,8 +1667,8 @@ namespace renbevia
             txt_eng_08_06 = Txt(grd_eng_08_01, "txt_eng_08_06");
             grd_eng_08_02 = Sheet_View.Box(this, grd_eng, "grd_eng_08_02", out grd_eng_08_02_border);
             btn_eng_08_02 = Sheet_View.Btn(this, grd_eng_08_02, "btn_eng_08_02", "2", Button_Click);
-            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", btn_50_51_Click);
-            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", btn_50_51_Click);
+            btn_eng_08_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_50", "良", null);
+            btn_eng_08_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_08_51", "否", null);
             cmb_eng_08_52 = CmbBox(grd_eng, "cmb_eng_08_52", 10, out cmb_eng_08_52_border);
 
             chk_eng_09_11 = Chk(grd_eng, "chk_eng_09_11", "異常なし", Chk_Checked3);
@@ -1684,8 +1684,8 @@ namespace renbevia
             grd_eng_09_02 = Sheet_View.Box(this, grd_eng, "grd_eng_09_02", out grd_eng_09_02_border);
             btn_eng_09_02 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_02", "2", Button_Click);
             btn_eng_09_03 = Sheet_View.Btn(this, grd_eng_09_02, "btn_eng_09_03", "3", Button_Click);
-            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", btn_50_51_Click);
-            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "否", btn_50_51_Click);
+            btn_eng_09_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_50", "良", null);
+            btn_eng_09_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_09_51", "否", null);
             cmb_eng_09_52 = CmbBox(grd_eng, "cmb_eng_09_52", 11, out cmb_eng_09_52_border);
 
             chk_eng_10_11 = Chk(grd_eng, "chk_eng_10_11", "異常なし", Chk_Checked3);
@@ -1698,8 +1698,8 @@ namespace renbevia
             grd_eng_10_02 = Sheet_View.Box(this, grd_eng, "grd_eng_10_02", out grd_eng_10_02_border);
             btn_eng_10_05 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_05", "5", Button_Click);
             btn_eng_10_06 = Sheet_View.Btn(this, grd_eng_10_02, "btn_eng_10_06", "6", Button_Click);
-            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", btn_50_51_Click);
-            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "否", btn_50_51_Click);
+            btn_eng_10_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_50", "良", null);
+            btn_eng_10_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_10_51", "否", null);
             cmb_eng_10_52 = CmbBox(grd_eng, "cmb_eng_10_52", 12, out cmb_eng_10_52_border);
 
             chk_eng_11_11 = Chk(grd_eng, "chk_eng_11_11", "異常なし", Chk_Checked3);
@@ -1714,8 +1714,8 @@ namespace renbevia
             grd_eng_11_02 = Sheet_View.Box(this, grd_eng, "grd_eng_11_02", out grd_eng_11_02_border);
             btn_eng_11_07 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_07", "7", Button_Click);
             btn_eng_11_08 = Sheet_View.Btn(this, grd_eng_11_02, "btn_eng_11_08", "8", Button_Click);
-            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", btn_50_51_Click);
-            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "否", btn_50_51_Click);
+            btn_eng_11_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_50", "良", null);
+            btn_eng_11_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_11_51", "否", null);
             cmb_eng_11_52 = CmbBox(grd_eng, "cmb_eng_11_52", 13, out cmb_eng_11_52_border);
 
             chk_eng_12_11 = Chk(grd_eng, "chk_eng_12_11", "異常なし", Chk_Checked3);
@@ -1731,8 +1731,8 @@ namespace renbevia
             btn_eng_12_05 = Sheet_View.Btn(this, grd_eng_12_01, "btn_eng_12_05", "5", Button_Click);
             grd_eng_12_02 = Sheet_View.Box(this, grd_eng, "grd_eng_12_02", out grd_eng_12_02_border);
             btn_eng_12_06 = Sheet_View.Btn(this, grd_eng_12_02, "btn_eng_12_06", "6", Button_Click);
-            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", btn_50_51_Click);
-            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", btn_50_51_Click);
+            btn_eng_12_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_50", "良", null);
+            btn_eng_12_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_12_51", "否", null);
             cmb_eng_12_52 = CmbBox(grd_eng, "cmb_eng_12_52", 14, out cmb_eng_12_52_border);
 
             chk_eng_13_11 = Chk(grd_eng, "chk_eng_13_11", "異常なし", Chk_Checked3);
@@ -1748,8 +1748,8 @@ namespace renbevia
             chk_eng_13_01.Tag = "btn_eng_13_01,btn_eng_13_02,btn_eng_13_03,btn_eng_13_04,btn_eng_13_05";
             grd_eng_13_02 = Sheet_View.Box(this, grd_eng, "grd_eng_13_02", out grd_eng_13_02_border);
             btn_eng_13_06 = Sheet_View.Btn(this, grd_eng_13_02, "btn_eng_13_06", "6", Button_Click);
-            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", btn_50_51_Click);
-            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", btn_50_51_Click);
+            btn_eng_13_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_50", "良", null);
+            btn_eng_13_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_13_51", "否", null);
             cmb_eng_13_52 = CmbBox(grd_eng, "cmb_eng_13_52", 15, out cmb_eng_13_52_border);
 
             chk_eng_14_11 = Chk(grd_eng, "chk_eng_14_11", "異常なし", Chk_Checked3);
@@ -1765,8 +1765,8 @@ namespace renbevia
             btn_eng_14_08 = Sheet_View.Btn(this, grd_eng_14_01, "btn_eng_14_08", "8", Button_Click);
             grd_eng_14_02 = Sheet_View.Box(this, grd_eng, "grd_eng_14_02", out grd_eng_14_02_border);
             btn_eng_14_09 = Sheet_View.Btn(this, grd_eng_14_02, "btn_eng_14_09", "9", Button_Click);
-            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", btn_50_51_Click);
-            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "否", btn_50_51_Click);
+            btn_eng_14_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_50", "良", null);
+            btn_eng_14_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_14_51", "否", null);
             cmb_eng_14_52 = CmbBox(grd_eng, "cmb_eng_14_52", 16, out cmb_eng_14_52_border);
 
             chk_eng_15_11 = Chk(grd_eng, "chk_eng_15_11", "異常なし", Chk_Checked3);
@@ -1779,8 +1779,8 @@ namespace renbevia
             grd_eng_15_02 = Sheet_View.Box(this, grd_eng, "grd_eng_15_02", out grd_eng_15_02_border);
             btn_eng_15_05 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_05", "5", Button_Click);
             btn_eng_15_06 = Sheet_View.Btn(this, grd_eng_15_02, "btn_eng_15_06", "6", Button_Click);
-            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "良", btn_50_51_Click);
-            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "否", btn_50_51_Click);
+            btn_eng_15_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_50", "良", null);
+            btn_eng_15_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_15_51", "否", null);
             cmb_eng_15_52 = CmbBox(grd_eng, "cmb_eng_15_52", 17, out cmb_eng_15_52_border);
 
             chk_eng_16_11 = Chk(grd_eng, "chk_eng_16_11", "異常なし", Chk_Checked3);
@@ -1810,8 +1810,8 @@ namespace renbevia
             btn_eng_16_21 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_21", "21", Button_Click);
             btn_eng_16_22 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_22", "22", Button_Click);
             btn_eng_16_23 = Sheet_View.Btn(this, grd_eng_16_02, "btn_eng_16_23", "23", Button_Click);
-            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "良", btn_50_51_Click);
-            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", btn_50_51_Click);
+            btn_eng_16_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_50", "良", null);
+            btn_eng_16_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_16_51", "否", null);
             cmb_eng_16_52 = CmbBox(grd_eng, "cmb_eng_16_52", 18, out cmb_eng_16_52_border);
 
             grd_eng_00_01 = Sheet_View.Box(this, grd_eng, "grd_eng_00_01", out grd_eng_00_01_border);
@@ -1845,8 +1845,8 @@ namespace renbevia
             grd_eng_17_02 = Sheet_View.Box(this, grd_eng, "grd_eng_17_02", out grd_eng_17_02_border);
             btn_eng_17_15 = Sheet_View.Btn(this, grd_eng_17_02, "btn_eng_17_15", "15", Button_Click);
             btn_eng_17_16 = Sheet_View.Btn(this, grd_eng_17_02, "btn_eng_17_16", "16", Button_Click);
-            btn_eng_17_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_17_50", "良", btn_50_51_Click);
-            btn_eng_17_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_17_51", "否", btn_50_51_Click);
+            btn_eng_17_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_17_50", "良", null);
+            btn_eng_17_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_17_51", "否", null);
             cmb_eng_17_52 = CmbBox(grd_eng, "cmb_eng_17_52", 20, out cmb_eng_17_52_border);
 
             chk_eng_18_11 = Chk(grd_eng, "chk_eng_18_11", "異常なし", Chk_Checked3);
@@ -1862,8 +1862,8 @@ namespace renbevia
             btn_eng_18_07 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_07", "7", Button_Click);
             btn_eng_18_08 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_08", "8", Button_Click);
             btn_eng_18_09 = Sheet_View.Btn(this, grd_eng_18_02, "btn_eng_18_09", "9", Button_Click);
-            btn_eng_18_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_50", "良", btn_50_51_Click);
-            btn_eng_18_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_51", "否", btn_50_51_Click);
+            btn_eng_18_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_50", "良", null);
+            btn_eng_18_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_18_51", "否", null);
             cmb_eng_18_52 = CmbBox(grd_eng, "cmb_eng_18_52", 21, out cmb_eng_18_52_border);
 
             chk_eng_21_11 = Chk(grd_eng, "chk_eng_21_11", "異常なし", Chk_Checked3);
@@ -1880,8 +1880,8 @@ namespace renbevia
             btn_eng_21_08 = Sheet_View.Btn(this, grd_eng_21_02, "btn_eng_21_08", "8", Button_Click);
             btn_eng_21_09 = Sheet_View.Btn(this, grd_eng_21_02, "btn_eng_21_09", "9", Button_Click);
             btn_eng_21_10 = Sheet_View.Btn(this, grd_eng_21_02, "btn_eng_21_10", "10", Button_Click);
-            btn_eng_21_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_21_50", "良", btn_50_51_Click);
-            btn_eng_21_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_21_51", "否", btn_50_51_Click);
+            btn_eng_21_50 = Sheet_View.Btn(this, grd_eng, "btn_eng_21_50", "良", null);
+            btn_eng_21_51 = Sheet_View.Btn(this, grd_eng, "btn_eng_21_51", "否", null);
             cmb_eng_21_52 = CmbBox(grd_eng, "cmb_eng_21_52", 22, out cmb_eng_21_52_border);
         }
 
@@ -1911,8 +1911,8 @@ namespace renbevia
             btn_drk_01_15 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_15", "15", Button_Click);
             btn_drk_01_16 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_16", "16", Button_Click);
             btn_drk_01_17 = Sheet_View.Btn(this, grd_drk_01_02, "btn_drk_01_17", "17", Button_Click);
-            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "良", btn_50_51_Click);
-            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "否", btn_50_51_Click);
+            btn_drk_01_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_50", "良", null);
+            btn_drk_01_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_01_51", "否", null);
             cmb_drk_01_52 = CmbBox(grd_drk, "cmb_drk_01_52", 23, out cmb_drk_01_52_border);
 
             chk_drk_02_11 = Chk(grd_drk, "chk_drk_02_11", "異常なし", Chk_Checked3);
@@ -1924,8 +1924,8 @@ namespace renbevia
             grd_drk_02_02 = Sheet_View.Box(this, grd_drk, "grd_drk_02_02", out grd_drk_02_02_border);
             btn_drk_02_04 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_04", "4", Button_Click);
             btn_drk_02_05 = Sheet_View.Btn(this, grd_drk_02_02, "btn_drk_02_05", "5", Button_Click);
-            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "良", btn_50_51_Click);
-            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "否", btn_50_51_Click);
+            btn_drk_02_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_50", "良", null);
+            btn_drk_02_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_02_51", "否", null);
             cmb_drk_02_52 = CmbBox(grd_drk, "cmb_drk_02_52", 24, out cmb_drk_02_52_border);
 
             chk_drk_03_11 = Chk(grd_drk, "chk_drk_03_11", "異常なし", Chk_Checked3);
@@ -1938,8 +1938,8 @@ namespace renbevia
             btn_drk_03_05 = Sheet_View.Btn(this, grd_drk_03_01, "btn_drk_03_05", "5", Button_Click);
             grd_drk_03_02 = Sheet_View.Box(this, grd_drk, "grd_drk_03_02", out grd_drk_03_02_border);
             btn_drk_03_06 = Sheet_View.Btn(this, grd_drk_03_02, "btn_drk_03_06", "6", Button_Click);
-            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", btn_50_51_Click);
-            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", btn_50_51_Click);
+            btn_drk_03_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_50", "良", null);
+            btn_drk_03_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_03_51", "否", null);
             cmb_drk_03_52 = CmbBox(grd_drk, "cmb_drk_03_52", 25, out cmb_drk_03_52_border);
 
             chk_drk_04_11 = Chk(grd_drk, "chk_drk_04_11", "異常なし", Chk_Checked3);
@@ -1956,8 +1956,8 @@ namespace renbevia
             grd_drk_04_02 = Sheet_View.Box(this, grd_drk, "grd_drk_04_02", out grd_drk_04_02_border);
             btn_drk_04_09 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_09", "9", Button_Click);
             btn_drk_04_10 = Sheet_View.Btn(this, grd_drk_04_02, "btn_drk_04_10", "10", Button_Click);
-            btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", btn_50_51_Click);
-            btn_drk_04_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_51", "否", btn_50_51_Click);
+            btn_drk_04_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_50", "良", null);
+            btn_drk_04_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_04_51", "否", null);
             cmb_drk_04_52 = CmbBox(grd_drk, "cmb_drk_04_52", 26, out cmb_drk_04_52_border);
 
             chk_drk_05_11 = Chk(grd_drk, "chk_drk_05_11", "異常なし", Chk_Checked3);
@@ -1975,8 +1975,8 @@ namespace renbevia
             btn_drk_05_09 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_09", "9", Button_Click);
             btn_drk_05_10 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_10", "10", Button_Click);
             btn_drk_05_11 = Sheet_View.Btn(this, grd_drk_05_02, "btn_drk_05_11", "11", Button_Click);
-            btn_drk_05_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_50", "良", btn_50_51_Click);
-            btn_drk_05_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_51", "否", btn_50_51_Click);
+            btn_drk_05_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_50", "良", null);
+            btn_drk_05_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_05_51", "否", null);
             cmb_drk_05_52 = CmbBox(grd_drk, "cmb_drk_05_52", 27, out cmb_drk_05_52_border);
 
             chk_drk_06_11 = Chk(grd_drk, "chk_drk_06_11", "異常なし", Chk_Checked3);
@@ -1996,8 +1996,8 @@ namespace renbevia
             btn_drk_06_11 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_11", "11", Button_Click);
             btn_drk_06_12 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_12", "12", Button_Click);
             btn_drk_06_13 = Sheet_View.Btn(this, grd_drk_06_02, "btn_drk_06_13", "13", Button_Click);
-            btn_drk_06_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_50", "良", btn_50_51_Click);
-            btn_drk_06_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_51", "否", btn_50_51_Click);
+            btn_drk_06_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_50", "良", null);
+            btn_drk_06_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_06_51", "否", null);
             cmb_drk_06_52 = CmbBox(grd_drk, "cmb_drk_06_52", 28, out cmb_drk_06_52_border);
 
             chk_drk_07_11 = Chk(grd_drk, "chk_drk_07_11", "異常なし", Chk_Checked3);
@@ -2012,8 +2012,8 @@ namespace renbevia
             btn_drk_07_06 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_06", "6", Button_Click);
             btn_drk_07_07 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_07", "7", Button_Click);
             btn_drk_07_08 = Sheet_View.Btn(this, grd_drk_07_02, "btn_drk_07_08", "8", Button_Click);
-            btn_drk_07_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_50", "良", btn_50_51_Click);
-            btn_drk_07_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_51", "否", btn_50_51_Click);
+            btn_drk_07_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_50", "良", null);
+            btn_drk_07_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_07_51", "否", null);
             cmb_drk_07_52 = CmbBox(grd_drk, "cmb_drk_07_52", 29, out cmb_drk_07_52_border);
 
             chk_drk_08_11 = Chk(grd_drk, "chk_drk_08_11", "異常なし", Chk_Checked3);
@@ -2031,8 +2031,8 @@ namespace renbevia
             btn_drk_08_09 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_09", "9", Button_Click);
             btn_drk_08_10 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_10", "10", Button_Click);
             btn_drk_08_11 = Sheet_View.Btn(this, grd_drk_08_02, "btn_drk_08_11", "11", Button_Click);
-            btn_drk_08_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_50", "良", btn_50_51_Click);
-            btn_drk_08_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_51", "否", btn_50_51_Click);
+            btn_drk_08_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_50", "良", null);
+            btn_drk_08_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_08_51", "否", null);
             cmb_drk_08_52 = CmbBox(grd_drk, "cmb_drk_08_52", 30, out cmb_drk_08_52_border);
 
             chk_drk_09_11 = Chk(grd_drk, "chk_drk_09_11", "異常なし", Chk_Checked3);
@@ -2049,8 +2049,8 @@ namespace renbevia
             grd_drk_09_02 = Sheet_View.Box(this, grd_drk, "grd_drk_09_02", out grd_drk_09_02_border);
             btn_drk_09_09 = Sheet_View.Btn(this, grd_drk_09_02, "btn_drk_09_09", "9", Button_Click);
             btn_drk_09_10 = Sheet_View.Btn(this, grd_drk_09_02, "btn_drk_09_10", "10", Button_Click);
-            btn_drk_09_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_09_50", "良", btn_50_51_Click);
-            btn_drk_09_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_09_51", "否", btn_50_51_Click);
+            btn_drk_09_50 = Sheet_View.Btn(this, grd_drk, "btn_drk_09_50", "良", null);
+            btn_drk_09_51 = Sheet_View.Btn(this, grd_drk, "btn_drk_09_51", "否", null);
             cmb_drk_09_52 = CmbBox(grd_drk, "cmb_drk_09_52", 31, out cmb_drk_09_52_border);
         }
 
@@ -2076,8 +2076,8 @@ namespace renbevia
             btn_sok_01_11 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_11", "11", Button_Click);
             btn_sok_01_12 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_12", "12", Button_Click);
             btn_sok_01_13 = Sheet_View.Btn(this, grd_sok_01_02, "btn_sok_01_13", "13", Button_Click);
-            btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "良", btn_50_51_Click);
-            btn_sok_01_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_51", "否", btn_50_51_Click);
+            btn_sok_01_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_50", "良", null);
+            btn_sok_01_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_01_51", "否", null);
             cmb_sok_01_52 = Cmb52(grd_sok, "cmb_sok_01_52", 32);
 
             chk_sok_02_11 = Chk(grd_sok, "chk_sok_02_11", "異常なし", Chk_Checked3);
@@ -2098,8 +2098,8 @@ namespace renbevia
             btn_sok_02_12 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_12", "12", Button_Click);
             btn_sok_02_13 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_13", "13", Button_Click);
             btn_sok_02_14 = Sheet_View.Btn(this, grd_sok_02_02, "btn_sok_02_14", "14", Button_Click);
-            btn_sok_02_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_50", "良", btn_50_51_Click);
-            btn_sok_02_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_51", "否", btn_50_51_Click);
+            btn_sok_02_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_50", "良", null);
+            btn_sok_02_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_02_51", "否", null);
             cmb_sok_02_52 = Cmb52(grd_sok, "cmb_sok_02_52", 33);
 
             chk_sok_03_11 = Chk(grd_sok, "chk_sok_03_11", "異常なし", Chk_Checked3);
@@ -2120,8 +2120,8 @@ namespace renbevia
             grd_sok_03_02 = Sheet_View.Box(this, grd_sok, "grd_sok_03_02", out grd_sok_03_02_border);
             btn_sok_03_13 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_13", "13", Button_Click);
             btn_sok_03_14 = Sheet_View.Btn(this, grd_sok_03_02, "btn_sok_03_14", "14", Button_Click);
-            btn_sok_03_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_50", "良", btn_50_51_Click);
-            btn_sok_03_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_51", "否", btn_50_51_Click);
+            btn_sok_03_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_50", "良", null);
+            btn_sok_03_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_03_51", "否", null);
             cmb_sok_03_52 = Cmb52(grd_sok, "cmb_sok_03_52", 34);
 
             chk_sok_04_11 = Chk(grd_sok, "chk_sok_04_11", "異常なし", Chk_Checked3);
@@ -2137,8 +2137,8 @@ namespace renbevia
             grd_sok_04_02 = Sheet_View.Box(this, grd_sok, "grd_sok_04_02", out grd_sok_04_02_border);
             btn_sok_04_08 = Sheet_View.Btn(this, grd_sok_04_02, "btn_sok_04_08", "8", Button_Click);
             btn_sok_04_09 = Sheet_View.Btn(this, grd_sok_04_02, "btn_sok_04_09", "9", Button_Click);
-            btn_sok_04_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_50", "良", btn_50_51_Click);
-            btn_sok_04_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_51", "否", btn_50_51_Click);
+            btn_sok_04_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_50", "良", null);
+            btn_sok_04_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_04_51", "否", null);
             cmb_sok_04_52 = Cmb52(grd_sok, "cmb_sok_04_52", 35);
 
             chk_sok_05_11 = Chk(grd_sok, "chk_sok_05_11", "異常なし", Chk_Checked3);
@@ -2157,8 +2157,8 @@ namespace renbevia
             btn_sok_05_10 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_10", "10", Button_Click);
             btn_sok_05_11 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_11", "11", Button_Click);
             btn_sok_05_12 = Sheet_View.Btn(this, grd_sok_05_02, "btn_sok_05_12", "12", Button_Click);
-            btn_sok_05_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_05_50", "良", btn_50_51_Click);
-            btn_sok_05_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_05_51", "否", btn_50_51_Click);
+            btn_sok_05_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_05_50", "良", null);
+            btn_sok_05_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_05_51", "否", null);
             cmb_sok_05_52 = Cmb52(grd_sok, "cmb_sok_05_52", 36);
 
             chk_sok_06_11 = Chk(grd_sok, "chk_sok_06_11", "異常なし", Chk_Checked3);
@@ -2172,8 +2172,8 @@ namespace renbevia
             grd_sok_06_02 = Sheet_View.Box(this, grd_sok, "grd_sok_06_02", out grd_sok_06_02_border);
             btn_sok_06_06 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_06", "6", Button_Click);
             btn_sok_06_07 = Sheet_View.Btn(this, grd_sok_06_02, "btn_sok_06_07", "7", Button_Click);
-            btn_sok_06_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_50", "良", btn_50_51_Click);
-            btn_sok_06_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_51", "否", btn_50_51_Click);
+            btn_sok_06_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_50", "良", null);
+            btn_sok_06_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_06_51", "否", null);
             cmb_sok_06_52 = Cmb52(grd_sok, "cmb_sok_06_52", 37);
 
             chk_sok_07_11 = Chk(grd_sok, "chk_sok_07_11", "異常なし", Chk_Checked3);
@@ -2198,8 +2198,8 @@ namespace renbevia
             btn_sok_07_16 = Sheet_View.Btn(this, grd_sok_07_02, "btn_sok_07_16", "16", Button_Click);
             btn_sok_07_17 = Sheet_View.Btn(this, grd_sok_07_02, "btn_sok_07_17", "17", Button_Click);
             btn_sok_07_18 = Sheet_View.Btn(this, grd_sok_07_02, "btn_sok_07_18", "18", Button_Click);
-            btn_sok_07_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_07_50", "良", btn_50_51_Click);
-            btn_sok_07_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_07_51", "否", btn_50_51_Click);
+            btn_sok_07_50 = Sheet_View.Btn(this, grd_sok, "btn_sok_07_50", "良", null);
+            btn_sok_07_51 = Sheet_View.Btn(this, grd_sok, "btn_sok_07_51", "否", null);
             cmb_sok_07_52 = Cmb52(grd_sok, "cmb_sok_07_52", 38);
         }
 
@@ -2215,8 +2215,8 @@ namespace renbevia
             grd_ssa_01_02 = Sheet_View.Box(this, grd_ssa, "grd_ssa_01_02", out grd_ssa_01_02_border);
             btn_ssa_01_03 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_03", "3", Button_Click);
             btn_ssa_01_04 = Sheet_View.Btn(this, grd_ssa_01_02, "btn_ssa_01_04", "4", Button_Click);
-            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "良", btn_50_51_Click);
-            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "否", btn_50_51_Click);
+            btn_ssa_01_50 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_50", "良", null);
+            btn_ssa_01_51 = Sheet_View.Btn(this, grd_ssa, "btn_ssa_01_51", "否", null);
             cmb_ssa_01_52 = Cmb52(grd_ssa, "cmb_ssa_01_52", 39);
         }
 
@@ -2235,8 +2235,8 @@ namespace renbevia
             btn_sei_01_04 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_04", "4", Button_Click);
             btn_sei_01_05 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_05", "5", Button_Click);
             btn_sei_01_06 = Sheet_View.Btn(this, grd_sei_01_02, "btn_sei_01_06", "6", Button_Click);
-            btn_sei_01_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_50", "良", btn_50_51_Click);
-            btn_sei_01_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_51", "否", btn_50_51_Click);
+            btn_sei_01_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_50", "良", null);
+            btn_sei_01_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_01_51", "否", null);
             cmb_sei_01_52 = Cmb52(grd_sei, "cmb_sei_01_52", 40);
 
             chk_sei_02_11 = Chk(grd_sei, "chk_sei_02_11", "異常なし", Chk_Checked3);
@@ -2250,8 +2250,8 @@ namespace renbevia
             grd_sei_02_02 = Sheet_View.Box(this, grd_sei, "grd_sei_02_02", out grd_sei_02_02_border);
             btn_sei_02_06 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_06", "6", Button_Click);
             btn_sei_02_07 = Sheet_View.Btn(this, grd_sei_02_02, "btn_sei_02_07", "7", Button_Click);
-            btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", btn_50_51_Click);
-            btn_sei_02_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_51", "否", btn_50_51_Click);
+            btn_sei_02_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_50", "良", null);
+            btn_sei_02_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_02_51", "否", null);
             cmb_sei_02_52 = Cmb52(grd_sei, "cmb_sei_02_52", 41);
 
             chk_sei_03_11 = Chk(grd_sei, "chk_sei_03_11", "異常なし", Chk_Checked3);
@@ -2267,8 +2267,8 @@ namespace renbevia
             btn_sei_03_08 = Sheet_View.Btn(this, grd_sei_03_01, "btn_sei_03_08", "8", Button_Click);
             grd_sei_03_02 = Sheet_View.Box(this, grd_sei, "grd_sei_03_02", out grd_sei_03_02_border);
             btn_sei_03_09 = Sheet_View.Btn(this, grd_sei_03_02, "btn_sei_03_09", "9", Button_Click);
-            btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", btn_50_51_Click);
-            btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", btn_50_51_Click);
+            btn_sei_03_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_50", "良", null);
+            btn_sei_03_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_03_51", "否", null);
             cmb_sei_03_52 = Cmb52(grd_sei, "cmb_sei_03_52", 42);
 
             grd_sei_00_01 = Sheet_View.Box(this, grd_sei, "grd_sei_00_01", out grd_sei_00_01_border);
@@ -2290,8 +2290,8 @@ namespace renbevia
             grd_sei_04_02 = Sheet_View.Box(this, grd_sei, "grd_sei_04_02", out grd_sei_04_02_border);
             btn_sei_04_05 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_05", "5", Button_Click);
             btn_sei_04_06 = Sheet_View.Btn(this, grd_sei_04_02, "btn_sei_04_06", "6", Button_Click);
-            btn_sei_04_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_50", "良", btn_50_51_Click);
-            btn_sei_04_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_51", "否", btn_50_51_Click);
+            btn_sei_04_50 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_50", "良", null);
+            btn_sei_04_51 = Sheet_View.Btn(this, grd_sei, "btn_sei_04_51", "否", null);
             cmb_sei_04_52 = Cmb52(grd_sei, "cmb_sei_04_52", 44);
         }
 
@@ -2315,8 +2315,8 @@ namespace renbevia
             btn_ndi_01_09 = Sheet_View.Btn(this, grd_ndi_01_02, "btn_ndi_01_09", "9", Button_Click);
             btn_ndi_01_10 = Sheet_View.Btn(this, grd_ndi_01_02, "btn_ndi_01_10", "10", Button_Click);
             btn_ndi_01_11 = Sheet_View.Btn(this, grd_ndi_01_02, "btn_ndi_01_11", "11", Button_Click);
-            btn_ndi_01_50 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_01_50", "良", btn_50_51_Click);
-            btn_ndi_01_51 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_01_51", "否", btn_50_51_Click);
+            btn_ndi_01_50 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_01_50", "良", null);
+            btn_ndi_01_51 = Sheet_View.Btn(this, grd_ndi, "btn_ndi_01_51", "否", null);
             cmb_ndi_01_52 = Cmb52(grd_ndi, "cmb_ndi_01_52", 45);
 
             grd_ndi_00_01 = Sheet_View.Box(this, grd_ndi, "grd_ndi_00_01", out grd_ndi_00_01_border);
@@ -2348,8 +2348,8 @@ namespace renbevia
             grd_yua_01_02 = Sheet_View.Box(this, grd_yua, "grd_yua_01_02", out grd_yua_01_02_border);
             btn_yua_01_07 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_07", "7", Button_Click);
             btn_yua_01_08 = Sheet_View.Btn(this, grd_yua_01_02, "btn_yua_01_08", "8", Button_Click);
-            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", btn_50_51_Click);
-            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "否", btn_50_51_Click);
+            btn_yua_01_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_50", "良", null);
+            btn_yua_01_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_01_51", "否", null);
             cmb_yua_01_52 = Cmb52(grd_yua, "cmb_yua_01_52", 47);
 
             grd_yua_00_01 = Sheet_View.Box(this, grd_yua, "grd_yua_00_01", out grd_yua_00_01_border);
@@ -2372,8 +2372,8 @@ namespace renbevia
             btn_yua_02_03 = Sheet_View.Btn(this, grd_yua_02_01, "btn_yua_02_03", "3", Button_Click);
             grd_yua_02_02 = Sheet_View.Box(this, grd_yua, "grd_yua_02_02", out grd_yua_02_02_border);
             btn_yua_02_04 = Sheet_View.Btn(this, grd_yua_02_02, "btn_yua_02_04", "4", Button_Click);
-            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", btn_50_51_Click);
-            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "否", btn_50_51_Click);
+            btn_yua_02_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_50", "良", null);
+            btn_yua_02_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_02_51", "否", null);
             cmb_yua_02_52 = Cmb52(grd_yua, "cmb_yua_02_52", 49);
 
             chk_yua_03_11 = Chk(grd_yua, "chk_yua_03_11", "異常なし", Chk_Checked3);
@@ -2387,8 +2387,8 @@ namespace renbevia
             btn_yua_03_06 = Sheet_View.Btn(this, grd_yua_03_01, "btn_yua_03_06", "6", Button_Click);
             grd_yua_03_02 = Sheet_View.Box(this, grd_yua, "grd_yua_03_02", out grd_yua_03_02_border);
             btn_yua_03_07 = Sheet_View.Btn(this, grd_yua_03_02, "btn_yua_03_07", "7", Button_Click);
-            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", btn_50_51_Click);
-            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "否", btn_50_51_Click);
+            btn_yua_03_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_50", "良", null);
+            btn_yua_03_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_03_51", "否", null);
             cmb_yua_03_52 = Cmb52(grd_yua, "cmb_yua_03_52", 50);
 
             chk_yua_04_11 = Chk(grd_yua, "chk_yua_04_11", "異常なし", Chk_Checked3);
@@ -2408,8 +2408,8 @@ namespace renbevia
             btn_yua_04_08 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_08", "8", Button_Click);
             btn_yua_04_09 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_09", "9", Button_Click);
             btn_yua_04_10 = Sheet_View.Btn(this, grd_yua_04_02, "btn_yua_04_10", "10", Button_Click);
-            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "良", btn_50_51_Click);
-            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "否", btn_50_51_Click);
+            btn_yua_04_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_50", "良", null);
+            btn_yua_04_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_04_51", "否", null);
             cmb_yua_04_52 = Cmb52(grd_yua, "cmb_yua_04_52", 51);
 
             chk_yua_05_11 = Chk(grd_yua, "chk_yua_05_11", "異常なし", Chk_Checked3);
@@ -2424,8 +2424,8 @@ namespace renbevia
             grd_yua_05_02 = Sheet_View.Box(this, grd_yua, "grd_yua_05_02", out grd_yua_05_02_border);
             btn_yua_05_06 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_06", "6", Button_Click);
             btn_yua_05_07 = Sheet_View.Btn(this, grd_yua_05_02, "btn_yua_05_07", "7", Button_Click);
-            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "良", btn_50_51_Click);
-            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "否", btn_50_51_Click);
+            btn_yua_05_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_50", "良", null);
+            btn_yua_05_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_05_51", "否", null);
             cmb_yua_05_52 = Cmb52(grd_yua, "cmb_yua_05_52", 52);
 
             chk_yua_06_11 = Chk(grd_yua, "chk_yua_06_11", "異常なし", Chk_Checked3);
@@ -2439,8 +2439,8 @@ namespace renbevia
             grd_yua_06_02 = Sheet_View.Box(this, grd_yua, "grd_yua_06_02", out grd_yua_06_02_border);
             btn_yua_06_06 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_06", "6", Button_Click);
             btn_yua_06_07 = Sheet_View.Btn(this, grd_yua_06_02, "btn_yua_06_07", "7", Button_Click);
-            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "良", btn_50_51_Click);
-            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "否", btn_50_51_Click);
+            btn_yua_06_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_50", "良", null);
+            btn_yua_06_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_06_51", "否", null);
             cmb_yua_06_52 = Cmb52(grd_yua, "cmb_yua_06_52", 53);
 
             chk_yua_07_11 = Chk(grd_yua, "chk_yua_07_11", "異常なし", Chk_Checked3);
@@ -2457,8 +2457,8 @@ namespace renbevia
             btn_yua_07_08 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_08", "8", Button_Click);
             btn_yua_07_09 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_09", "9", Button_Click);
             btn_yua_07_10 = Sheet_View.Btn(this, grd_yua_07_02, "btn_yua_07_10", "10", Button_Click);
-            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "良", btn_50_51_Click);
-            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "否", btn_50_51_Click);
+            btn_yua_07_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_50", "良", null);
+            btn_yua_07_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_07_51", "否", null);
             cmb_yua_07_52 = Cmb52(grd_yua, "cmb_yua_07_52", 54);
 
             chk_yua_08_11 = Chk(grd_yua, "chk_yua_08_11", "異常なし", Chk_Checked3);
@@ -2472,8 +2472,8 @@ namespace renbevia
             grd_yua_08_02 = Sheet_View.Box(this, grd_yua, "grd_yua_08_02", out grd_yua_08_02_border);
             btn_yua_08_06 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_06", "6", Button_Click);
             btn_yua_08_07 = Sheet_View.Btn(this, grd_yua_08_02, "btn_yua_08_07", "7", Button_Click);
-            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "良", btn_50_51_Click);
-            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "否", btn_50_51_Click);
+            btn_yua_08_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_50", "良", null);
+            btn_yua_08_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_08_51", "否", null);
             cmb_yua_08_52 = Cmb52(grd_yua, "cmb_yua_08_52", 55);
 
             chk_yua_09_11 = Chk(grd_yua, "chk_yua_09_11", "異常なし", Chk_Checked3);
@@ -2495,8 +2495,8 @@ namespace renbevia
             btn_yua_09_13 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_13", "13", Button_Click);
             btn_yua_09_14 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_14", "14", Button_Click);
             btn_yua_09_15 = Sheet_View.Btn(this, grd_yua_09_02, "btn_yua_09_15", "15", Button_Click);
-            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "良", btn_50_51_Click);
-            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "否", btn_50_51_Click);
+            btn_yua_09_50 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_50", "良", null);
+            btn_yua_09_51 = Sheet_View.Btn(this, grd_yua, "btn_yua_09_51", "否", null);
             cmb_yua_09_52 = Cmb52(grd_yua, "cmb_yua_09_52", 56);
         }
 
@@ -2514,8 +2514,8 @@ namespace renbevia
             btn_anz_01_05 = Sheet_View.Btn(this, grd_anz_01_01, "btn_anz_01_05", "5", Button_Click);
             grd_anz_01_02 = Sheet_View.Box(this, grd_anz, "grd_anz_01_02", out grd_anz_01_02_border);
             btn_anz_01_06 = Sheet_View.Btn(this, grd_anz_01_02, "btn_anz_01_06", "6", Button_Click);
-            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", btn_50_51_Click);
-            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", btn_50_51_Click);
+            btn_anz_01_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_50", "良", null);
+            btn_anz_01_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_01_51", "否", null);
             cmb_anz_01_52 = Cmb52(grd_anz, "cmb_anz_01_52", 57);
 
             grd_anz_00_01 = Sheet_View.Box(this, grd_anz, "grd_anz_00_01", out grd_anz_00_01_border);
@@ -2544,8 +2544,8 @@ namespace renbevia
             grd_anz_02_02 = Sheet_View.Box(this, grd_anz, "grd_anz_02_02", out grd_anz_02_02_border);
             btn_anz_02_12 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_12", "12", Button_Click);
             btn_anz_02_13 = Sheet_View.Btn(this, grd_anz_02_02, "btn_anz_02_13", "13", Button_Click);
-            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "良", btn_50_51_Click);
-            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "否", btn_50_51_Click);
+            btn_anz_02_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_50", "良", null);
+            btn_anz_02_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_02_51", "否", null);
             cmb_anz_02_52 = Cmb52(grd_anz, "cmb_anz_02_52", 59);
 
             chk_anz_03_11 = Chk(grd_anz, "chk_anz_03_11", "異常なし", Chk_Checked3);
@@ -2557,8 +2557,8 @@ namespace renbevia
             grd_anz_03_02 = Sheet_View.Box(this, grd_anz, "grd_anz_03_02", out grd_anz_03_02_border);
             btn_anz_03_04 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_04", "4", Button_Click);
             btn_anz_03_05 = Sheet_View.Btn(this, grd_anz_03_02, "btn_anz_03_05", "5", Button_Click);
-            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", btn_50_51_Click);
-            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "否", btn_50_51_Click);
+            btn_anz_03_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_50", "良", null);
+            btn_anz_03_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_03_51", "否", null);
             cmb_anz_03_52 = Cmb52(grd_anz, "cmb_anz_03_52", 60);
 
             chk_anz_04_11 = Chk(grd_anz, "chk_anz_04_11", "異常なし", Chk_Checked3);
@@ -2572,8 +2572,8 @@ namespace renbevia
             btn_anz_04_06 = Sheet_View.Btn(this, grd_anz_04_01, "btn_anz_04_06", "6", Button_Click);
             grd_anz_04_02 = Sheet_View.Box(this, grd_anz, "grd_anz_04_02", out grd_anz_04_02_border);
             btn_anz_04_07 = Sheet_View.Btn(this, grd_anz_04_02, "btn_anz_04_07", "7", Button_Click);
-            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", btn_50_51_Click);
-            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "否", btn_50_51_Click);
+            btn_anz_04_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_50", "良", null);
+            btn_anz_04_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_04_51", "否", null);
             cmb_anz_04_52 = Cmb52(grd_anz, "cmb_anz_04_52", 61);
 
             chk_anz_05_11 = Chk(grd_anz, "chk_anz_05_11", "異常なし", Chk_Checked3);
@@ -2583,8 +2583,8 @@ namespace renbevia
             btn_anz_05_02 = Sheet_View.Btn(this, grd_anz_05_01, "btn_anz_05_02", "2", Button_Click);
             grd_anz_05_02 = Sheet_View.Box(this, grd_anz, "grd_anz_05_02", out grd_anz_05_02_border);
             btn_anz_05_03 = Sheet_View.Btn(this, grd_anz_05_02, "btn_anz_05_03", "3", Button_Click);
-            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", btn_50_51_Click);
-            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", btn_50_51_Click);
+            btn_anz_05_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_50", "良", null);
+            btn_anz_05_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_05_51", "否", null);
             cmb_anz_05_52 = Cmb52(grd_anz, "cmb_anz_05_52", 62);
 
             chk_anz_06_11 = Chk(grd_anz, "chk_anz_06_11", "異常なし", Chk_Checked3);
@@ -2601,8 +2601,8 @@ namespace renbevia
             btn_anz_06_08 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_08", "8", Button_Click);
             btn_anz_06_09 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_09", "9", Button_Click);
             btn_anz_06_10 = Sheet_View.Btn(this, grd_anz_06_02, "btn_anz_06_10", "10", Button_Click);
-            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "良", btn_50_51_Click);
-            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "否", btn_50_51_Click);
+            btn_anz_06_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_50", "良", null);
+            btn_anz_06_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_06_51", "否", null);
             cmb_anz_06_52 = Cmb52(grd_anz, "cmb_anz_06_52", 63);
 
             chk_anz_07_11 = Chk(grd_anz, "chk_anz_07_11", "異常なし", Chk_Checked3);
@@ -2611,8 +2611,8 @@ namespace renbevia
             btn_anz_07_01 = Sheet_View.Btn(this, grd_anz_07_01, "btn_anz_07_01", "1", Button_Click);
             grd_anz_07_02 = Sheet_View.Box(this, grd_anz, "grd_anz_07_02", out grd_anz_07_02_border);
             btn_anz_07_02 = Sheet_View.Btn(this, grd_anz_07_02, "btn_anz_07_02", "2", Button_Click);
-            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", btn_50_51_Click);
-            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", btn_50_51_Click);
+            btn_anz_07_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_50", "良", null);
+            btn_anz_07_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_07_51", "否", null);
             cmb_anz_07_52 = Cmb52(grd_anz, "cmb_anz_07_52", 64);
 
             chk_anz_08_11 = Chk(grd_anz, "chk_anz_08_11", "異常なし", Chk_Checked3);
@@ -2625,8 +2625,8 @@ namespace renbevia
             btn_anz_08_05 = Sheet_View.Btn(this, grd_anz_08_01, "btn_anz_08_05", "5", Button_Click);
             grd_anz_08_02 = Sheet_View.Box(this, grd_anz, "grd_anz_08_02", out grd_anz_08_02_border);
             btn_anz_08_06 = Sheet_View.Btn(this, grd_anz_08_02, "btn_anz_08_06", "6", Button_Click);
-            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "良", btn_50_51_Click);
-            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "否", btn_50_51_Click);
+            btn_anz_08_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_50", "良", null);
+            btn_anz_08_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_08_51", "否", null);
             cmb_anz_08_52 = Cmb52(grd_anz, "cmb_anz_08_52", 65);
 
             chk_anz_09_11 = Chk(grd_anz, "chk_anz_09_11", "異常なし", Chk_Checked3);
@@ -2638,8 +2638,8 @@ namespace renbevia
             grd_anz_09_02 = Sheet_View.Box(this, grd_anz, "grd_anz_09_02", out grd_anz_09_02_border);
             btn_anz_09_04 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_04", "4", Button_Click);
             btn_anz_09_05 = Sheet_View.Btn(this, grd_anz_09_02, "btn_anz_09_05", "5", Button_Click);
-            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", btn_50_51_Click);
-            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "否", btn_50_51_Click);
+            btn_anz_09_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_50", "良", null);
+            btn_anz_09_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_09_51", "否", null);
             cmb_anz_09_52 = Cmb52(grd_anz, "cmb_anz_09_52", 66);
 
             chk_anz_10_11 = Chk(grd_anz, "chk_anz_10_11", "異常なし", Chk_Checked3);
@@ -2653,8 +2653,8 @@ namespace renbevia
             grd_anz_10_02 = Sheet_View.Box(this, grd_anz, "grd_anz_10_02", out grd_anz_10_02_border);
             btn_anz_10_06 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_06", "6", Button_Click);
             btn_anz_10_07 = Sheet_View.Btn(this, grd_anz_10_02, "btn_anz_10_07", "7", Button_Click);
-            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", btn_50_51_Click);
-            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "否", btn_50_51_Click);
+            btn_anz_10_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_50", "良", null);
+            btn_anz_10_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_10_51", "否", null);
             cmb_anz_10_52 = Cmb52(grd_anz, "cmb_anz_10_52", 67);
 
             chk_anz_11_11 = Chk(grd_anz, "chk_anz_11_11", "異常なし", Chk_Checked3);
@@ -2667,8 +2667,8 @@ namespace renbevia
             btn_anz_11_05 = Sheet_View.Btn(this, grd_anz_11_01, "btn_anz_11_05", "5", Button_Click);
             grd_anz_11_02 = Sheet_View.Box(this, grd_anz, "grd_anz_11_02", out grd_anz_11_02_border);
             btn_anz_11_06 = Sheet_View.Btn(this, grd_anz_11_02, "btn_anz_11_06", "6", Button_Click);
-            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", btn_50_51_Click);
-            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "否", btn_50_51_Click);
+            btn_anz_11_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_50", "良", null);
+            btn_anz_11_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_11_51", "否", null);
             cmb_anz_11_52 = Cmb52(grd_anz, "cmb_anz_11_52", 68);
 
             chk_anz_12_11 = Chk(grd_anz, "chk_anz_12_11", "異常なし", Chk_Checked3);
@@ -2689,8 +2689,8 @@ namespace renbevia
             btn_anz_12_10 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_10", "10", Button_Click);
             btn_anz_12_11 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_11", "11", Button_Click);
             btn_anz_12_12 = Sheet_View.Btn(this, grd_anz_12_02, "btn_anz_12_12", "12", Button_Click);
-            btn_anz_12_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_50", "良", btn_50_51_Click);
-            btn_anz_12_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_51", "否", btn_50_51_Click);
+            btn_anz_12_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_50", "良", null);
+            btn_anz_12_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_12_51", "否", null);
             cmb_anz_12_52 = Cmb52(grd_anz, "cmb_anz_12_52", 69);
 
             chk_anz_14_11 = Chk(grd_anz, "chk_anz_14_11", "異常なし", Chk_Checked3);
@@ -2701,8 +2701,8 @@ namespace renbevia
             grd_anz_14_02 = Sheet_View.Box(this, grd_anz, "grd_anz_14_02", out grd_anz_14_02_border);
             btn_anz_14_03 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_03", "3", Button_Click);
             btn_anz_14_04 = Sheet_View.Btn(this, grd_anz_14_02, "btn_anz_14_04", "4", Button_Click);
-            btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "良", btn_50_51_Click);
-            btn_anz_14_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_51", "否", btn_50_51_Click);
+            btn_anz_14_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_50", "良", null);
+            btn_anz_14_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_14_51", "否", null);
             cmb_anz_14_52 = Cmb52(grd_anz, "cmb_anz_14_52", 70);
 
             chk_anz_13_11 = Chk(grd_anz, "chk_anz_13_11", "異常なし", Chk_Checked3);
@@ -2719,8 +2719,8 @@ namespace renbevia
             btn_anz_13_08 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_08", "8", Button_Click);
             btn_anz_13_09 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_09", "9", Button_Click);
             btn_anz_13_10 = Sheet_View.Btn(this, grd_anz_13_02, "btn_anz_13_10", "10", Button_Click);
-            btn_anz_13_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_50", "良", btn_50_51_Click);
-            btn_anz_13_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_51", "否", btn_50_51_Click);
+            btn_anz_13_50 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_50", "良", null);
+            btn_anz_13_51 = Sheet_View.Btn(this, grd_anz, "btn_anz_13_51", "否", null);
             cmb_anz_13_52 = Cmb52(grd_anz, "cmb_anz_13_52", 71);
         }
 
@@ -2739,8 +2739,8 @@ namespace renbevia
             btn_sgo_01_05 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_05", "5", Button_Click);
             btn_sgo_01_06 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_06", "6", Button_Click);
             btn_sgo_01_07 = Sheet_View.Btn(this, grd_sgo_01_02, "btn_sgo_01_07", "7", Button_Click);
-            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "良", btn_50_51_Click);
-            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "否", btn_50_51_Click);
+            btn_sgo_01_50 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_50", "良", null);
+            btn_sgo_01_51 = Sheet_View.Btn(this, grd_sgo, "btn_sgo_01_51", "否", null);
             cmb_sgo_01_52 = Cmb52(grd_sgo, "cmb_sgo_01_52", 72);
         }
 
@@ -2762,8 +2762,8 @@ namespace renbevia
             btn_gas_01_08 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_08", "8", Button_Click);
             btn_gas_01_09 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_09", "9", Button_Click);
             btn_gas_01_10 = Sheet_View.Btn(this, grd_gas_01_02, "btn_gas_01_10", "10", Button_Click);
-            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "良", btn_50_51_Click);
-            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "否", btn_50_51_Click);
+            btn_gas_01_50 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_50", "良", null);
+            btn_gas_01_51 = Sheet_View.Btn(this, grd_gas, "btn_gas_01_51", "否", null);
             cmb_gas_01_52 = Cmb52(grd_gas, "cmb_gas_01_52", 73);
         }
 
