@@ -265,19 +265,19 @@ namespace renbevia
 				case 1:
 					// 「判」ボタンスタイル
 					btn.Style = cls.FindResource("ChkOk") as Style;
-					btn.DataContext = new { ImgOk = Visibility.Visible, HoriOption = "Center", Kantan = "img/OK.bmp" };
+					btn.DataContext = new { ImgOk = Visibility.Visible, HoriOption = "Center", Kantan = "/img/OK.bmp" };
 					break;
 				// 一覧表不判定時
 				case 2:
 					// 「判」ボタンスタイル
 					btn.Style = cls.FindResource("ChkOk") as Style;
-					btn.DataContext = new { ImgOk = Visibility.Visible, HoriOption = "Center", Kantan = "img/NG.bmp" };
+					btn.DataContext = new { ImgOk = Visibility.Visible, HoriOption = "Center", Kantan = "/img/NG.bmp" };
 					break;
 				// 指定アーム「判」（指定アームのみ赤字）
 				case 3:
 					// 「指定アームで判」ボタンスタイル
 					btn.Style = cls.FindResource("ChkPass") as Style;
-					btn.DataContext = new { ImgOk = Visibility.Visible, HoriOption = "Center", Kantan = "img/PASS.bmp" };
+					btn.DataContext = new { ImgOk = Visibility.Visible, HoriOption = "Center", Kantan = "/img/PASS.bmp" };
 					break;
 				// 未設定
 				case 4:

@@ -58,135 +58,135 @@ namespace renbevia
       switch (MainWindow.Input_type)
       {
         case "SR-LE":
-          Img = "img/button_LE.png";
+          Img = "/img/button_LE.png";
           break;
 
         case "SR-LB":
-          Img = "img/button_LB.png";
+          Img = "/img/button_LB.png";
           break;
 
         case "SR-LR":
-          Img = "img/button_LR.png";
+          Img = "/img/button_LR.png";
           break;
 
         case "SR-GR":
-          Img = "img/button_GR.png";
+          Img = "/img/button_GR.png";
           break;
 
         case "SR-EHC":
-          Img = "img/button_EHC.png";
+          Img = "/img/button_EHC.png";
           break;
 
         case "SR-ETC":
-          Img = "img/button_ETC.png";
+          Img = "/img/button_ETC.png";
           break;
 
         case "SR-ECC":
-          Img = "img/button_ECC.png";
+          Img = "/img/button_ECC.png";
           break;
 
         case "SR-GB":
-          Img = "img/button_GB.png";
+          Img = "/img/button_GB.png";
           break;
 
         case "SR-GL":
-          Img = "img/button_GL.png";
+          Img = "/img/button_GL.png";
           break;
 
         case "SR-EB":
-          Img = "img/button_EB.png";
+          Img = "/img/button_EB.png";
           break;
 
         case "SR-ENG":
-          Img = "img/button_ENG.png";
+          Img = "/img/button_ENG.png";
           break;
 
         case "SR-RR":
-          Img = "img/button_RR.png";
+          Img = "/img/button_RR.png";
           break;
 
         case "SR-RV":
-          Img = "img/button_RV.png";
+          Img = "/img/button_RV.png";
           break;
 
         case "SR-HT":
-          Img = "img/button_HT.png";
+          Img = "/img/button_HT.png";
           break;
 
         case "SR-HL":
-          Img = "img/button_HL.png";
+          Img = "/img/button_HL.png";
           break;
 
         case "SR-KL":
-          Img = "img/button_KL.png";
+          Img = "/img/button_KL.png";
           break;
 
         case "SR-KJ":
-          Img = "img/button_KJ.png";
+          Img = "/img/button_KJ.png";
           break;
 
         case "SR-GG":
-          Img = "img/button_GG.png";
+          Img = "/img/button_GG.png";
           break;
 
         case "SR-KB1":
-          Img = "img/button_KB1.png";
+          Img = "/img/button_KB1.png";
           break;
 
         case "SR-CP":
-          Img = "img/button_CP.png";
+          Img = "/img/button_CP.png";
           break;
 
         case "SR-FA":
-          Img = "img/button_FA.png";
+          Img = "/img/button_FA.png";
           break;
 
         case "SR-EHW":
-          Img = "img/button_EHW.png";
+          Img = "/img/button_EHW.png";
           break;
 
         case "SR-FP":
-          Img = "img/button_FP.png";
+          Img = "/img/button_FP.png";
           break;
 
         case "SR-EL":
-          Img = "img/button_EL.png";
+          Img = "/img/button_EL.png";
           break;
 
         case "SR-FV":
-          Img = "img/button_FV.png";
+          Img = "/img/button_FV.png";
           break;
 
         case "SR-ES":
-          Img = "img/button_ES.png";
+          Img = "/img/button_ES.png";
           break;
 
         case "SR-FB":
-          Img = "img/button_FB.png";
+          Img = "/img/button_FB.png";
           break;
 
         case "SR-OB3":
-          Img = "img/button_OB3.png";
+          Img = "/img/button_OB3.png";
           break;
 
         case "SR-FHH":
-          Img = "img/button_FHH.png";
+          Img = "/img/button_FHH.png";
           break;
 
         case "SR-KB3":
-          Img = "img/button_KB3.png";
+          Img = "/img/button_KB3.png";
           break;
 
         case "SR-OB1":
-          Img = "img/button_OB1.png";
+          Img = "/img/button_OB1.png";
           break;
 
         case "SR-FD":
-          Img = "img/button_FD.png";
+          Img = "/img/button_FD.png";
           break;
 
         case "SR-FHD":
-          Img = "img/button_FHD.png";
+          Img = "/img/button_FHD.png";
           break;
 
       }

@@ -79,37 +79,37 @@ namespace renbevia
       switch (MainWindow.Kishu_type)
       {
         case "kishu_select_01":
-          KindImage = "img/kishu_select_01.png";
+          KindImage = "/img/kishu_select_01.png";
           kishuList = new String[] { "SR-LE", "SR-LB", "SR-LR" };
           break;
 
         case "kishu_select_02":
-          KindImage = "img/kishu_select_02.png";
+          KindImage = "/img/kishu_select_02.png";
           kishuList = new String[] { "SR-GR" };
           break;
 
         case "kishu_select_03":
-          KindImage = "img/kishu_select_03.png";
+          KindImage = "/img/kishu_select_03.png";
           kishuList = new String[] { "SR-GB", "SR-GG", "SR-GL", "blank","SR-EHC", "SR-EHW", "SR-ECC", "SR-ES", "SR-EB", "SR-ETC", "SR-ENG", "SR-EL" };
           break;
 
         case "kishu_select_04":
-          KindImage = "img/kishu_select_04.png";
+          KindImage = "/img/kishu_select_04.png";
           kishuList = new String[] { "SR-FA", "SR-FD", "SR-FV", "SR-FB", "SR-FHD", "SR-FHH", "SR-OB1", "SR-OB3", "SR-FP", "blank", "SR-KB1", "SR-KB3", "SR-KL", "SR-KJ", "SR-EHC", "SR-EHW" };
           break;
 
         case "kishu_select_05":
-          KindImage = "img/kishu_select_05.png";
+          KindImage = "/img/kishu_select_05.png";
           kishuList = new String[] { "SR-RR", "SR-RV" };
           break;
 
         case "kishu_select_06":
-          KindImage = "img/kishu_select_06.png";
+          KindImage = "/img/kishu_select_06.png";
           kishuList = new String[] { "SR-CP", "SR-KL" };
           break;
 
         case "kishu_select_07":
-          KindImage = "img/kishu_select_07.png";
+          KindImage = "/img/kishu_select_07.png";
           kishuList = new String[] { "SR-HL", "SR-HT", "SR-KL" };
           break;
       }
@@ -126,205 +126,205 @@ namespace renbevia
         switch (kishu)
         {
           case "SR-LE":
-            Image[j] = "img/button_LE.png";
+            Image[j] = "/img/button_LE.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-LB":
-            Image[j] = "img/button_LB.png";
+            Image[j] = "/img/button_LB.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-LR":
-            Image[j] = "img/button_LR.png";
+            Image[j] = "/img/button_LR.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-GR":
-            Image[j] = "img/button_GR.png";
+            Image[j] = "/img/button_GR.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-EHC":
-            Image[j] = "img/button_EHC.png";
+            Image[j] = "/img/button_EHC.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-ECC":
-            Image[j] = "img/button_ECC.png";
+            Image[j] = "/img/button_ECC.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-GB":
-            Image[j] = "img/button_GB.png";
+            Image[j] = "/img/button_GB.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-GL":
-            Image[j] = "img/button_GL.png";
+            Image[j] = "/img/button_GL.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-EB":
-            Image[j] = "img/button_EB.png";
+            Image[j] = "/img/button_EB.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-ENG":
-            Image[j] = "img/button_ENG.png";
+            Image[j] = "/img/button_ENG.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-ETC":
-            Image[j] = "img/button_ETC.png";
+            Image[j] = "/img/button_ETC.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-RR":
-            Image[j] = "img/button_RR.png";
+            Image[j] = "/img/button_RR.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-RV":
-            Image[j] = "img/button_RV.png";
+            Image[j] = "/img/button_RV.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-HT":
-            Image[j] = "img/button_HT.png";
+            Image[j] = "/img/button_HT.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-HL":
-            Image[j] = "img/button_HL.png";
+            Image[j] = "/img/button_HL.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-HB":
-            Image[j] = "img/button_HB.png";
+            Image[j] = "/img/button_HB.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-KL":
-            Image[j] = "img/button_KL.png";
+            Image[j] = "/img/button_KL.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-KJ":
-            Image[j] = "img/button_KJ.png";
+            Image[j] = "/img/button_KJ.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-GG":
-            Image[j] = "img/button_GG.png";
+            Image[j] = "/img/button_GG.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-KB1":
-            Image[j] = "img/button_KB1.png";
+            Image[j] = "/img/button_KB1.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-CP":
-            Image[j] = "img/button_CP.png";
+            Image[j] = "/img/button_CP.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FA":
-            Image[j] = "img/button_FA.png";
+            Image[j] = "/img/button_FA.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-EHW":
-            Image[j] = "img/button_EHW.png";
+            Image[j] = "/img/button_EHW.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FP":
-            Image[j] = "img/button_FP.png";
+            Image[j] = "/img/button_FP.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-EL":
-            Image[j] = "img/button_EL.png";
+            Image[j] = "/img/button_EL.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FV":
-            Image[j] = "img/button_FV.png";
+            Image[j] = "/img/button_FV.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-ES":
-            Image[j] = "img/button_ES.png";
+            Image[j] = "/img/button_ES.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FB":
-            Image[j] = "img/button_FB.png";
+            Image[j] = "/img/button_FB.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-OB3":
-            Image[j] = "img/button_OB3.png";
+            Image[j] = "/img/button_OB3.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FHH":
-            Image[j] = "img/button_FHH.png";
+            Image[j] = "/img/button_FHH.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-KB3":
-            Image[j] = "img/button_KB3.png";
+            Image[j] = "/img/button_KB3.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-OB1":
-            Image[j] = "img/button_OB1.png";
+            Image[j] = "/img/button_OB1.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FD":
-            Image[j] = "img/button_FD.png";
+            Image[j] = "/img/button_FD.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;
 
           case "SR-FHD":
-            Image[j] = "img/button_FHD.png";
+            Image[j] = "/img/button_FHD.png";
             InputType[j] = kishu;
             Visible[j] = "Visible";
             break;

@@ -110,7 +110,7 @@ namespace renbevia
             string wk_datew = wk_datay + "年" + wk_datam + "月" + wk_dated + "日";
 
             expirationDate.Content = wk_datew;
-            var str_dateNow = DateTime.Now.ToString("yyyyMMdd");
+            var str_dateNow = DateTime.Now.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
 
             if (int.Parse(str_dateNow) > int.Parse(str_date))
             {

@@ -51,43 +51,43 @@ namespace renbevia
                     switch (item.Key)
                     {
                         case "kishu_select_01":
-                            Image[j] = "img/kishu_select_01.png";
+                            Image[j] = "/img/kishu_select_01.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;
 
                         case "kishu_select_02":
-                            Image[j] = "img/kishu_select_02.png";
+                            Image[j] = "/img/kishu_select_02.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;
 
                         case "kishu_select_03":
-                            Image[j] = "img/kishu_select_03.png";
+                            Image[j] = "/img/kishu_select_03.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;
 
                         case "kishu_select_04":
-                            Image[j] = "img/kishu_select_04.png";
+                            Image[j] = "/img/kishu_select_04.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;
 
                         case "kishu_select_05":
-                            Image[j] = "img/kishu_select_05.png";
+                            Image[j] = "/img/kishu_select_05.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;
 
                         case "kishu_select_06":
-                            Image[j] = "img/kishu_select_06.png";
+                            Image[j] = "/img/kishu_select_06.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;
 
                         case "kishu_select_07":
-                            Image[j] = "img/kishu_select_07.png";
+                            Image[j] = "/img/kishu_select_07.png";
                             InputType[j] = item.Key;
                             Visible[j] = "Visible";
                             break;

@@ -130,8 +130,8 @@ namespace renbevia
                         MainWindow.kishu_05,
                         MainWindow.kishu_06,
                         MainWindow.Gyosha_No,
-                        MainWindow.Gyosha_Address,
-                        MainWindow.Gyosha_Name,
+                        MainWindow.Gyosha_Address.Replace(Environment.NewLine, "[ln]"),
+                        MainWindow.Gyosha_Name.Replace(Environment.NewLine, "[ln]"),
                         MainWindow.Select_Jigyo,   //事業所手動選択時は、0,選択時は1
                         MainWindow.kishu_07       //事業所選択に変更があるか
                     };
