@@ -140,7 +140,7 @@ namespace renbevia
             timer.Tick += delegate {
                 Main_cls.Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

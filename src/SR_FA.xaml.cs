@@ -95,7 +95,7 @@ namespace renbevia
                 //定時保存
                 Main_cls.Print_CSV("btn_print04", this);
             });
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

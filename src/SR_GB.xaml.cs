@@ -163,7 +163,7 @@ namespace renbevia
             timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMinutes(Convert.ToDouble(MainWindow.AutoSaveTime));
             timer.Tick += (s, e) => Main_cls.Print_CSV("btn_print04", this);
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             // コンボボックス初期設定
             DataContext = this;

@@ -134,7 +134,7 @@ namespace renbevia
             {
                 Main_cls.Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
             this.DataContext = this;
             cmb_eng_09_01.Items.Add("");
             cmb_eng_09_01.Items.Add("〇");

@@ -144,7 +144,7 @@ namespace renbevia
             {
                 Main_cls.Print_CSV("btn_print04", this);
             });
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
             DataContext = this;
             cmb_eng_09_02.Items.Add("");
             cmb_eng_09_02.Items.Add("〇");

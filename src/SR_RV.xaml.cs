@@ -135,7 +135,7 @@ namespace renbevia
 			timer = new DispatcherTimer();
 			timer.Interval = TimeSpan.FromMinutes(Convert.ToDouble(MainWindow.AutoSaveTime));
 			timer.Tick += (sender, e) => { Main_cls.Print_CSV("btn_print04",this); };
-			timer.Start();
+			if (MainWindow.AutoSave == "0") timer.Start();
 
             DataContext = this;
 

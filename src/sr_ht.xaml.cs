@@ -131,7 +131,7 @@ namespace renbevia
             {
                 Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

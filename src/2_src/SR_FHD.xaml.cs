@@ -137,7 +137,7 @@ namespace renbevia
                 //一定時間経過するごとに一時保存
                 Main_cls.Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             DataContext = this;
             WindowState = WindowState.Maximized;

@@ -104,7 +104,7 @@ namespace renbevia
                 Main_cls.Print_CSV("btn_print04", this);
             };
             // 指定した間隔で処理が実行されて行く
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

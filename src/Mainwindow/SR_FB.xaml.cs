@@ -151,7 +151,7 @@ namespace renbevia
             timer= new DispatcherTimer();
             timer.Interval = TimeSpan.FromMinutes(Convert.ToDouble(MainWindow.AutoSaveTime));
             timer.Tick += (sender, e) => {Main_cls.Print_CSV("btn_print04", this);};
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             //dt_grdにBindingContextに自身のUI要素をBindingする処理
             this.DataContext = this;

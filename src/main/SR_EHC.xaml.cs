@@ -129,7 +129,7 @@ namespace renbevia
             timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMinutes(System.Convert.ToDouble(MainWindow.AutoSaveTime));
             timer.Tick += (sender, e) => Main_cls.Print_CSV("btn_print04",this); ; 
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
             this.DataContext = this;
             cmb_eng_09_01.Items.Add("");
             cmb_eng_09_01.Items.Add("〇");

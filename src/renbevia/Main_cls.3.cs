@@ -860,6 +860,8 @@ namespace renbevia
                             {
 
                                 String path_tmp = "";
+                                //一時PDFファイルの保存先フォルダがない場合は作成
+                                Directory.CreateDirectory(Path.GetDirectoryName(Save_FileName));
                                 if (MainWindow.Select_PrintTimes == "1")
                                 {
                                     IsSei = true;

@@ -140,7 +140,7 @@ namespace renbevia
             {
                 Main_cls.Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
             DataContext = this;
 
             // ウィンドウのサイズの最大化と、サイズ調整

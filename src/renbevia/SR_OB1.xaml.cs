@@ -152,7 +152,7 @@ namespace renbevia
             {
                 Main_cls.Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

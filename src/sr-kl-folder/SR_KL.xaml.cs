@@ -164,7 +164,7 @@ namespace renbevia
             };
 
             // タイマーを開始
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

@@ -131,7 +131,7 @@ namespace renbevia
                 Main_cls.Print_CSV("btn_print04", this);
             });
             // タイマーを開始
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
 
             DataContext = this;

@@ -134,7 +134,7 @@ namespace renbevia
                 //自動保存
                 Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
             WindowState = WindowState.Maximized; // 画面の最大化

@@ -156,7 +156,7 @@ namespace renbevia
                 //自動保存
                 Main_cls.Print_CSV("btn_print04", this);
             };
-            timer.Start();
+            if (MainWindow.AutoSave == "0") timer.Start();
 
             this.DataContext = this;
 

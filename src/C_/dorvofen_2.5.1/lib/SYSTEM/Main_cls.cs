@@ -284,6 +284,15 @@ namespace renbevia
 
                     file_path = Path.Combine(wPath, MainWindow.File_date + MainWindow.Input_type + "_" + MainWindow.Pdf_name + "_" + MainWindow.Seizo_no + ".csv");
                 }
+                //表題部出力
+                else if (btn_name == "btn_print03")
+                {
+                    string wPath = GetPath(MainWindow.Hyodai_FilePath, false);
+                    if (wPath == "")
+                        return false;
+
+                    file_path = Path.Combine(wPath, MainWindow.File_date + MainWindow.Input_type + "_Hyodai_" + MainWindow.Pdf_name + "_" + MainWindow.Seizo_no + ".csv");
+                }
 
                 sb = new StringBuilder();
 
@@ -301,9 +310,9 @@ namespace renbevia
 
                 foreach (var item in Wk_btn)
                 {
-                    if (btn_name == "btn_print04")
+                    if (btn_name == "btn_print04" || item.Key.Contains("_hyo_"))
                     {
-                        //「仮保存」ボタンからの保存の場合
+                        //「仮保存」ボタンからの保存の場合、「表題部出力」ボタンからは表題部の項目
                         sb.AppendLine(EncryptString(pswd, item.Key) + "###->###" + EncryptString(pswd, item.Value));
                     }
 
