@@ -19,6 +19,8 @@ namespace renbevia
         {
             try
             {
+                TextBox txt_seizo = (TextBox)cls.FindName("txt_hyo_01_15");
+                txt_seizo.Text = txt_seizo.Text == "" ? MainWindow.Seizo_no : txt_seizo.Text;//製造番号
                 switch (MainWindow.Input_type)
                 {
                     case "SR-LE":
