@@ -1567,7 +1567,7 @@ namespace renbevia
             lbl_hyo_01_20 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_20", new Label());
             txt_hyo_01_20 = Txt(grd_hyo, "txt_hyo_01_20");
             lbl_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_21", new Label());
-            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox());
+            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox { ItemsSource = Shibu, DisplayMemberPath = "Value", SelectedValuePath = "Key" });
         }
 
         private void Init_Eng()

@@ -38,14 +38,14 @@ namespace renbevia
         }
 
         /// <summary>
-        /// タブの中のグリッド：点検項目（枠付きグリッドあり）は項目番号ごとに1行、それ以外は部品ごとに1行
+        /// タブの中のグリッド：点検項目（枠付きグリッド grd_*_border あり）は項目番号ごとに1行、それ以外は部品ごとに1行
         /// </summary>
         public static void Sheet(Grid grd)
         {
             bool items = false;
             foreach (UIElement child in grd.Children)
             {
-                items |= child is Border;
+                items |= child is Border border && border.Name.StartsWith("grd_");
             }
             string key = null;
             int row = -1;

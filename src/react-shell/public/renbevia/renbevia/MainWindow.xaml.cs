@@ -1725,7 +1725,7 @@ namespace renbevia
             lbl_hyo_01_20 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_20", new Label());
             txt_hyo_01_20 = Txt(grd_hyo, "txt_hyo_01_20");
             lbl_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "lbl_hyo_01_21", new Label());
-            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox());
+            cmb_hyo_01_21 = Sheet_View.Put(this, grd_hyo, "cmb_hyo_01_21", new ComboBox { ItemsSource = Shibu, DisplayMemberPath = "Value", SelectedValuePath = "Key" });
             btn_print03 = Sheet_View.Btn(this, grd_hyo, "btn_print03", "表題部出力", Button4_Click);
             btn_inpurt01 = Sheet_View.Btn(this, grd_hyo, "btn_inpurt01", "表題部取込", Button5_Click);
         }
