@@ -273,10 +273,11 @@ namespace renbevia
         {
             //変更を検知
             ComboBox comboBox = (ComboBox)sender;
-            Main_cls.Combo_Change(comboBox);
             var tbc = (TabControl)FindName("tbc_0001");
             var tbi = tbc.SelectedItem as TabItem;
-            if (tbi != null) tbi.Tag = "Checked";
+            if (tbi == null) return;
+            Main_cls.Combo_Change(comboBox);
+            tbi.Tag = "Checked";
         }
 
         private void Chk_Checked(object sender, RoutedEventArgs e)
