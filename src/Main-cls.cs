@@ -57,8 +57,7 @@ namespace renbevia
                         MainWindow.Readfile = file;
                         MainWindow.File_date = name.Split('_')[0].Substring(0, 11);
                         MainWindow.Pdf_name = name.Remove(0, name.IndexOf("_") + 1);
-                        MainWindow.Seizo_no = MainWindow.Pdf_name.Substring(MainWindow.Pdf_name.LastIndexOf("_") + 1);
-                        MainWindow.Pdf_name = MainWindow.Pdf_name.Remove(MainWindow.Pdf_name.LastIndexOf("_"));
+                        MainWindow.Pdf_name = MainWindow.Pdf_name.Remove(MainWindow.Pdf_name.EndsWith("_" + MainWindow.Seizo_no) ? MainWindow.Pdf_name.Length - ("_" + MainWindow.Seizo_no).Length : MainWindow.Pdf_name.LastIndexOf("_"));
                     }
                     return input_type;
                 }
