@@ -26,6 +26,7 @@ namespace renbevia
                     {
                         if (item is TabItem tbi && tbi.Content is ScrollViewer scroll && scroll.Content is Grid grd)
                         {
+                            scroll.HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
                             Sheet(grd);
                         }
                     }
@@ -35,6 +36,8 @@ namespace renbevia
                 Grid.SetRow(child, 1);
                 Grid.SetColumn(child, col++);
             }
+            // タブを画面の幅にする列（XAMLの画面と同じく横にスクロール）
+            root.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
         }
 
         /// <summary>
