@@ -564,6 +564,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
             }
         }
 
