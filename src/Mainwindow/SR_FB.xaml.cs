@@ -574,6 +574,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
                 return;
             }
         }
