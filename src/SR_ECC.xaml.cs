@@ -545,6 +545,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
             }
         }
 
