@@ -663,6 +663,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
 
             }
 
