@@ -214,6 +214,7 @@ namespace renbevia
             }
             catch (Exception ex)
             {
+                SkipConfirmation = false;
                 
             }
         }
