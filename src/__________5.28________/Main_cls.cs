@@ -546,7 +546,8 @@ namespace renbevia
                                     id = cell.InnerText;
                                 }
 
-                                smallbox_dic[cell.CellReference.ToString().Substring(0, 1)] = GetDataByMaxlength(id, (i + 1));
+                                string col = cell.CellReference.ToString().Substring(0, 1);
+                                smallbox_dic[col] = GetDataByMaxlength(id, col[0] - 'A' + 1);
                             }
                             biglist.Add(new List<string>());
 
