@@ -11,13 +11,22 @@ namespace renbevia
     {
 
         
+        private Menu menuWindow;
+
+        private void ShowMenu()
+        {
+            if (menuWindow != null) return;
+            menuWindow = new Menu();
+            menuWindow.Closed += (s, args) => menuWindow = null;
+            menuWindow.Show();
+        }
+
         private void Txt_LostFocus(object sender, RoutedEventArgs e)
         {
             TextBox t = sender as TextBox;
             if (t.Name == "Exspenses_13_total")
             {
-                Menu m = new Menu();
-                m.Show();
+                ShowMenu();
             }
         }
 
@@ -28,8 +37,7 @@ namespace renbevia
              TextBox t = sender as TextBox;
                 if(t.Name== "Exspenses_13_total")
                 {
-                    Menu m = new Menu();
-                    m.Show();
+                    ShowMenu();
                 }
                 t.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
             }
