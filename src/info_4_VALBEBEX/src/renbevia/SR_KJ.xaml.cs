@@ -73,7 +73,7 @@ namespace renbevia
             if (File.Exists(SR_KJ_cls.cls_chg_item.Rd_hyo_5_F))
             {
                 //****  既存　ファイル　＞　表JSON編集
-                SR_KJ_cls.cls_chg_item.Hyo_info_work = SR_KJ_Db.SK_JSON_Deserializ_DAT(SR_KJ_cls.cls_chg_item.Rd_hyo_F);
+                SR_KJ_cls.cls_chg_item.Hyo_info_work = SR_KJ_Db.SK_JSON_Deserializ_DAT(SR_KJ_cls.cls_chg_item.Rd_hyo_5_F);
 
                 //sns情報Tableへ、table値を移行
                 for (int i = 0; i < 5; i++)
