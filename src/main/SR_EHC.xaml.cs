@@ -440,7 +440,7 @@ namespace renbevia
                 }
             }
             catch (Exception ex)
-            { }
+            { SkipConfirmation = false; }
         }
 
         //タイトルに戻るボタン
