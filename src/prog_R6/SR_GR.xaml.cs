@@ -499,6 +499,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
 
             }
         }
