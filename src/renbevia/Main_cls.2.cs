@@ -203,7 +203,7 @@ namespace renbevia
                         if (item2 is Button)
                         {
                             Button btn = item2 as Button;
-                            if (!btn.IsEnabled)
+                            if (!btn.IsEnabled && btn.Name.Length >= 13)
                             {
                                 if (btn.Name.Substring(8, 5) != "00_50" && btn.Name.Substring(8, 5) != "00_51")
                                 {
@@ -323,7 +323,7 @@ namespace renbevia
                                         IEnumerable<Button> grd_Buttons = grd.Children.OfType<Button>();
                                         foreach (Button cc3 in grd_Buttons)
                                         {
-                                            if (cc3.Name.Substring(8, 5) != "00_50" && cc3.Name.Substring(8, 5) != "00_51")
+                                            if (cc3.Name.Length >= 13 && cc3.Name.Substring(8, 5) != "00_50" && cc3.Name.Substring(8, 5) != "00_51")
                                             {
                                                 AddValueToDic(cc3.Name + "_dis", !cc3.IsEnabled ? "disabled" : "");
                                             }
