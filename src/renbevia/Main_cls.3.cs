@@ -805,7 +805,11 @@ namespace renbevia
                         {
                             CloseForm(cls);
                             MessageBox.Show(pdf_type + "の印刷が完了しました。", "検査記録表印刷完了", MessageBoxButton.OK, MessageBoxImage.Information);
-                            Process.Start(Save_FileName);
+                            Process.Start(wk_pdf_1);
+                            if (MainWindow.Select_PrintTimes != "1")
+                            {
+                                Process.Start(wk_pdf_2);
+                            }
                             return false;
                         }
                         Print_Log(Save_FileName.Substring(Save_FileName.LastIndexOf(@"\") + 1, Save_FileName.Length - (Save_FileName.LastIndexOf(@"\") + 1)).Split(new string[] { ".pdf" }, StringSplitOptions.None)[0]);
@@ -954,7 +958,11 @@ namespace renbevia
                             {
                                 CloseForm(cls);
                                 MessageBox.Show(pdf_type + "の印刷が完了しました。", "検査記録表印刷完了", MessageBoxButton.OK, MessageBoxImage.Information);
-                                Process.Start(Save_FileName);
+                                Process.Start(wk_pdf_1);
+                                if (MainWindow.Select_PrintTimes != "1")
+                                {
+                                    Process.Start(wk_pdf_2);
+                                }
                                 return false;
                             }
 
