@@ -54,7 +54,9 @@ namespace renbevia
                 if (((DatePicker)sender).SelectedDate.HasValue && this.dataGrid.Items.Count > 0)
                 {
                     ((DatePicker)sender).Text = ((DatePicker)sender).SelectedDate.Value.ToShortDateString();
-                    Txt_LostFocus(sender, e);
+                    DatePicker dp = (DatePicker)sender;
+                    dp.Text = kClass.FormatText(dp.Text.Trim(' '), dp.Tag.ToString().Split(',')[0].Replace(" ", ""),
+                                            dp.Tag.ToString().Split(',')[1], dp.Tag.ToString().Trim(' ').Replace(" ", "").Split(',')[2].Trim(' '));
                 }
             }
             catch
