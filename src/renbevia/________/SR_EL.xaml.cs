@@ -566,6 +566,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
 
             }
 
