@@ -44,7 +44,10 @@ namespace renbevia
 		}
 		private void Txt_LostFocus(object sender, RoutedEventArgs e)
 		{
-			Txt_KeyUp(sender, new KeyEventArgs(Keyboard.PrimaryDevice, new HwndSource(0, 0, 0, 0, 0, "", IntPtr.Zero), 0, Key.Enter));
+			using (HwndSource _src = new HwndSource(0, 0, 0, 0, 0, "", IntPtr.Zero))
+			{
+				Txt_KeyUp(sender, new KeyEventArgs(Keyboard.PrimaryDevice, _src, 0, Key.Enter));
+			}
 		}
 
 		private void DatePicker_CalendarClosed(object sender, EventArgs e)
@@ -59,12 +62,15 @@ namespace renbevia
 				}
 			}
 
-			RangeBase rb = sender as RangeBase;
+			DatePicker rb = sender as DatePicker;
 			if (rb != null)
 			{
 				if (!rb.IsKeyboardFocusWithin)
 				{
-					Txt_KeyUp(sender, new KeyEventArgs(Keyboard.PrimaryDevice, new HwndSource(0, 0, 0, 0, 0, "", IntPtr.Zero), 0, Key.Enter));
+					using (HwndSource _src = new HwndSource(0, 0, 0, 0, 0, "", IntPtr.Zero))
+					{
+						Txt_KeyUp(sender, new KeyEventArgs(Keyboard.PrimaryDevice, _src, 0, Key.Enter));
+					}
 				}
 			}
 		}
