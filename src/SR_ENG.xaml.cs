@@ -337,6 +337,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
             }
         }
 

@@ -325,6 +325,7 @@ namespace renbevia
             }
             catch (Exception ex)
             {
+                SkipConfirmation = false;
                 
             }
         }

@@ -598,6 +598,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
             }
         }
 

@@ -499,6 +499,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
             }
         }
         private void Button2_Click(object sender, RoutedEventArgs e)

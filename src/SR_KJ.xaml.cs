@@ -433,6 +433,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
 
             }
         }

@@ -518,6 +518,7 @@ namespace renbevia
 			}
 			catch (Exception)
 			{
+				SkipConfirmation = false;
 				// ファイル上書きの場合は何もしない
 			}
 		}

@@ -383,6 +383,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
             }
         }
 

@@ -561,6 +561,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
                 //次処理への影響無し
             }
         }

@@ -502,6 +502,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
                 // ボタンタグがNullの時に発生する為、何もしない
             }
 

@@ -483,6 +483,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
                 return;
             }
         }

@@ -565,6 +565,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
 
             }
         }

@@ -372,6 +372,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
                 return;
             }
 

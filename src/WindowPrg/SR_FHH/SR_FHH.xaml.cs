@@ -442,6 +442,7 @@ namespace renbevia
             }
             catch (Exception err)
             {
+                SkipConfirmation = false;
                 return;
             }
             return;

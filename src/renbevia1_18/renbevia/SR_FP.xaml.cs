@@ -401,6 +401,7 @@ namespace renbevia
             }
             catch (Exception)
             {
+                SkipConfirmation = false;
                 // エラーが発生しても何もしない
             }
         }
