@@ -1,6 +1,6 @@
-// GrapeCity ActiveReports（NuGet にない帳票作成部品）の代替：renbevia（Main_cls.3.cs）が呼ぶメンバーだけ。
+// GrapeCity ActiveReports（NuGet にない帳票作成部品）の代替：renbevia（Main_cls.Print.cs）が呼ぶメンバーだけ。
 // PageDocument(PageReport) は出力（PdfExport.Export）の時に、帳票定義のデータセットごとに LocateDataSource を発生させ、
-// 処理側が設定した DataTable を受け取る（Main_cls.3.cs は生成後にイベントを登録するため、生成時には求めない）。
+// 処理側が設定した DataTable を受け取る（Main_cls.Print.cs は生成後にイベントを登録するため、生成時には求めない）。
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,4 @@
-// GrapeCity ActiveReports（NuGet にない帳票作成部品）の代替：renbevia（Main_cls.3.cs）が呼ぶメンバーだけ。
+// GrapeCity ActiveReports（NuGet にない帳票作成部品）の代替：renbevia（Main_cls.Print.cs）が呼ぶメンバーだけ。
 // PageReport(FileInfo) は帳票定義ファイル <Input_type>-01.rdlx を読む。
 // .rdlx は簡易形式の XML：<DataSet Name="DataSet1"> に印字する列を <Field Name="列名"/> で並べる（Name="*" は全列）。
 using System;

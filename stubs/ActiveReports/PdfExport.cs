@@ -1,4 +1,4 @@
-// GrapeCity ActiveReports（NuGet にない帳票作成部品）の代替：renbevia（Main_cls.3.cs）が呼ぶメンバーだけ。
+// GrapeCity ActiveReports（NuGet にない帳票作成部品）の代替：renbevia（Main_cls.Print.cs）が呼ぶメンバーだけ。
 // PdfExport.Export(PageDocument, string) は求めたデータを「項目・値」の表にして PDF を書く（PDF の作成は iTextSharp.LGPLv2.Core）。
 // 英数字は Helvetica、日本語は iTextSharp 組込みの CJK フォント HeiseiKakuGo-W5（UniJIS-UCS2-H、埋め込みなし）で印字する。
 using System;

@@ -1,8 +1,0 @@
-using System.Windows;
-
-namespace renbevia
-{
-    public partial class SR_LB : Window
-    {
-    }
-}
