@@ -123,7 +123,7 @@ namespace renbevia
                                     hoshuValue = values[1];
                                 }
                             }
-                            catch (FormatException)
+                            catch (Exception ex) when (ex is FormatException || ex is CryptographicException)   // 暗号化された行が壊れている場合も様式エラーとする
                             {
                                 System.Windows.MessageBox.Show("選択したファイル内が該当機種の様式と異なります", "読み込むエラー", MessageBoxButton.OK, MessageBoxImage.Error);
                                 return "";
@@ -619,7 +619,9 @@ namespace renbevia
                 return value;
             }
             byte[] encodingBytes = encoding.GetBytes(value);
-            return encoding.GetString(encodingBytes, 0, size);
+            // 2バイト文字の途中で切れた場合はその文字を含めない（flush しないデコーダは途中のバイトを出力しない）
+            char[] chars = new char[size];
+            return new string(chars, 0, encoding.GetDecoder().GetChars(encodingBytes, 0, size, chars, 0, false));
         }
 
         // 木型／試験治工具等使用リストにて対象場所号詰めを行った場合
